@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using DRARARO_Utils;
+using DRARARO_Utils.DBAccess;
+
+namespace GarveVel.CoreClasses.Directives
+{
+    /// <summary>
+    /// Markers for groundwater levels flagged as pressured; Dir_03 takes the remaining levels, so
+    /// each level appears once.
+    /// </summary>
+    public class Dir_02 : Command
+    {
+        public Dir_02()
+        {
+            DirectiveType = Consts.DirectiveTypes.GroundWater;
+        }
+
+        public override void Create(int OSB_ID)
+        {
+            foreach (DataRow row in DbQueries.GetGroundWaters(OSB_ID).Rows)
+            {
+                if (row["GW_PRESSURE_W"] != DBNull.Value && Convert.ToBoolean(row["GW_PRESSURE_W"]))
+                {
+                    Result.Add(new DirectiveInfo
+                        {
+                            OSB_ID = OSB_ID,
+                            CLT_ID_TYPE = Convert.ToInt32(DirectiveType),
+                            BD_Z_BOTTOM = row["GW_DEPTH_AP"] != DBNull.Value ? Convert.ToDouble(row["GW_DEPTH_AP"]) : (double?)null,
+                            BD_Z_TOP = row["GW_DEPTH_FIX"] != DBNull.Value ? Convert.ToDouble(row["GW_DEPTH_FIX"]) : (double?)null,
+                            BD_TEXT = null,
+                            BD_DISPLAY = true,
+                            BD_IS_AUTO = true
+                        });
+                }
+            }
+        }
+    }
+
+
+}

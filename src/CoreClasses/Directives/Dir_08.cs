@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using DRARARO_Utils.Consts;
+using DRARARO_Utils.DBAccess;
+using DRARARO_Utils.DBAccess.Main;
+using DRARARO_Utils;
+using System.Data;
+
+namespace GarveVel.CoreClasses.Directives
+{
+	/// <summary>
+	/// Adds one automatic note per layer whose soil description has a subtype in the configured
+	/// group.
+	/// </summary>
+	public class Dir_08:Command
+	{
+		private MainDBHelper _dbhelper;
+
+		public Dir_08(MainDBHelper DbHelper)
+		{
+			DirectiveType = DirectiveTypes.T8;
+			_dbhelper = DbHelper;
+		}
+
+		public override void Create(Int32 OSB_ID)
+		{
+			#region init
+
+			var sSubKinds = DbQueries.GetDirectiveSubkindIDs("dir08_ptk");
+
+			// Ids are compared as exact strings, so stray spaces in the stored list stop those ids
+			// from matching.
+			var ssubKinds = sSubKinds.Split(',');
+
+			#endregion
+			foreach (var stratum in from BOREHOLL_STRATUMRow row in _dbhelper.DS.BOREHOLL_STRATUM.Select("OSB_ID=" + OSB_ID) select row)
+			{
+				var soil = stratum.SOIL_DESCRIPTIONRow;
+				if (soil == null) continue;
+				var subs = soil.GetSOIL_DESCR_SUBKIND_BASERows();
+				if (subs.Length == 0) continue;
+				foreach (var sub in subs)
+				{
+					if (!ssubKinds.Contains(sub.SS_ID.ToString())) continue;
+					Result.Add(new DirectiveInfo
+					{
+						BD_DISPLAY = true,
+						BD_IS_AUTO = true,
+						OSB_ID = OSB_ID,
+						CLT_ID_TYPE = Convert.ToInt32(DirectiveType),
+						BD_Z_TOP = stratum.BS_DEPTH - stratum.BS_THICKNESS,
+						BD_Z_BOTTOM = stratum.BS_DEPTH,
+						BD_TEXT = null
+					});
+					// Stops after the first match so a layer never gets duplicate notes.
+					break;
+				}
+			}
+		}
+	}
+}
