@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DRARARO_Utils;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
 
 namespace GarveVel

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout.Utils;
 using DRARARO_Utils;
-using DRARARO_Classifiers;
 using DevExpress.XtraRichEdit.Forms;
 using DRARARO_Utils.Common;
 using DevExpress.XtraGrid.Views.Grid;

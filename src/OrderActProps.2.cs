@@ -6,10 +6,7 @@ using DevExpress.XtraEditors.Text;
 using System.Drawing.Printing;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.UI;
-using DRARARO_Utils.Consts;
-using DRARARO_ClassifiersUI;
-using GarveVel.DataSets;
+using static DRARARO_Utils.Consts;
 using DRARARO_ClassifiersCore;
 
 namespace GarveVel

@@ -4,7 +4,7 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.UIServices;
 
 namespace GarveVel

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using KGA_Utils;
-using KGA_Utils.Consts;
+using static KGA_Utils.Consts;
 using KGA_Utils.DBAccess;
 
 namespace GarveVel

@@ -20,7 +20,7 @@ using GarveVel.CoreClasses;
 using DRARARO_Reporting.BorehollReports;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Domain.GeoEntities;
 using DRARARO_Drawer_Proxy;
 using DRARARO_Utils.Common;

@@ -14,7 +14,6 @@ using DRARARO_Utils.DBAccess;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DRARARO_Classifiers;
 
 namespace GarveVel
 {

@@ -16,15 +16,11 @@ namespace GarveVel
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
-    using GarveVel.Modules;
     using DRARARO_Utils;
-    using DRARARO_Utils.Consts;
+    using static DRARARO_Utils.Consts;
     using DRARARO_Utils.DBAccess;
-    using DRARARO_Utils.DBAccess.Main;
+    using static DRARARO_Utils.DBAccess.Main;
     using DRARARO_Utils.GridEx;
-    using DRARARO_Utils.SearchDialog;
-    using DRARARO_Utils.SearchDialog.Control;
-    using DRARARO_Utils.SearchDialog.Models;
 
     public partial class ucLabData : UserControl
     {

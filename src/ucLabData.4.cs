@@ -13,32 +13,18 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
 using DRARARO_Utils.GridEx;
-using DRARARO_Utils.DBAccess.Classifier;
-using DRARARO_Utils.DBAccess.Main;
-using DRARARO_Utils.CommonUtils;
-using DRARARO_Domain;
+using static DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.CommonUtils;
 
 using ExcelExporter;
 using DevExpress.XtraGrid;
-using DRARARO_Reporting.ODT;
-using DRARARO_Reporting.L4;
 using DRARARO_Drawer_Proxy;
 using DevExpress.XtraPrinting;
-using DRARARO_Reporting.L2.ProtocolPolygon;
-using DRARARO_Reporting.L2;
-using DRARARO_Reporting.XLoader;
-using DRARARO_Reporting.ReportNaledGroundWater;
-using DRARARO_Reporting.Hydro;
 using DevExpress.XtraGrid.Views.Printing;
-using DRARARO_Reporting.XmlPlans.LinkBlank_1;
-using DRARARO_Reporting.XmlPlans.ProtolLinkBlank_1;
-using DRARARO_Reporting.XmlPlans.ProtocolPolygon_1;
-using DRARARO_Reporting.XmlPlans.BlankCorrosion;
-using DRARARO_Reporting.Reporting;
 using DevExpress.XtraRichEdit;
 
 namespace GarveVel

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DRARARO_Classifiers;
-using DRARARO_Domain;
 using DevExpress.XtraGrid.Columns;
 
 namespace GarveVel

@@ -5,20 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DRARARO_Drawer_Proxy;
-using DRARARO_Reporting;
-using Proxy = DRARARO_Drawer_Proxy.Proxy;
 using DevExpress.XtraEditors;
 using System.Linq;
 using DRARARO_Utils;
 using DevExpress.XtraGrid.Columns;
-using DRARARO_Domain;
 using DRARARO_ClassifiersCore;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using DRARARO_Utils.DBAccess.Main;
-using DRARARO_Utils.DBAccess.Lab;
-using DRARARO_Utils.DBAccess.Common;
+using static DRARARO_Utils.DBAccess.Main;
 
 
 namespace GarveVel

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using GarveVel.CoreClasses;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 
 
 namespace GarveVel

@@ -4,25 +4,15 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
-using DRARARO.Common;
-using DRARARO.Common.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GarveVel.DataEntryGrids;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars;
-using GarveVel.Common.Utils;
 using DevExpress.XtraGrid.Columns;
-using PK_Prospecting.ModelDB;
 using System.Drawing;
-using PK_Prospecting.Common.Dicts;
 using DevExpress.XtraEditors.Controls;
-using PK_Prospecting.UITypeEditors;
-using PK_Prospecting.ModelDBProxy;
 using GarveVel;
-using PK_Prospecting.Common.Utils;
-using PK_Prospecting.DataEntryGrids;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace GarveVel

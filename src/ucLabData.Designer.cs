@@ -11,25 +11,15 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DRARARO_Utils;
-using DRARARO_Utils.Parser;
-using DRARARO_Utils.Convertors;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.VisualOptionsCache;
-using DRARARO_Utils.KeysMacros;
 using DRARARO_Utils.GridEx;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 using LabTypes = DRARARO_Utils.CommonUtils.LabTypes;
 using ImageType = DRARARO_Utils.CommonUtils.ImageType;
-using DRARARO_Domain.ClassMapping;
-using DRARARO_Domain;
 using DRARARO_Drawer_Proxy;
 using ExcelExporter;
 
-using DRARARO_Classifiers;
-using DRARARO_Classifiers.DBAccess.Main;
-using DRARARO_Classifiers.DBAccess.Main.ClassifierDataSetTableAdapters;
-using DRARARO_ClassifiersCore.DBAccess.Main.ClassifierDataSetTableAdapters;
 
 namespace GarveVel
 {

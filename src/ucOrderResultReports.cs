@@ -13,15 +13,13 @@ using DRARARO_Reporting.BorehollReports;
 
 using DRARARO_Utils.DBAccess;
 
-using DRARARO_Utils.DBAccess.Main;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.Consts;
 using DRARARO_Utils.UIServices;
-using DRARARO_Reporting;
 using System.Linq;
 using DRARARO_ClassifiersCore;
 using ExcelExporter;
 using GarveVel.CoreClasses;
-using GarveVel.ExcelReports;
 
 namespace GarveVel
 {

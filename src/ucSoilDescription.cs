@@ -9,12 +9,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using DRARARO_ClassifiersCore;
-using DRARARO_Reporting;
 using DRARARO_Utils;
 using DRARARO_Utils.Common;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace GarveVel

@@ -3,7 +3,6 @@ using System.Data;
 using DRARARO_Utils;
 using System.Windows.Forms;
 using DRARARO_Utils.DBAccess;
-using OBTAZO.EFA.Reporting;
 
 namespace GarveVel.CoreClasses
 {

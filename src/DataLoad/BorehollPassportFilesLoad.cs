@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 
 using DRARARO_Utils;
-using DRARARO_ClassifiersCore.Model;
 
 namespace GarveVel.DataLoad
 {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using DRARARO_Utils.DBAccess;
 using DRARARO_Utils.Logging;
 using DevExpress.XtraReports.UI;
-using DRARARO_Utils.Addin;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils;
 using DRARARO_Utils;
-using DRARARO_Utils.ExcelExport;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DRARARO_Utils.DBAccess.MainTableAdapters;
@@ -17,8 +15,6 @@ using System.Data.SqlClient;
 using System.Xml;
 using System.Xml.XPath;
 using DRARARO_Drawer_Proxy;
-using DRARARO_Utils.GeoTechCalculations.Formulars;
-using DRARARO_Utils.GeoTechCalculations;
 using GarveVel.DataLoad;
 
 namespace GarveVel.DataLoad

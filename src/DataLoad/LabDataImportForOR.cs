@@ -5,10 +5,8 @@ using System.Data.OleDb;
 using System.Linq;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.Logging;
-using DRARARO_Utils.Messages;
-using DRARARO_Utils.Reporting;
 
 using System.Xml.Linq;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 
 using DRARARO_Utils;
-using DRARARO_ClassifiersCore.Model;
 using DRARARO_Utils.DBAccess;
 
 namespace GarveVel.DataLoad

@@ -14,7 +14,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Linq;
 
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 
 namespace GarveVel.GeoItem
 {

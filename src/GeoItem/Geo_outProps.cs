@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using KGA_Classifiers;
 using KGA_ClassifiersCore;
 using KGA_Utils;
 using KGA_Utils.DBAccess;

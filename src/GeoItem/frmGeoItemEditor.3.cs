@@ -1,14 +1,8 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DRARARO_Classifiers;
-using DRARARO_Classifiers.FormHandlers;
-using DRARARO_Reporting;
-using DRARARO_Reporting.Configuration;
-using DRARARO_Reporting.Core;
 using DRARARO_Utils;
 using DevExpress.Utils;
-using DRARARO_Classifiers.DataAccessFactories;
 using PostSharp.AuditLogger.Core;
 using GarveVel.GeoItem;
 

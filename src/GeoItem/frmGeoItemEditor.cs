@@ -17,13 +17,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DRARARO_ClassifiersCore;
-using GarveVel.DrawerProxy;
 using GarveVel.GeoItem.GeoItemDS;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
-using MyControls;
-using RIS.Prospecting.Drawer;
-using PK_Prospecting;
 #pragma warning disable 612
 
 namespace GarveVel.GeoItem

@@ -13,15 +13,9 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns.Registrator;
 using DevExpress.XtraGrid.Views.Base;
 using DRARARO_Utils;
-using GarveVel.GeoItem.GeoItemDSTableAdapters;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.Utils.Menu;
-using DRARARO_Utils.FileRepository;
-using GarveVel.Classifiers.DBClassifiersTableAdapters;
-using GarveVel.ExcelImporter;
-using Ixsafen.Classifiers.v2010;
-using GarveVel.TopoPlan.TopoPlanDSTableAdapters;
 using ExcelExporter;
 
 namespace GarveVel.GeoItem {

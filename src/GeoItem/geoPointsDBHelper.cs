@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Data.SqlTypes;
 using DevExpress.XtraEditors;
-using GarveVel.Classes;
 
 namespace GarveVel.GeoItem
 {

@@ -20,16 +20,10 @@ using GarveVel.TopoPlan.TopoPlanDS;
 using DRARARO_ClassifiersCore;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
-using DRARARO_Classifiers;
-using DRARARO_Domain;
-using GarveVel.TopoPlan.MapPlot;
-using DRARARO_Utils.Common.Reporting;
 using System.IO;
 using Microsoft.Win32;
-using DRARARO_Utils.XLS;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraLayout;
-using Ors.Reporting;
 using DevExpress.XtraPrinting;
 
 namespace GarveVel.TopoPlan

@@ -15,7 +15,6 @@ using DRARARO_Utils.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
-using DRARARO_Classifiers;
 using DRARARO_Domain.BusinessEntities;
 using DRARARO_Domain.GeoItemEntities;
 

@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
-using KGA_Classifiers.DBHelpers;
 using KGA_ClassifiersCore;
-using GarveVel.TopoPlan.TopoPlanDSTableAdapters;
 using KGA_Utils;
 
 namespace GarveVel.TopoPlan

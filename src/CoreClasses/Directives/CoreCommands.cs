@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DRARARO_Utils;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.DBAccess;
 
 namespace GarveVel.CoreClasses.Directives

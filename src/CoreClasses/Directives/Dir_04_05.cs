@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using DRARARO_Utils;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.DBAccess;
 
 namespace GarveVel.CoreClasses.Directives

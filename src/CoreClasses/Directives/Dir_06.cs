@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using DRARARO_Utils;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils.DBAccess;
 
 namespace GarveVel.CoreClasses.Directives

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using DRARARO_Utils.Consts;
+using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
-using DRARARO_Utils.DBAccess.Main;
+using static DRARARO_Utils.DBAccess.Main;
 using DRARARO_Utils;
 
 namespace GarveVel.CoreClasses.Directives

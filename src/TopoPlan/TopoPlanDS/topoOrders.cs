@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using DRARARO_Utils;
 using DRARARO_ClassifiersCore;
-using DRARARO_Utils.Model;
 using System.Linq;
-using DRARARO_Classifiers;
-using DRARARO_Reporting;
 
 namespace GarveVel.TopoPlan.TopoPlanDS
 {
