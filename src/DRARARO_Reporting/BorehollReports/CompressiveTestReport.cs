@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Data;
+
+namespace DRARARO_Reporting.BorehollReports
+{
+    /// <summary>
+    /// Результаты компрессионных испытаний (выработки или всего отчета): пробы с показателями и
+    /// ступени нагрузки испытаний.
+    /// </summary>
+    public class CompressiveTestReport : ReportBase
+    {
+        private static readonly Dictionary<string, string> SampleCaptions = new Dictionary<string, string>
+        {
+            { "BH_NUM_FIELD", "№ выработки" },
+            { "SS_DEEP", "Глубина отбора, м" },
+            { "GB_N", "ИГЭ" }
+        };
+
+        private static readonly Dictionary<string, string> TestCaptions = new Dictionary<string, string>
+        {
+            { "BH_NUM_FIELD", "№ выработки" },
+            { "SS_DEEP", "Глубина отбора, м" },
+            { "TV_VALUE", "Давление, МПа" },
+            { "FV_VALUE", "Значение" },
+            { "CALC_USE", "Учитывается в расчете" }
+        };
+
+        public CompressiveTestReport()
+            : base("Результаты компрессионных испытаний грунтов", true)
+        {
+        }
+
+        /// <summary>
+        /// labData — строки испытаний (ступени нагрузки), labTable — таблица проб с показателями
+        /// (столбцы с подписями), номер уведомления и исполнитель — в шапку.
+        /// </summary>
+        public void BindData(int orId, DataTable labData, DataTable labTable, string orderPermNum, string orgName)
+        {
+            Begin(orderPermNum, orgName);
+            HeaderLines.Add("Отчет: " + orId);
+            AddSection("Пробы и показатели", labTable, IsValueColumn, SampleCaptions);
+            string sort = labData != null && labData.Columns.Contains("SS_DEEP") ? "SS_DEEP" : null;
+            AddSection("Ступени нагрузки", labData, c => false, TestCaptions, null, sort);
+        }
+    }
+}
