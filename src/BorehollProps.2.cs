@@ -20,7 +20,7 @@ namespace GarveVel
         /// </summary>
         private void FillBHTYPE()
         {
-            if (_bh_kind == Consts.BorehollKind.Zond)
+            if (_bh_kind == Consts.BorehollKind.BoreHollWell)
             {
                 ImageComboBoxItem hpItem = new ImageComboBoxItem {Value = (byte)1, Description = "простая"};
                 BH_TYPE.Properties.Items.Add(hpItem);
@@ -29,7 +29,7 @@ namespace GarveVel
                 hpItem.Description = "геотехническая";
                 BH_TYPE.Properties.Items.Add(hpItem);
             }
-            if (_bh_kind == Consts.BorehollKind.GidroProbing)
+            if (_bh_kind == Consts.BorehollKind.ГидрогеологИспытание)
             {
                 ImageComboBoxItem hpItem = new ImageComboBoxItem();
                 hpItem.Value = (byte)3;
@@ -53,17 +53,17 @@ namespace GarveVel
         {
             switch ((Consts.BorehollKind) _dataRow.BH_KIND)
             {
-                case Consts.BorehollKind.GeologicalExplor:
+                case Consts.BorehollKind.BoreHollWell:
                     captionText = "Скважина"; break;
-                case Consts.BorehollKind.Zond:
+                case Consts.BorehollKind.СтатическоеЗондирование:
                     captionText = "ТСЗ"; break;
-                case Consts.BorehollKind.ZondCrush:
+                case Consts.BorehollKind.ДинамическоеЗондирование:
                     captionText = "ТДЗ"; break;
-                case Consts.BorehollKind.StampProbing:
+                case Consts.BorehollKind.ШтампИспытание:
                     captionText = "Штамповые испытания"; break;
-                case Consts.BorehollKind.GidroProbing:
+                case Consts.BorehollKind.ГидрогеологИспытание:
                     captionText = "Гидрогеологические испытания"; break;
-                case Consts.BorehollKind.PressProbing:
+                case Consts.BorehollKind.PressiometrTests:
                     captionText = "Прессоиметрические испытания"; break;
             }
             
@@ -74,15 +74,15 @@ namespace GarveVel
             
             switch (_mode)
             {
-                case CommonUtils.FormMode.fmView:
+                case CommonUtils.FormMode.Browse:
                     captionText += " (просмотр)";
                     // View mode always locks the form, with no permission check.
                     SetFormReadonly();
                     break;
-                case CommonUtils.FormMode.fmNew:
+                case CommonUtils.FormMode.Create:
                     captionText += " (создание)";
                     break;
-                case CommonUtils.FormMode.fmEdit:
+                case CommonUtils.FormMode.Edit:
                     // In edit mode the record stays editable if either the whole order result or
                     // this single borehole allows editing. Only when both checks fail is the form
                     // shown as read-only.
@@ -102,7 +102,7 @@ namespace GarveVel
             }
             Text = captionText;
             // Copy buttons are off while creating, since the record has not been saved yet.
-            this.ucGeotech1.ucEnableCopyButtons = _mode != CommonUtils.FormMode.fmNew;
+            this.ucGeotech1.ucEnableCopyButtons = _mode != CommonUtils.FormMode.Create;
         }
 
         private void SetTopData()
@@ -117,7 +117,7 @@ namespace GarveVel
                 lblORInvNum.Text = _dataRow.GetORDER_RESULT_BOREHOLLRows()[0].ORDER_RESULTRow.OR_INV_NUM;
             // A new record has no saved type, coordinates or dates yet, so these labels keep their
             // designer text.
-            if (_mode != CommonUtils.FormMode.fmNew)
+            if (_mode != CommonUtils.FormMode.Create)
             {
                 // BH_TYPE is cast to BorehollType and looked up in the dictionary, so every stored
                 // type value needs an entry there.
@@ -223,7 +223,7 @@ namespace GarveVel
             ImageComboBoxItem cmbItem;
             switch (_bh_kind)
             {
-                case Consts.BorehollKind.GeologicalExplor:
+                case Consts.BorehollKind.BoreHollWell:
                     pageProbing.PageVisible = false;
                     pageStamp.PageVisible = false;
                     pageHygro.PageVisible = false;
@@ -241,7 +241,7 @@ namespace GarveVel
                         popupMainProps.Height = popupMainProps.Height - 28;
                     }
                     break;
-                case Consts.BorehollKind.Zond:
+                case Consts.BorehollKind.СтатическоеЗондирование:
                     lblBH_TYPE.Enabled = false;
                     BH_TYPE.Enabled = false;
                     pageStratums.PageVisible = false;
@@ -301,7 +301,7 @@ namespace GarveVel
                     // dynamic probing.
                     submStaticLoadGRII.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                     break;
-                case Consts.BorehollKind.ZondCrush:
+                case Consts.BorehollKind.ДинамическоеЗондирование:
                     lblBH_TYPE.Enabled = false;
                     BH_TYPE.Enabled = false;
                     pageStratums.PageVisible = false;
@@ -345,7 +345,7 @@ namespace GarveVel
                         if (Convert.ToInt32(cmbItem.Value) == _dataRow.CLU_ID_HEADR) CLU_ID_HEADR.SelectedItem = cmbItem;
                     }
                     break;
-                case Consts.BorehollKind.StampProbing:
+                case Consts.BorehollKind.ШтампИспытание:
                     lblBH_TYPE.Enabled = false;
                     BH_TYPE.Enabled = false;
                     pagePress.PageVisible = false;
@@ -353,14 +353,14 @@ namespace GarveVel
                     pageHygro.PageVisible = false;
                     gridStamp.DataSource = _dbhelper.GetBorehollPressProbing(_bh_id);
                     break;
-                case Consts.BorehollKind.GidroProbing:
+                case Consts.BorehollKind.ГидрогеологИспытание:
                     pageStamp.PageVisible = false;
                     pageProbing.PageVisible = false;
                     pagePress.PageVisible = false;
                     pageHygro.PageVisible = true;
                     gridHydro.DataSource = _dbhelper.GetBorehollGidroProbing(_bh_id);
                     break;
-                case Consts.BorehollKind.PressProbing:
+                case Consts.BorehollKind.PressiometrTests:
                     lblBH_TYPE.Enabled = false;
                     BH_TYPE.Enabled = false;
                     pageStamp.PageVisible = false;
@@ -431,33 +431,33 @@ namespace GarveVel
             // sees. Values come from GetObjectStatus, so they match what is stored in STATUS.
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stCreatePacksInHand),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stCreatePacksInHand))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ТочкаЗадания),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ТочкаЗадания))
                 });
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stInLabAnalys),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stInLabAnalys))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active))
                 });
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stReading),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stReading))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.CommitProcessing),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.CommitProcessing))
                 });
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stTransferProtocol),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stTransferProtocol))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled))
                 });
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stSigningProtocol),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stSigningProtocol))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.EditProcessing),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.EditProcessing))
                 });
             STATUS.Properties.Items.Add(new ImageComboBoxItem
                 {
-                    Value = Consts.GetObjectStatus((int)Consts.ProcessingStatus.stReady),
-                    Description = Consts.GetObjectStatusName(Consts.GetObjectStatus((int)Consts.ProcessingStatus.stReady))
+                    Value = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Outer),
+                    Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Outer))
                 });
         }
 
@@ -496,11 +496,11 @@ namespace GarveVel
             }
             // After the first successful save the record exists. Switching to edit mode makes the
             // reload and caption treat it as an existing record.
-            if(_mode == CommonUtils.FormMode.fmNew)
-                _mode = CommonUtils.FormMode.fmEdit;
+            if(_mode == CommonUtils.FormMode.Create)
+                _mode = CommonUtils.FormMode.Edit;
             FormLoad();
             ucLabData1.LoadLabs(true);
-            Common.ExecManager.ExecuteCode(() =>
+            DRARARO_Utils.Common.ExecManager.ExecuteCode(() =>
             {
                 // Files are loaded only when an _osb_id is set. An empty id would fail the Int32
                 // conversion.

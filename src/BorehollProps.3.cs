@@ -73,7 +73,7 @@ namespace GarveVel
 
             // For status Z with no sheet number, the number is assigned automatically after the
             // save. The user can still stop here.
-            if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Z)) && string.IsNullOrEmpty(BH_NUM_PL.Text))
+            if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ТочкаЗадания)) && string.IsNullOrEmpty(BH_NUM_PL.Text))
             {
                 if (DialogResult.Yes != ShowMessage.ShowYesNo("Номер по планшету будет определен автоматически.\nПродолжить?", "Определение номера по планшету"))
                 {
@@ -96,7 +96,7 @@ namespace GarveVel
                     if (DialogResult.Yes == ShowMessage.ShowYesNo("Автоматически определенный планшет не совпадает с текущим для выработки.\nЗаменить значение?", "Смена планшета"))
                     {
                         PL_ID.EditValue = planId;
-                        if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Z)))
+                        if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ТочкаЗадания)))
                         {
                             // A number the user typed must be unique within the new sheet and
                             // borehole kind. An automatic number skips this check because it is
@@ -116,7 +116,7 @@ namespace GarveVel
                                 BH_NUM_PL.EditValue = _dbhelper.GetNew_BOREHOLL_BH_NUM_PL_ToDB(_dataRow.BH_ID, (int)_dataRow.BH_KIND, planId);
                             }
                             NeedRecalcBH_NUM_PL = true;
-                            if (_mode != CommonUtils.FormMode.INSERT)
+                            if (_mode != CommonUtils.FormMode.Create)
                             {
                                 if ((!_dataRow.IsBH_NAMENull()) && (!_dataRow.IsBH_NUM_PLNull()))
                                 {
@@ -220,7 +220,7 @@ namespace GarveVel
                 _dbhelper.SaveBorehollToDB();
             }
 
-            if (_mode == CommonUtils.FormMode.INSERT)
+            if (_mode == CommonUtils.FormMode.Create)
             {
                 // A new borehole gets its id from the save. The OSB id it then yields is needed
                 // when saving the directives.
@@ -252,9 +252,9 @@ namespace GarveVel
 
             switch (_bh_kind)
             {
-                case Consts.BorehollKind.Core:
-                case Consts.BorehollKind.Destr:
-                case Consts.BorehollKind.Trench:
+                case Consts.BorehollKind.BoreHollWell:
+                case Consts.BorehollKind.ШтампИспытание:
+                case Consts.BorehollKind.ГидрогеологИспытание:
                     // The deepest layer comes first. The code expects at least one result row for
                     // this borehole and order.
                     DataRow[] rows = _dbhelper.DS.BOREHOLL_STRATUM.Select("OSB_ID =" +
@@ -274,7 +274,7 @@ namespace GarveVel
                     }
                     break;
 
-                case Consts.BorehollKind.Static:
+                case Consts.BorehollKind.СтатическоеЗондирование:
                     // For static probing, the deepest reading sets the depth.
                     DataRow[] rows1 = _dbhelper.DS.BOREHOLL_PROBING_STATIC.Select("BH_ID=" + _bh_id, "PS_DEPTH desc");
                     if (rows1.Length == 0)
@@ -290,7 +290,7 @@ namespace GarveVel
                     }
                     break;
 
-                case Consts.BorehollKind.Dynamic:
+                case Consts.BorehollKind.ДинамическоеЗондирование:
                     // For dynamic probing, the deepest reading sets the depth.
                     DataRow[] rows2 = _dbhelper.DS.BOREHOLL_PROBING_DYNAMIC.Select("BH_ID=" + _bh_id, "PD_DEPTH desc");
                     if (rows2.Length == 0)
@@ -359,7 +359,7 @@ namespace GarveVel
             {
                 InitError(BH_DEPTH, "Глубина не может быть меньше нуля");
             }
-            if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Z)))
+            if (_dataRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ТочкаЗадания)))
             {
                 // The hint with the highest used number is refreshed, so the user can choose a
                 // free number.

@@ -145,7 +145,7 @@ namespace GarveVel
             int probeID = 0;
             switch (_bh_kind)
             {
-                case Consts.BorehollKind.STATIC:
+                case Consts.BorehollKind.СтатическоеЗондирование:
                     {
                         if (viewProbingStatic.GetFocusedRow() != null)
                         {
@@ -161,7 +161,7 @@ namespace GarveVel
 
                         break;
                     }
-                case Consts.BorehollKind.DINAMIC:
+                case Consts.BorehollKind.ДинамическоеЗондирование:
                     {
                         if (viewProbingDynamic.GetFocusedRow() != null)
                         {
@@ -511,13 +511,13 @@ namespace GarveVel
         {
             // Only dynamic sounding is imported as dynamic; every other borehole kind is imported
             // as static.
-            if (_bh_kind == Consts.BorehollKind.DINAMIC)
+            if (_bh_kind == Consts.BorehollKind.ДинамическоеЗондирование)
             {
-                Utils.ImportZondProbeDataGEO(_dbhelper, _bh_id, _or_id, Consts.BorehollKind.DINAMIC);
+                Utils.ImportZondProbeDataGEO(_dbhelper, _bh_id, _or_id, Consts.BorehollKind.ДинамическоеЗондирование);
             }
             else
             {
-                Utils.ImportZondProbeDataGEO(_dbhelper, _bh_id, _or_id, Consts.BorehollKind.STATIC);
+                Utils.ImportZondProbeDataGEO(_dbhelper, _bh_id, _or_id, Consts.BorehollKind.СтатическоеЗондирование);
             }
         }
 

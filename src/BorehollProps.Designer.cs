@@ -1980,7 +1980,7 @@ namespace GarveVel
             this.ucLabData1.TabIndex = 0;
             this.ucLabData1.ucBH_ID = 0;
             this.ucLabData1.ucDBHelper = null;
-            this.ucLabData1.ucMode = DRARARO_Utils.Consts.AnaliticMode.ReadOnly;
+            this.ucLabData1.ucMode = DRARARO_Utils.Consts.AnaliticMode.Boreholl;
             this.ucLabData1.ucOR_ID = 0;
             // 
             // pageProbing

@@ -254,7 +254,7 @@ namespace GarveVel
             // index.
             FillBHTYPE();
 
-            if (_mode == FormMode.Insert)
+            if (_mode == FormMode.Create)
             {
                 // Insert mode ignores the row from the constructor and edits the new row
                 // GetNewBorehollID points to.
@@ -273,13 +273,13 @@ namespace GarveVel
 
 
                 //Если скважина горная и вносится в карантинный отчет, то назначаем ей тип 'камеральная'
-                if (_bh_kind == BorehollKind.Mine && !string.IsNullOrEmpty(_or_id))
+                if (_bh_kind == BorehollKind.BoreHollWell && !string.IsNullOrEmpty(_or_id))
                 {
                     var or = _dbhelper.DS.ORDER_RESULT.FindByOR_ID(Convert.ToInt32(_or_id));
 
                     // Only a report whose status equals the CoalDataLoad processing status gets
                     // type index 2.
-                    if (or != null && or.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CoalDataLoad)))
+                    if (or != null && or.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.EditProcessing)))
                     {
                         BH_TYPE.SelectedIndex = 2;
                     }
@@ -315,7 +315,7 @@ namespace GarveVel
 
                     // Placed working records get the Default status. The check near the end of
                     // FormLoad then makes BH_NUM_PL editable.
-                    _dataRow.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Default));
+                    _dataRow.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.ТочкаЗадания));
                     STATUS.EditValue = _dataRow.STATUS;
                 }
             }
@@ -357,7 +357,7 @@ namespace GarveVel
             FillCmbGeotech();
            
 
-            repCLT_ID_TYPE.DataSource = DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToInt32(CL_Types.GEOTECH));
+            repCLT_ID_TYPE.DataSource = DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToInt32(CL_Types.CoveringEquipment));
 
             // _osb_id must be numeric at this point. In Edit mode it comes from
             // GetOSB_ID_ForBoreholl.
@@ -382,7 +382,7 @@ namespace GarveVel
 
             // The sheet number can be edited only for records with the Default status. Otherwise
             // it keeps the read-only state it already has.
-            if (_dataRow.STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Default)))
+            if (_dataRow.STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.ТочкаЗадания)))
             {
                 BH_NUM_PL.Properties.ReadOnly = false;
             }
@@ -391,7 +391,7 @@ namespace GarveVel
             ucLabData1.ucOR_ID = Convert.ToInt32(_or_id);
             ucLabData1.ucBH_ID = _intBH_ID;
             ucLabData1.ucDBHelper = _dbhelper;
-            ucLabData1.ucMode = DRARARO_Utils.Consts.AnaliticMode.Labs;
+            ucLabData1.ucMode = DRARARO_Utils.Consts.AnaliticMode.Boreholl;
             // Lab data can be edited in every mode except Edit. The flag passed is true for Insert
             // and View.
             ucLabData1.ucSetControlState((_mode != FormMode.Edit));
@@ -401,14 +401,14 @@ namespace GarveVel
 
 
             // The pile calculation button appears only for existing probing workings.
-            if (_mode == FormMode.Insert || _bh_kind != BorehollKind.Probing)
+            if (_mode == FormMode.Create || _bh_kind != BorehollKind.СтатическоеЗондирование)
             {
                 btnCalcPiles.Visible = false;
             }
 
 
             //Отображаем кнопку информации о свайных испытаниях
-            if (_bh_kind == BorehollKind.Probing)
+            if (_bh_kind == BorehollKind.СтатическоеЗондирование)
             {
                 btnCalcPiles.Enabled = true;
             }

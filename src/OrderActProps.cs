@@ -408,7 +408,7 @@ namespace GarveVel
                 // step are applied after them.
                 _dataRow.OA_TYPE = 4;
                 _dataRow.ORDER_ID = OrderId;
-                _dataRow.STATUS = Consts.GetProcessingStatus((int) ProcessingStatus.Todo);
+                _dataRow.STATUS = Consts.GetProcessingStatus((int) ProcessingStatus.Created);
             }
 
             CommonUtils.SetDataToDataRow(pnlDataControls, _dataRow);
@@ -441,12 +441,12 @@ namespace GarveVel
 
             // AssignPermit and AssignPermit3 store their extra date element before the memo
             // elements.
-            if (Suffix == "_" + (int)OrderActTypes.AssignPermit)
+            if (Suffix == "_" + (int)OrderActTypes.ActTypePerCntrIzmOrder)
             {
                     sb.Append(String.Format("<{0}>{1}</{0}>", controlDate.Name, controlDate.Text));
             }
 
-            if (Suffix == "_" + (int)OrderActTypes.AssignPermit3)
+            if (Suffix == "_" + (int)OrderActTypes.ActTypeGeodet)
             {
                 sb.Append(String.Format("<{0}>{1}</{0}>", controlDate2.Name, controlDate2.Text));
             }
@@ -507,26 +507,26 @@ namespace GarveVel
 
             switch (ActType)
             {
-                case OrderActTypes.AssignPermit:
+                case OrderActTypes.ActTypePerCntrIzmOrder:
                     GC = groupControl_4;
                     break;
 
-                case OrderActTypes.AssignPermit2:
+                case OrderActTypes.ActTypeGeodetRazb:
                     GC = groupControl5;
                     break;
 
-                case OrderActTypes.Act1000:
+                case OrderActTypes.ActTypeGeolog:
                     GC = groupControl4;
                     break;
 
-                case OrderActTypes.Act999:
+                case OrderActTypes.ActTypeTopomat:
                     GC = groupTexts;
                     break;
 
-                case OrderActTypes.ActArch30:
+                case OrderActTypes.ActTypeCntrIspOrder:
                     GC = groupControl3;
                     break;
-                case OrderActTypes.AssignPermit3:
+                case OrderActTypes.ActTypeGeodet:
                     GC = groupControl_5;
                     break;
                 default:

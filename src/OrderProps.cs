@@ -12,6 +12,7 @@ using DRARARO_ClassifiersCore;
 using DRARARO_Utils;
 using FormMode = DRARARO_Utils.CommonUtils.FormMode;
 using DRARARO_Utils.CommonServices;
+using AppContext = DRARARO_Utils.CommonServices.AppContext;
 using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
 using static DRARARO_Utils.DBAccess.Main;
@@ -77,7 +78,7 @@ namespace GarveVel
                 }
             }
 
-            _orgTabls = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.Organizations, false);
+            _orgTabls = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.ORDERS_EXECUTOR, false);
             // The first column is the key so that GetOrgs can test Rows.Contains by CLT_ID before
             // it imports the order's executor.
             _orgTabls.PrimaryKey = new[] { _orgTabls.Columns[0] };
@@ -106,7 +107,7 @@ namespace GarveVel
                 }
             }
 
-            _orgTabls = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.Organizations, false);
+            _orgTabls = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.ORDERS_EXECUTOR, false);
             _orgTabls.PrimaryKey = new[] { _orgTabls.Columns[0] };
 
             InitializeComponent();
@@ -133,11 +134,11 @@ namespace GarveVel
             errorProvider1.Clear();
             switch (_mode)
             {
-                case FormMode.Show:
+                case FormMode.Browse:
                     this.Text = captionText + " - просмотр";
                     SetFormReadonly();
                     break;
-                case FormMode.Add:
+                case FormMode.Create:
                     this.Text = captionText + " - создание";
                     break;
                 case FormMode.Edit:
@@ -172,11 +173,11 @@ namespace GarveVel
             GetOrgs();
 
             // Classifier items store CLT_ID as their value and the name as their text.
-            foreach (DataRow dr in DRARARO_ClassifiersCore.Utils.GetTermins(((byte)CL_Types.ObjectPurpose).ToString()).Rows)
+            foreach (DataRow dr in DRARARO_ClassifiersCore.Utils.GetTermins(((byte)CL_Types.ORDERS_OBJ_PURP).ToString()).Rows)
             {
                 CLT_ID_OBJ_PURP.Properties.Items.Add(new ImageComboBoxItem(dr["name"].ToString(), dr["CLT_ID"]));
             }
-            foreach (DataRow dr in DRARARO_ClassifiersCore.Utils.GetTermins(((byte)CL_Types.WorkType).ToString()).Rows)
+            foreach (DataRow dr in DRARARO_ClassifiersCore.Utils.GetTermins(((byte)CL_Types.ORDERS_WORK_KIND).ToString()).Rows)
             {
                 CLT_ID_WORK_KIND.Properties.Items.Add(new ImageComboBoxItem(dr["name"].ToString(), dr["CLT_ID"]));
             }
@@ -187,7 +188,7 @@ namespace GarveVel
                 {
                     // Outside CommonUse, order type key 1 is never offered for a new order. When
                     // editing, it is offered only if the order already has type 1.
-                    if (_mode == FormMode.Add && cmb.key == 1)
+                    if (_mode == FormMode.Create && cmb.key == 1)
                         continue;
 
                     switch (_mdHelper)
@@ -345,7 +346,7 @@ namespace GarveVel
                     // its own and imported. This lets the lookup still show it.
                     if (_orderRow2 != null && _orderRow2["CLT_ID_EXECUTOR"] != DBNull.Value)
                     {
-                        DataRow NewRow = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.Organizations, true, "CLT_ID=" + _orderRow2["CLT_ID_EXECUTOR"]).Rows[0];
+                        DataRow NewRow = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.ORDERS_EXECUTOR, true, "CLT_ID=" + _orderRow2["CLT_ID_EXECUTOR"]).Rows[0];
                         if (NewRow != null && !_orgTabls.Rows.Contains(NewRow["CLT_ID"]))
                         {
                             _orgTabls.ImportRow(NewRow);
@@ -355,7 +356,7 @@ namespace GarveVel
                 default:
                     if (_orderRow != null && _orderRow["CLT_ID_EXECUTOR"] != DBNull.Value)
                     {
-                        DataRow NewRow = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.Organizations, true, "CLT_ID=" + _orderRow["CLT_ID_EXECUTOR"]).Rows[0];
+                        DataRow NewRow = DRARARO_ClassifiersCore.Utils.GetTermins((byte)CL_Types.ORDERS_EXECUTOR, true, "CLT_ID=" + _orderRow["CLT_ID_EXECUTOR"]).Rows[0];
                         if (NewRow != null && !_orgTabls.Rows.Contains(NewRow["CLT_ID"]))
                         {
                             _orgTabls.ImportRow(NewRow);
@@ -589,7 +590,7 @@ namespace GarveVel
 
             if (DialogResult.OK == frm.ShowDialog(this))
             {
-                string sSchema = DRARARO_ClassifiersCore.Utils.GetTerminXmlSchema(Convert.ToInt32((byte)CL_Types.ObjectPurpose));
+                string sSchema = DRARARO_ClassifiersCore.Utils.GetTerminXmlSchema(Convert.ToInt32((byte)CL_Types.ORDERS_OBJ_PURP));
                 XmlDocument doc = new XmlDocument();
                 // The schema is wrapped in a root element so it can load as one XML document. Its
                 // child nodes are then filled by control name.
@@ -611,12 +612,12 @@ namespace GarveVel
                     }
                 }
 
-                int id_clt = DRARARO_ClassifiersCore.DBHelper.GetTerminIdByName(Convert.ToInt32((byte)CL_Types.ObjectPurpose).ToString(), name);
+                int id_clt = DRARARO_ClassifiersCore.DBHelper.GetTerminIdByName(Convert.ToInt32((byte)CL_Types.ORDERS_OBJ_PURP).ToString(), name);
                 // An id of 0 means no object purpose with this name exists yet. A new term is
                 // saved and put at the top of the list. Otherwise the existing term is selected.
                 if (id_clt == 0)
                 {
-                    string clt_id = DRARARO_ClassifiersCore.DBHelper.SaveTermin(Convert.ToInt32((byte)CL_Types.ObjectPurpose).ToString(), "", name, xRoot.InnerXml);
+                    string clt_id = DRARARO_ClassifiersCore.DBHelper.SaveTermin(Convert.ToInt32((byte)CL_Types.ORDERS_OBJ_PURP).ToString(), "", name, xRoot.InnerXml);
                     CLT_ID_OBJ_PURP.Properties.Items.Insert(0, new ImageComboBoxItem() { Description = name, Value = clt_id });
                     CLT_ID_OBJ_PURP.EditValue = clt_id;
                 }
@@ -668,7 +669,7 @@ namespace GarveVel
             dt.Name = "ORDER_PERM_DATE";
 
             // In view mode the date buttons are removed so the date cannot be picked.
-            if (_mode == FormMode.Show)
+            if (_mode == FormMode.Browse)
             {
                 dt.Properties.Buttons.Clear();
             }

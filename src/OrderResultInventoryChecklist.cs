@@ -96,7 +96,7 @@ namespace GarveVel
             var b_cnt = 0;
 
             // признак обработанности выработки
-            var OBR = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Инвентарь));
+            var OBR = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.CommitProcessing));
             var res = true;
             var drOr = _dbhelper.DS.ORDER_RESULT.FindByOR_ID(_or_id);
             AddStringToLog("Проверка целостности данных", false, DBNull.Value);
@@ -117,7 +117,7 @@ namespace GarveVel
                 // be 0 or 1. It is 0 when there are no workings or all of them are liquidated.
                 foreach (ORDER_RESULT_BOREHOLLRow rowOrderBorehoHollRow in drOr.GetORDER_RESULT_BOREHOLLRows())
                 {
-                    if (rowOrderBorehoHollRow.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ВыработанаЛиквидирована)))
+                    if (rowOrderBorehoHollRow.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Canceled)))
                     {
                         b_cnt++;
                         break;
@@ -147,7 +147,7 @@ namespace GarveVel
                     // The list of stratum bottom depths is cleared for each working, so repeated
                     // depths are only detected within one working.
                     phis_unitsOva.Clear();
-                    if (orderBorehollRow.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ВыработанаЛиквидирована)))
+                    if (orderBorehollRow.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Canceled)))
                         continue;
 
                     // This loads the working's dependent rows into the DataSet. The stratum,
@@ -189,7 +189,7 @@ namespace GarveVel
                                        : orderBorehollRow.BOREHOLLRow.BH_ID.ToString();
 
                     // Для пробуренных скважин (в фонде) должны быть заполнены стратиграфические слои
-                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.Скважина) && !orderBorehollRow.BOREHOLLRow.IsBH_TYPENull()
+                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) && !orderBorehollRow.BOREHOLLRow.IsBH_TYPENull()
                             && orderBorehollRow.GetBOREHOLL_STRATUMRows().Length == 0)
                     {
                         AddStringToLog(stringPrefix + boreTypeName + checkRes + (orderBorehollRow.BOREHOLLRow.BH_TYPE == 1 ? " (тип - 'простая'" : " (тип - 'геотехническая'") + ") - отсутствуют слои");
@@ -264,7 +264,7 @@ namespace GarveVel
 
                     // 3.2. Обязательные группы атрибутов, если они указаны однократно:
                     // 3.2.1. Единицы измерения данных зондирования 
-                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТСЗ))
+                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование))
                     {
                         // For ТСЗ, both unit references must be present, but only when static
                         // probing rows exist. An empty probing set needs no units.
@@ -278,7 +278,7 @@ namespace GarveVel
                         }
                     }
 
-                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТДЗ))
+                    if (orderBorehollRow.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование))
                     {
                         // For ТДЗ, only the head unit is required, and again only when dynamic
                         // probing rows exist.
@@ -692,7 +692,7 @@ namespace GarveVel
                     int i = 1; string bh_name = "";
                     foreach (ORDER_RESULT_BOREHOLLRow ORB_row in dr.GetORDER_RESULT_BOREHOLLRows())
                     {
-                        if ((ORB_row.OSB_IS_MAIN) && (ORB_row.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ВыработанаЛиквидирована))))
+                        if ((ORB_row.OSB_IS_MAIN) && (ORB_row.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Canceled))))
                         {
                             switch (ORB_row.BOREHOLLRow.BH_KIND)
                             {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using KGA_Utils;
 using static KGA_Utils.Consts;
+using ProcessingStatus = KGA_Utils.Consts.ProcessingStatus;
 using KGA_Utils.DBAccess;
 
 namespace GarveVel
@@ -41,7 +42,7 @@ namespace GarveVel
             // OR_ID-only dialog writes nothing.
             if (this.BH_ID != 0)
             {
-                commands.Add(this._dbhelper.SetBorehollsStatus(this.BH_ID.ToString(), ProcessingStatus.BackFund));
+                commands.Add(this._dbhelper.SetBorehollsStatus(this.BH_ID.ToString(), ProcessingStatus.CommitProcessing));
                 // The note is limited to 500 characters by the memo's MaxLength.
                 commands.Add(this._dbhelper.SetBorehollsCorrection(currentUserId, new int?(this.BH_ID), this.BC_NOTE.Text, true));
                 // The status change and the correction note run in one transaction, so neither is

@@ -34,7 +34,7 @@ namespace GarveVel
     /// <summary>
     ///   Class with util methods
     /// </summary>
-    public static class Utils
+    public static partial class Utils
     {
         const string selectUserRole =
         "select ROLE_ID from Admin.DB_ROLE where IS_MEMBER(ROLE_ID) ='1'";
@@ -462,7 +462,7 @@ namespace GarveVel
 
                 // A paired borehole is built recursively with the same fund number, and only for
                 // this kind.
-                if (boreholl.BorehollKind == BorehollKind.Tvbp)
+                if (boreholl.BorehollKind == BorehollKind.BoreHollWell)
                 {
                     Main.BOREHOLL_LINKRow[] PairRowCollection = BorehollRow.GetBOREHOLL_LINKRowsByFK_BOREHOLL_BOREHOLL__PARENT();
                     if (PairRowCollection.Length != 0)
@@ -662,9 +662,9 @@ namespace GarveVel
                 if (!row.IsBD_DISPLAYNull() && row.BD_DISPLAY)
                     boreholl.AddDirective(Convert.ToInt32(TermAll.Select("CLT_ID=" + row.CLT_ID_TYPE)[0]["dir_no"]),row.IsBD_Z_TOPNull() ? 0 : row.BD_Z_TOP, row.IsBD_Z_BOTTOMNull() ? 0 : row.BD_Z_BOTTOM, row.IsBD_TEXTNull() ? string.Empty : row.BD_TEXT);
             // Probe curves are attached only for the static and dynamic probe kinds.
-            if (boreholl.BorehollKind == BorehollKind.Tspb)
+            if (boreholl.BorehollKind == BorehollKind.СтатическоеЗондирование)
                 AddStaticData(boreholl, boreholl.Id, pDBHelper);
-            if (boreholl.BorehollKind == BorehollKind.Tdpb)
+            if (boreholl.BorehollKind == BorehollKind.ДинамическоеЗондирование)
                 AddDynamicData(boreholl, boreholl.Id, pDBHelper);
 
             return boreholl;
@@ -775,7 +775,7 @@ namespace GarveVel
             var reportCreator = new ProbesGraphicCreator();
             // The parent is built first, and its kind is forced so the report shows a probe chart.
             Boreholl bh = CreateBoreholl(pDBHelper, OR_ID, BH_ID_PARENT, null);
-            bh.BorehollKind = BorehollKind.Tspb;
+            bh.BorehollKind = BorehollKind.СтатическоеЗондирование;
 
             // The child's probe rows must be loaded before the emptiness check.
             pDBHelper.AppendBorehollToDatasetEx(BH_ID_CHILD, OR_ID);
@@ -795,7 +795,7 @@ namespace GarveVel
         {
             var reportCreator = new ProbesGraphicCreator();
             Boreholl bh = CreateBoreholl(pDBHelper, OR_ID, BH_ID_PARENT, null);
-            bh.BorehollKind = BorehollKind.Tdpb;
+            bh.BorehollKind = BorehollKind.ДинамическоеЗондирование;
 
             pDBHelper.AppendBorehollToDatasetEx(BH_ID_CHILD, OR_ID);
 
@@ -836,9 +836,9 @@ namespace GarveVel
             string tmp;
             // Silent mode is off, so the importers report through message boxes. The out message
             // goes unused.
-            if (bh_kind == BorehollKind.Tspb)
+            if (bh_kind == BorehollKind.СтатическоеЗондирование)
                 ImportStaticProbeDataGEO(pDBHelper, Convert.ToInt32(_bh_id), Convert.ToInt32(OR_ID), filePath, false, out tmp);
-            if (bh_kind == BorehollKind.Tdpb)
+            if (bh_kind == BorehollKind.ДинамическоеЗондирование)
                 ImportDynamicProbeDataGEO(pDBHelper, Convert.ToInt32(_bh_id), Convert.ToInt32(OR_ID), filePath, false, out tmp);
 
             // The folder is the full path without the bare file name, and it is stored for the
@@ -873,7 +873,7 @@ namespace GarveVel
             var bh_kind = (BorehollKind)_boreholl.BH_KIND;
             DataRow[] probeRows;
             // Any kind other than static probe is treated as dynamic here.
-            if (bh_kind == BorehollKind.Tspb)
+            if (bh_kind == BorehollKind.СтатическоеЗондирование)
                 probeRows = pDBHelper.DS.BOREHOLL_PROBING_STATIC.Select("BH_ID=" + BH_ID);
             else
                 probeRows = pDBHelper.DS.BOREHOLL_PROBING_DYNAMIC.Select("BH_ID=" + BH_ID);
@@ -881,7 +881,7 @@ namespace GarveVel
 
             if (probeRows.Length == 0)
             {
-                if (bh_kind == BorehollKind.Tspb)
+                if (bh_kind == BorehollKind.СтатическоеЗондирование)
                     ShowMessage.ShowWarning("Отсутствуют данные стат. зондирования");
                 else
                     ShowMessage.ShowWarning("Отсутствуют данные дин. зондирования");
@@ -909,7 +909,7 @@ namespace GarveVel
             var filePath = opf.FileName;
 
 
-            if (bh_kind == BorehollKind.Tspb)
+            if (bh_kind == BorehollKind.СтатическоеЗондирование)
                 ExportToFileStatic(filePath, _boreholl, probeRows, org_name, orderNum, addrText);
             else
                 ExportToFileDynamic(filePath, _boreholl, probeRows, org_name, orderNum, addrText);
@@ -1463,7 +1463,7 @@ namespace GarveVel
             if (orderRow == null)
                 return false;
             // Only the "projecting" status blocks editing of an order.
-            if (orderRow.STATUS == Consts.GetProcessingStatus((int)ProcessingStatus.Projecting))
+            if (orderRow.STATUS == Consts.GetProcessingStatus((int)ProcessingStatus.Canceled))
                 return false;
             return true;
         }
@@ -1473,7 +1473,7 @@ namespace GarveVel
             if (OrderRow == null) return false;
             // The raw STATUS value is compared with Equals, so its type must match what
             // GetProcessingStatus returns.
-            return !OrderRow["STATUS"].Equals(Consts.GetProcessingStatus((int)ProcessingStatus.Projecting));
+            return !OrderRow["STATUS"].Equals(Consts.GetProcessingStatus((int)ProcessingStatus.Canceled));
         }
         #endregion
 
@@ -1772,16 +1772,16 @@ namespace GarveVel
                 string sCalcName = "";
                 switch (LabType)
                 {
-                    case CommonUtils.LabTypes.Physical:
-                    case CommonUtils.LabTypes.SoilFreezing:
+                    case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                    case CommonUtils.LabTypes.FizmehsvoistvaExp:
                         sDeepCol="FP_ID";
                         sCalcName = "FT_ID";
                         break;
-                    case CommonUtils.LabTypes.Chemical:
+                    case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                         sDeepCol = "ST_ID";
                         sCalcName = "TV_ID";
                         break;
-                    case CommonUtils.LabTypes.Corrosive:
+                    case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                         sDeepCol = "CT_ID";
                         sCalcName = "TV_ID";
                         break;
@@ -1836,28 +1836,28 @@ namespace GarveVel
 
             switch(LabType)
             {
-                case CommonUtils.LabTypes.Physical:
-                case CommonUtils.LabTypes.Mechanical:
-                case CommonUtils.LabTypes.SoilFreezing:
+                case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                case CommonUtils.LabTypes.Granulometric:
+                case CommonUtils.LabTypes.FizmehsvoistvaExp:
                     curLab.Columns.Add(new DataColumn("FP_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Granulometric:
-                case CommonUtils.LabTypes.Clay:
+                case CommonUtils.LabTypes.ChemicalWater:
+                case CommonUtils.LabTypes.ChemicalWaterExtr:
                     curLab.Columns.Add(new DataColumn("FC_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Chemical:
+                case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                     curLab.Columns.Add(new DataColumn("ST_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Corrosive:
+                case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                     curLab.Columns.Add(new DataColumn("CT_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Urxan:
+                case CommonUtils.LabTypes.Corrosive:
                     curLab.Columns.Add(new DataColumn("CO_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Cond:
+                case CommonUtils.LabTypes.Moisture:
                     curLab.Columns.Add(new DataColumn("SM_ID", typeof(int)));
                     break;
-                case CommonUtils.LabTypes.Water:
+                case CommonUtils.LabTypes.GroundWaterAnalysis:
                     curLab.Columns.Add(new DataColumn("GW_ID", typeof(int)));
                     break;
                 case CommonUtils.LabTypes.Filtration:
@@ -1874,8 +1874,8 @@ namespace GarveVel
                 Type ColType = typeof (double);
                 switch (LabType)
                 {
-                    case CommonUtils.LabTypes.Granulometric:
-                    case CommonUtils.LabTypes.Clay:
+                    case CommonUtils.LabTypes.ChemicalWater:
+                    case CommonUtils.LabTypes.ChemicalWaterExtr:
                         switch (colRow["FT_ID"].ToString())
                         {
                             case "1000":
@@ -1890,7 +1890,7 @@ namespace GarveVel
                                 break;
                         }
                         break;
-                    case CommonUtils.LabTypes.Water:
+                    case CommonUtils.LabTypes.GroundWaterAnalysis:
                         switch (colRow["FT_ID"].ToString())
                         {
                             case "1010":
@@ -1901,11 +1901,11 @@ namespace GarveVel
                                 break;
                         }
                         break;
-                    case CommonUtils.LabTypes.Chemical:
+                    case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                         if (colRow["TV_ID"].ToString() == "1000")
                             ColType = typeof (bool);
                         break;
-                    case CommonUtils.LabTypes.Corrosive:
+                    case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                         if (colRow["TV_ID"].ToString() == "1010")
                             ColType = typeof (string);
                         if (colRow["TV_ID"].ToString() == "1020")
@@ -1935,7 +1935,7 @@ namespace GarveVel
             nfi.CurrencyDecimalSeparator = ".";
             string ss_cur = "";
 
-            string fp_col = (LabType == CommonUtils.LabTypes.Chemical || LabType == CommonUtils.LabTypes.Corrosive || LabType == CommonUtils.LabTypes.Filtration) ? "TV_ID" : "FT_ID"; //FieldType or TermValue
+            string fp_col = (LabType == CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний || LabType == CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия || LabType == CommonUtils.LabTypes.Filtration) ? "TV_ID" : "FT_ID"; //FieldType or TermValue
             string bh_cur = "";
             int d_cur = 0;
             bool DeleteFlag = false;
@@ -1964,28 +1964,28 @@ namespace GarveVel
                             cur["SS_DEEP"] = Convert.ToDouble(dr["SS_DEEP"].ToString()).ToString("f2");
                         switch (LabType)
                         {
-                            case CommonUtils.LabTypes.Physical:
-                            case CommonUtils.LabTypes.Mechanical:
-                            case CommonUtils.LabTypes.SoilFreezing:
+                            case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                            case CommonUtils.LabTypes.Granulometric:
+                            case CommonUtils.LabTypes.FizmehsvoistvaExp:
                                 cur["FP_ID"] = dr["FP_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Granulometric:
-                            case CommonUtils.LabTypes.Clay:
+                            case CommonUtils.LabTypes.ChemicalWater:
+                            case CommonUtils.LabTypes.ChemicalWaterExtr:
                                 cur["FC_ID"] = dr["FC_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Urxan:
+                            case CommonUtils.LabTypes.Corrosive:
                                 cur["CO_ID"] = dr["CO_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Cond:
+                            case CommonUtils.LabTypes.Moisture:
                                 cur["SM_ID"] = dr["SM_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Water:
+                            case CommonUtils.LabTypes.GroundWaterAnalysis:
                                 cur["GW_ID"] = dr["GW_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Chemical:
+                            case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                                 cur["ST_ID"] = dr["ST_ID"];
                                 break;
-                            case CommonUtils.LabTypes.Corrosive:
+                            case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                                 cur["CT_ID"] = dr["CT_ID"];
                                 break;
                             case CommonUtils.LabTypes.Filtration:
@@ -1997,8 +1997,8 @@ namespace GarveVel
                     }
                     switch (LabType)
                     {
-                        case CommonUtils.LabTypes.Granulometric:
-                        case CommonUtils.LabTypes.Clay:
+                        case CommonUtils.LabTypes.ChemicalWater:
+                        case CommonUtils.LabTypes.ChemicalWaterExtr:
                             switch (dr["FT_ID"].ToString())
                             {
                                 case "1000":
@@ -2023,7 +2023,7 @@ namespace GarveVel
                                             cur["BS_ID"] = tmp;
                                     break;
                                 case "1110":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["BS_ID"] = tmp;
                                     break;
@@ -2033,11 +2033,11 @@ namespace GarveVel
                                             cur["BS_NMB"] = tmp;
                                     break;
                                 case "1130":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         cur["BS_NMB"] = dr["FV_VALUE"];
                                     break;
                                 case "1140":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["GB_N"] = tmp.ToString();
                                     break;
@@ -2048,7 +2048,7 @@ namespace GarveVel
 
                             }
                             break;
-                        case CommonUtils.LabTypes.Chemical:
+                        case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                             if (dr["TV_ID"].ToString() == "1000")
                                 cur["col" + dr["TV_ID"]] = (dr["FV_VALUE"].ToString() == "1");
                             else
@@ -2060,7 +2060,7 @@ namespace GarveVel
                                                 cur["BS_ID"] = tmp;
                                         break;
                                     case "1110":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                                 cur["BS_ID"] = tmp;
                                         break;
@@ -2070,11 +2070,11 @@ namespace GarveVel
                                                 cur["BS_NMB"] = tmp;
                                         break;
                                     case "1130":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             cur["BS_NMB"] = dr["FV_VALUE"];
                                         break;
                                     case "1140":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                                 cur["GB_N"] = tmp.ToString();
                                         break;
@@ -2084,7 +2084,7 @@ namespace GarveVel
                                         break;
                                 }
                             break;
-                        case CommonUtils.LabTypes.Corrosive:
+                        case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                             switch (dr["TV_ID"].ToString())
                             {
                                 case "1010":
@@ -2100,7 +2100,7 @@ namespace GarveVel
                                             cur["BS_ID"] = tmp;
                                     break;
                                 case "1110":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["BS_ID"] = tmp;
                                     break;
@@ -2110,11 +2110,11 @@ namespace GarveVel
                                             cur["BS_NMB"] = tmp;
                                     break;
                                 case "1130":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         cur["BS_NMB"] = dr["FV_VALUE"];
                                     break;
                                 case "1140":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["GB_N"] = tmp.ToString();
                                     break;
@@ -2133,7 +2133,7 @@ namespace GarveVel
                                             cur["BS_ID"] = tmp;
                                     break;
                                 case "1010":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["BS_ID"] = tmp;
                                     break;
@@ -2143,11 +2143,11 @@ namespace GarveVel
                                             cur["BS_NMB"] = tmp;
                                     break;
                                 case "1030":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         cur["BS_NMB"] = dr["FV_VALUE"];
                                     break;
                                 case "1040":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["GB_N"] = tmp.ToString();
                                     break;
@@ -2158,7 +2158,7 @@ namespace GarveVel
 
                             }
                             break;
-                        case CommonUtils.LabTypes.Water:
+                        case CommonUtils.LabTypes.GroundWaterAnalysis:
                             // For water, a cell is written only when the id column changes from
                             // the previous row. A repeat of the same value is skipped.
                             if (bh_cur != dr[fp_col].ToString())
@@ -2179,7 +2179,7 @@ namespace GarveVel
                                                 cur["BS_ID"] = tmp;
                                         break;
                                     case "1110":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                                 cur["BS_ID"] = tmp;
                                         break;
@@ -2189,11 +2189,11 @@ namespace GarveVel
                                                 cur["BS_NMB"] = tmp;
                                         break;
                                     case "1130":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             cur["BS_NMB"] = dr["FV_VALUE"];
                                         break;
                                     case "1140":
-                                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                                             if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                                 cur["GB_N"] = tmp.ToString();
                                         break;
@@ -2204,11 +2204,11 @@ namespace GarveVel
                                 }
                             }
                             break;
-                        case CommonUtils.LabTypes.Physical:
-                        case CommonUtils.LabTypes.Mechanical:
-                        case CommonUtils.LabTypes.Urxan:
-                        case CommonUtils.LabTypes.Cond:
-                        case CommonUtils.LabTypes.SoilFreezing:
+                        case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                        case CommonUtils.LabTypes.Granulometric:
+                        case CommonUtils.LabTypes.Corrosive:
+                        case CommonUtils.LabTypes.Moisture:
+                        case CommonUtils.LabTypes.FizmehsvoistvaExp:
                             switch (dr["FT_ID"].ToString())
                             {
                                 case "1000":
@@ -2217,7 +2217,7 @@ namespace GarveVel
                                             cur["BS_ID"] = tmp;
                                     break;
                                 case "1010":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["BS_ID"] = tmp;
                                     break;
@@ -2227,11 +2227,11 @@ namespace GarveVel
                                             cur["BS_NMB"] = tmp;
                                     break;
                                 case "1030":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         cur["BS_NMB"] = dr["FV_VALUE"];
                                     break;
                                 case "1040":
-                                    if (Mode == Consts.AnaliticMode.ENG_GEO)
+                                    if (Mode == Consts.AnaliticMode.GeoEngineering)
                                         if (Int32.TryParse(dr["FV_VALUE"].ToString(), out tmp))
                                             cur["GB_N"] = tmp.ToString();
                                     break;
@@ -2262,9 +2262,9 @@ namespace GarveVel
             // equivalent rows.
             if (IsReport)
             {
-                if (LabType == CommonUtils.LabTypes.Granulometric)
+                if (LabType == CommonUtils.LabTypes.ChemicalWater)
                 {
-                    DataTable tableWater = PrepareLabDataTable(CommonUtils.LabTypes.Clay, pBH_ID, Mode, OR_ID, pDBHelper, true);
+                    DataTable tableWater = PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWaterExtr, pBH_ID, Mode, OR_ID, pDBHelper, true);
                     CalcAdditionalChemicalRows(ref curLab, tableWater);
                 }
             }
@@ -2312,7 +2312,7 @@ namespace GarveVel
                         //Находим нужную строку с описанием пробы (грунта или геологического элемента)
                         if (Mode == Consts.AnaliticMode.Boreholl)
                             BorehollStratum = DBHelper.DS.BOREHOLL_STRATUM.FindByBS_ID(RowID_Cmp);
-                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                             BorehollStratum = DBHelper.DS.GEOTECH_BODY.FindByGB_ID(RowID_Cmp);
 
                         if (BorehollStratum != null)
@@ -2335,7 +2335,7 @@ namespace GarveVel
                         stat_data.Rows[stat_data.Rows.Count - 1]["ParID"] = 2;
                         stat_data.Rows[stat_data.Rows.Count - 2]["Par_Type"] = "среднее арифм.";
                         stat_data.Rows[stat_data.Rows.Count - 2]["ParID"] = 1;
-                        if (Mode == Consts.AnaliticMode.ENG_GEO)
+                        if (Mode == Consts.AnaliticMode.GeoEngineering)
                         {
                             stat_data.Rows[stat_data.Rows.Count - 1]["GB_N"] = lab_row["GB_N"];
                             stat_data.Rows[stat_data.Rows.Count - 2]["GB_N"] = lab_row["GB_N"];
@@ -2692,12 +2692,12 @@ namespace GarveVel
             };
             if (!Row_OR.IsOR_DATE_PERFNull())
                 inv.OrderDate = Row_OR.OR_DATE_PERF;
-            ActsCreator.CreateInventoryReport(inv, DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Tvbp),
-                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Tspb),
-                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Tdpb),
-                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Tboichip),
-                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Projrcheny),
-                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.Tohpb)
+            ActsCreator.CreateInventoryReport(inv, DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.BoreHollWell),
+                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.СтатическоеЗондирование),
+                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.ДинамическоеЗондирование),
+                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.ШтампИспытание),
+                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.ГидрогеологИспытание),
+                                              DBHelper.GetInventoryBorehollList(OR_ID, (int)BorehollKind.PressiometrTests)
                                              );            
         }
         
@@ -2796,7 +2796,7 @@ namespace GarveVel
             notifier.OnEntry(null);
             Main.ORDER_RESULT_BOREHOLLRow[] rows_BH = (Main.ORDER_RESULT_BOREHOLLRow[])DBHelper.DS.ORDER_RESULT_BOREHOLL.Select("OR_ID=" + OR_ID);
             foreach(Main.ORDER_RESULT_BOREHOLLRow row_BH in rows_BH)
-                if (row_BH.BOREHOLLRow.STATUS != Consts.GetObjectStatus((int)ProcessingStatus.CommitProcessing))
+                if (row_BH.BOREHOLLRow.STATUS != Consts.GetProcessingStatus((int)ProcessingStatus.CommitProcessing))
                 {
                     DBHelper.AppendBorehollToDatasetEx(row_BH.BH_ID, OR_ID);
                     CopyGbToBH(DBHelper, OR_ID, row_BH.BH_ID, GB_ID);
@@ -2804,7 +2804,7 @@ namespace GarveVel
             // The strata are saved before directives are rebuilt from them.
             DBHelper.SaveBorehollToDB();
             foreach (Main.ORDER_RESULT_BOREHOLLRow row_BH in rows_BH)
-                if (row_BH.BOREHOLLRow.STATUS != Consts.GetObjectStatus((int)ProcessingStatus.CommitProcessing))
+                if (row_BH.BOREHOLLRow.STATUS != Consts.GetProcessingStatus((int)ProcessingStatus.CommitProcessing))
                     Utils.SaveDirectives(DBHelper, row_BH.OSB_ID, (BorehollKind)row_BH.BOREHOLLRow.BH_KIND);
             notifier.OnExit(null);
         }
@@ -2817,7 +2817,7 @@ namespace GarveVel
             Main.ORDER_RESULT_BOREHOLLRow[] rows_BH = (Main.ORDER_RESULT_BOREHOLLRow[])DBHelper.DS.ORDER_RESULT_BOREHOLL.Select("OR_ID=" + OR_ID);
             foreach (Main.GEOTECH_BODYRow row_GB in rows_GB)
                 foreach (Main.ORDER_RESULT_BOREHOLLRow row_BH in rows_BH)
-                    if (row_BH.BOREHOLLRow.STATUS != Consts.GetObjectStatus((int)ProcessingStatus.CommitProcessing))
+                    if (row_BH.BOREHOLLRow.STATUS != Consts.GetProcessingStatus((int)ProcessingStatus.CommitProcessing))
                     {
                         DBHelper.AppendBorehollToDatasetEx(row_BH.BH_ID, OR_ID);
                         CopyGbToBH(DBHelper, OR_ID, row_BH.BH_ID, row_GB.GB_ID);
@@ -2825,7 +2825,7 @@ namespace GarveVel
             DBHelper.SaveBorehollToDB();
             foreach (Main.GEOTECH_BODYRow row_GB in rows_GB)
                 foreach (Main.ORDER_RESULT_BOREHOLLRow row_BH in rows_BH)
-                    if (row_BH.BOREHOLLRow.STATUS != Consts.GetObjectStatus((int)ProcessingStatus.CommitProcessing))
+                    if (row_BH.BOREHOLLRow.STATUS != Consts.GetProcessingStatus((int)ProcessingStatus.CommitProcessing))
                         Utils.SaveDirectives(DBHelper, row_BH.OSB_ID, (BorehollKind)row_BH.BOREHOLLRow.BH_KIND);
             notifier.OnExit(null);
         }
@@ -3364,7 +3364,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
                 geos.Rows.Add(row.GB_NMB, row.SOIL_DESCRIPTIONRow.CL_GEO_INDEXRow == null ? "" : row.SOIL_DESCRIPTIONRow.CL_GEO_INDEXRow.GI_CODE, row.SOIL_DESCRIPTIONRow.SD_TEXT);
             }
 
-            DataTable lab_Phys = PrepareLabDataTable(CommonUtils.LabTypes.Physical, 0, Consts.AnaliticMode.ENG_GEO, OR_ID, DbHelper);
+            DataTable lab_Phys = PrepareLabDataTable(CommonUtils.LabTypes.PhisMechSandClayHalf, 0, Consts.AnaliticMode.GeoEngineering, OR_ID, DbHelper);
             data.Tables.Add(lab_Phys);
             // The relation links by element number, so each lab row's GB_N must exist among the
             // elements.
@@ -3374,7 +3374,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             // The rows are sorted so that samples of one stratum are contiguous, as
             // PrepareAnalyticDataTable needs.
             dv.Sort = "BS_ID, SS_DEEP";
-            DataTable avg_cof = PrepareAnalyticDataTable(dv.ToTable(), CommonUtils.LabTypes.Physical, "BS_ID", DbHelper, Consts.AnaliticMode.ENG_GEO);
+            DataTable avg_cof = PrepareAnalyticDataTable(dv.ToTable(), CommonUtils.LabTypes.PhisMechSandClayHalf, "BS_ID", DbHelper, Consts.AnaliticMode.GeoEngineering);
 
             DataTable avgd;
             // With no statistics an empty clone keeps the table schema for the report.
@@ -3435,11 +3435,11 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
                 matches.Columns.Add("col24II", typeof(string));
 
                 var w = new GeotechLabData();
-                w.ucLabData1.ucMode = Consts.AnaliticMode.ENG_GEO;
+                w.ucLabData1.ucMode = Consts.AnaliticMode.GeoEngineering;
                 w.ucLabData1.ucOR_ID = OR_ID;
                 w.ucLabData1.ucDBHelper = DbHelper;
                 w.ucLabData1.LoadLabs();
-                DevExpress.XtraGrid.Views.Grid.GridView oLGrid1View = (DevExpress.XtraGrid.Views.Grid.GridView)((GridControl)w.ucLabData1.getAnalyticControl(CommonUtils.LabTypes.Physical)).DefaultView;
+                DevExpress.XtraGrid.Views.Grid.GridView oLGrid1View = (DevExpress.XtraGrid.Views.Grid.GridView)((GridControl)w.ucLabData1.getAnalyticControl(CommonUtils.LabTypes.PhisMechSandClayHalf)).DefaultView;
 
                 for (int i = 0; i < oLGrid1View.RowCount; i++) //Главный цикл по строкам с данными анализов 
                 {
@@ -3539,11 +3539,11 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
 
         private static object calculateXIandXII(GeotechLabData pForm, string pColumnName, int pGB_N, double pR0X5)
         {
-            DevExpress.XtraGrid.Views.Grid.GridView oLGrid1View = (DevExpress.XtraGrid.Views.Grid.GridView)((GridControl)pForm.ucLabData1.getMainControl(CommonUtils.LabTypes.Physical)).DefaultView;
+            DevExpress.XtraGrid.Views.Grid.GridView oLGrid1View = (DevExpress.XtraGrid.Views.Grid.GridView)((GridControl)pForm.ucLabData1.getMainControl(CommonUtils.LabTypes.PhisMechSandClayHalf)).DefaultView;
             Dictionary<string, int> idIgnoreRows = new Dictionary<string, int>();
             Dictionary<string, int> idIgnoreCells = new Dictionary<string, int>();
-            idIgnoreRows = pForm.ucLabData1.getIgnoredRows(CommonUtils.LabTypes.Physical);
-            idIgnoreCells = pForm.ucLabData1.getIgnoredCells(CommonUtils.LabTypes.Physical);
+            idIgnoreRows = pForm.ucLabData1.getIgnoredRows(CommonUtils.LabTypes.PhisMechSandClayHalf);
+            idIgnoreCells = pForm.ucLabData1.getIgnoredCells(CommonUtils.LabTypes.PhisMechSandClayHalf);
             int iVal=0;
             int braekNum=0;
             double[] MyNumbers = new double[oLGrid1View.RowCount];
@@ -3639,7 +3639,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
         {
             var data = new DataSet();
 
-            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.Granulometric, 0, Consts.AnaliticMode.ENG_GEO, OR_ID, DbHelper, true);
+            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWater, 0, Consts.AnaliticMode.GeoEngineering, OR_ID, DbHelper, true);
 
             lab_Chem.TableName = "Chemical";
             data.Tables.Add(lab_Chem);
@@ -3659,7 +3659,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             resCorrosivePb = string.Empty;
             resCorrosiveAl = string.Empty;
             resCorrosiveConPress = string.Empty;
-            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.Granulometric, 0, Consts.AnaliticMode.ENG_GEO, OR_ID, DbHelper);
+            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWater, 0, Consts.AnaliticMode.GeoEngineering, OR_ID, DbHelper);
             DataTable corWater = new DataTable("CorrosiveWater");
             corWater.Columns.Add("bh_num_field", typeof(string));
             corWater.Columns.Add("ss_deep", typeof(double));
@@ -3892,7 +3892,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             resCorrosiveAl = string.Empty;
             resCorrosivePb = string.Empty;
 
-            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.Clay, 0, Consts.AnaliticMode.ENG_GEO, OR_ID, DbHelper);
+            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWaterExtr, 0, Consts.AnaliticMode.GeoEngineering, OR_ID, DbHelper);
             DataTable corGround = new DataTable("CorrosiveGround");
             corGround.Columns.Add("bh_num_field", typeof(string));
             corGround.Columns.Add("ss_deep", typeof(double));
@@ -4043,7 +4043,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             resCorrosive = string.Empty;
             var data = new DataSet();
 
-            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.Urxan, 0, Consts.AnaliticMode.ENG_GEO, OR_ID, DbHelper);
+            DataTable lab_Chem = PrepareLabDataTable(CommonUtils.LabTypes.Corrosive, 0, Consts.AnaliticMode.GeoEngineering, OR_ID, DbHelper);
 
             lab_Chem.TableName = "CorrosiveData";
             lab_Chem.Columns.Add("col1_1", typeof(string));

@@ -41,8 +41,8 @@ namespace GarveVel
 		public ucBorehollChains()
 		{
 			InitializeComponent();
-			btnDown.Image = DRARARO_Utils.CommonUtils.GetImage(DRARARO_Utils.CommonUtils.ImageType.DownArrow);
-			btnUp.Image = DRARARO_Utils.CommonUtils.GetImage(DRARARO_Utils.CommonUtils.ImageType.UpArrow);
+			btnDown.Image = DRARARO_Utils.CommonUtils.GetImage(DRARARO_Utils.CommonUtils.ImageType.ArrowDown);
+			btnUp.Image = DRARARO_Utils.CommonUtils.GetImage(DRARARO_Utils.CommonUtils.ImageType.ArrowUp);
 			InitCombos();
 		}
 
@@ -132,7 +132,7 @@ namespace GarveVel
 			// генератор диалогов для показа скважин
 			mapLoader = new CityMapLoader((bhOrdInfo) => {
 				var bProps = new BorehollProps(_dbhelper, bhOrdInfo.BorehollId,
-					bhOrdInfo.OrderResultId, CommonUtils.FormMode.View);
+					bhOrdInfo.OrderResultId, CommonUtils.FormMode.Browse);
 				bProps.ShowDialog(host);
 			});
 		}

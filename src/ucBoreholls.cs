@@ -89,8 +89,8 @@ namespace GarveVel
                 // Wells and all static sounding kinds hide the equipment column. Every other kind
                 // hides the lab date column instead. Neither branch ever shows a column again, so
                 // setting the kind twice with different values leaves both columns hidden.
-                if (_bh_kind == BorehollKind.BoreHollWell || _bh_kind == BorehollKind.BoreHollStaticZond
-                    || _bh_kind == BorehollKind.BorehollStaticZondEngineering || _bh_kind == BorehollKind.BorehollStaticZondGEO)
+                if (_bh_kind == BorehollKind.BoreHollWell || _bh_kind == BorehollKind.ШтампИспытание
+                    || _bh_kind == BorehollKind.ГидрогеологИспытание || _bh_kind == BorehollKind.PressiometrTests)
                 {
                     this.viewBoreholls.Columns["BH_EQUIOMENT"].Visible = false;
                 }
@@ -144,33 +144,33 @@ namespace GarveVel
             repositoryItemImageComboBox3.Items.Clear();
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Control)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Control))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.ТочкаЗадания)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.ТочкаЗадания))),
             });
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Editing)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Editing))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Active)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Active))),
             });
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Fun)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Fun))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CommitProcessing)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CommitProcessing))),
             });
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Wrong)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Wrong))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Canceled)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Canceled))),
             });
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Inner)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Inner))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.EditProcessing)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.EditProcessing))),
             });
             repositoryItemImageComboBox3.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem
             {
-                Value = Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Outer)),
-                Description = Consts.GetObjectStatusName(Consts.GetObjectStatus(Convert.ToInt32(ProcessingStatus.Outer))),
+                Value = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Outer)),
+                Description = Consts.GetObjectStatusName(Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Outer))),
             });
         }
 
@@ -191,7 +191,7 @@ namespace GarveVel
             // read-only over the host form.
             mapLoader = new CityMapLoader(bhOrdInfo =>
             {
-                new BorehollProps(_dbhelper, bhOrdInfo.BorehollId, bhOrdInfo.OrderResultId, CommonUtils.FormMode.Show)
+                new BorehollProps(_dbhelper, bhOrdInfo.BorehollId, bhOrdInfo.OrderResultId, CommonUtils.FormMode.Browse)
                     .ShowDialog(host);
             });
 
@@ -297,12 +297,12 @@ namespace GarveVel
             itemGetEdit.BeginGroup = true;
             itemReturnFund.BeginGroup = true;
             itemExportSounding.BeginGroup = true;
-            itemGetEdit.Click += (sender, args) => SetStatus(ProcessingStatus.Inner);
-            itemReturnFund.Click += (sender, args) => SetStatus(ProcessingStatus.Fun);
+            itemGetEdit.Click += (sender, args) => SetStatus(ProcessingStatus.EditProcessing);
+            itemReturnFund.Click += (sender, args) => SetStatus(ProcessingStatus.CommitProcessing);
 
-            item_BH_add.Tag = ImageType.Add;
-            item_BH_edit.Tag = ImageType.Edit;
-            item_BH_del.Tag = ImageType.Delete;
+            item_BH_add.Tag = ImageType.Plus;
+            item_BH_edit.Tag = ImageType.Modify;
+            item_BH_del.Tag = ImageType.Subtract;
 
             itemShearTest.Visible = _bh_kind == BorehollKind.BoreHollWell;
             itemRigidTest.Visible = _bh_kind == BorehollKind.BoreHollWell;
@@ -357,10 +357,10 @@ namespace GarveVel
             itemShowOnMap.BeginGroup = true;
             itemMoveToAnotherOR.BeginGroup = true;
 
-            item_BH_show.Image = CommonUtils.GetImage(ImageType.Show);
-            item_BH_edit.Image = CommonUtils.GetImage(ImageType.Edit);
-            item_BH_add.Image = CommonUtils.GetImage(ImageType.Add);
-            item_BH_del.Image = CommonUtils.GetImage(ImageType.Delete);
+            item_BH_show.Image = CommonUtils.GetImage(ImageType.Preview);
+            item_BH_edit.Image = CommonUtils.GetImage(ImageType.Modify);
+            item_BH_add.Image = CommonUtils.GetImage(ImageType.Plus);
+            item_BH_del.Image = CommonUtils.GetImage(ImageType.Subtract);
             item_BH_add_from_fund.Image = CommonUtils.GetImage(ImageType.FromFundAdd);
             itemGetEdit.Image = CommonUtils.GetImage(ImageType.Outer);
             itemReturnFund.Image = CommonUtils.GetImage(ImageType.Outer);
@@ -395,10 +395,10 @@ namespace GarveVel
             if (viewBoreholls.GetFocusedDataRow() != null && rightsOrderResult)
             {
                 string borehollStatus = viewBoreholls.GetFocusedDataRow()["STATUS"].ToString();
-                if (borehollStatus == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Inner)))
+                if (borehollStatus == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.EditProcessing)))
                     bhRowMenu.Items.Add(itemReturnFund);
                 else
-                if (_dbhelper.DS.ORDER_RESULT.FindByOR_ID(Convert.ToInt32(OR_ID)).OR_STATUS == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Inner)) &&
+                if (_dbhelper.DS.ORDER_RESULT.FindByOR_ID(Convert.ToInt32(OR_ID)).OR_STATUS == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.EditProcessing)) &&
                              borehollStatus != Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Outer)))
                     bhRowMenu.Items.Add(itemGetEdit);
             }
@@ -413,7 +413,7 @@ namespace GarveVel
                 bhRowMenu.Items.Add(itemPrint);
                 bhRowMenu.Items.Add(itemRigidTest);
             }
-            else if (_bh_kind == BorehollKind.BoreHollStaticZond || _bh_kind == BorehollKind.BorehollDynamicZond)
+            else if (_bh_kind == BorehollKind.СтатическоеЗондирование || _bh_kind == BorehollKind.ДинамическоеЗондирование)
                 ExecManager.ExecuteCode(() => bhRowMenu.Items.Add(itemPrint), AppType.Prospecting);
 
             // The admin application hides the map, status and move items. It also hides printing
@@ -437,7 +437,7 @@ namespace GarveVel
                 var item_BH_addtoFund = new DevExpress.Utils.Menu.DXMenuItem("отметить как Фонд")
                 {
                     BeginGroup = true,
-                    Enabled = boreholl.STATUS() == ProcessingStatus.Control,
+                    Enabled = boreholl.STATUS() == ProcessingStatus.ТочкаЗадания,
                     Image = CommonUtils.GetImage(ImageType.Outer)
                 };
                 item_BH_addtoFund.Click += (sender, args) =>
@@ -447,12 +447,12 @@ namespace GarveVel
                                               new object[]
                                                   {
                                                       OR_ID, BH_ID,
-                                                      Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Fun))
+                                                      Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CommitProcessing))
                                                   }
                             );
                         // Update the cached row as well, so the new status is visible before the
                         // refill below.
-                        _dataRow.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Fun));
+                        _dataRow.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CommitProcessing));
 
                         // Refill inside BeginUpdate/EndUpdate and refocus the same borehole, so
                         // the grid repaints once and does not jump to the first row.
@@ -465,7 +465,7 @@ namespace GarveVel
                 bhRowMenu.Items.Add(item_BH_addtoFund);
             }, AppType.Admin);
 
-            if (_bh_kind == BorehollKind.BorehollDynamicZond || _bh_kind == BorehollKind.BoreHollStaticZond)
+            if (_bh_kind == BorehollKind.ДинамическоеЗондирование || _bh_kind == BorehollKind.СтатическоеЗондирование)
                 bhRowMenu.Items.Add(itemExportSounding);
 
             CommonUtils.Set_GridEmbeddedNavigatorButtons_FromMenu(gridBoreholls, bhRowMenu);
@@ -483,7 +483,7 @@ namespace GarveVel
             Refresh();
             Cursor = Cursors.WaitCursor;
 
-            var bhPropsForm = new BorehollProps(_dbhelper, _dataRow, CommonUtils.FormMode.Show, OR_ID, false);
+            var bhPropsForm = new BorehollProps(_dbhelper, _dataRow, CommonUtils.FormMode.Browse, OR_ID, false);
             bhPropsForm.ShowDialog(this.FindForm());
             
             Cursor = Cursors.Default;
@@ -499,7 +499,7 @@ namespace GarveVel
             // different row by the time the grid is refocused.
             int BH_ID = this.BH_ID;
 
-            if (ShowMessage.ShowYesNo(Status == ProcessingStatus.Inner ? "Взять выработку на корректировку?" : "Вернуть выработку в Фонд?", "Подтвердите смену состояния") != DialogResult.Yes) return;
+            if (ShowMessage.ShowYesNo(Status == ProcessingStatus.EditProcessing ? "Взять выработку на корректировку?" : "Вернуть выработку в Фонд?", "Подтвердите смену состояния") != DialogResult.Yes) return;
 
             List<SqlCommand> commands = new List<SqlCommand>();
             int userId = _dbhelper.GetCurrentUserID();
@@ -508,7 +508,7 @@ namespace GarveVel
             
             // The correction record and the status change run in one transaction. The last
             // argument marks a return to the fund.
-            commands.Add(_dbhelper.SetBorehollsCorrection(userId, BH_ID, f.BC_NOTE.Text, Status == ProcessingStatus.Fun));
+            commands.Add(_dbhelper.SetBorehollsCorrection(userId, BH_ID, f.BC_NOTE.Text, Status == ProcessingStatus.CommitProcessing));
             commands.Add(_dbhelper.SetBorehollsStatus(BH_ID.ToString(), Status));
             
             // The in-memory status is updated only if the transaction succeeded. The grid below is
@@ -614,7 +614,7 @@ namespace GarveVel
             {
                 foreach (LabTypes lt in CommonUtils.passportLabTypes)
                 {
-                    DataTable dataTable = Utils.PrepareLabDataTable(lt, boreholl.Id, AnaliticMode.Csv, Convert.ToInt32(OR_ID), _dbhelper, true);
+                    DataTable dataTable = Utils.PrepareLabDataTable(lt, boreholl.Id, AnaliticMode.Boreholl, Convert.ToInt32(OR_ID), _dbhelper, true);
                     ltDataTables.Add(lt, dataTable);
                 }
             }
@@ -639,10 +639,10 @@ namespace GarveVel
             string orderPermNum = order.ORDER_PERM_NUM;
             string orgTypeAndName = DBHelper.GetOrgTypeAndName(order.CLT_ID_EXECUTOR);
 
-            DataTable LabrefFRM_GR40_3 = Utils.PrepareLabDataTable(LabType, this.BH_ID, AnaliticMode.Csv, Convert.ToInt32(OR_ID), _dbhelper, true); //получение датасета для уведомления об аналитических работах
+            DataTable LabrefFRM_GR40_3 = Utils.PrepareLabDataTable(LabType, this.BH_ID, AnaliticMode.Boreholl, Convert.ToInt32(OR_ID), _dbhelper, true); //получение датасета для уведомления об аналитических работах
 
             LabGridHelper labgrid = new LabGridHelper { BH_ID = BH_ID, DBHelper = this._dbhelper };
-            DataTable LabBuilder = labgrid.GetData(AnaliticMode.Csv, LabType, Convert.ToInt32(OR_ID));
+            DataTable LabBuilder = labgrid.GetData(AnaliticMode.Boreholl, LabType, Convert.ToInt32(OR_ID));
             // Only the compression test produces a printed report here.
             if (LabType == LabTypes.РезультатыКомпрессионногоСжатия)
             {
@@ -742,7 +742,7 @@ namespace GarveVel
             Refresh();
             Cursor = Cursors.WaitCursor;
 
-            var bhPropsForm = new BorehollProps(_dbhelper, null, CommonUtils.FormMode.Add, OR_ID, _bh_kind);
+            var bhPropsForm = new BorehollProps(_dbhelper, null, CommonUtils.FormMode.Create, OR_ID, _bh_kind);
             // In correction status, coordinates, plate and number on plate are first entered in a
             // separate dialog and passed into the properties form. Cancelling that dialog aborts
             // the whole add.
@@ -877,7 +877,7 @@ namespace GarveVel
             if (e.RowHandle < 0) return;
             // Fund rows are drawn bold. Fund rows whose data is not the current (main) version are
             // also drawn italic.
-            if (viewBoreholls.GetRowCellValue(e.RowHandle, "STATUS").ToString() == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Fun)))
+            if (viewBoreholls.GetRowCellValue(e.RowHandle, "STATUS").ToString() == Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.CommitProcessing)))
             {
                 if (!Convert.ToBoolean(viewBoreholls.GetRowCellValue(e.RowHandle, "OSB_IS_MAIN")))
                     e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold | FontStyle.Italic);

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors.Controls;
 using static DRARARO_Utils.DBAccess.Main;
 using DevExpress.XtraEditors;
 using DRARARO_Utils.CommonServices;
+using AppContext = DRARARO_Utils.CommonServices.AppContext;
 using static DRARARO_Utils.Consts;
 using DRARARO_Utils.GridEx;
 using DevExpress.XtraPrinting;
@@ -49,8 +50,8 @@ namespace GarveVel
             InitializeComponent();
             GridHelper.SetRowColors(gridGeotech, false);
             GridHelper.SetRowColors(gridGeoindex);
-            btnDown.Image = CommonUtils.GetImage(CommonUtils.ImageType.GreenDown);
-            btnUp.Image = CommonUtils.GetImage(CommonUtils.ImageType.GreenUp);
+            btnDown.Image = CommonUtils.GetImage(CommonUtils.ImageType.ArrowDown);
+            btnUp.Image = CommonUtils.GetImage(CommonUtils.ImageType.ArrowUp);
         }
 
         public void ucInitComponent(MainDBHelper pDBHelper)
@@ -708,7 +709,7 @@ namespace GarveVel
             var geotechLabData = new GeotechLabData
             {
                 ucLabData1 = {
-                    ucMode = AnaliticMode.Geotech,
+                    ucMode = AnaliticMode.GeoEngineering,
                     ucOR_ID = Convert.ToInt32(_or_id),
                     ucDBHelper = _dbhelper
                 }

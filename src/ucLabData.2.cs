@@ -95,8 +95,8 @@ namespace GarveVel
                         // effect on those tables.
                         switch(LabType)
                         {
-                            case CommonUtils.LabTypes.Physical:
-                            case CommonUtils.LabTypes.PhysicalExp:
+                            case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                            case CommonUtils.LabTypes.FizmehsvoistvaExp:
 
                             // A value is blanked when its whole sample is ignored (keyed by FP_ID)
                             // or when that single cell is ignored (keyed by FP_ID joined directly
@@ -108,7 +108,7 @@ namespace GarveVel
                             }
                             break;
 
-                            case CommonUtils.LabTypes.Compressive:
+                            case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
 
                             // Same rule for compression samples, keyed by CT_ID.
                             if (ldCompressiveIgnoreRows.ContainsKey(dr["CT_ID"].ToString()) ||
@@ -118,7 +118,7 @@ namespace GarveVel
                             }
                             break;
 
-                            case CommonUtils.LabTypes.Shearing:
+                            case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
 
                             // Same rule for shear samples, keyed by ST_ID.
                             if (ldShearingIgnoreRows.ContainsKey(dr["ST_ID"].ToString()) ||
@@ -164,7 +164,7 @@ namespace GarveVel
                     colNew.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
                     // The depth column is relabelled as the layer or element number, depending on
                     // mode, because it heads each statistics group.
-                    colNew.Caption = ucMode == AnaliticMode.Geotech ? "№ слоя" : "Г.Э.";
+                    colNew.Caption = ucMode == AnaliticMode.Boreholl ? "№ слоя" : "Г.Э.";
                     colNew.ColumnEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
                     colNew.AppearanceCell.Options.UseTextOptions = true;
                     colNew.OptionsColumn.AllowSize = false;
@@ -188,7 +188,7 @@ namespace GarveVel
                 Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left,
                 OptionsFilter = { AllowFilter = false, AllowAutoFilter = false },
                 OptionsColumn = { AllowSort = DevExpress.Utils.DefaultBoolean.False },
-                Width = ucMode == AnaliticMode.Engineer ? 170 : 90
+                Width = ucMode == AnaliticMode.GeoEngineering ? 170 : 90
             });
 
             
@@ -230,14 +230,14 @@ namespace GarveVel
             Utils.clearDictinary();
             switch (LabType)
             {
-                case CommonUtils.LabTypes.Physical:
-                case CommonUtils.LabTypes.PhysicalExp:
+                case CommonUtils.LabTypes.PhisMechSandClayHalf:
+                case CommonUtils.LabTypes.FizmehsvoistvaExp:
                     Utils.setDictinary(ref ldPhysicalIgnoreRows, ref ldPhysicalIgnoreCells);
                     break;
-                case CommonUtils.LabTypes.Shearing:
+                case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                     Utils.setDictinary(ref ldShearingIgnoreRows, ref ldShearingIgnoreCells);
                     break;
-                case CommonUtils.LabTypes.Compressive:
+                case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                     Utils.setDictinary(ref ldCompressiveIgnoreRows, ref ldCompressiveIgnoreCells);
                     break;
             }
@@ -287,9 +287,9 @@ namespace GarveVel
 
                 switch (LabType)
                 {
-                    case CommonUtils.LabTypes.Physical:
+                    case CommonUtils.LabTypes.PhisMechSandClayHalf:
                     case CommonUtils.LabTypes.Granulometric:
-                    case CommonUtils.LabTypes.PhysicalExp:
+                    case CommonUtils.LabTypes.FizmehsvoistvaExp:
 
                         if (col.ColumnName == "SS_DEEP")
                         {
@@ -298,18 +298,18 @@ namespace GarveVel
 
                         if (col.ColumnName == "BS_NMB")
                         {
-                            grCol.Caption = ucMode == AnaliticMode.Geotech ? "№ слоя" : "Г.Э.";
+                            grCol.Caption = ucMode == AnaliticMode.Boreholl ? "№ слоя" : "Г.Э.";
                             grCol.OptionsColumn.ReadOnly = true;
                             grCol.VisibleIndex = 0;
                             grCol.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                            grCol.AppearanceCell.TextOptions.HAlignment = ucMode == AnaliticMode.Geotech ? DevExpress.Utils.HorzAlignment.Center : DevExpress.Utils.HorzAlignment.Near;
+                            grCol.AppearanceCell.TextOptions.HAlignment = ucMode == AnaliticMode.Boreholl ? DevExpress.Utils.HorzAlignment.Center : DevExpress.Utils.HorzAlignment.Near;
                             grCol.AppearanceCell.Options.UseTextOptions = true;
                             grCol.OptionsColumn.AllowEdit = false;
                             grCol.OptionsColumn.AllowSize = false;
-                            grCol.Width = ucMode == AnaliticMode.Engineer ? 140 : 60;
+                            grCol.Width = ucMode == AnaliticMode.GeoEngineering ? 140 : 60;
                         }
 
-                        if (ucMode == AnaliticMode.Engineer && col.ColumnName == "BH_NUM_FIELD")
+                        if (ucMode == AnaliticMode.GeoEngineering && col.ColumnName == "BH_NUM_FIELD")
                         {
                             grCol.Caption = "Номер скважины";
                             grCol.OptionsColumn.ReadOnly = true;
@@ -321,7 +321,7 @@ namespace GarveVel
                             grCol.OptionsColumn.AllowSize = false;
                         }
 
-                        if (ucMode == AnaliticMode.Engineer && col.ColumnName == "GB_N")
+                        if (ucMode == AnaliticMode.GeoEngineering && col.ColumnName == "GB_N")
                         {
                             grCol.Caption = "Номер Г.Э.";
                             grCol.OptionsColumn.ReadOnly = true;
@@ -341,7 +341,7 @@ namespace GarveVel
                             grCol.OptionsColumn.ReadOnly = true;
                             grCol.VisibleIndex = 0;
                             grCol.Fixed = DevExpress.XtraGrid.Columns.FixedStyle.Left;
-                            grCol.AppearanceCell.TextOptions.HAlignment = ucMode == AnaliticMode.Geotech ? DevExpress.Utils.HorzAlignment.Center : DevExpress.Utils.HorzAlignment.Near;
+                            grCol.AppearanceCell.TextOptions.HAlignment = ucMode == AnaliticMode.Boreholl ? DevExpress.Utils.HorzAlignment.Center : DevExpress.Utils.HorzAlignment.Near;
                             grCol.AppearanceCell.Options.UseTextOptions = true;
                             grCol.OptionsColumn.AllowEdit = false;
                             grCol.OptionsColumn.AllowSize = false;
@@ -415,7 +415,7 @@ namespace GarveVel
 
                     // Compressive columns whose field name contains "1010" choose between two
                     // fixed curve kinds, stored as the string codes "156" and "157".
-                    if (LabType == CommonUtils.LabTypes.Compressive && grCol.FieldName.Contains("1010"))
+                    if (LabType == CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия && grCol.FieldName.Contains("1010"))
                     {
                         DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repEdit = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
                         repEdit.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem { Description = "Коэффициент пористости", Value = "156" });
@@ -424,7 +424,7 @@ namespace GarveVel
                         grCol.Width = 170;
                     }
 
-                    if (LabType == CommonUtils.LabTypes.Compressive && grCol.FieldName.Contains("1020"))
+                    if (LabType == CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия && grCol.FieldName.Contains("1020"))
                     {
                         DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repEdit = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
 

@@ -31,63 +31,63 @@ namespace GarveVel
         /// </summary>
         public void RefreshGridsData()
         {
-            this.PrepareGrid(this.gridPhysical, CommonUtils.LabTypes.PHYSICAL);
+            this.PrepareGrid(this.gridPhysical, CommonUtils.LabTypes.PhisMechSandClayHalf);
             this.LoadLayout(this.gridPhysical.MainView as GridView);
             ShowColumnExpressionEditor(this.gridPhysical.MainView as GridView);
-            this.PrepareGridAnalytic(this.gridPhysical, this.gridPhysicalAnalytic, CommonUtils.LabTypes.PHYSICAL);
+            this.PrepareGridAnalytic(this.gridPhysical, this.gridPhysicalAnalytic, CommonUtils.LabTypes.PhisMechSandClayHalf);
             this.LoadLayout(this.gridPhysicalAnalytic.MainView as GridView);
 
-            this.PrepareGrid(this.gridPhysicalExp, CommonUtils.LabTypes.PHYSICAL_EXP);
+            this.PrepareGrid(this.gridPhysicalExp, CommonUtils.LabTypes.FizmehsvoistvaExp);
             this.LoadLayout(this.gridPhysicalExp.MainView as GridView);
             ShowColumnExpressionEditor(this.gridPhysicalExp.MainView as GridView);
             this.PrepareGridAnalytic(this.gridPhysicalExp, this.gridPhysicalAnalyticExp,
-                CommonUtils.LabTypes.PHYSICAL_EXP);
+                CommonUtils.LabTypes.FizmehsvoistvaExp);
             this.LoadLayout(this.gridPhysicalAnalyticExp.MainView as GridView);
 
-            this.PrepareGrid(this.gridChemicalWater, CommonUtils.LabTypes.CHEMICAL_WATER);
+            this.PrepareGrid(this.gridChemicalWater, CommonUtils.LabTypes.ChemicalWater);
             this.LoadLayout(this.gridChemicalWater.MainView as GridView);
             ShowColumnExpressionEditor(this.gridChemicalWater.MainView as GridView);
 
-            this.PrepareGrid(this.gridChemicalWaterExtr, CommonUtils.LabTypes.CHEMICAL_WATER_EXTR);
+            this.PrepareGrid(this.gridChemicalWaterExtr, CommonUtils.LabTypes.ChemicalWaterExtr);
             this.LoadLayout(this.gridChemicalWaterExtr.MainView as GridView);
             ShowColumnExpressionEditor(this.gridChemicalWaterExtr.MainView as GridView);
 
-            this.PrepareGrid(this.gridShearing, CommonUtils.LabTypes.SHEARING_TEST);
+            this.PrepareGrid(this.gridShearing, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
             this.LoadLayout(this.gridShearing.MainView as GridView);
             ShowColumnExpressionEditor(this.gridShearing.MainView as GridView);
             // The first call formats the result view; the second, after the statistics grid
             // exists, copies those formats to it.
             this.RefreshDisplayFormat(this.viewShearing);
-            this.PrepareGridAnalytic(this.gridShearing, this.gridShearingStat, CommonUtils.LabTypes.SHEARING_TEST);
+            this.PrepareGridAnalytic(this.gridShearing, this.gridShearingStat, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
             this.LoadLayout(this.gridShearingStat.MainView as GridView);
             SetGridViewReadonly(this.gridShearingStat.MainView as GridView);
             this.RefreshDisplayFormat(this.viewShearing, this.viewShearingStat);
 
-            this.PrepareGrid(this.gridCompressive, CommonUtils.LabTypes.COMPRESSIVE);
+            this.PrepareGrid(this.gridCompressive, CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия);
             this.LoadLayout(this.gridCompressive.MainView as GridView);
             ShowColumnExpressionEditor(this.gridCompressive.MainView as GridView);
             this.RefreshDisplayFormat(this.viewCompression);
-            this.PrepareGridAnalytic(this.gridCompressive, this.gridCompressiveStat, CommonUtils.LabTypes.COMPRESSIVE);
+            this.PrepareGridAnalytic(this.gridCompressive, this.gridCompressiveStat, CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия);
             this.LoadLayout(this.gridCompressiveStat.MainView as GridView);
             SetGridViewReadonly(this.gridCompressiveStat.MainView as GridView);
             this.RefreshDisplayFormat(this.viewCompression, this.viewCompressiveStat);
 
-            this.PrepareGrid(this.gridCorrosive, CommonUtils.LabTypes.CORROSIVE);
+            this.PrepareGrid(this.gridCorrosive, CommonUtils.LabTypes.Corrosive);
             this.LoadLayout(this.gridCorrosive.MainView as GridView);
             ShowColumnExpressionEditor(this.gridCorrosive.MainView as GridView);
 
-            this.PrepareGrid(this.gridMOISTURE, CommonUtils.LabTypes.MOISTURE);
+            this.PrepareGrid(this.gridMOISTURE, CommonUtils.LabTypes.Moisture);
             this.LoadLayout(this.gridMOISTURE.MainView as GridView);
             ShowColumnExpressionEditor(this.gridMOISTURE.MainView as GridView);
 
-            this.PrepareGrid(this.gridGroundWater, CommonUtils.LabTypes.GROUND_WATER);
+            this.PrepareGrid(this.gridGroundWater, CommonUtils.LabTypes.GroundWaterAnalysis);
             this.LoadLayout(this.gridGroundWater.MainView as GridView);
             // The depth column gets its editor after the layout restore, so a saved layout does
             // not replace it.
             viewGroundWater.Columns["SS_DEEP"].ColumnEdit = repGW_DEPTH;
             ShowColumnExpressionEditor(this.gridGroundWater.MainView as GridView);
 
-            this.PrepareGrid(this.gridFiltration, CommonUtils.LabTypes.FILTRATION);
+            this.PrepareGrid(this.gridFiltration, CommonUtils.LabTypes.Filtration);
             this.LoadLayout(this.gridFiltration.MainView as GridView);
             ShowColumnExpressionEditor(this.gridFiltration.MainView as GridView);
 
@@ -209,7 +209,7 @@ namespace GarveVel
                 bool busy = false;
                 switch (LabType)
                 {
-                    case CommonUtils.LabTypes.PHYSICAL:
+                    case CommonUtils.LabTypes.PhisMechSandClayHalf:
                         // For borehole kind 4 the plain physical table holds rows not marked as
                         // after-test; for other kinds it holds rows whose after-test flag is null,
                         // so a row marked false is not counted there.
@@ -217,14 +217,14 @@ namespace GarveVel
                         if (rowsFactor.Count() > 0)
                             busy = rowsFactor.First().FP_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.PHYSICAL_EXP:
+                    case CommonUtils.LabTypes.FizmehsvoistvaExp:
                         // The after-test table shares SOIL_FACTOR_PHYSICAL with the plain one and
                         // is told apart only by FP_DATA_AFTER_TEST being true.
                         var rowsFactorExp = from row in rows[0].GetSOIL_FACTOR_PHYSICALRows() where row.FP_DATA_AFTER_TEST select row;
                         if (rowsFactorExp.Count() > 0)
                             busy = rowsFactorExp.First().FP_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.CHEMICAL_WATER:
+                    case CommonUtils.LabTypes.ChemicalWater:
                         // Both water tables share SOIL_FACTOR_CHEMICAL, split by FC_TYPE (1 here,
                         // 2 for the extract), so every sample found at the depth is checked and
                         // the first clash ends the loop.
@@ -236,7 +236,7 @@ namespace GarveVel
                                     break;
                             }
                         break;
-                    case CommonUtils.LabTypes.CHEMICAL_WATER_EXTR:
+                    case CommonUtils.LabTypes.ChemicalWaterExtr:
                         foreach (var row in rows)
                             if (row.GetSOIL_FACTOR_CHEMICALRows().Where(r => r.FC_TYPE == 2).Count() > 0)
                             {
@@ -247,23 +247,23 @@ namespace GarveVel
                         break;
                     // For these tests only the first sample at the depth and its first result row
                     // are compared.
-                    case CommonUtils.LabTypes.COMPRESSIVE:
+                    case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                         if (rows[0].GetSOIL_FACTOR_COMPRESSIVE_TESTRows().Length != 0)
                             busy = rows[0].GetSOIL_FACTOR_COMPRESSIVE_TESTRows()[0].CT_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.SHEARING_TEST:
+                    case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                         if (rows[0].GetSOIL_FACTOR_SHEARING_TESTRows().Length != 0)
                             busy = rows[0].GetSOIL_FACTOR_SHEARING_TESTRows()[0].ST_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.MOISTURE:
+                    case CommonUtils.LabTypes.Moisture:
                         if (rows[0].GetSOIL_FACTOR_MOISTURERows().Length != 0)
                             busy = rows[0].GetSOIL_FACTOR_MOISTURERows()[0].SM_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.CORROSIVE:
+                    case CommonUtils.LabTypes.Corrosive:
                         if (rows[0].GetSOIL_FACTOR_CORROSIVERows().Length != 0)
                             busy = rows[0].GetSOIL_FACTOR_CORROSIVERows()[0].CO_ID != FactorID;
                         break;
-                    case CommonUtils.LabTypes.FILTRATION:
+                    case CommonUtils.LabTypes.Filtration:
                         if (rows[0].GetSOIL_FACTOR_FILTRATIONRows().Length != 0)
                             busy = rows[0].GetSOIL_FACTOR_FILTRATIONRows()[0].FF_ID != FactorID;
                         break;
@@ -277,7 +277,7 @@ namespace GarveVel
 
             // Of the pairs col112/col47 and col113/col49, a row may fill at most one; if both
             // pairs have a value the row is rejected.
-            if (LabType == CommonUtils.LabTypes.PHYSICAL || LabType == CommonUtils.LabTypes.PHYSICAL_EXP)
+            if (LabType == CommonUtils.LabTypes.PhisMechSandClayHalf || LabType == CommonUtils.LabTypes.FizmehsvoistvaExp)
             {
                 if (!(Row["col112"] == DBNull.Value && Row["col47"] == DBNull.Value))
                 {
@@ -388,7 +388,7 @@ namespace GarveVel
             string s = "Нет";
 
             // In GEOTECH_BODY mode BS_ID holds a body id, not a layer id.
-            if (ucMode == AnaliticMode.GEOTECH_BODY)
+            if (ucMode == AnaliticMode.GeoEngineering)
             {
                 gb = ucDBHelper.DS.GEOTECH_BODY.FindByGB_ID(BS_ID);
                 if (gb == null || gb.IsGB_NAMENull())
@@ -407,7 +407,7 @@ namespace GarveVel
                 }
             }
 
-            SOIL_DESCRIPTIONRow sd = ucMode == AnaliticMode.GEOTECH_BODY ? gb.SOIL_DESCRIPTIONRow : bs.SOIL_DESCRIPTIONRow;
+            SOIL_DESCRIPTIONRow sd = ucMode == AnaliticMode.GeoEngineering ? gb.SOIL_DESCRIPTIONRow : bs.SOIL_DESCRIPTIONRow;
 
             if (sd == null || sd.IsSD_TEXTNull())
                 return;
@@ -430,7 +430,7 @@ namespace GarveVel
             // Only the two physical description fields show the geo index, so only they get its
             // label suffix.
             string geoIndex = (TextControl == txtPhysSD_TEXTClassif || TextControl == txtPhysSD_TEXTClassifExp) ? "; Геоиндекс: " : string.Empty;
-            string str = ucMode == AnaliticMode.GEOTECH_BODY ? "Г.Э.: " + gb.GB_NAME + geoIndex :
+            string str = ucMode == AnaliticMode.GeoEngineering ? "Г.Э.: " + gb.GB_NAME + geoIndex :
                                                                "Слой: " + bs.BS_NMB + ";  Г.Э.: " + s + geoIndex;
 
             if (Label is Label)
@@ -446,26 +446,26 @@ namespace GarveVel
         {
             switch (pLabType)
             {
-                case CommonUtils.LabTypes.PHYSICAL: return this.gridPhysicalAnalytic;
-                case CommonUtils.LabTypes.PHYSICAL_EXP: return this.gridPhysicalAnalyticExp;
+                case CommonUtils.LabTypes.PhisMechSandClayHalf: return this.gridPhysicalAnalytic;
+                case CommonUtils.LabTypes.FizmehsvoistvaExp: return this.gridPhysicalAnalyticExp;
                 default: return null;
             }
         }
         public GridControlEx getMainControl(CommonUtils.LabTypes pLabType)
         {
-            if (pLabType == CommonUtils.LabTypes.PHYSICAL)
+            if (pLabType == CommonUtils.LabTypes.PhisMechSandClayHalf)
                 return this.gridPhysical;
             else return null;
         }
         public Dictionary<string, int> getIgnoredCells(CommonUtils.LabTypes pLabType)
         {
-            if (pLabType == CommonUtils.LabTypes.PHYSICAL)
+            if (pLabType == CommonUtils.LabTypes.PhisMechSandClayHalf)
                 return ldPhysicalIgnoreCells;
             else return null;
         }
         public Dictionary<string, int> getIgnoredRows(CommonUtils.LabTypes pLabType)
         {
-            if (pLabType == CommonUtils.LabTypes.PHYSICAL)
+            if (pLabType == CommonUtils.LabTypes.PhisMechSandClayHalf)
                 return ldPhysicalIgnoreRows;
             else return null;
         }
@@ -506,7 +506,7 @@ namespace GarveVel
         {
             DataRow Row = viewCorrosive.GetFocusedDataRow();
             if (Row == null) return;
-            string s = ValidateNewLabRow(CommonUtils.LabTypes.CORROSIVE, Row, co_id);
+            string s = ValidateNewLabRow(CommonUtils.LabTypes.Corrosive, Row, co_id);
             if (s.Length > 0)
             {
                 e.ErrorText = s;

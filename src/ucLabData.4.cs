@@ -65,7 +65,7 @@ namespace GarveVel
 
 		void viewCorrosive_CustomRowCellEditForEditing(object sender, CustomRowCellEditEventArgs e)
 		{
-			SetComboDeepToGrid(e, LabTypes.sfcorrosive);
+			SetComboDeepToGrid(e, LabTypes.Corrosive);
 		}
 
 		void gridCorrosive_EmbeddedNavigator_ButtonClick(object sender, DevExpress.XtraEditors.NavigatorButtonClickEventArgs e)
@@ -170,7 +170,7 @@ namespace GarveVel
 
 			// The check is passed sm_id so that the row being edited can be told apart from the
 			// other rows when the entry is validated.
-			string s = ValidateNewLabRow(LabTypes.sfmoisture, r, this.sm_id);
+			string s = ValidateNewLabRow(LabTypes.Moisture, r, this.sm_id);
 			if ( s.Length > 0 )
 			{
 				e.ErrorText = s;
@@ -219,7 +219,7 @@ namespace GarveVel
 		}
 		void viewMOISTURE_CustomRowCellEditForEditing(object sender, CustomRowCellEditEventArgs e)
 		{
-			SetComboDeepToGrid(e, LabTypes.sfmoisture);
+			SetComboDeepToGrid(e, LabTypes.Moisture);
 		}
 
 		void viewMOISTURE_ShownEditor(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace GarveVel
 		}
 		void viewPhysical_CustomRowCellEditForEditing(object sender, CustomRowCellEditEventArgs e)
 		{
-			SetComboDeepToGrid(e, LabTypes.sfphysical);
+			SetComboDeepToGrid(e, LabTypes.PhisMechSandClayHalf);
 		}
 		void viewPhysical_RowUpdated(object sender, RowObjectEventArgs e)
 		{
@@ -488,14 +488,14 @@ namespace GarveVel
 
 			// Saves the whole row through the generic factor-value path, passing the columns
 			// chosen to be ignored. The returned id becomes the current fp_id.
-			this.fp_id = this.ucDBHelper.SaveSoilFactorValues( this.ucBH_ID, r, LabTypes.sfphysical, true, this.ldPhysicalIgnoreCells);
+			this.fp_id = this.ucDBHelper.SaveSoilFactorValues( this.ucBH_ID, r, LabTypes.PhisMechSandClayHalf, true, this.ldPhysicalIgnoreCells);
 
 			if ( this.fp_id < 0 && r["FP_ID"] == DBNull.Value )
 				r["FP_ID"] = this.fp_id;
 
 			// Once the save is done, the analytic grid is rebuilt and its layout reloaded. It is
 			// then set back to read-only, because the rebuild happens after every save.
-			this.PrepareGridAnalytic( this.gridPhysical, this.gridPhysicalAnalytic, LabTypes.sfphysical );
+			this.PrepareGridAnalytic( this.gridPhysical, this.gridPhysicalAnalytic, LabTypes.PhisMechSandClayHalf );
 
 			this.LoadLayout(this.viewPhysicalAnalytic);
 
@@ -517,7 +517,7 @@ namespace GarveVel
 			if ( r == null )
 				return;
 
-			string s = ValidateNewLabRow(LabTypes.sfphysical, r, this.fp_id);
+			string s = ValidateNewLabRow(LabTypes.PhisMechSandClayHalf, r, this.fp_id);
 
 			if ( s.Length > 0 )
 			{
@@ -562,7 +562,7 @@ namespace GarveVel
 		{
 			// In Edit mode, the labels and current id are not refreshed when the row count
 			// changes.
-			if ( this.ucMode == AnaliticMode.Edit )
+			if ( this.ucMode == AnaliticMode.GeoEngineering )
 				return;
 
 			DataRow r = this.viewPhysical.GetFocusedDataRow();
@@ -604,7 +604,7 @@ namespace GarveVel
 		/// </summary>
 		void viewPhysical_ColumnFilterChanged(object sender, EventArgs e)
 		{
-			this.PrepareGridAnalytic( this.gridPhysical, this.gridPhysicalAnalytic, LabTypes.sfphysical );
+			this.PrepareGridAnalytic( this.gridPhysical, this.gridPhysicalAnalytic, LabTypes.PhisMechSandClayHalf );
 			if ( this.viewPhysical.RowCount > 0)
 			{
 				if ( this.viewPhysical.FocusedRowHandle != 0 )

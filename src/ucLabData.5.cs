@@ -61,11 +61,11 @@ namespace GarveVel
 
             // FP_ID is always overwritten with the value that the save returns, unlike the other
             // lab types, which write it only when it is empty.
-            drView["FP_ID"] = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.Granule, true, new Dictionary<string, int>());
+            drView["FP_ID"] = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.Granulometric, true, new Dictionary<string, int>());
 
             // The statistics grid is rebuilt after every save, and its layout and read-only state
             // are then reapplied.
-            PrepareGridAnalytic(gridGranulo2, gridGranuloAnalytic, LabTypes.Granule);
+            PrepareGridAnalytic(gridGranulo2, gridGranuloAnalytic, LabTypes.Granulometric);
             LoadLayout(viewGranuloAnalytic);
             SetGridViewReadonly(viewGranuloAnalytic);
         }
@@ -335,7 +335,7 @@ namespace GarveVel
 
         private void viewCompression_CustomRowCellEditForEditing(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            SetComboDeepToGrid(e, LabTypes.CompressiveStrength);
+            SetComboDeepToGrid(e, LabTypes.РезультатыКомпрессионногоСжатия);
         }
 
         private void viewCompression_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
@@ -347,14 +347,14 @@ namespace GarveVel
 
             // The cell-ignore set is passed with the values, so excluded compressive cells are
             // handled during the save. The other lab types pass an empty dictionary.
-            ct_id = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.CompressiveStrength, true, ldCompressiveIgnoreCells);
+            ct_id = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.РезультатыКомпрессионногоСжатия, true, ldCompressiveIgnoreCells);
 
             // A negative id from the save is written back only when the row has no key yet. A row
             // that already has a key keeps it.
             if (ct_id < 0 && drView["CT_ID"] == DBNull.Value)
                 drView["CT_ID"] = ct_id;
 
-            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.CompressiveStrength);
+            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.РезультатыКомпрессионногоСжатия);
             LoadLayout(viewCompressiveStat);
             SetGridViewReadonly(viewCompressiveStat);
             setCompressiveIgnoreButtonsEnable();
@@ -368,7 +368,7 @@ namespace GarveVel
 
             // This uses ct_id, which is set by focus changes and InitNewRow, rather than a value
             // read from the row.
-            string retStr = ValidateNewLabRow(LabTypes.CompressiveStrength, dr, ct_id);
+            string retStr = ValidateNewLabRow(LabTypes.РезультатыКомпрессионногоСжатия, dr, ct_id);
 
             if (retStr.Length > 0)
             {
@@ -397,7 +397,7 @@ namespace GarveVel
         {
             // In Reestr mode the summary is filled by the filter handler from the first row, so
             // row-count changes are ignored.
-            if (ucMode == AnaliticMode.Reestr)
+            if (ucMode == AnaliticMode.GeoEngineering)
                 return;
 
             DataRow FRow = viewCompression.GetFocusedDataRow();
@@ -422,10 +422,10 @@ namespace GarveVel
 
         private void viewCompression_ColumnFilterChanged(object sender, EventArgs e)
         {
-            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.CompressiveStrength);
+            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.РезультатыКомпрессионногоСжатия);
 
             // если режим Реестр - то считываем данные ИГЭ в поле ИТОГО
-            if (ucMode == AnaliticMode.Reestr)
+            if (ucMode == AnaliticMode.GeoEngineering)
             {
                 // In Reestr mode the first visible row supplies the summary text. The text is
                 // cleared when the filter leaves no rows.
@@ -472,7 +472,7 @@ namespace GarveVel
             // The flag is raised only while the statistics grid is rebuilt and its layout
             // reloaded. It is lowered before the read-only settings and the button refresh run.
             cancelChangeStatFocusedRow = true;
-            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.CompressiveStrength);
+            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.РезультатыКомпрессионногоСжатия);
             LoadLayout(viewCompressiveStat);
             cancelChangeStatFocusedRow = false;
 
@@ -502,7 +502,7 @@ namespace GarveVel
             // The flag is raised only while the statistics grid is rebuilt and its layout
             // reloaded, the same as for row exclusion.
             cancelChangeStatFocusedRow = true;
-            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.CompressiveStrength);
+            PrepareGridAnalytic(gridCompressive, gridCompressiveStat, LabTypes.РезультатыКомпрессионногоСжатия);
             LoadLayout(viewCompressiveStat);
             cancelChangeStatFocusedRow = false;
 
@@ -544,10 +544,10 @@ namespace GarveVel
             {
                 btnCompressiveCellIgnore.ToolTip = "";
                 btnCompressiveCellIgnore.Enabled = false;
-                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 btnCompressiveRowIgnore.ToolTip = "";
                 btnCompressiveRowIgnore.Enabled = false;
-                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 return;
             }
 
@@ -565,18 +565,18 @@ namespace GarveVel
                 if (ldCompressiveIgnoreCells.ContainsKey(rowKey + view.FocusedColumn.FieldName))
                 {
                     btnCompressiveCellIgnore.ToolTip = "Включить значение в расчет";
-                    btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                    btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 }
                 else
                 {
                     btnCompressiveCellIgnore.ToolTip = "Исключить значение из расчета";
-                    btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Exclude);
+                    btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.UncheckedBlack);
                 }
             }
             else
             {
                 btnCompressiveCellIgnore.ToolTip = "";
-                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
             }
 
             btnCompressiveRowIgnore.Enabled = true;
@@ -586,15 +586,15 @@ namespace GarveVel
             if (ldCompressiveIgnoreRows.ContainsKey(rowKey))
             {
                 btnCompressiveRowIgnore.ToolTip = "Включить строку в расчет";
-                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 btnCompressiveCellIgnore.ToolTip = "";
                 btnCompressiveCellIgnore.Enabled = false;
-                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Include);
+                btnCompressiveCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
             }
             else
             {
                 btnCompressiveRowIgnore.ToolTip = "Исключить строку из расчета";
-                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Exclude);
+                btnCompressiveRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.UncheckedBlack);
             }
         }
 
@@ -655,7 +655,7 @@ namespace GarveVel
 
         private void viewShearing_CustomRowCellEditForEditing(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            SetComboDeepToGrid(e, LabTypes.ShearingALL);
+            SetComboDeepToGrid(e, LabTypes.РезультатыСдвиговыхИспытаний);
         }
 
         /// <summary>
@@ -670,13 +670,13 @@ namespace GarveVel
 
             // The shearing cell-ignore set is passed with the values, in the same way as for
             // compressive tests.
-            st_id = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.ShearingALL, true, ldShearingIgnoreCells);
+            st_id = ucDBHelper.SaveSoilFactorValues(ucBH_ID, drView, LabTypes.РезультатыСдвиговыхИспытаний, true, ldShearingIgnoreCells);
 
             // A negative id from the save is written back only when ST_ID is still empty.
             if (st_id < 0 && drView["ST_ID"] == DBNull.Value)
                 drView["ST_ID"] = st_id;
 
-            PrepareGridAnalytic(gridShearing, gridShearingStat, LabTypes.ShearingALL);
+            PrepareGridAnalytic(gridShearing, gridShearingStat, LabTypes.РезультатыСдвиговыхИспытаний);
             LoadLayout(viewCompressiveStat);
             SetGridViewReadonly(viewCompressiveStat);
             setShearingIgnoreButtonsEnable();

@@ -26,7 +26,7 @@ namespace GarveVel
         {
             DataRow DR = viewShearing.GetFocusedDataRow();
             if (DR == null) return;
-            string sErr = ValidateNewLabRow(CommonUtils.LabTypes.Shearing, DR, st_id);
+            string sErr = ValidateNewLabRow(CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний, DR, st_id);
             if (sErr.Length > 0)
             {
                 e.ErrorText = sErr;
@@ -49,7 +49,7 @@ namespace GarveVel
         {
             // In Single mode the statistics text is driven by the filter handler instead, so
             // row-count changes are ignored here.
-            if (ucMode == Consts.AnaliticMode.Single) return;
+            if (ucMode == Consts.AnaliticMode.GeoEngineering) return;
 
             DataRow DR_Shearing = viewShearing.GetFocusedDataRow();
             if (DR_Shearing == null || DR_Shearing["ST_ID"] == DBNull.Value) return;
@@ -61,14 +61,14 @@ namespace GarveVel
 
         private void viewShearing_ColumnFilterChanged(object sender, EventArgs e)
         {
-            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.Shearing);
+            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
             // In Single mode the text always describes the first row left after filtering. An
             // empty filter result clears it.
-            if (ucMode == Consts.AnaliticMode.Single && viewShearing.RowCount > 0)
+            if (ucMode == Consts.AnaliticMode.GeoEngineering && viewShearing.RowCount > 0)
             {
                 ShowObjectSD_TEXT(viewShearing.GetDataRow(0), txtShearingStat, lblShearBS_NAME);
             }
-            else if (ucMode == Consts.AnaliticMode.Single)
+            else if (ucMode == Consts.AnaliticMode.GeoEngineering)
             {
                 ShowObjectSD_TEXTEmpty(txtShearingStat, lblShearBS_NAME);
             }
@@ -113,7 +113,7 @@ namespace GarveVel
             cancelChangeStatFocusedRow = true;
             // The statistics are recomputed from the updated ignore sets. The saved layout is then
             // reapplied, and the statistics grid is made read-only again.
-            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.Shearing);
+            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
             LoadLayout(viewShearingStat);
             cancelChangeStatFocusedRow = false;
             SetGridViewReadonly(viewShearingStat);
@@ -132,7 +132,7 @@ namespace GarveVel
             viewShearing.RefreshRow(viewShearing.FocusedRowHandle);
             viewShearing.InvalidateRow(viewShearing.FocusedRowHandle);
             cancelChangeStatFocusedRow = true;
-            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.Shearing);
+            PrepareGridAnalytic(gridShearing, gridShearingStat, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
             LoadLayout(viewShearingStat);
             cancelChangeStatFocusedRow = false;
             SetGridViewReadonly(viewShearingStat);
@@ -168,11 +168,11 @@ namespace GarveVel
             {
                 btnShearingCellIgnore.ToolTip = "";
                 btnShearingCellIgnore.Enabled = false;
-                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
 
                 btnShearingRowIgnore.ToolTip = "";
                 btnShearingRowIgnore.Enabled = false;
-                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 return;
             }
             // With a valid row but no focused column, the buttons keep their previous state.
@@ -186,18 +186,18 @@ namespace GarveVel
                 if (ldShearingIgnoreCells.ContainsKey((view.GetDataRow(view.FocusedRowHandle)["ST_ID"].ToString()) + view.FocusedColumn.FieldName))
                 {
                     btnShearingCellIgnore.ToolTip = "Включить значение в расчет";
-                    btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                    btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
                 }
                 else
                 {
                     btnShearingCellIgnore.ToolTip = "Исключить значение из расчета";
-                    btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
+                    btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.UncheckedBlack);
                 }
             }
             else
             {
                 btnShearingCellIgnore.ToolTip = "";
-                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
             }
 
             btnShearingRowIgnore.Enabled = true;
@@ -206,16 +206,16 @@ namespace GarveVel
             if (ldShearingIgnoreRows.ContainsKey((view.GetDataRow(view.FocusedRowHandle)["ST_ID"].ToString())))
             {
                 btnShearingRowIgnore.ToolTip = "Включить строку в расчет";
-                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
 
                 btnShearingCellIgnore.ToolTip = "";
                 btnShearingCellIgnore.Enabled = false;
-                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+                btnShearingCellIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.CheckedGreen);
             }
             else
             {
                 btnShearingRowIgnore.ToolTip = "Исключить строку из расчета";
-                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
+                btnShearingRowIgnore.Image = CommonUtils.GetImage(CommonUtils.ImageType.UncheckedBlack);
             }
 
         }
@@ -312,7 +312,7 @@ namespace GarveVel
 
         private void viewFiltration_RowCountChanged(object sender, EventArgs e)
         {
-            if (ucMode == Consts.AnaliticMode.Single) return;
+            if (ucMode == Consts.AnaliticMode.GeoEngineering) return;
 
             DataRow DR_Filtration = viewFiltration.GetFocusedDataRow();
             if (DR_Filtration == null || DR_Filtration["FF_ID"] == DBNull.Value) return;

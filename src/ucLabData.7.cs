@@ -109,7 +109,7 @@ namespace GarveVel
 
         private void initGroupMode()
         {
-            if (ucMode == AnaliticMode.bh)
+            if (ucMode == AnaliticMode.GeoEngineering)
             {
                 GroupBHDB groups = new GroupBHDB(ucOR_ID);
                 var dt = (DataTable)groups.LoadListGroups();
@@ -215,15 +215,6 @@ namespace GarveVel
             // DBNull maps to null so an empty cell reads as "no value" rather than 0.
             if (o == DBNull.Value) return null;
             return Convert.ToDouble(o);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 

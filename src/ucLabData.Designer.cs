@@ -48,7 +48,7 @@ namespace GarveVel
 
             cancelChangeStatFocusedRow = true;
 
-            PrepareGridAnalytic(gridPhysical, gridPhysicalAnalytic, LabTypes.Fizmehsvoistva);
+            PrepareGridAnalytic(gridPhysical, gridPhysicalAnalytic, LabTypes.PhisMechSandClayHalf);
             LoadLayout(viewPhysicalAnalytic);
 
             string lText = GetSdText(viewPhysicalAnalytic, true);
@@ -83,7 +83,7 @@ namespace GarveVel
 
             cancelChangeStatFocusedRow = true;
 
-            PrepareGridAnalytic(gridPhysical, gridPhysicalAnalytic, LabTypes.Fizmehsvoistva);
+            PrepareGridAnalytic(gridPhysical, gridPhysicalAnalytic, LabTypes.PhisMechSandClayHalf);
             LoadLayout(viewPhysicalAnalytic);
 
             cancelChangeStatFocusedRow = false;
@@ -293,7 +293,7 @@ namespace GarveVel
 
         private void viewPhysicalExp_RowCountChanged(object sender, EventArgs e)
         {
-            if (ucMode == AnaliticMode.View)
+            if (ucMode == AnaliticMode.GeoEngineering)
                 return;
 
             DataRow r = viewPhysicalExp.GetFocusedDataRow();
@@ -517,7 +517,7 @@ namespace GarveVel
 
         private void viewGranulo2_CustomRowCellEditForEditing(object sender, DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventArgs e)
         {
-            SetComboDeepToGrid(e, LabTypes.Granulo);
+            SetComboDeepToGrid(e, LabTypes.Granulometric);
         }
 
         private void gridGranulo2_EmbeddedNavigator_ButtonClick(object sender, DevExpress.XtraEditors.NavigatorButtonClickEventArgs e)

@@ -38,7 +38,6 @@ namespace GarveVel
 
         #region Controls
 
-        private System.ComponentModel.IContainer components;
         public DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit repDeep;
         private DevExpress.XtraEditors.PanelControl panelControl8;
         private DevExpress.XtraEditors.SimpleButton btnLayoutSave;
@@ -371,15 +370,15 @@ namespace GarveVel
         public void ucSaveCalculatedColumns()
         {
             // через метод "имя грида-тип отчета"
-            ucSaveCalculatedColumns(gridPhysical, DRARARO_Utils.CommonUtils.LabTypes.lbPhysical);
+            ucSaveCalculatedColumns(gridPhysical, DRARARO_Utils.CommonUtils.LabTypes.PhisMechSandClayHalf);
             // Each grid is saved on its own with its lab type, which decides how the row and cell
             // ignores are applied. Hidden tabs are saved too if their grids are bound.
-            ucSaveCalculatedColumns(gridPhysicalExp, DRARARO_Utils.CommonUtils.LabTypes.lbPhysicalExp);
-            ucSaveCalculatedColumns(gridChemicalWater, DRARARO_Utils.CommonUtils.LabTypes.lbChemicalWater);
-            ucSaveCalculatedColumns(gridChemicalWaterExtr, DRARARO_Utils.CommonUtils.LabTypes.lbChemicalWaterExtract);
-            ucSaveCalculatedColumns(gridCompressive, DRARARO_Utils.CommonUtils.LabTypes.lbCompressive);
-            ucSaveCalculatedColumns(gridShearing, DRARARO_Utils.CommonUtils.LabTypes.lbShearing);
-            ucSaveCalculatedColumns(gridFiltration, DRARARO_Utils.CommonUtils.LabTypes.lbFiltration);
+            ucSaveCalculatedColumns(gridPhysicalExp, DRARARO_Utils.CommonUtils.LabTypes.FizmehsvoistvaExp);
+            ucSaveCalculatedColumns(gridChemicalWater, DRARARO_Utils.CommonUtils.LabTypes.ChemicalWater);
+            ucSaveCalculatedColumns(gridChemicalWaterExtr, DRARARO_Utils.CommonUtils.LabTypes.ChemicalWaterExtr);
+            ucSaveCalculatedColumns(gridCompressive, DRARARO_Utils.CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия);
+            ucSaveCalculatedColumns(gridShearing, DRARARO_Utils.CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний);
+            ucSaveCalculatedColumns(gridFiltration, DRARARO_Utils.CommonUtils.LabTypes.Filtration);
 
         }
 
@@ -471,24 +470,24 @@ namespace GarveVel
             // every row is saved as not ignored.
             switch (LabType)
             {
-                case DRARARO_Utils.CommonUtils.LabTypes.lbPhysical:
+                case DRARARO_Utils.CommonUtils.LabTypes.PhisMechSandClayHalf:
                     curView = viewPhysical;
                     // Both physical tabs share the same cell and row ignore collections, so an
                     // ignore set on one tab also applies to the other.
                     lsCalcColsWhole = ldPhysicalIgnoreCells;
                     break;
 
-                case DRARARO_Utils.CommonUtils.LabTypes.lbPhysicalExp:
+                case DRARARO_Utils.CommonUtils.LabTypes.FizmehsvoistvaExp:
                     curView = viewPhysicalExp;
                     lsCalcColsWhole = ldPhysicalIgnoreCells;
                     break;
 
-                case DRARARO_Utils.CommonUtils.LabTypes.lbCompressive:
+                case DRARARO_Utils.CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                     curView = viewCompression;
                     lsCalcColsWhole = ldCompressiveIgnoreCells;
                     break;
 
-                case DRARARO_Utils.CommonUtils.LabTypes.lbShearing:
+                case DRARARO_Utils.CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                     curView = viewShearing;
                     lsCalcColsWhole = ldShearingIgnoreCells;
                     break;
@@ -546,16 +545,16 @@ namespace GarveVel
                     bool logrowIgnore=true;
                     switch (LabType)
                     {
-                        case DRARARO_Utils.CommonUtils.LabTypes.lbPhysical:
-                        case DRARARO_Utils.CommonUtils.LabTypes.lbPhysicalExp:
+                        case DRARARO_Utils.CommonUtils.LabTypes.PhisMechSandClayHalf:
+                        case DRARARO_Utils.CommonUtils.LabTypes.FizmehsvoistvaExp:
                             logrowIgnore = !ldPhysicalIgnoreRows.ContainsKey(dr["FP_ID"].ToString());
                             break;
 
-                        case DRARARO_Utils.CommonUtils.LabTypes.lbCompressive:
+                        case DRARARO_Utils.CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                             logrowIgnore = !ldCompressiveIgnoreRows.ContainsKey(dr["CT_ID"].ToString());
                             break;
 
-                        case DRARARO_Utils.CommonUtils.LabTypes.lbShearing:
+                        case DRARARO_Utils.CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                             logrowIgnore = !ldShearingIgnoreRows.ContainsKey(dr["ST_ID"].ToString());
                             break;
                     }
@@ -600,10 +599,10 @@ namespace GarveVel
             {
                 // Engineering geology only hides the after-experiment page and leaves every other
                 // tab as it is.
-                case BorehollKind.EngineeringGeology:
+                case BorehollKind.BoreHollWell:
                     pagePhysicalAfterExperiment.PageVisible = false;
                     break;
-                case BorehollKind.ExperimentalPhysical:
+                case BorehollKind.ШтампИспытание:
 
                     pagePhysicalAfterExperiment.PageVisible = true;
                     pageCorrosive.PageVisible = false;
@@ -619,8 +618,8 @@ namespace GarveVel
                 default:
                     // Unlisted kinds leave tab visibility unchanged.
                     return;
-                case BorehollKind.Lithology:
-                case BorehollKind.Lito_Hydrogeology:
+                case BorehollKind.PressiometrTests:
+                case BorehollKind.ГидрогеологИспытание:
 
                     pagePhysicalAfterExperiment.PageVisible = false;
                     pageCorrosive.PageVisible = false;

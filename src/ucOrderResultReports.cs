@@ -436,12 +436,12 @@ namespace GarveVel
 
         private void btnCompress_Click(object sender, EventArgs e)
         {
-            DataTable dtLab = Utils.PrepareLabDataTable(CommonUtils.LabTypes.Compress, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper, true);
+            DataTable dtLab = Utils.PrepareLabDataTable(CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper, true);
 
             CoreClasses.LabGridHelper labGridHelper =
             new CoreClasses.LabGridHelper { BH_ID = 0, DBHelper = DbHelper };
 
-            DataTable dtBhs = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.Compress, Convert.ToInt32(OR_ID));
+            DataTable dtBhs = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия, Convert.ToInt32(OR_ID));
 
             CompressiveTestReport report = new CompressiveTestReport();
             report.BindData(Convert.ToInt32(OR_ID), dtBhs, dtLab, OrderPerNum, OrgName);
@@ -772,12 +772,12 @@ namespace GarveVel
                     DBHelper = DbHelper
                 };
 
-            DataTable dtBhsFull = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.Compress, Convert.ToInt32(OR_ID));
+            DataTable dtBhsFull = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия, Convert.ToInt32(OR_ID));
 
             List<KeyValuePair<int, string>> acceleratedCompressesIds;
             DataTable dtBhsClear = labGridHelper.FormatCompressData(dtBhsFull, out acceleratedCompressesIds);
 
-            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.NaturalHumidity, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
+            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.PhisMechSandClayHalf, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
 
             // The deformation variant adds its own E0_bh column for the initial void ratio and
             // fills it below. Coef0 is then set to 0 for every row, so the deformation table
@@ -797,7 +797,7 @@ namespace GarveVel
                 if (dr[field_e0] == DBNull.Value || dr[field_e0] == null)
                 {
                     labGridHelper.BH_ID = Convert.ToInt32(dr["bh_id"]);
-                    DataTable labs = labGridHelper.GetData(AnaliticMode.Laboratory, CommonUtils.LabTypes.NaturalHumidity, Convert.ToInt32(OR_ID));
+                    DataTable labs = labGridHelper.GetData(AnaliticMode.Boreholl, CommonUtils.LabTypes.PhisMechSandClayHalf, Convert.ToInt32(OR_ID));
                     for (int k = 0; k < labs.Rows.Count; k++)
                     {
                         if ((labs.Rows[k]["FT_ID"].ToString() == "31" || labs.Rows[k]["FT_ID"].ToString() == "170") &&
@@ -817,7 +817,7 @@ namespace GarveVel
                     dr["coef0"] = 0;            
 
             DataTable IGAList = labGridHelper.GetGBwithBH(OR_ID);
-            DataTable IGE = Utils.PrepareLabDataTable(CommonUtils.LabTypes.Compress, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
+            DataTable IGE = Utils.PrepareLabDataTable(CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
 
             if (IGAList == null)
             {
@@ -1232,7 +1232,7 @@ namespace GarveVel
                     BH_ID = 0,
                     DBHelper = DbHelper
                 };
-            DataTable dtLabs = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.Shearing, Convert.ToInt32(OR_ID));//запрос выбирает сразу все пробы 
+            DataTable dtLabs = labGridHelper.GetData(AnaliticMode.GeoEngineering, CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний, Convert.ToInt32(OR_ID));//запрос выбирает сразу все пробы 
             DataTable dtBhsClear = labGridHelper.FormatShearingData(dtLabs); //на выходе DataTable 
             //, в которой строки - это пробы (возможно, объединенные по горизонтали), а столбцы - показатели
 
@@ -1913,7 +1913,7 @@ namespace GarveVel
 
             Utils.setDictinary(ref dFactorsToWhichDataShouldBeExcluded, ref dFactorsAndExcelCol);
 
-            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.NaturalHumidity, 0, AnaliticMode.GeoEngineering, OR_ID, DbHelper);
+            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.PhisMechSandClayHalf, 0, AnaliticMode.GeoEngineering, OR_ID, DbHelper);
             dtLabs.Columns.Add("sample_num", typeof(string));
 
             DataTable IGAList2 = (new LabGridHelper { BH_ID = 0, DBHelper = DbHelper }).GetGBwithBH(OR_ID);

@@ -282,7 +282,7 @@ namespace GarveVel
             cmbSoilColor.Properties.Items.Clear();
             cmbFillerSoilColor.Properties.Items.Clear();
             cmbSoilColor.EditValue = null;
-            var clTypes = Convert.ToByte(CL_Types.PM_SOIL_PROPERTIES);
+            var clTypes = Convert.ToByte(CL_Types.SOIL_DESC_COLOR);
             dt = DRARARO_ClassifiersCore.Utils.GetTermins(clTypes.ToString());
             // The same "<не определен>" item with a DBNull value is added to both colour lists.
             // Choosing it clears the stored colour.
@@ -370,7 +370,7 @@ namespace GarveVel
             {
                 // Items with BAD status are hidden unless they are already checked, so an existing
                 // choice is never dropped from view.
-                if (!(dr["STATUS"].ToString() == Convert.ToInt32(ProcessingStatus.BAD).GetProcessingStatus()
+                if (!(dr["STATUS"].ToString() == Convert.ToInt32(ProcessingStatus.HISTORY).GetProcessingStatus()
                     && dr["SSA_CHECK"].ToString() != "1"))
                 {
                     cmbItem.Properties.Items.Add(dr["SSA_ID"], dr["SSA_NAME"].ToString(), dr["SSA_CHECK"].ToString() == "1" ? CheckState.Checked : CheckState.Unchecked, true);

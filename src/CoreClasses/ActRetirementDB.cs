@@ -98,7 +98,7 @@ namespace GarveVel.CoreClasses
                     sql,
                     new string[] { "RET_ID" },
                     new object[] { ret_act_id }
-                ).Rows[0][0].ToString() == Consts.GetStatusValue(Consts.ProcessingStatus.H);
+                ).Rows[0][0].ToString() == Consts.GetProcessingStatus(Consts.ProcessingStatus.HISTORY);
         }
 
         public static DataTable GetOrdersInRetAct(int ret_act_id)

@@ -140,7 +140,7 @@ namespace GarveVel.CoreClasses
                 sqlQuery = @"insert Main.BOREHOLL_FILE(FG_ID, NAME, EXT, BODY) values (@FG_ID, @NAME, @EXT, @BODY)";
                 DBEngine.ExecCommand(CommandType.Text, sqlQuery, new string[] { "FG_ID", "NAME", "EXT", "BODY" },
                                                                  new object[] { FG_ID, Name, Ext, BODY });
-                OkStatus = Consts.ObjectLoadingStatus.Added;
+                OkStatus = Consts.ObjectLoadingStatus.Loaded;
             }
             DBEngine.UseMainConnect = true;
             return OkStatus;

@@ -33,7 +33,7 @@ namespace GarveVel.CoreClasses
         {
             if (this.DR_ID == 0)
             {
-                this.DR_STATUS = Consts.ProcessingStatus.EDIT;
+                this.DR_STATUS = Consts.ProcessingStatus.EditProcessing;
                 return;
             }
 
@@ -79,7 +79,7 @@ namespace GarveVel.CoreClasses
         /// <returns>ID записи об объекте</returns>
         public int SaveDataReview()
         {
-            string stat = Consts.GetStatusValue(this.DR_STATUS);
+            string stat = Consts.GetProcessingStatus(this.DR_STATUS);
             string query;
 
             #region modifying
@@ -125,7 +125,7 @@ namespace GarveVel.CoreClasses
             if (this.DR_ID == 0 || this.DR_STATUS != Consts.ProcessingStatus.HISTORY)
                 return 0;
 
-            DBEngine.ExecCommand(System.Data.CommandType.Text, "Update Main.DATA_REVIEW set STATUS = '" + Consts.GetProcessingStatus((int)Consts.ProcessingStatus.EDIT) + "', MODIFIER=ORIGINAL_LOGIN(), DATE_MODIF=GetDate() where DR_ID = @DR_ID", new string[] { "DR_ID" }, new object[] { DR_ID });
+            DBEngine.ExecCommand(System.Data.CommandType.Text, "Update Main.DATA_REVIEW set STATUS = '" + Consts.GetProcessingStatus((int)Consts.ProcessingStatus.EditProcessing) + "', MODIFIER=ORIGINAL_LOGIN(), DATE_MODIF=GetDate() where DR_ID = @DR_ID", new string[] { "DR_ID" }, new object[] { DR_ID });
             return 1;
         }
         public int toHistoryDataReview()

@@ -95,7 +95,7 @@ namespace GarveVel.CoreClasses
                 FO_DATE_OUT = Convert.ToDateTime(row["FO_DATE_OUT"]);
             // The stored one-letter status is mapped back to the enum. In the report queries, 'H'
             // means issued and 'B' means annulled.
-            FO_STATUS = (Consts.ProcessingStatus)Consts.GetFundOutStatus(row["STATUS"].ToString());
+            FO_STATUS = (Consts.ProcessingStatus)Consts.GetProcessingStatus(row["STATUS"].ToString());
             FO_BILL_REF_NMB = row["FO_BILL_REF_NMB"].ToString();
             FO_NOTE = row["FO_NOTE"].ToString();
         }
@@ -404,7 +404,7 @@ Order by PL_NUM, b.BH_NUM_PL",
             // Requests that are already deleted, or that have the NeedsDownload status, are left
             // as they are. This is a soft delete: only STATUS and the modifier stamp change, and
             // linked boreholes stay in place.
-            if (FO_ID == 0 || FO_STATUS == Consts.ProcessingStatus.NeedsDownload ||
+            if (FO_ID == 0 || FO_STATUS == Consts.ProcessingStatus.HISTORY ||
                 FO_STATUS == Consts.ProcessingStatus.Deleted) return 0;
 
             DBEngine.ExecCommand(CommandType.Text,
@@ -433,7 +433,7 @@ Order by PL_NUM, b.BH_NUM_PL",
         {
             // The enum status is turned into the stored status code before either the insert or
             // the update.
-            var status = Consts.GetStatusValue(FO_STATUS);
+            var status = Consts.GetProcessingStatus(FO_STATUS);
 
             string strSql;
 

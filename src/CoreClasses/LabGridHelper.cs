@@ -30,22 +30,22 @@ namespace GarveVel.CoreClasses
                 // Both physical-factor sand types share one header procedure; Pgshgr also uses it,
                 // although its values come from a different procedure in the per-borehole loader.
                 case CommonUtils.LabTypes.PhisMechSandClayHalf:
-                case CommonUtils.LabTypes.PhisMechSand:
+                case CommonUtils.LabTypes.FizmehsvoistvaExp:
                     strSql = "uspSelectPhysicalFactorHeaders";
                     break;
-                case CommonUtils.LabTypes.Pgshgr:
+                case CommonUtils.LabTypes.Granulometric:
                     strSql = "uspSelectPhysicalFactorHeaders";
                     break;
-                case CommonUtils.LabTypes.ChemFlood:
+                case CommonUtils.LabTypes.ChemicalWater:
                     strSql = "uspSelectChemicalWaterHeaders";
                     break;
-                case CommonUtils.LabTypes.ChemIce:
+                case CommonUtils.LabTypes.ChemicalWaterExtr:
                     strSql = "uspSelectChemicalWaterExtrHeaders";
                     break;
-                case CommonUtils.LabTypes.Shearing:
+                case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                     strSql = "uspSelectShearingHeaders";
                     break;
-                case CommonUtils.LabTypes.Compressive:
+                case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                     strSql = "uspSelectCompressiveHeaders";
                     break;
                 case CommonUtils.LabTypes.Corrosive:
@@ -272,12 +272,12 @@ namespace GarveVel.CoreClasses
                 return result;
             }
             string strSql = "";
-            if (Mode == Consts.AnaliticMode.SG)
+            if (Mode == Consts.AnaliticMode.GeoEngineering)
             {
                 if (G_ID == 0)
                 {
                     foreach (var row in DBHelper.DS.BOREHOLL.Rows.Cast<DRARARO_Utils.DBAccess.Main.BOREHOLLRow>().
-                        Where(_row => _row.BH_KIND == Convert.ToByte(Consts.BorehollKind.Drilling)))
+                        Where(_row => _row.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell)))
                     {
                         // Assumes each drilling borehole has at least one ORDER_RESULT_BOREHOLL
                         // row, and compares only the first one.
@@ -299,7 +299,7 @@ namespace GarveVel.CoreClasses
                     DataTable Boreholes = gdb.LoadBHsbyG_ID(G_ID);
                     for (int i = 0; i < Boreholes.Rows.Count; i++)
                     {
-                        DataTable temp = GetData(LabType, OR_ID, Convert.ToInt32(Boreholes.Rows[i]["BH_ID"]), (int)Consts.BorehollKind.Drilling);
+                        DataTable temp = GetData(LabType, OR_ID, Convert.ToInt32(Boreholes.Rows[i]["BH_ID"]), (int)Consts.BorehollKind.BoreHollWell);
                         if (temp == null)
                         {
                             return null;
@@ -313,30 +313,30 @@ namespace GarveVel.CoreClasses
                 switch (LabType)
                 {
                     case CommonUtils.LabTypes.PhisMechSandClayHalf:
-                    case CommonUtils.LabTypes.Pgshgr:
+                    case CommonUtils.LabTypes.Granulometric:
                         strSql = "uspSelectPhysicalFactorValues";
                         int kind = DBHelper.GetBorehollKind(BH_ID);
                         int? after_test = null;
                         // For static-sounding-mistake boreholes only data with FP_DATA_AFTER_TEST
                         // 0 is requested; null leaves the filter unset.
-                        if (kind != 0 && kind == Convert.ToInt32(Consts.BorehollKind.StaticSoundingErrMistake))
+                        if (kind != 0 && kind == Convert.ToInt32(Consts.BorehollKind.ШтампИспытание))
                             after_test = 0;
                         result = DBEngine.GetDataTable(CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID", "FP_DATA_AFTER_TEST" }, new object[] { BH_ID, OR_ID, after_test });
                         break;
-                    case CommonUtils.LabTypes.PhisMechSand:
+                    case CommonUtils.LabTypes.FizmehsvoistvaExp:
                         strSql = "uspSelectPhysicalFactorValues";
                         result = DBEngine.GetDataTable(CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID", "FP_DATA_AFTER_TEST" }, new object[] { BH_ID, OR_ID, 1 });
                         break;
-                    case CommonUtils.LabTypes.ChemFlood:
+                    case CommonUtils.LabTypes.ChemicalWater:
                         strSql = "uspSelectChemicalWaterValues";
                         break;
-                    case CommonUtils.LabTypes.ChemIce:
+                    case CommonUtils.LabTypes.ChemicalWaterExtr:
                         strSql = "uspSelectChemicalWaterExtrValues";
                         break;
-                    case CommonUtils.LabTypes.Shearing:
+                    case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                         strSql = "uspSelectShearingValues";
                         break;
-                    case CommonUtils.LabTypes.Compressive:
+                    case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                         strSql = "uspSelectCompressiveValues";
                         break;
                     case CommonUtils.LabTypes.Corrosive:
@@ -383,27 +383,27 @@ namespace GarveVel.CoreClasses
                 case CommonUtils.LabTypes.PhisMechSandClayHalf:
                     strSql = "uspSelectPhysicalFactorValues";
                     int? after_test = null;
-                    if (BH_KIND == (int)Consts.BorehollKind.StaticSoundingErrMistake)
+                    if (BH_KIND == (int)Consts.BorehollKind.ШтампИспытание)
                         after_test = 0;
                     return DBEngine.GetDataTable(CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID", "FP_DATA_AFTER_TEST" }, new object[] { BH_ID, OR_ID, after_test });
-                case CommonUtils.LabTypes.PhisMechSand:
+                case CommonUtils.LabTypes.FizmehsvoistvaExp:
                     strSql = "uspSelectPhysicalFactorValues";
                     return DBEngine.GetDataTable(System.Data.CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID", "FP_DATA_AFTER_TEST" }, new object[] { BH_ID, OR_ID, 1 });
-                case CommonUtils.LabTypes.Pgshgr:
+                case CommonUtils.LabTypes.Granulometric:
                     strSql = "uspSelectGranuloValues";
                     return DBEngine.GetDataTable(System.Data.CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID" }, new object[] { BH_ID, OR_ID });
-                case CommonUtils.LabTypes.ChemFlood:
+                case CommonUtils.LabTypes.ChemicalWater:
                     strSql = "uspSelectChemicalWaterValues";
                     return DBEngine.GetDataTable(System.Data.CommandType.StoredProcedure, strSql, new string[] { "BH_ID", "OR_ID" }, new object[] { BH_ID, OR_ID });
-                case CommonUtils.LabTypes.ChemIce:
+                case CommonUtils.LabTypes.ChemicalWaterExtr:
                     // These procedures are called as text with only BH_ID, so the order filter is
                     // not applied here.
                     strSql = "uspSelectChemicalWaterExtrValues " + BH_ID;
                     return DBEngine.ExecQuery(strSql).Tables[0];
-                case CommonUtils.LabTypes.Shearing:
+                case CommonUtils.LabTypes.РезультатыСдвиговыхИспытаний:
                     strSql = "uspSelectShearingValues " + BH_ID;
                     return DBEngine.ExecQuery(strSql).Tables[0];
-                case CommonUtils.LabTypes.Compressive:
+                case CommonUtils.LabTypes.РезультатыКомпрессионногоСжатия:
                     strSql = "uspSelectCompressiveValues " + BH_ID;
                     return DBEngine.ExecQuery(strSql).Tables[0];
                 case CommonUtils.LabTypes.Corrosive:

@@ -149,7 +149,7 @@ namespace GarveVel.CoreClasses
                 SqlQuery = @"insert " + rf + @"(FG_ID, NAME, EXT, BODY) values (@FG_ID, @NAME, @EXT, @BODY)";
                 DBEngine.ExecCommand(CommandType.Text, SqlQuery, new string[] { "FG_ID", "NAME", "EXT", "BODY" },
                                                                  new object[] { FG_ID, Name, Ext, BODY });
-                OkStatus = Consts.ObjectLoadingStatus.Added;
+                OkStatus = Consts.ObjectLoadingStatus.Loaded;
             }
             return OkStatus;
         }

@@ -151,10 +151,10 @@ namespace GarveVel.DataLoad
                             result = Utils.AddFileToBoreholl(sBorehollName, fInfo);
                             switch (result)
                             {
-                                case Consts.ObjectLoadingStatus.NotFound:
+                                case Consts.ObjectLoadingStatus.NotFoundBoreholl:
                                     oFODImport.LogRecordAdd("Скважина '" + sBorehollName + "' не найдена, обработка файла пропущена.", false);
                                     break;
-                                case Consts.ObjectLoadingStatus.Added:
+                                case Consts.ObjectLoadingStatus.Loaded:
                                     // Only added or updated files open and close a step and count
                                     // toward the total; not-found files and any other status are
                                     // not counted.

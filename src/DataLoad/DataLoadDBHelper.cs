@@ -21,7 +21,7 @@ namespace GarveVel.DataLoad
             // The lookup-or-add pattern is repeated for each classifier. It searches active
             // entries by name, ignoring case, and adds a new entry only when none matches. The
             // same name always maps to one ID after the first call.
-            int iCLID = Convert.ToInt32(Consts.CL_Types.CL_PURPOSE);
+            int iCLID = Convert.ToInt32(Consts.CL_Types.ORDERS_WORK_KIND);
             string sqlCmd = "SELECT CLT_ID FROM Classif.CL_TERMIN where CL_ID = @CLId and STATUS = 'A' " +
                             "and Upper(clt_name) = Upper(@Name)";
 
@@ -57,7 +57,7 @@ namespace GarveVel.DataLoad
         /// <returns></returns>
         public int GetDestID(string sName)
         {
-            int iCLID = Convert.ToInt32(Consts.CL_Types.CL_NAZN_GR);
+            int iCLID = Convert.ToInt32(Consts.CL_Types.ORDERS_OBJ_PURP);
             string sqlCmd = "SELECT CLT_ID FROM Classif.CL_TERMIN where CL_ID = @CLId and STATUS = 'A' " +
                             "and Upper(clt_name) = Upper(@Name)";
 
@@ -135,7 +135,7 @@ namespace GarveVel.DataLoad
         {
             int iOrgType = GetOrgTypeID(sOrgType);
 
-            int iCLID = Convert.ToInt32(Consts.CL_Types.CL_ORG);
+            int iCLID = Convert.ToInt32(Consts.CL_Types.ORDERS_EXECUTOR);
             // An empty licence number turns its filter off. If both numbers are empty, every
             // active organization matches, and the newest by DATE_CR is then rewritten with this
             // data. The geo number is compared with LIKE, so any % or _ in it works as a wildcard.
@@ -191,7 +191,7 @@ order by DATE_CR desc";
             // organization itself already exists.
             int iOrgType = GetOrgTypeID(sOrgType);
 
-            int iCLID = Convert.ToInt32(Consts.CL_Types.CL_ORG);
+            int iCLID = Convert.ToInt32(Consts.CL_Types.ORDERS_EXECUTOR);
             string sqlCmd = "SELECT clt_id FROM Classif.CL_TERMIN where STATUS = 'A' and CL_ID = @CLId " +
                             "and Upper(CLT_NAME) = Upper(@Name) and clt_data.value('(type/text())[1]', 'int') = @OrgType";
 
@@ -246,7 +246,7 @@ order by DATE_CR desc";
         public int GetPrefiksID(string sPRFName)
         {
             // iCLID is not used by this query.
-            int iCLID = Convert.ToInt32(Consts.CL_Types.CL_ORG);
+            int iCLID = Convert.ToInt32(Consts.CL_Types.ORDERS_EXECUTOR);
             // LIKE lets % or _ in the prefix name act as wildcards. Only the first match is
             // returned.
             string sqlCmd = "SELECT PRF_ID FROM Classif.PREFIKS where PRF_STATUS = 'A' " +

@@ -439,24 +439,24 @@ namespace GarveVel.DataLoad
                     Comm.Parameters[0].Value = i + 1;
                     Comm.Parameters[1].Value = ssrw.SS_DEEP;
                     Comm.Parameters[2].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Density));
-                    Comm.Parameters[3].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Humdity));
-                    Comm.Parameters[4].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Hygroscopicity));
-                    Comm.Parameters[5].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.DensitySkeleton));
-                    Comm.Parameters[6].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.HumdityLimitPlastic));
-                    Comm.Parameters[7].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.HumdityLimitFlow));
-                    Comm.Parameters[8].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.SaltContent));
-                    Comm.Parameters[9].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Frost));
-                    Comm.Parameters[10].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.FrostN));
-                    Comm.Parameters[11].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.ThawnN));
-                    Comm.Parameters[12].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.FrostIndex));
-                    Comm.Parameters[13].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Polzuch));
-                    Comm.Parameters[14].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.PolzuchDop));
-                    Comm.Parameters[15].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Thixotropy));
-                    Comm.Parameters[16].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.PorosityN));
-                    Comm.Parameters[17].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Dispersion));
-                    Comm.Parameters[18].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Density1));
-                    Comm.Parameters[19].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.OrgPers));
-                    Comm.Parameters[20].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Soluble));
+                    Comm.Parameters[3].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Humidity_At_Liquefied));
+                    Comm.Parameters[4].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Humidity_At_Rooling));
+                    Comm.Parameters[5].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Volume_Weight));
+                    Comm.Parameters[6].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Density));
+                    Comm.Parameters[7].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.PhysSwell));
+                    Comm.Parameters[8].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R01));
+                    Comm.Parameters[9].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R02));
+                    Comm.Parameters[10].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R03));
+                    Comm.Parameters[11].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R04));
+                    Comm.Parameters[12].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R05));
+                    Comm.Parameters[13].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R06));
+                    Comm.Parameters[14].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R07));
+                    Comm.Parameters[15].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R08));
+                    Comm.Parameters[16].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R09));
+                    Comm.Parameters[17].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.R10));
+                    Comm.Parameters[18].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.PPP));
+                    Comm.Parameters[19].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Inclination_Resistance));
+                    Comm.Parameters[20].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Organics));
 
                     Comm.ExecuteNonQuery();
                     Comm.Dispose();
@@ -531,10 +531,10 @@ namespace GarveVel.DataLoad
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.CA));
                         Comm.Parameters[6].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Mg)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Mg));
-                        Comm.Parameters[7].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.KNa)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.KNa));
-                        Comm.Parameters[8].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.NH4)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.NH4));
+                        Comm.Parameters[7].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.K_Na)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.K_NA));
+                        Comm.Parameters[8].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Anion_NH4)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Anion_NH4));
                         Comm.Parameters[9].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.SO4)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.SO4));
                         Comm.Parameters[10].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Cl)
@@ -547,33 +547,33 @@ namespace GarveVel.DataLoad
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.NO2));
                         Comm.Parameters[14].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.NO3)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.NO3));
-                        Comm.Parameters[15].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Rest)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Rest));
-                        Comm.Parameters[16].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Miner)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Miner));
-                        Comm.Parameters[17].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Salinity)
+                        Comm.Parameters[15].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Salts_Sum)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.FREST));
+                        Comm.Parameters[16].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Total_Mineral_Salinity)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.MINER));
+                        Comm.Parameters[17].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Residue_Of_Evaporation)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Salinity));
-                        Comm.Parameters[18].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Hard)
+                        Comm.Parameters[18].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.HardnessGeneral)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Hard));
-                        Comm.Parameters[19].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.HardTemp)
+                        Comm.Parameters[19].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Carbonate_Rigidity)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.HardTemp));
-                        Comm.Parameters[20].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.HardNotTemp)
+                        Comm.Parameters[20].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Non_Carbonate_Rigidity)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.HardNotTemp));
-                        Comm.Parameters[21].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Fe2Fe3)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Fe2Fe3));
-                        Comm.Parameters[22].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.FeAl2O3)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.FeAl2O3));
+                        Comm.Parameters[21].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Fe2_Fe3)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Fe2_Fe3));
+                        Comm.Parameters[22].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Fe_Al2O3)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Fe_Al2O3));
                         Comm.Parameters[23].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.H2S)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.H2S));
-                        Comm.Parameters[24].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.O2)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.O2));
-                        Comm.Parameters[25].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.CO2Free)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.CO2Free));
-                        Comm.Parameters[26].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.CO2Aggr)
-                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.CO2Aggr));
+                        Comm.Parameters[24].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Dissolved_Oxygen)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.O_2));
+                        Comm.Parameters[25].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.CO2_Free)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.CO2_FREE));
+                        Comm.Parameters[26].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.CO2_Agressive)
+                            : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.CO2_AGR));
                         Comm.Parameters[27].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.PH)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.PH));
-                        Comm.Parameters[28].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Humus)
+                        Comm.Parameters[28].Value = GetSoilFactorChemValue(sfcrw, isExtr ? Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterTrial.Organics)
                             : Convert.ToInt32(DRARARO_Utils.Consts.LabTypeChemicalWaterExtr.Humus));
 
                         Comm.ExecuteNonQuery();
@@ -634,22 +634,22 @@ namespace GarveVel.DataLoad
                     // The value is read through the indexer so that a null coefficient gives an
                     // empty cell.
                     Comm.Parameters[3].Value = sfctrw["CT_CONSOL_COEF"];
-                    Comm.Parameters[4].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P1));
-                    Comm.Parameters[5].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P2));
-                    Comm.Parameters[6].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P3));
-                    Comm.Parameters[7].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P4));
-                    Comm.Parameters[8].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P5));
-                    Comm.Parameters[9].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P6));
-                    Comm.Parameters[10].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P7));
-                    Comm.Parameters[11].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P8));
-                    Comm.Parameters[12].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P9));
+                    Comm.Parameters[4].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P01));
+                    Comm.Parameters[5].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P02));
+                    Comm.Parameters[6].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P03));
+                    Comm.Parameters[7].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P04));
+                    Comm.Parameters[8].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P05));
+                    Comm.Parameters[9].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P06));
+                    Comm.Parameters[10].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P07));
+                    Comm.Parameters[11].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P08));
+                    Comm.Parameters[12].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P09));
                     Comm.Parameters[13].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P10));
                     Comm.Parameters[14].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P11));
                     Comm.Parameters[15].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P12));
-                    Comm.Parameters[16].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P13));
-                    Comm.Parameters[17].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P14));
-                    Comm.Parameters[18].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P15));
-                    Comm.Parameters[19].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P16));
+                    Comm.Parameters[16].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P16));
+                    Comm.Parameters[17].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P18));
+                    Comm.Parameters[18].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P19));
+                    Comm.Parameters[19].Value = GetSoilFactorKomprValue(sfctrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P27));
 
                     Comm.ExecuteNonQuery();
                     Comm.Dispose();
@@ -701,22 +701,22 @@ namespace GarveVel.DataLoad
                     Comm.Parameters[0].Value = i + 1;
                     Comm.Parameters[1].Value = ssrw.SS_DEEP;
                     Comm.Parameters[2].Value = (sfstrw.ST_COMPACTION ? "+" : "");
-                    Comm.Parameters[3].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P1));
-                    Comm.Parameters[4].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P2));
-                    Comm.Parameters[5].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P3));
-                    Comm.Parameters[6].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P4));
-                    Comm.Parameters[7].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P5));
-                    Comm.Parameters[8].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P6));
-                    Comm.Parameters[9].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P7));
-                    Comm.Parameters[10].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P8));
-                    Comm.Parameters[11].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P9));
+                    Comm.Parameters[3].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P01));
+                    Comm.Parameters[4].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P02));
+                    Comm.Parameters[5].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P03));
+                    Comm.Parameters[6].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P04));
+                    Comm.Parameters[7].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P05));
+                    Comm.Parameters[8].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P06));
+                    Comm.Parameters[9].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P07));
+                    Comm.Parameters[10].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P08));
+                    Comm.Parameters[11].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P09));
                     Comm.Parameters[12].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P10));
                     Comm.Parameters[13].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P11));
                     Comm.Parameters[14].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P12));
-                    Comm.Parameters[15].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P13));
-                    Comm.Parameters[16].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P14));
-                    Comm.Parameters[17].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P15));
-                    Comm.Parameters[18].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P16));
+                    Comm.Parameters[15].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P19));
+                    Comm.Parameters[16].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P20));
+                    Comm.Parameters[17].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P27));
+                    Comm.Parameters[18].Value = GetSoilFactorShearValue(sfstrw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePressureVals.P31));
 
                     Comm.ExecuteNonQuery();
                     Comm.Dispose();
@@ -842,13 +842,13 @@ namespace GarveVel.DataLoad
                     // Only static and dynamic probing boreholes are exported to the Zond sheets. i
                     // + 1 still refers to the borehole's position in BurTable, not to its sheet
                     // number.
-                    if (brw.BH_KIND != Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Static) &&
-                        brw.BH_KIND != Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Dynamic)) continue;
+                    if (brw.BH_KIND != Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование) &&
+                        brw.BH_KIND != Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование)) continue;
                     // Only 63 probing sheets are filled. Boreholes past that limit are skipped,
                     // and a warning is shown once through isNotified.
                     if (iZondNum < 63)
                     {
-                        if (brw.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Static))
+                        if (brw.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование))
                         {
                             {
                                 var bpsDR = DBHelper.DS.BOREHOLL_PROBING_STATIC;
@@ -878,7 +878,7 @@ namespace GarveVel.DataLoad
                                 }
                             }
                         }
-                        else if (brw.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Dynamic))
+                        else if (brw.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование))
                         {
 
                             {

@@ -1376,19 +1376,19 @@ F251,F252 FROM [Zond$]";
                     int iSFPId = _dbhelper.GetSFactorPhysID(iSampleId);
 
                     if ((!r.IsWNull()) && Double.TryParse(r.W, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.PhysHumidity, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Natural_Humidity, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.W), 3));
                     if ((!r.IsWTNull()) && Double.TryParse(r.WT, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.WT, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Humidity_At_Liquefied, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.WT), 3));
                     if ((!r.IsWRNull()) && Double.TryParse(r.WR, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.WR, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Humidity_At_Rooling, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.WR), 3));
                     if ((!r.IsPFIZNull()) && Double.TryParse(r.PFIZ, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.PFIZ, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Volume_Weight, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.PFIZ), 2));
                     if ((!r.IsPSNull()) && Double.TryParse(r.PS, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.PS, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Density, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.PS), 2));
                     if ((!r.IsCBNull()) && Double.TryParse(r.CB, out dValue))
                         _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.PhysSwell, null, null, null, null, iSFPId,
@@ -1397,10 +1397,10 @@ F251,F252 FROM [Zond$]";
                         _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.PPP, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.PPP), 2));
                     if ((!r.IsSIGMANull()) && Double.TryParse(r.SIGMA, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Natural, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Inclination_Resistance, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.SIGMA), 2));
                     if ((!r.IsORGNull()) && Double.TryParse(r.ORG, out dValue))
-                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Organic, null, null, null, null, iSFPId,
+                        _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.Organics, null, null, null, null, iSFPId,
                                                                                                 Math.Round(Double.Parse(r.ORG), 2));
                     if ((!r.IsR01Null()) && Double.TryParse(r.R01, out dValue))
                         _dbhelper.SaveSoilFactorValue((int)Consts.LabTypePhysical.R01, null, null, null, null, iSFPId,
@@ -1500,10 +1500,10 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CA, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.CA), 1));
                         if ((!r.IsMgNull()) && Double.TryParse(r.Mg, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.MG, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Mg, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.Mg), 1));
                         if ((!r.IsK_NaNull()) && Double.TryParse(r.K_Na, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.K_NA, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.K_Na, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.K_Na), 1));
                         if ((!r.IsNH4Null()) && Double.TryParse(r.NH4, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Anion_NH4, null, null, iSFChId, null, null,
@@ -1512,7 +1512,7 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.SO4, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.SO4), 1));
                         if ((!r.IsClNull()) && Double.TryParse(r.Cl, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CL, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Cl, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.Cl), 1));
                         if ((!r.IsHCO3Null()) && Double.TryParse(r.HCO3, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.HCO3, null, null, iSFChId, null, null,
@@ -1527,22 +1527,22 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.NO3, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.NO3), 2));
                         if ((!r.IsFRESTNull()) && Double.TryParse(r.FREST, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.FREST, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Salts_Sum, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.FREST), 1));
                         if ((!r.IsMINERNull()) && Double.TryParse(r.MINER, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.MINER, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Total_Mineral_Salinity, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.MINER), 1));
                         if ((!r.IsPROKALNull()) && Double.TryParse(r.PROKAL, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.PROKAL, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Residue_Of_Evaporation, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.PROKAL), 1));
                         if ((!r.IsHARDNull()) && Double.TryParse(r.HARD, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.HardnessGeneral, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD), 1));
                         if ((!r.IsHARD_CNull()) && Double.TryParse(r.HARD_C, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CarbonateGeneral, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Carbonate_Rigidity, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD_C), 1));
                         if ((!r.IsHARD_NOCNull()) && Double.TryParse(r.HARD_NOC, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CarbonateNOM, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Non_Carbonate_Rigidity, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD_NOC), 1));
                         if ((!r.IsFe2_Fe3Null()) && Double.TryParse(r.Fe2_Fe3, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Fe2_Fe3, null, null, iSFChId, null, null,
@@ -1554,19 +1554,19 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.H2S, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.H2S), 1));
                         if ((!r.IsO_2Null()) && Double.TryParse(r.O_2, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.O_2, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Dissolved_Oxygen, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.O_2), 1));
                         if ((!r.IsCO2_FreeNull()) && Double.TryParse(r.CO2_Free, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CO2_FREE, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CO2_Free, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.CO2_Free), 1));
                         if ((!r.IsCO2_AgrNull()) && Double.TryParse(r.CO2_Agr, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CO2_AGR, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CO2_Agressive, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.CO2_Agr), 1));
                         if ((!r.IsPHNull()) && Double.TryParse(r.PH, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.PH, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.PH), 2));
                         if ((!r.IsHumusNull()) && Double.TryParse(r.Humus, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Humus, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Organics, null, null, iSFChId, null, null,
                                                                                       Math.Round(Double.Parse(r.Humus), 1));
                     }
                     else
@@ -1575,7 +1575,7 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.CA, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.CA), 1));
                         if ((!r.IsMgNull()) && Double.TryParse(r.Mg, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.MG, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.Mg, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.Mg), 1));
                         if ((!r.IsK_NaNull()) && Double.TryParse(r.K_Na, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.K_NA, null, null, iSFChId, null, null,
@@ -1587,7 +1587,7 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.SO4, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.SO4), 1));
                         if ((!r.IsClNull()) && Double.TryParse(r.Cl, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.CL, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.Cl, null, null, iSFChId, null, null,
                                                                                                             Math.Round(Double.Parse(r.Cl), 1));
                         if ((!r.IsHCO3Null()) && Double.TryParse(r.HCO3, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.HCO3, null, null, iSFChId, null, null,
@@ -1608,7 +1608,7 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.MINER, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.MINER), 1));
                         if ((!r.IsPROKALNull()) && Double.TryParse(r.PROKAL, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.PROKAL, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.Salinity, null, null, iSFChId, null, null,
                                                                                                 Math.Round(Double.Parse(r.PROKAL), 1));
                         // The hardness values of an extract are saved with the water-sample lab
                         // types.
@@ -1616,10 +1616,10 @@ F251,F252 FROM [Zond$]";
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.HardnessGeneral, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD), 1));
                         if ((!r.IsHARD_CNull()) && Double.TryParse(r.HARD_C, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CarbonateGeneral, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Carbonate_Rigidity, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD_C), 1));
                         if ((!r.IsHARD_NOCNull()) && Double.TryParse(r.HARD_NOC, out dValue))
-                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CarbonateNOM, null, null, iSFChId, null, null,
+                            _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.Non_Carbonate_Rigidity, null, null, iSFChId, null, null,
                                                                                             Math.Round(Double.Parse(r.HARD_NOC), 1));
                         if ((!r.IsFe2_Fe3Null()) && Double.TryParse(r.Fe2_Fe3, out dValue))
                             _dbhelper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterExtr.Fe2_Fe3, null, null, iSFChId, null, null,

@@ -371,8 +371,8 @@ namespace GarveVel.DataLoad
 
                     // Resistance units apply only to static and dynamic soundings. They come from
                     // the two unit combos on the form.
-                    if (bhr.BH_KIND == (byte)Consts.BorehollKind.Static || 
-                        bhr.BH_KIND == (byte)Consts.BorehollKind.Dinamyc) 
+                    if (bhr.BH_KIND == (byte)Consts.BorehollKind.СтатическоеЗондирование || 
+                        bhr.BH_KIND == (byte)Consts.BorehollKind.ДинамическоеЗондирование) 
                     {
                         bhr.CLU_ID_HEADR = Convert.ToInt32(this.CLU_ID_HEADR.EditValue);
                         bhr.CLU_ID_LATR = Convert.ToInt32(this.CLU_ID_LATR.EditValue);
@@ -385,12 +385,12 @@ namespace GarveVel.DataLoad
                     // exported status, lose the field number, and take the plan number from the
                     // name when the name is an integer.
                     if (byte.Parse(r.i_NFC) == (byte)Consts.BorehollConditionKind.New)
-                        bhr.STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Processed));
+                        bhr.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Active));
                     else       // Скважина/зондирование из фонда или с оборудования
                         if (byte.Parse(r.i_NFC) == (byte)Consts.BorehollConditionKind.Equipment ||
                             byte.Parse(r.i_NFC) == (byte)Consts.BorehollConditionKind.Fund)
                         {
-                            bhr.STATUS = Consts.GetObjectStatus((int)Consts.BorehollStatus.Exported);
+                            bhr.STATUS = Consts.GetProcessingStatus((int)Consts.BorehollStatus.Exported);
                             bhr.BH_NUM_FIELD = string.Empty;
                             int iBHNumPL;
 
@@ -431,7 +431,7 @@ namespace GarveVel.DataLoad
                 
                 // Layers are loaded for every borehole, including fund ones. Lab data and sounding
                 // data are loaded only for boreholes created here.
-                if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.Borehole))
+                if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell))
                 {
                     this.oFODImport.LoadLayers(iBurNMB, bhr, ORBLnewRow, bNewBorehole);  // Загрузим данные по геолотическому разрезу
                     if (bNewBorehole)
@@ -442,19 +442,19 @@ namespace GarveVel.DataLoad
                             // A borehole with samples gets the undefined type. One with layers but
                             // no samples is marked as a test borehole. One with neither keeps its
                             // default type.
-                            bhr.BH_TYPE = Convert.ToByte(Consts.BorehollType.Undefined); // По умолчанию имеем тип "изыскательская выработка". Если были лаб. испытания - тип не меняем
+                            bhr.BH_TYPE = Convert.ToByte(Consts.BorehollType.КернСкважины); // По умолчанию имеем тип "изыскательская выработка". Если были лаб. испытания - тип не меняем
                         }
                         else if (FGisFODImport._dbhelper.DS.BOREHOLL_STRATUM.Select(string.Format("OSB_ID={0}", ORBLnewRow.OSB_ID.ToString())).Length > 0)  // Есть разрез, но нет лаб.испытаний
                         { 
-                            bhr.BH_TYPE = Convert.ToByte(Consts.BorehollType.Test); // Опробывательные скважины
+                            bhr.BH_TYPE = Convert.ToByte(Consts.BorehollType.ПластСкважины); // Опробывательные скважины
                         }
                     }
                 }
-                else if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.Static) && bNewBorehole)
+                else if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && bNewBorehole)
                 {
                     this.oFODImport.LoadStaticProbe(iBurNMB, bhr);
                 }
-                else if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.Dinamyc) && bNewBorehole)
+                else if (bhr.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && bNewBorehole)
                 {
                     this.oFODImport.LoadDinamicProbe(iBurNMB, bhr);
                 }

@@ -63,14 +63,14 @@ namespace GarveVel.DataLoad
                 // Defaults are MPa for head resistance and kPa for lateral resistance. If no row
                 // matches, nothing is selected, and EditValue stays null when LoadData reads it
                 // for probing boreholes.
-                if ((Convert.ToInt32(c.Value) == Convert.ToInt32(Consts.PressureFactors.MPa)))
+                if ((Convert.ToInt32(c.Value) == Convert.ToInt32(Consts.PressureFactors.HeaderResist)))
                 {
                     CLU_ID_HEADR.SelectedItem = c;
                 }
                 //
                 c = new ImageComboBoxItem { Description = r["CLU_CODE"].ToString(), Value = Convert.ToInt32(r["CLU_ID"]) };
                 CLU_ID_LATR.Properties.Items.Add(c);
-                if ((Convert.ToInt32(c.Value) == Convert.ToInt32(Consts.PressureFactors.kPa)))
+                if ((Convert.ToInt32(c.Value) == Convert.ToInt32(Consts.PressureFactors.LateralResist)))
                 {
                     CLU_ID_LATR.SelectedItem = c;
                 }
@@ -524,7 +524,7 @@ namespace GarveVel.DataLoad
                 // is expected to exist.
                 ORDER_RESULT_BOREHOLLRow _orderResultBorehole = _bh.GetORDER_RESULT_BOREHOLLRows()[0];
                 //
-                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.ВерхСкважина) && (_bh.GetSOIL_SAMPLERows().Length > 0 || _orderResultBorehole.GetBOREHOLL_STRATUMRows().Length > 0)
+                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) && (_bh.GetSOIL_SAMPLERows().Length > 0 || _orderResultBorehole.GetBOREHOLL_STRATUMRows().Length > 0)
                     || _bh.GetGROUNDWATERRows().Length > 0
                     || (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && _bh.GetBOREHOLL_PROBING_STATICRows().Length > 0 
                     || (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && _bh.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)))
@@ -546,7 +546,7 @@ namespace GarveVel.DataLoad
                 if (dtVal > DateTime.MaxValue || dtVal < DateTime.Parse("01/01/1753")) { dtVal = DateTime.MaxValue; }
                 _bh.BH_DATE_BORE = dtVal;
                 
-                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.ВерхСкважина))
+                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell))
                 {
                     oFODImport.LoadLayers(fileSkvId, _bh, _orderResultBorehole, true);
                     oFODImport.LoadLabData(fileSkvId, _bh);
@@ -569,7 +569,7 @@ namespace GarveVel.DataLoad
                     oFODImport.LoadDinamicProbe(fileSkvId, _bh);
                 }
                 //Проверим, были ли добавлены данные о выработке.
-                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.ВерхСкважина) && (_bh.GetSOIL_SAMPLERows().Length > 0 || _orderResultBorehole.GetBOREHOLL_STRATUMRows().Length > 0)
+                if (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) && (_bh.GetSOIL_SAMPLERows().Length > 0 || _orderResultBorehole.GetBOREHOLL_STRATUMRows().Length > 0)
                     || _bh.GetGROUNDWATERRows().Length > 0
                     || (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && _bh.GetBOREHOLL_PROBING_STATICRows().Length > 0
                     || (_bh.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && _bh.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)))
@@ -579,7 +579,7 @@ namespace GarveVel.DataLoad
                     //
                     if (_bh.STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ТочкаЗадания))
                     {
-                        _bh.STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ИсходнойКернССеть);
+                        _bh.STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
                     }
                 }
                 //
@@ -596,9 +596,9 @@ namespace GarveVel.DataLoad
             // result status and executor are untouched.
             if (updateBaseForSave)
             {
-                if (orderResultRow.OR_STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ПробаНазначена))
+                if (orderResultRow.OR_STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Created))
                 {
-                    orderResultRow.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ИсходнойКернССеть);
+                    orderResultRow.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
                 }
                 orderResultRow.USER_ID_EXEC = CommonUtils.CurrentUserID;
                 //Сохранение результатов в БД

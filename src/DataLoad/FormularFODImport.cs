@@ -282,7 +282,7 @@ namespace GarveVel.DataLoad
                 physAfTestDeepList.Clear(); 
 
                 // Boreholes in the user status are skipped and get no checks and no log entry.
-                if (drOsb.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.USER_STATUS)))
+                if (drOsb.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Outer)))
                 {
                     continue;
                 }
@@ -359,7 +359,7 @@ namespace GarveVel.DataLoad
                 // Boreholes must not be dated before 1 January 2000 unless their status is
                 // BPRBH_STATUS_FACET.
                 DateTime md = new DateTime(2000, 01, 01);
-                if (drOsb.BOREHOLLRow.STATUS != Consts.GetStatusValue(Consts.ProcessingStatus.BPRBH_STATUS_FACET))
+                if (drOsb.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Consts.ProcessingStatus.CommitProcessing))
                 {
                     if (drOsb.BOREHOLLRow.BH_DATE_BORE.Date < md.Date)
                     {
@@ -373,7 +373,7 @@ namespace GarveVel.DataLoad
                 }
 
                 //Проверка наличия попитков точечного зондирования
-                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ZPT) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows().Length == 0)
+                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows().Length == 0)
                 {
                     warnings.Add(strBhFields + " - отсутствуют данные статического зондирования");
 
@@ -383,7 +383,7 @@ namespace GarveVel.DataLoad
                     }
                 }
                 //Проверка наличия попитков непрерывного зондирования
-                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ZNP) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows().Length == 0)
+                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows().Length == 0)
                 {
                     warnings.Add(strBhFields + " - отсутствуют данные динамического зондирования");
 
@@ -394,10 +394,10 @@ namespace GarveVel.DataLoad
                 }
 
                 // Depth, groundwater, sample and layer checks apply only to SKV, TDI, GGI and PRI.
-                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SKV) ||
-                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI) ||
-                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.GGI) ||
-                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PRI)
+                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) ||
+                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание) ||
+                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание) ||
+                    drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests)
                     )
                 {
                     // When the depth is missing, every comparison against the bottom of the
@@ -499,7 +499,7 @@ namespace GarveVel.DataLoad
                         // other than TDI, every physical row of the sample falls here.
                         foreach (DataRow drMssrPhys in dsCurrent.SOIL_FACTOR_PHYSICAL.Select("SS_ID = " + drMssr.SS_ID + " and (FP_DATA_AFTER_TEST is null or FP_DATA_AFTER_TEST = 0)"))
                         {
-                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI))
+                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание))
                             {
                                 strAfTestNote = "(до опыта)";
                             }
@@ -613,7 +613,7 @@ namespace GarveVel.DataLoad
                         // FP_DATA_AFTER_TEST = 1. The accumulators are reset first so that
                         // before-test values do not leak into the after-test sums. The two-group
                         // flags are not reset and are not checked in this pass.
-                        if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI))
+                        if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание))
                         {
                             physSummFact = 0;
                             porosity = 0;
@@ -756,7 +756,7 @@ namespace GarveVel.DataLoad
                         }
 
                         // Moisture, corrosion, compression and shear checks apply only to SKV.
-                        if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SKV))
+                        if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell))
                         {
                             foreach (DataRow drMssrMoistR in dsCurrent.SOIL_FACTOR_MOISTURE.Select("SS_ID = " + drMssr.SS_ID))
                             {
@@ -1065,7 +1065,7 @@ namespace GarveVel.DataLoad
                 stratumDeepList.Clear();
 
                 // Boreholes in the user status are skipped and get no checks and no log entry.
-                if (drOsb.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.USER_STATUS)))
+                if (drOsb.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Outer)))
                 {
                     continue;
                 }
@@ -1114,7 +1114,7 @@ namespace GarveVel.DataLoad
                     Main.BOREHOLLRow drBh = dbhelper.GetBorehollRowFromDB(int.Parse(dtBh.Rows[0]["TMP_BH_ID"].ToString()));
 
                     //Проверка наличия попитков точечного зондирования
-                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ZPT) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows().Length == 0)
+                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows().Length == 0)
                     {
                         totalWarnings.Add(strBhFields + @" - отсутствуют данные статического зондирования");
 
@@ -1124,7 +1124,7 @@ namespace GarveVel.DataLoad
                         }
                     }
                     //Проверка наличия попитков непрерывного зондирования
-                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ZNP) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows().Length == 0)
+                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && drOsb.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows().Length == 0)
                     {
                         totalWarnings.Add(strBhFields + @" - отсутствуют данные динамического зондирования");
 
@@ -1138,10 +1138,10 @@ namespace GarveVel.DataLoad
                     // never changed. doCheckBorehollProps selects the log wording.
                     CheckAndSetBorehollValues(doCheckBorehollProps, false, drOsb.BOREHOLLRow, drBh);
 
-                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SKV) ||
-                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI) ||
-                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.GGI) ||
-                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PRI)
+                    if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) ||
+                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание) ||
+                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание) ||
+                        drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests)
                         )
                     {
                         bool bhDepthExists = true;
@@ -1227,7 +1227,7 @@ namespace GarveVel.DataLoad
 
                             foreach (DataRow drMssrPhys in dsCurrent.SOIL_FACTOR_PHYSICAL.Select("SS_ID = " + drMssr.SS_ID + " and (FP_DATA_AFTER_TEST is null or FP_DATA_AFTER_TEST = 0)"))
                             {
-                                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI))
+                                if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание))
                                 {
                                     strAfTestNote = "(до опыта)";
                                 }
@@ -1287,7 +1287,7 @@ namespace GarveVel.DataLoad
                                 }
                             }
 
-                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.TDI))
+                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание))
                             {
                                 physSumFact = 0;
                                 porosity = 0;
@@ -1373,7 +1373,7 @@ namespace GarveVel.DataLoad
                                 }
                             }
 
-                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SKV))
+                            if (drOsb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell))
                             {
                                 foreach (DataRow drMssrMoist in dsCurrent.SOIL_FACTOR_MOISTURE.Select("SS_ID = " + drMssr.SS_ID))
                                 {

@@ -602,23 +602,23 @@ namespace GarveVel.DataLoad
                 // still goes on.
                 switch (source_borholl.BH_KIND)
                 {
-                    case (byte)DRARARO_Utils.Consts.BorehollKind.Well:
+                    case (byte)DRARARO_Utils.Consts.BorehollKind.BoreHollWell:
                         bname = "Скважина";
                         bgname = "скважины";
                         break;
-                    case (byte)DRARARO_Utils.Consts.BorehollKind.TestWell:
+                    case (byte)DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование:
                         bname = "ТСЗ";
                         bgname = "ТСЗ";
                         break;
-                    case (byte)DRARARO_Utils.Consts.BorehollKind.DirtWell:
+                    case (byte)DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование:
                         bname = "ТДЗ";
                         bgname = "ТДЗ";
                         break;
-                    case (byte)DRARARO_Utils.Consts.BorehollKind.StampTests:
+                    case (byte)DRARARO_Utils.Consts.BorehollKind.ШтампИспытание:
                         bname = "Штампповые испытания";
                         bgname = "Штамповых испытаний";
                         break;
-                    case (byte)DRARARO_Utils.Consts.BorehollKind.HydrogeologyTest:
+                    case (byte)DRARARO_Utils.Consts.BorehollKind.ГидрогеологИспытание:
                         bname = "Гидрогеол. испытания";
                         bgname = "Гидрогеол. испытаний";
                         break;
@@ -633,8 +633,8 @@ namespace GarveVel.DataLoad
 
                 // Only workings in Created or Correct status are taken; all others are logged and
                 // skipped.
-                if (source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Created)
-                    && source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Correct))
+                if (source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.ТочкаЗадания)
+                    && source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Active))
                 {
                     oFODImport.LogRecordAdd(
                         "Обработка " + bgname + " " + source_borholl.BH_NUM_FIELD + "прекращена. " +
@@ -672,15 +672,15 @@ namespace GarveVel.DataLoad
 
                 // A working counts as holding data when the tables typical for its kind are not
                 // empty, for example strata, samples and groundwater for a well.
-                if (rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Well)
+                if (rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.BoreHollWell)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length != 0)
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.TestWell)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование)
                     && rres.GetBOREHOLL_PROBING_STATICRows().Length != 0
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.DirtWell)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование)
                     && rres.GetBOREHOLL_PROBING_DYNAMICRows().Length != 0
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.StampTests)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ШтампИспытание)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length + rres.GetBOREHOLL_PROBING_PRESSRows().Length != 0)
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.HydrogeologyTest)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ГидрогеологИспытание)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length + rres.GetBOREHOLL_PROBING_GIDRORows().Length != 0)
                     || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.PressiometrTests)
                     && rres.GetBOREHOLL_PROBING_PRESSRows().Length != 0
@@ -707,9 +707,9 @@ namespace GarveVel.DataLoad
 
                 // Wells, hydrogeology, plate and pressuremeter tests take strata and lab data;
                 // static and dynamic probing take only their probe rows.
-                if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Well)
-                    || source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.HydrogeologyTest)
-                    || source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.StampTests)
+                if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.BoreHollWell)
+                    || source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ГидрогеологИспытание)
+                    || source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ШтампИспытание)
                     || source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.PressiometrTests)
                     )
                 {
@@ -717,26 +717,26 @@ namespace GarveVel.DataLoad
 
                     LoadLabSamples(source_borholl.BH_ID, rres.BH_ID, sourceDS);
                 }
-                else if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.TestWell))
+                else if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование))
                 {
                     LoadStaticProbe(source_borholl.BH_ID, rres.BH_ID, sourceDS);
                 }
-                else if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.DirtWell))
+                else if (source_borholl.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование))
                 {
                     LoadDynamicProbe(source_borholl.BH_ID, rres.BH_ID, sourceDS);
                 }
 
                 // The same data test run after the copy shows whether anything was actually added,
                 // which is what marks the working as updated.
-                if (rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.Well)
+                if (rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.BoreHollWell)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length != 0)
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.TestWell)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование)
                     && rres.GetBOREHOLL_PROBING_STATICRows().Length != 0
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.DirtWell)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование)
                     && rres.GetBOREHOLL_PROBING_DYNAMICRows().Length != 0
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.StampTests)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ШтампИспытание)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length + rres.GetBOREHOLL_PROBING_PRESSRows().Length != 0)
-                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.HydrogeologyTest)
+                    || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ГидрогеологИспытание)
                     && (rres.GetSOIL_SAMPLERows().Length + bres_or.GetBOREHOLL_STRATUMRows().Length + rres.GetGROUNDWATERRows().Length + rres.GetBOREHOLL_PROBING_GIDRORows().Length != 0)
                     || rres.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.PressiometrTests)
                     && rres.GetBOREHOLL_PROBING_PRESSRows().Length != 0
@@ -751,9 +751,9 @@ namespace GarveVel.DataLoad
 
                     // An updated working that was in Processing is moved back to PreProc, so it
                     // has to be processed again.
-                    if (rres.STATUS == DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Processing))
+                    if (rres.STATUS == DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.ТочкаЗадания))
                     {
-                        rres.STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.PreProc);
+                        rres.STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Active);
                     }
                 }
 
@@ -849,7 +849,7 @@ namespace GarveVel.DataLoad
                 {
                     // An existing object kind term is remembered for the contractor data update
                     // below.
-                    if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.OBJ_KIND))
+                    if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.CL_OWN_FORM))
                     {
                         r_5 = dra[0];
                     }
@@ -858,25 +858,25 @@ namespace GarveVel.DataLoad
 
                     switch ((DRARARO_Utils.Consts.CL_Types)Convert.ToByte(dr["CL_ID"]))
                     {
-                        case DRARARO_Utils.Consts.CL_Types.CONTRACTOR:
+                        case DRARARO_Utils.Consts.CL_Types.ORDERS_EXECUTOR:
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)                                
                                 dr1["CLT_ID_EXECUTOR"] = newid;
                             break;
-                        case DRARARO_Utils.Consts.CL_Types.OBJ_PURP:
+                        case DRARARO_Utils.Consts.CL_Types.ORDERS_OBJ_PURP:
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
                                 dr1["CLT_ID_OBJ_PURP"] = newid;
                             break;
-                        case DRARARO_Utils.Consts.CL_Types.WORK_KIND:
+                        case DRARARO_Utils.Consts.CL_Types.ORDERS_WORK_KIND:
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_WORK_KIND=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
                                 dr1["CLT_ID_WORK_KIND"] = newid;
                             break;
-                        case DRARARO_Utils.Consts.CL_Types.SOIL_COLOR:
+                        case DRARARO_Utils.Consts.CL_Types.SOIL_DESC_COLOR:
                             dra = dbhelperDest.DS.SOIL_DESCRIPTION.Select("CLT_ID_COLOR=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
@@ -888,7 +888,7 @@ namespace GarveVel.DataLoad
                 {
                     // New terms are inserted only for the soil colour type; so inside this block
                     // only the colour branch below can run, and rContractor stays null.
-                    if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.SOIL_COLOR))
+                    if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.SOIL_DESC_COLOR))
                     {
                         r = dbhelperDest.DS.Tables["CL_Termin"].NewRow();
                         r["CL_ID"] = dr["CL_ID"];
@@ -927,7 +927,7 @@ namespace GarveVel.DataLoad
                             }
                         }
 
-                        if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.CONTRACTOR))
+                        if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.ORDERS_EXECUTOR))
                         {
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + dr["CLT_ID"]);
 
@@ -937,28 +937,28 @@ namespace GarveVel.DataLoad
                                 rContractor = r;
                             }
                         }
-                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.OBJ_PURP))
+                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.ORDERS_OBJ_PURP))
                         {
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
                                 dr1["CLT_ID_OBJ_PURP"] = r["CLT_ID"];
                         }
-                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.WORK_KIND))
+                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.ORDERS_WORK_KIND))
                         {
                             dra = dbhelperDest.DS.ORDERS.Select("CLT_ID_WORK_KIND=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
                                 dr1["CLT_ID_WORK_KIND"] = r["CLT_ID"];
                         }
-                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.SOIL_COLOR))
+                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.SOIL_DESC_COLOR))
                         {
                             dra = dbhelperDest.DS.SOIL_DESCRIPTION.Select("CLT_ID_COLOR=" + dr["CLT_ID"]);
 
                             foreach (DataRow dr1 in dra)
                                 dr1["CLT_ID_COLOR"] = r["CLT_ID"];
                         }
-                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.OBJ_KIND))
+                        else if (dr["CL_ID"].Equals((int)DRARARO_Utils.Consts.CL_Types.CL_OWN_FORM))
                         {
                             r_5 = r;
                         }
@@ -995,9 +995,9 @@ namespace GarveVel.DataLoad
             {
                 // A result in Exec status goes back to PreProc, so the new data is processed
                 // again.
-                if (ds_dest_ORresult.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Exec))
+                if (ds_dest_ORresult.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Created))
                 {
-                    ds_dest_ORresult.OR_STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.PreProc);
+                    ds_dest_ORresult.OR_STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Active);
                 }
                 ds_dest_ORresult.USER_ID_EXEC = CommonUtils.CurrentUserID;
 
@@ -1084,7 +1084,7 @@ namespace GarveVel.DataLoad
             if (this.ceBoreUpdate.Checked)
             {
                 // Head and lateral probe ids apply only to static and dynamic probing workings.
-                if (res.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.TestWell) || res.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.DirtWell))
+                if (res.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.СтатическоеЗондирование) || res.BH_KIND == Convert.ToByte(DRARARO_Utils.Consts.BorehollKind.ДинамическоеЗондирование))
                 {
                     if (!source.IsCLU_ID_HEADRNull() && res.IsCLU_ID_HEADRNull()
                         || !source.IsCLU_ID_HEADRNull() && !res.IsCLU_ID_HEADRNull() && source.CLU_ID_HEADR != res.CLU_ID_HEADR)

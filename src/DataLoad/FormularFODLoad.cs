@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using DRARARO_Utils;
+using CommonServices = DRARARO_Utils.CommonServices;
 using DRARARO_Utils.DBAccess;
 using DRARARO_Utils.DBAccess.MainTableAdapters;
 using DRARARO_Utils.Logging;
@@ -166,7 +167,7 @@ namespace GarveVel.DataLoad
 				orNew.ORDER_PERM_NUM = dbhelperDest.DS.ORDERS[0].ORDER_PERM_NUM;
 				orNew.ORDER_CUST = dbhelperDest.DS.ORDERS[0].ORDER_CUST;
 				orNew.ORDER_TYPE = dbhelperDest.DS.ORDERS[0].ORDER_TYPE;
-				orNew.STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Intermediate));
+				orNew.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Active));
 				dbhelperDest.DS.ORDERS.AddORDERSRow(orNew);
 				if (dbhelperDest.DS.ADDRESS.Rows.Count > 0)
 					dbhelperDest.DS.ADDRESS[0].ORDER_ID = orNew.ORDER_ID;
@@ -217,7 +218,7 @@ namespace GarveVel.DataLoad
 			fod.USER_ID_EXEC = CommonUtils.CurrentUserID;
 			fod["OR_INV_NUM"] = DBNull.Value;
 			fod["OR_INV_DATE"] = DBNull.Value;
-			fod.OR_STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Intermediate));
+			fod.OR_STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Active));
 			fod.OR_DATE_CR = DateTime.Now;
 
 
@@ -392,7 +393,7 @@ namespace GarveVel.DataLoad
 						object _clt_id = rows[0]["CLT_ID"];
 						switch ((Consts.CL_Types)Convert.ToByte(item["CL_ID"]))
 						{
-							case Consts.CL_Types.GeotechOrgans:
+							case Consts.CL_Types.ORDERS_EXECUTOR:
 								{
 									// Order references are remapped only for a new order; for an
 									// existing order the stored row already holds database ids.
@@ -406,7 +407,7 @@ namespace GarveVel.DataLoad
 									}
 									break;
 								}
-							case Consts.CL_Types.ObjectPurpose:
+							case Consts.CL_Types.ORDERS_OBJ_PURP:
 								{
 									if (notExistsOrder)
 									{
@@ -418,7 +419,7 @@ namespace GarveVel.DataLoad
 									}
 									break;
 								}
-							case Consts.CL_Types.BuildingEventKinds:
+							case Consts.CL_Types.ORDERS_WORK_KIND:
 								{
 									if (notExistsOrder)
 									{
@@ -430,7 +431,7 @@ namespace GarveVel.DataLoad
 									}
 									break;
 								}
-							case Consts.CL_Types.SoilColour:
+							case Consts.CL_Types.SOIL_DESC_COLOR:
 								{
 									DataRow[] dataRows = dbhelperDest.DS.SOIL_DESCRIPTION.Select("CLT_ID_COLOR=" + item["CLT_ID"]);
 									foreach (DataRow row in dataRows)
@@ -485,7 +486,7 @@ namespace GarveVel.DataLoad
 
 							switch ((Consts.CL_Types)Convert.ToByte(item["CL_ID"]))
 							{
-								case Consts.CL_Types.GeotechOrgans:
+								case Consts.CL_Types.ORDERS_EXECUTOR:
 									{
 										DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + item["CLT_ID"]);
 										foreach (DataRow row in dataRows)
@@ -498,7 +499,7 @@ namespace GarveVel.DataLoad
 										}
 										break;
 									}
-								case Consts.CL_Types.ObjectPurpose:
+								case Consts.CL_Types.ORDERS_OBJ_PURP:
 									{
 										DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + item["CLT_ID"]);
 										foreach (DataRow row in dataRows)
@@ -507,7 +508,7 @@ namespace GarveVel.DataLoad
 										}
 										break;
 									}
-								case Consts.CL_Types.BuildingEventKinds:
+								case Consts.CL_Types.ORDERS_WORK_KIND:
 									{
 										DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_WORK_KIND=" + item["CLT_ID"]);
 										foreach (DataRow row in dataRows)
@@ -516,7 +517,7 @@ namespace GarveVel.DataLoad
 										}
 										break;
 									}
-                                case Consts.CL_Types.SoilColour:
+                                case Consts.CL_Types.SOIL_DESC_COLOR:
                                 {
                                     DataRow[] dataRows = dbhelperDest.DS.SOIL_DESCRIPTION.Select("CLT_ID_COLOR=" + item["CLT_ID"]);
                                     foreach (DataRow row in dataRows)
@@ -525,7 +526,7 @@ namespace GarveVel.DataLoad
                                     }
                                     break;
                                 }
-                                case Consts.CL_Types.Soils:
+                                case Consts.CL_Types.CL_OWN_FORM:
                                     {
                                         mtCell = addingRow;
                                         break;
@@ -654,7 +655,7 @@ namespace GarveVel.DataLoad
 
 			foreach (Main.ORDER_RESULT_BOREHOLLRow row in mainDS.ORDER_RESULT_BOREHOLL)
 			{
-				if (row.BOREHOLLRow.STATUS != Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Loaded)))
+				if (row.BOREHOLLRow.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.CommitProcessing)))
 				{
 					existingBHID = 0;
 					result = ta.GetData(row.BOREHOLLRow.BH_KIND, row.BOREHOLLRow.BH_COORD_X, row.BOREHOLLRow.BH_COORD_Y, row.BOREHOLLRow.BH_COORD_Z);
@@ -665,20 +666,20 @@ namespace GarveVel.DataLoad
 					// is checked (the default), becomes Depricated together with its strata.
 					if (existingBHID == 0 || chkFundAsFictive.Checked)
 					{
-						row.BOREHOLLRow.STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Depricated));
+						row.BOREHOLLRow.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Canceled));
 						foreach (Main.BOREHOLL_STRATUMRow bsr in row.GetBOREHOLL_STRATUMRows())
-							bsr.STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Depricated));
+							bsr.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Canceled));
 						continue;
 					}
 
 					// A New borehole that exists in the fund has its imported measurements deleted
 					// and is replaced by the fund borehole, which is appended because
 					// ClearBeforeFill is false.
-					if (row.BOREHOLLRow.STATUS == Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.New)))
+					if (row.BOREHOLLRow.STATUS == Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ТочкаЗадания)))
 					{
-						if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.Prospecting)
-							|| row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SlopeFortification)
-							|| row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.Pit))
+						if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell)
+							|| row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание)
+							|| row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание))
 						{
 							foreach (Main.SOIL_SAMPLERow sampleRow in row.BOREHOLLRow.GetSOIL_SAMPLERows())
 							{
@@ -721,21 +722,21 @@ namespace GarveVel.DataLoad
 
 								DbHelper.DeleteRows(sampleRow.GetSOIL_FACTOR_CORROSIVERows());
 
-								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.SlopeFortification))
+								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание))
 									DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_PRESSRows());
 
-								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.DynamicProbing))
+								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests))
 									DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_PRESSRows());
 
-								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.Pit))
+								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание))
 									DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_GIDRORows());
 							}
 						}
-						else if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.StaticProbing))
+						else if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование))
 						{
 							DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows());
 						}
-						else if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.PenetrometerProbing))
+						else if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование))
 						{
 							DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows());
 						}
@@ -759,7 +760,7 @@ namespace GarveVel.DataLoad
 			{
 				foreach (Main.GEOTECH_BODYRow geoRow in row.GetGEOTECH_BODYRows())
 				{
-					geoRow.STATUS = Consts.GetObjectStatus(Convert.ToInt32(Consts.ProcessingStatus.Intermediate));
+					geoRow.STATUS = Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Active));
 				}
 			}
 		}

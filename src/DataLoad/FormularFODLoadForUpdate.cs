@@ -631,27 +631,27 @@ namespace GarveVel.DataLoad
                 string sBType = string.Empty, sBTypeRu = string.Empty;
                 switch (borehollRowSource.BH_KIND)
                 {
-                    case (byte)Consts.BorehollKind.Скважина:
+                    case (byte)Consts.BorehollKind.BoreHollWell:
                         sBType = "Скважина";
                         sBTypeRu = "скважины";
                         break;
-                    case (byte)Consts.BorehollKind.ТСЗ:
+                    case (byte)Consts.BorehollKind.СтатическоеЗондирование:
                         sBType = "ТСЗ";
                         sBTypeRu = "ТСЗ";
                         break;
-                    case (byte)Consts.BorehollKind.ТДЗ:
+                    case (byte)Consts.BorehollKind.ДинамическоеЗондирование:
                         sBType = "ТДЗ";
                         sBTypeRu = "ТДЗ";
                         break;
-                    case (byte)Consts.BorehollKind.Штамп:
+                    case (byte)Consts.BorehollKind.ШтампИспытание:
                         sBType = "Штампповые испытания";
                         sBTypeRu = "Штамповых испытаний";
                         break;
-                    case (byte)Consts.BorehollKind.Гидрогеол:
+                    case (byte)Consts.BorehollKind.ГидрогеологИспытание:
                         sBType = "Гидрогеол. испытания";
                         sBTypeRu = "Гидрогеол. испытаний";
                         break;
-                    case (byte)Consts.BorehollKind.Прессиометр:
+                    case (byte)Consts.BorehollKind.PressiometrTests:
                         sBType = "Прессоиметр. испытания";
                         sBTypeRu = "Прессиометр. испытаний";
                         break;
@@ -696,15 +696,15 @@ namespace GarveVel.DataLoad
                 // static or dynamic records for the probe kinds, and so on. Without replace mode,
                 // a borehole that has data is left alone. With it, the old data is deleted before
                 // the new data is added.
-                if ((brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Скважина) && (brDest.GetSOIL_SAMPLERows().Length > 0 ||
+                if ((brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) && (brDest.GetSOIL_SAMPLERows().Length > 0 ||
                     orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || brDest.GetGROUNDWATERRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТСЗ) && (brDest.GetBOREHOLL_PROBING_STATICRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТДЗ) && (brDest.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Штамп) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || 
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && (brDest.GetBOREHOLL_PROBING_STATICRows().Length > 0)) ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && (brDest.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)) ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || 
                     brDest.GetGROUNDWATERRows().Length > 0 || brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Гидрогеол) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || 
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || 
                     brDest.GetGROUNDWATERRows().Length > 0 || brDest.GetBOREHOLL_PROBING_GIDRORows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Прессиометр) && (brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)))
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests) && (brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)))
                 {
                     if (!ceBoreDataUpdate.Checked)
                     {
@@ -726,23 +726,23 @@ namespace GarveVel.DataLoad
 
                 // Wells, plate tests, hydro tests and pressuremeter tests get strata and samples.
                 // Static and dynamic probes get only their probing rows.
-                if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Скважина) ||
-                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Штамп) ||
-                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Гидрогеол) ||
-                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Прессиометр))
+                if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) ||
+                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание) ||
+                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание) ||
+                    brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests))
                 {
                     CreateBHStratum(rowSrcORB.OSB_ID, orbDest.OSB_ID, sourceDS, doORSource.OR_ID);
                     LoadLabSamples(borehollRowSource.BH_ID, brDest.BH_ID, sourceDS);
                 }
                 else
                 {
-                    if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТСЗ))
+                    if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование))
                     {
                         LoadStaticProbe(borehollRowSource.BH_ID, brDest.BH_ID, sourceDS);
                     }
                     else
                     {
-                        if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТДЗ))
+                        if (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование))
                         {
                             LoadDynamicProbe(borehollRowSource.BH_ID, brDest.BH_ID, sourceDS);
                         }
@@ -754,22 +754,22 @@ namespace GarveVel.DataLoad
                 // The same test as above is run again after loading. It now shows whether the file
                 // brought any data for this borehole. A borehole counts as updated if it got data,
                 // had data replaced, or had attributes changed.
-                if ((brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Скважина) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || brDest.GetGROUNDWATERRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТСЗ) && (brDest.GetBOREHOLL_PROBING_STATICRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТДЗ) && (brDest.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Штамп) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 ||
+                if ((brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 || brDest.GetGROUNDWATERRows().Length > 0)) ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование) && (brDest.GetBOREHOLL_PROBING_STATICRows().Length > 0)) ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование) && (brDest.GetBOREHOLL_PROBING_DYNAMICRows().Length > 0)) ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ШтампИспытание) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 ||
                     brDest.GetGROUNDWATERRows().Length > 0 || brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Гидрогеол) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 ||
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание) && (brDest.GetSOIL_SAMPLERows().Length > 0 || orbDest.GetBOREHOLL_STRATUMRows().Length > 0 ||
                     brDest.GetGROUNDWATERRows().Length > 0 || brDest.GetBOREHOLL_PROBING_GIDRORows().Length > 0)) ||
-                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.Прессиометр) && (brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)))
+                    (brDest.BH_KIND == Convert.ToByte(Consts.BorehollKind.PressiometrTests) && (brDest.GetBOREHOLL_PROBING_PRESSRows().Length > 0)))
                 {
                     isUpdateLab = true;
                 }
                 if (isUpdateLab)
                 {
                     // Only a waiting borehole is moved to in-progress. Other statuses are kept.
-                    if (brDest.STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Ожидание))
-                        brDest.STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Выполнение);
+                    if (brDest.STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ТочкаЗадания))
+                        brDest.STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
                     useLabs = true;
                 }
                 oFODImport.LogRecordSetValues(stepIndex,
@@ -980,7 +980,7 @@ namespace GarveVel.DataLoad
                                     row["CLT_ID_COLOR"] = newTerminRow["CLT_ID"];
                                 }
                                 break;
-                            case Consts.CL_Types.ORDERS_PURP_WORK:
+                            case Consts.CL_Types.CL_OWN_FORM:
                                 purpReplRow = newTerminRow;
                                 break;
                         }
@@ -1016,9 +1016,9 @@ namespace GarveVel.DataLoad
             {
                 // A result that was in report preparation goes back to in-progress because its
                 // data changed. The user running the import becomes the executor.
-                if (doORSource.OR_STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Формирование_отчёта))
+                if (doORSource.OR_STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Created))
                 {
-                    doORSource.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Выполнение);
+                    doORSource.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
                 }
                 doORSource.USER_ID_EXEC = DRARARO_Utils.CommonUtils.CurrentUserID;
                 oFODImport.LogRecordAdd("Сохранение данных в БД", true);
@@ -1465,7 +1465,7 @@ namespace GarveVel.DataLoad
 
             foreach (DRARARO_Utils.DBAccess.Main.ORDER_RESULT_BOREHOLLRow row_orb in db.ORDER_RESULT_BOREHOLL)
             {
-                if (row_orb.BOREHOLLRow.STATUS != DRARARO_Utils.Consts.GetObjectStatus((int)Consts.ProcessingStatus.Архив))
+                if (row_orb.BOREHOLLRow.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)Consts.ProcessingStatus.CommitProcessing))
                 {
                     fgis_id = 0;
                     gborTableRes = gborAdapter.GetData(row_orb.BOREHOLLRow.BH_KIND, row_orb.BOREHOLLRow.BH_COORD_X,
@@ -1476,15 +1476,15 @@ namespace GarveVel.DataLoad
                     // скважина отсутствует в фонде - помечаем ее как изъятую из фонда 
                     if (fgis_id == 0)
                     {
-                        row_orb.BOREHOLLRow.STATUS = DRARARO_Utils.Consts.GetObjectStatus((int)Consts.ProcessingStatus.Изъята);
+                        row_orb.BOREHOLLRow.STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled);
                         foreach (DRARARO_Utils.DBAccess.Main.BOREHOLL_STRATUMRow row_bs in row_orb.GetBOREHOLL_STRATUMRows())
-                            row_bs.STATUS = DRARARO_Utils.Consts.GetObjectStatus((int)Consts.ProcessingStatus.Изъята);
+                            row_bs.STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled);
                     }
                     else
                     {
-                        if (row_orb.BOREHOLLRow.STATUS == DRARARO_Utils.Consts.GetObjectStatus((int)Consts.ProcessingStatus.Ожидание))
+                        if (row_orb.BOREHOLLRow.STATUS == DRARARO_Utils.Consts.GetProcessingStatus((int)Consts.ProcessingStatus.ТочкаЗадания))
                         {
-                            if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.Скважина))
+                            if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.BoreHollWell))
                             {
                                 // Child values are deleted before their tests, and tests before
                                 // the sample data, so parents are never removed while their
@@ -1517,13 +1517,13 @@ namespace GarveVel.DataLoad
                             }
                             else
                             {
-                                if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТСЗ))
+                                if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование))
                                 {
                                     DbHelper.DeleteRows(row_orb.BOREHOLLRow.GetBOREHOLL_PROBING_STATICRows());
                                 }
                                 else
                                 {
-                                    if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ТДЗ))
+                                    if (row_orb.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ДинамическоеЗондирование))
                                     {
                                         DbHelper.DeleteRows(row_orb.BOREHOLLRow.GetBOREHOLL_PROBING_DYNAMICRows());
                                     }
@@ -1546,7 +1546,7 @@ namespace GarveVel.DataLoad
             {
                 foreach (DRARARO_Utils.DBAccess.Main.GEOTECH_BODYRow row_ge in row_or.GetGEOTECH_BODYRows())
                 {
-                    row_ge.STATUS = DRARARO_Utils.Consts.GetObjectStatus((int)Consts.ProcessingStatus.Отработан);
+                    row_ge.STATUS = DRARARO_Utils.Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
                 }
             }
         }

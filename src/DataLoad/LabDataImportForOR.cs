@@ -1174,7 +1174,7 @@ namespace GarveVel.DataLoad
 
                     // Only boreholes of kind 1 that are not cancelled are imported. Only these can
                     // be reported as missing from the file.
-                    if (rBH.BH_KIND == 1 && rBH.STATUS != Consts.GetStatusValue(Consts.ProcessingStatus.Canceled) && !LoadLabData(dsFOD, rBH))
+                    if (rBH.BH_KIND == 1 && rBH.STATUS != Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled) && !LoadLabData(dsFOD, rBH))
                         bhNumsMissing.Add(rBH.BH_NUM_FIELD);
                 }
 
@@ -1294,7 +1294,7 @@ namespace GarveVel.DataLoad
 
                     double tempVal;
                     if (!drChem.IsCANull() && Double.TryParse(drChem.CA, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.Na_Ca), null, null, sfId, null, null,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.CA), null, null, sfId, null, null,
                                     Math.Round(Double.Parse(drChem.CA), 1));
 
                     if (!drChem.IsMgNull() && Double.TryParse(drChem.Mg, out tempVal))
@@ -1306,7 +1306,7 @@ namespace GarveVel.DataLoad
                             Math.Round(Double.Parse(drChem.K_Na), 1));
 
                     if (!drChem.IsNH4Null() && Double.TryParse(drChem.NH4, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.NH4), null, null, sfId, null, null,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.Anion_NH4), null, null, sfId, null, null,
                             (Math.Round(Double.Parse(drChem.NH4), 1)));
 
                     if (!drChem.IsSO4Null() && Double.TryParse(drChem.SO4, out tempVal))
@@ -1346,7 +1346,7 @@ namespace GarveVel.DataLoad
                             Math.Round(Double.Parse(drChem.PROKAL), 1));
 
                     if (!drChem.IsHARDNull() && Double.TryParse(drChem.HARD, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.Total_Rigidity), null, null, sfId, null, null,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.HardnessGeneral), null, null, sfId, null, null,
                             Math.Round(Double.Parse(drChem.HARD), 1));
 
                     if (!drChem.IsHARD_CNull() && Double.TryParse(drChem.HARD_C, out tempVal))
@@ -1382,7 +1382,7 @@ namespace GarveVel.DataLoad
                             Math.Round(Double.Parse(drChem.CO2_Agr), 1));
 
                     if (!drChem.IsPHNull() && Double.TryParse(drChem.PH, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.pH), null, null, sfId, null, null,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypeChemicalWaterTrial.PH), null, null, sfId, null, null,
                             Math.Round(Double.Parse(drChem.PH), 2));
 
                     if (!drChem.IsHumusNull() && Double.TryParse(drChem.Humus, out tempVal))
@@ -1462,11 +1462,11 @@ namespace GarveVel.DataLoad
                             Math.Round(Double.Parse(drFiz.PS), 2));                                                                       
 
                     if (!drFiz.IsCBNull() && Double.TryParse(drFiz.CB, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Fluidity), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.PhysSwell), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.CB), 3));
 
                     if (!drFiz.IsPPPNull() && Double.TryParse(drFiz.PPP, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Particle_Density), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.PPP), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.PPP), 2));
 
                     if (!drFiz.IsSIGMANull() && Double.TryParse(drFiz.SIGMA, out tempVal))
@@ -1478,43 +1478,43 @@ namespace GarveVel.DataLoad
                             Math.Round(Double.Parse(drFiz.ORG), 2));
 
                     if (!drFiz.IsR01Null() && Double.TryParse(drFiz.R01, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Salt_Unsolvable), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R01), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R01), 1));
 
                     if (!drFiz.IsR02Null() && Double.TryParse(drFiz.R02, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Salt_Soluble), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R02), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R02), 1));
 
                     if (!drFiz.IsR03Null() && Double.TryParse(drFiz.R03, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Salt_Water_Soluble), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R03), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R03), 1));
 
                     if (!drFiz.IsR04Null() && Double.TryParse(drFiz.R04, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Na_OH_Soluble), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R04), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R04), 1));
 
                     if (!drFiz.IsR05Null() && Double.TryParse(drFiz.R05, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Acid_Soluble), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R05), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R05), 1));
 
                     if (!drFiz.IsR06Null() && Double.TryParse(drFiz.R06, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Water_Resistance), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R06), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R06), 1));
 
                     if (!drFiz.IsR07Null() && Double.TryParse(drFiz.R07, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Alkalics_Resistance), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R07), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R07), 1));
 
                     if (!drFiz.IsR08Null() && Double.TryParse(drFiz.R08, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Acids_Resistance), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R08), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R08), 1));
 
                     if (!drFiz.IsR09Null() && Double.TryParse(drFiz.R09, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Chemical_Resistance), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R09), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R09), 1));
 
                     if (!drFiz.IsR10Null() && Double.TryParse(drFiz.R10, out tempVal))
-                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.Total_Resist_Index), null, null, null, null, sfId,
+                        dbHelper.SaveSoilFactorValue(Convert.ToInt32(Consts.LabTypePhysical.R10), null, null, null, null, sfId,
                             Math.Round(Double.Parse(drFiz.R10), 1));
                 }
             }

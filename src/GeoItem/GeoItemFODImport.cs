@@ -275,7 +275,7 @@ namespace GarveVel.GeoItem
                         // switch below, or its references keep the ID from the file.
                         switch ((CL_Types)Convert.ToByte(drTT["CL_ID"]))
                         {
-                            case CL_Types.Organization:
+                            case CL_Types.ORDERS_EXECUTOR:
                                 drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + drTT["CLT_ID"]);
                                 foreach (DataRow dr in drs)
                                 {
@@ -319,14 +319,14 @@ namespace GarveVel.GeoItem
                                     dr["CLT_ORG_DESTR"] = newTerminIndex;
                                 }
                                 break;
-                            case CL_Types.ORDER_PURPOSE:
+                            case CL_Types.ORDERS_OBJ_PURP:
                                 drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + drTT["CLT_ID"]);
                                 foreach (DataRow dr in drs)
                                 {
                                     dr["CLT_ID_OBJ_PURP"] = newTerminIndex;
                                 }
                                 break;
-                            case CL_Types.ORDER_WORK_KIND:
+                            case CL_Types.ORDERS_WORK_KIND:
                                 drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_WORK_KIND=" + drTT["CLT_ID"]);
                                 foreach (DataRow dr in drs)
                                 {
@@ -435,7 +435,7 @@ namespace GarveVel.GeoItem
 
                 switch ((CL_Types)Convert.ToByte(row["CL_ID"]))
                 {
-                    case CL_Types.Organization:
+                    case CL_Types.ORDERS_EXECUTOR:
                         drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + row["CLT_ID"]);
                         foreach (DataRow dr in drs)
                         {
@@ -479,14 +479,14 @@ namespace GarveVel.GeoItem
                             dr["CLT_ORG_DESTR"] = newRow["CLT_ID"];
                         }
                         break;
-                    case CL_Types.ORDER_PURPOSE:
+                    case CL_Types.ORDERS_OBJ_PURP:
                         drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + row["CLT_ID"]);
                         foreach (DataRow dr in drs)
                         {
                             dr["CLT_ID_OBJ_PURP"] = newRow["CLT_ID"];
                         }
                         break;
-                    case CL_Types.ORDER_WORK_KIND:
+                    case CL_Types.ORDERS_WORK_KIND:
                         drs = dbhelperDest.DS.ORDERS.Select("CLT_ID_WORK_KIND=" + row["CLT_ID"]);
                         foreach (DataRow dr in drs)
                         {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using System.Data;
 using DRARARO_Utils;
+using CommonServices = DRARARO_Utils.CommonServices;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
@@ -85,7 +86,7 @@ namespace GarveVel.GeoItem
 
 			// Загружаем таблицу организаций, сразу заполняем ключ, 
 			//последующие компоненты баинда не будут перестраивать её сортировку
-            _orgTabls = Utils.GetTermins((int)Consts.CL_Types.Organizations, false);
+            _orgTabls = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, false);
 			// The primary key on the first column is what lets GetOrgs call Rows.Contains to skip
 			// an executor already in the list; without it Contains throws. It is set before
 			// InitializeComponent so later binding sees a keyed table.
@@ -186,7 +187,7 @@ namespace GarveVel.GeoItem
             errorProvider1.Clear();
             switch (_mode)
             {
-                case CommonUtils.FormMode.View:
+                case CommonUtils.FormMode.Browse:
                 {
                     this.Text = captionText + " - просмотр";
                     // In read-only mode Save is hidden and Cancel becomes "Выход", which closes
@@ -194,7 +195,7 @@ namespace GarveVel.GeoItem
                     SetFormReadonly();
                     break;
                 }
-                case CommonUtils.FormMode.Add:
+                case CommonUtils.FormMode.Create:
                 {
                     this.Text = captionText + " - создание";
                     break;
@@ -218,7 +219,7 @@ namespace GarveVel.GeoItem
            GetOrgs(); //Организации
             
             //Виды работ
-            var tbl = Utils.GetTermins(Convert.ToByte(Consts.CL_Types.WorkTypes).ToString());
+            var tbl = Utils.GetTermins(Convert.ToByte(Consts.CL_Types.ORDERS_WORK_KIND).ToString());
 
             foreach (DataRow myDataRow in tbl.Rows)
                 CLT_ID_WORK_KIND.Properties.Items.Add(new ImageComboBoxItem(myDataRow["name"].ToString(), myDataRow["CLT_ID"]));
@@ -227,7 +228,7 @@ namespace GarveVel.GeoItem
             foreach (CommonUtils.CmbItem item in CommonUtils.GetOrderTypes())
             {
                 //NB: Специализированную геологическую организацию не отображаем, если это не GKN
-                if (CommonServices.AppContext.Current.AppType != Consts.AppType.GKN && (((_mode == CommonUtils.FormMode.Add) && (item.key == (int)NotifTypes.SGO)) || ((_mode == CommonUtils.FormMode.Edit) && (_orderRow != null) && ( (item.key == (int)NotifTypes.SGO) && (_orderRow.ORDER_TYPE != (int)NotifTypes.SGO) ) )))
+                if (CommonServices.AppContext.Current.AppType != Consts.AppType.CommonUse && (((_mode == CommonUtils.FormMode.Create) && (item.key == (int)NotifTypes.SGO)) || ((_mode == CommonUtils.FormMode.Edit) && (_orderRow != null) && ( (item.key == (int)NotifTypes.SGO) && (_orderRow.ORDER_TYPE != (int)NotifTypes.SGO) ) )))
                     continue;
                 
 
@@ -249,7 +250,7 @@ namespace GarveVel.GeoItem
         private void GetOrgs()
         {
             // Проект 2013 года. Вывод псевдонимов и ссылок на карточку
-            int org_id = (int)DRARARO_Utils.Consts.CL_Types.Organizations;
+            int org_id = (int)DRARARO_Utils.Consts.CL_Types.ORDERS_EXECUTOR;
             // Rows[0] assumes the organisations classifier exists; its CL_Struct field defines the
             // grid columns built next.
             string view_struct = DBHelper.GetClassifiers(org_id.ToString()).Tables[0].Rows[0]["CL_Struct"].ToString();
@@ -301,7 +302,7 @@ namespace GarveVel.GeoItem
                 // one no longer returned by that call. Its row is imported so the lookup can still
                 // show the saved executor's name. Rows[0] throws if the query returns no row, so
                 // the null check after it never sees an empty result.
-                DataRow dr = Utils.GetTermins((int)Consts.CL_Types.Organizations, true, "CLT_ID=" + _orderRow["CLT_ID_EXECUTOR"]).Rows[0];
+                DataRow dr = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, true, "CLT_ID=" + _orderRow["CLT_ID_EXECUTOR"]).Rows[0];
                 if (dr != null && (!_orgTabls.Rows.Contains(dr["CLT_ID"]))) 
                     _orgTabls.ImportRow(dr);
                 

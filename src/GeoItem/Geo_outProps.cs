@@ -40,7 +40,7 @@ namespace GarveVel.GeoItem
      _FO_STATUS = FO_STATUS;
      _FO_ID = FO_ID;
      foMode = FOMode;
-      _orgTabls = Utils.GetTermins((int)CL_Types.tOrg, false);
+      _orgTabls = Utils.GetTermins((int)CL_Types.ORDERS_EXECUTOR, false);
       // Setting the first column as the primary key is what makes Rows.Contains work in GetOrgs
       // and btnAddOrg_Click.
       _orgTabls.PrimaryKey = new[] { _orgTabls.Columns[0] };//ключевое поле - идентификатор организации
@@ -55,9 +55,9 @@ namespace GarveVel.GeoItem
       _FUND_OUTRow = null;
       _ds = ds;
       _mode = CommonUtils.FormMode.Create; ;
-      _FO_STATUS = ProcessingStatus.Created;
+      _FO_STATUS = ProcessingStatus.Active;
       foMode = FOMode;
-      _orgTabls = Utils.GetTermins((int)CL_Types.tOrg, false);
+      _orgTabls = Utils.GetTermins((int)CL_Types.ORDERS_EXECUTOR, false);
       _orgTabls.PrimaryKey = new[] { _orgTabls.Columns[0] };//ключевое поле - идентификатор организации
 
       gcPayment.Enabled = FundOut.IsUserExecForReports();
@@ -86,7 +86,7 @@ namespace GarveVel.GeoItem
       errorProvider1.Clear();
       switch (_mode)
       {
-        case CommonUtils.FormMode.View:
+        case CommonUtils.FormMode.Browse:
           Text = captionText + " - просмотр";
           SetFormReadonly();
           break;
@@ -135,7 +135,7 @@ namespace GarveVel.GeoItem
 
       // An aborted record is shown only through the caption; the check boxes stay as
       // LoadDataToControls set them.
-      if (_FO_STATUS == ProcessingStatus.Aborted)
+      if (_FO_STATUS == ProcessingStatus.Canceled)
       {
         gcState.Text = @"Статус заказа: аннулирован";
       }
@@ -151,7 +151,7 @@ namespace GarveVel.GeoItem
     {
       // загрузка классификатора "Заказчик"
       int clTypeCustomer; 
-      clTypeCustomer = (int)CL_Types.tCustomer;
+      clTypeCustomer = (int)CL_Types.ORDERS_EXECUTOR;
       // Rows[0] assumes the customer classifier is registered; with no row this throws before any
       // column setup.
       string clStructCustomer = DBHelper.GetClassifiers(clTypeCustomer.ToString()).Tables[0].Rows[0]["CL_Struct"].ToString();
@@ -186,7 +186,7 @@ namespace GarveVel.GeoItem
         // Rows[0] assumes the classifier query returns at least one row for the stored recipient
         // id; an empty result throws here rather than yielding null.
         DataRow fundOrg =
-          Utils.GetTermins((int)CL_Types.tOrg, true,
+          Utils.GetTermins((int)CL_Types.ORDERS_EXECUTOR, true,
                                          "CLT_ID=" + _FUND_OUTRow.CLT_ID_OUT_REC.ToString()).Rows[0];
         if ((fundOrg != null) && (!_orgTabls.Rows.Contains(fundOrg["CLT_ID"])))
         {
@@ -243,21 +243,21 @@ namespace GarveVel.GeoItem
       // it cannot be cleared under "issued". The issue date can be edited only in Completed.
       switch (_FO_STATUS)
       {
-        case ProcessingStatus.Start:
-        case ProcessingStatus.QueuedToRegistrar:
+        case ProcessingStatus.Created:
+        case ProcessingStatus.Undef:
           chk_stateH.Enabled = false;
           FO_DATE_OUT.Enabled = false;
           break;
-        case ProcessingStatus.Created:
+        case ProcessingStatus.Active:
           chk_stateA.Checked = true;
           FO_DATE_OUT.Enabled = false;
           break;
-        case ProcessingStatus.Completed:
+        case ProcessingStatus.HISTORY:
           chk_stateA.Checked = true;
           chk_stateH.Checked = true;
           chk_stateA.Enabled = false;
           break;
-        case ProcessingStatus.Aborted:
+        case ProcessingStatus.Canceled:
           break;
       }
     }
@@ -385,18 +385,18 @@ namespace GarveVel.GeoItem
       // UID is written only when filled in, usually by the ESEDD lookup, so an existing value is
       // not cleared.
       if (!string.IsNullOrEmpty(UID.Text)) _FUND_OUTRow.UID = UID.Text;
-      if (_FO_STATUS != ProcessingStatus.Aborted)
+      if (_FO_STATUS != ProcessingStatus.Canceled)
       {
-        ProcessingStatus curStatus = ProcessingStatus.Start;
+        ProcessingStatus curStatus = ProcessingStatus.Created;
         if (chk_stateH.Checked)
-          curStatus = ProcessingStatus.Completed;
+          curStatus = ProcessingStatus.HISTORY;
         else if (chk_stateA.Checked)
-          curStatus = ProcessingStatus.Created;
+          curStatus = ProcessingStatus.Active;
 
         // The status is written only for non-aborted records, so an aborted record keeps its
         // status whatever the check boxes show. "Issued" takes precedence over "formed"; with
         // neither checked the status falls back to Start.
-        _FUND_OUTRow.STATUS = KGA_Utils.Consts.GetFundOutStatus(Convert.ToInt16(curStatus));
+        _FUND_OUTRow.STATUS = KGA_Utils.Consts.GetProcessingStatus(Convert.ToInt16(curStatus));
         _FO_STATUS = curStatus;
       }
       //Номер направления на счет
@@ -409,7 +409,7 @@ namespace GarveVel.GeoItem
       {
         if ((geoPointsDBHelper.GetUserExecLogin(_FUND_OUTRow.USER_ID_EXEC.ToString()) == "kga_guest") &&
             (_FO_STATUS !=
-             ProcessingStatus.Start))
+             ProcessingStatus.Created))
         {
           _FUND_OUTRow.USER_ID_EXEC = CommonUtils.CurrentUserID;
         }
@@ -481,7 +481,7 @@ namespace GarveVel.GeoItem
       if (DialogResult.OK != orgProp.ShowDialog(this))
         return;
       newOrg =
-        Utils.GetTermins((int)CL_Types.tOrg, true,
+        Utils.GetTermins((int)CL_Types.ORDERS_EXECUTOR, true,
                                        "CLT_ID=" + orgProp.OrgID).Rows[0];
       if ((newOrg != null) && (!_orgTabls.Rows.Contains(newOrg["CLT_ID"])))
       {
@@ -495,14 +495,14 @@ namespace GarveVel.GeoItem
     private void chk_stateA_CheckedChanged(object sender, EventArgs e)
     {
       // In View mode the states set by SetFormReadonly are left untouched.
-      if (_mode == CommonUtils.FormMode.View) return;
+      if (_mode == CommonUtils.FormMode.Browse) return;
       // "Issued" can be set only while "formed" is checked.
       chk_stateH.Enabled = chk_stateA.Checked;
     }
 
     private void chk_stateH_CheckedChanged(object sender, EventArgs e)
     {
-      if (_mode == CommonUtils.FormMode.View) return;
+      if (_mode == CommonUtils.FormMode.Browse) return;
       // While "issued" is checked, "formed" is locked. Unchecking "issued" clears the issue date;
       // checking it fills in today's date.
       chk_stateA.Enabled = !chk_stateH.Checked;

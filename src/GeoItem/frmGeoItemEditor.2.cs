@@ -26,8 +26,8 @@ namespace GarveVel.GeoItem
             DevExpress.Utils.Menu.DXMenuItem itmAdd = new DevExpress.Utils.Menu.DXMenuItem("добавить");
             DevExpress.Utils.Menu.DXMenuItem itmDelete = new DevExpress.Utils.Menu.DXMenuItem("удалить");
 
-            itmAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
-            itmDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Delete);
+            itmAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            itmDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
             itmAdd.Click += (sender, e) => { AddMarkRelate(); }; 
             itmDelete.Click += (sender, e) => {DeleteMarkRelate(); };
 
@@ -204,7 +204,7 @@ namespace GarveVel.GeoItem
         private void FillGNS_CENTER_GNS_TYPE()
         {
             repComboBox_GN_TYPE2.BeginUpdate();
-            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.позиционные_сети).ToString()).Rows)
+            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_TYPE).ToString()).Rows)
             {
                 ImageComboBoxItem item = new ImageComboBoxItem();
                 item.Description = r["name"].ToString();
@@ -253,7 +253,7 @@ namespace GarveVel.GeoItem
             GNTYPE.Visible = true;
             #region "Классификатор для Типа в Сети"
             repComboBox_GN_TYPE1.BeginUpdate();
-            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.позиционные_сети).ToString()).Rows)
+            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_TYPE).ToString()).Rows)
             {
                 ImageComboBoxItem item = new ImageComboBoxItem();
                 item.Description = r["name"].ToString();
@@ -270,7 +270,7 @@ namespace GarveVel.GeoItem
             GNKIND.Caption = "Вид";
             GNKIND.Visible = true;
             this.repComboBox_GN_KIND.BeginUpdate();
-            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.виды_сетей).ToString()).Rows)
+            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_KIND).ToString()).Rows)
             {
                 ImageComboBoxItem item = new ImageComboBoxItem();
                 item.Description = r["name"].ToString();
@@ -295,7 +295,7 @@ namespace GarveVel.GeoItem
             GNRANK.Visible = true;
             GNRANK.AppearanceHeader.TextOptions.HAlignment = HorzAlignment.Center;
             this.repComboBox_GN_KlassRank.BeginUpdate();
-            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.норматив).ToString()).Rows)
+            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_MARK_CLASS).ToString()).Rows)
             {
                 ImageComboBoxItem item = new ImageComboBoxItem();
                 item.Description = r["name_center"].ToString();

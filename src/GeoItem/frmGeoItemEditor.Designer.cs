@@ -203,7 +203,7 @@ namespace GarveVel.GeoItem
             DevExpress.Utils.Menu.DXMenuItem delItem = new DevExpress.Utils.Menu.DXMenuItem("удалить строку");
             addItem.Click += (sender1, e1) => grdCoordSys.EmbeddedNavigator.Buttons.DoClick(grdCoordSys.EmbeddedNavigator.Buttons.Append);
             delItem.Click += (sender1, e1) => grdCoordSys.EmbeddedNavigator.Buttons.DoClick(grdCoordSys.EmbeddedNavigator.Buttons.Remove);
-            addItem.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
+            addItem.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
             delItem.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
             coordMenu.Items.Add(addItem);
             if (viewCoordSys.RowCount > 0)

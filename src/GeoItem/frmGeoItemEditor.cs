@@ -427,8 +427,8 @@ namespace GarveVel.GeoItem
             GridViewMenu menu = new GridViewMenu(viewCoords);
             DXMenuItem itemAdd = new DXMenuItem("добавить");
             DXMenuItem itemEdit = new DXMenuItem("редактировать");
-            itemAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.add);
-            itemEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.edit);
+            itemAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            itemEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
             itemAdd.Click += delegate { EditCoords(); };
             itemEdit.Click += delegate { EditCoords(); };
             // Edit is offered only for coordinate rows the point owns. With a negative Mark.ID,

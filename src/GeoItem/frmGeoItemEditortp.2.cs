@@ -193,7 +193,7 @@ namespace GarveVel.GeoItem
             // repComboBox_GN_TYPE
             //
             repComboBox_GN_TYPE2.BeginUpdate();
-            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.Тип_центра).ToString()).Rows)
+            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_TYPE).ToString()).Rows)
             {
                 DevExpress.XtraEditors.Controls.ImageComboBoxItem GN_TYPE = new ImageComboBoxItem();
                 GN_TYPE.Description = dr["name"].ToString();
@@ -214,7 +214,7 @@ namespace GarveVel.GeoItem
         }
         private void FillrepClass()
         {
-            GridlookupTypeCenter(cmbGNM_CLASS, Convert.ToInt32(Consts.CL_Types.Класс));
+            GridlookupTypeCenter(cmbGNM_CLASS, Convert.ToInt32(Consts.CL_Types.GBASE_MARK_CLASS));
         }
         private void FillNetWork()
         {
@@ -243,7 +243,7 @@ namespace GarveVel.GeoItem
             // repComboBox_GN_TYPE1
             //
             repComboBox_GN_TYPE1.BeginUpdate();
-            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.Тип_центра).ToString()).Rows)
+            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_TYPE).ToString()).Rows)
             {
                 DevExpress.XtraEditors.Controls.ImageComboBoxItem typeItem = new ImageComboBoxItem();
                 typeItem.Description = dr["name"].ToString();
@@ -263,7 +263,7 @@ namespace GarveVel.GeoItem
             // repComboBox_GN_KIND
             //
             repComboBox_GN_KIND.BeginUpdate();
-            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.Вид_нивелирования).ToString()).Rows)
+            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_KIND).ToString()).Rows)
             {
                 DevExpress.XtraEditors.Controls.ImageComboBoxItem kindItem = new ImageComboBoxItem();
                 kindItem.Description = dr["name"].ToString();
@@ -290,7 +290,7 @@ namespace GarveVel.GeoItem
             // repComboBox_GN_KlassRank
             //
             repComboBox_GN_KlassRank.BeginUpdate();
-            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.Класс).ToString()).Rows)
+            foreach (DataRow dr in Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_MARK_CLASS).ToString()).Rows)
             {
                 DevExpress.XtraEditors.Controls.ImageComboBoxItem GN_KlassRank = new ImageComboBoxItem();
                 GN_KlassRank.Description = dr["name_center"].ToString();

@@ -285,8 +285,8 @@ namespace GarveVel.GeoItem
             {
                 grdCoordSys.EmbeddedNavigator.Buttons.DoClick(grdCoordSys.EmbeddedNavigator.Buttons.Remove);
             };
-            itemAddRow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
-            itemDelRow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Delete);
+            itemAddRow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            itemDelRow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
             menu.Items.Add(itemAddRow);
             // The delete item is offered only when there is a row to delete.
             if (viewCoordSys.RowCount > 0)

@@ -36,10 +36,6 @@ namespace GarveVel.GeoItem
         }
         private DSPlanOrders.ADDRESSRow drAddress;
         Mode mode;
-        public enum Mode
-        {
-            View, Edit, Add, 
-        }
 
         private bool fromReestr;   // открытие из реестра
         private bool filesLoaded = false;
@@ -340,7 +336,7 @@ namespace GarveVel.GeoItem
 
             miAddCoord.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
 
-            miEditCoord.Image = CommonUtils.GetImage(CommonUtils.ImageType.Edit);
+            miEditCoord.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
 
             // Both items open the same EditCoords dialog.
             miAddCoord.Click += (sender, e) => EditCoords();
@@ -390,7 +386,7 @@ namespace GarveVel.GeoItem
             DXMenuItem miDelete = new DXMenuItem("удалить");
 
             miAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
-            miDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Cancel);
+            miDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
 
             miAdd.Click += (sender, e) => AddMarkRelate();
             miDelete.Click += (sender, e) => DeleteMarkRelate();

@@ -37,7 +37,7 @@ namespace GarveVel.TopoPlan
 			// The first column is made the key so the table can be searched by id.
 			_orgTabls.PrimaryKey = new DataColumn[] { _orgTabls.Columns[0] };
 
-			OrderPropsGG frm = new OrderPropsGG(_dbhelper, null, null, _orgTabls, CommonUtils.FormMode.Add);
+			OrderPropsGG frm = new OrderPropsGG(_dbhelper, null, null, _orgTabls, CommonUtils.FormMode.Create);
 			(frm as Form).ShowDialog(this);
 			_order_id = frm.OrderId;
 
@@ -84,7 +84,7 @@ namespace GarveVel.TopoPlan
 			{
 				ordInfo = info[0];
 			}
-			OrderPropsGG frm = new OrderPropsGG(_dbhelper, ord, ordInfo, _orgTabls, CommonUtils.FormMode.Show);
+			OrderPropsGG frm = new OrderPropsGG(_dbhelper, ord, ordInfo, _orgTabls, CommonUtils.FormMode.Browse);
 			(frm as Form).ShowDialog(this);
 		}
 
@@ -189,16 +189,16 @@ namespace GarveVel.TopoPlan
             DevExpress.Utils.Menu.DXMenuItem miOrderAdd = new DevExpress.Utils.Menu.DXMenuItem("добавить");
             DevExpress.Utils.Menu.DXMenuItem miOrderEdit = new DevExpress.Utils.Menu.DXMenuItem("редактировать");
             DevExpress.Utils.Menu.DXMenuItem miOrderDelete = new DevExpress.Utils.Menu.DXMenuItem("удалить");
-            miOrderAdd.Tag = CommonUtils.ImageType.Add;
-            miOrderEdit.Tag = CommonUtils.ImageType.Edit;
-            miOrderDelete.Tag = CommonUtils.ImageType.Delete;
+            miOrderAdd.Tag = CommonUtils.ImageType.Plus;
+            miOrderEdit.Tag = CommonUtils.ImageType.Modify;
+            miOrderDelete.Tag = CommonUtils.ImageType.Subtract;
             miOrderShow.BeginGroup = true;
             miOrderEdit.BeginGroup = true;
             miOrderDelete.BeginGroup = true;
-            miOrderShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.View);
-            miOrderAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
-            miOrderDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Delete);
-            miOrderEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Edit);
+            miOrderShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Preview);
+            miOrderAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            miOrderDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
+            miOrderEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
             miOrderShow.Click += (object sender, EventArgs e) => OrderShow();
             miOrderAdd.Click += (object sender, EventArgs e) =>  OrderAdd();
             miOrderEdit.Click += (object sender, EventArgs e) => OrderEdit();
@@ -326,7 +326,7 @@ namespace GarveVel.TopoPlan
             TopoPlanDS.DSPlanOrders.ORDER_RESULT_GEODESYRow ordr = _dbhelper.DS.ORDER_RESULT_GEODESY.FindByOR_ID(OR_ID);
             if (ordr == null) return;
 
-            PlanOrderResultProps frm = new PlanOrderResultProps(_dbhelper, ordr, CommonUtils.FormMode.Show);
+            PlanOrderResultProps frm = new PlanOrderResultProps(_dbhelper, ordr, CommonUtils.FormMode.Browse);
             (frm as Form).ShowDialog(this);
         }
 
@@ -339,7 +339,7 @@ namespace GarveVel.TopoPlan
 
             TopoPlanDS.DSPlanOrders.ORDER_RESULT_GEODESYRow newOrder = _dbhelper.GetNewOrderResult(ORDER_ID);
 
-            Form frm = (new PlanOrderResultProps(_dbhelper, newOrder, CommonUtils.FormMode.Add));
+            Form frm = (new PlanOrderResultProps(_dbhelper, newOrder, CommonUtils.FormMode.Create));
             frm.ShowDialog(this);
 
             // On cancel, the row created for the dialog is removed so an unsaved result does not
@@ -475,14 +475,14 @@ namespace GarveVel.TopoPlan
             DevExpress.Utils.Menu.DXMenuItem miCheckShowOnMapOrRes = new DevExpress.Utils.Menu.DXMenuItem("показать на карте");
             DevExpress.Utils.Menu.DXMenuItem miOrderResultArea = new DevExpress.Utils.Menu.DXMenuItem("контур работы");
 
-            miOrderResultAdd.Tag = CommonUtils.ImageType.Add;
-            miOrderResultEdit.Tag = CommonUtils.ImageType.Edit;
-            miOrderResultDelete.Tag = CommonUtils.ImageType.Delete;
+            miOrderResultAdd.Tag = CommonUtils.ImageType.Plus;
+            miOrderResultEdit.Tag = CommonUtils.ImageType.Modify;
+            miOrderResultDelete.Tag = CommonUtils.ImageType.Subtract;
             miOrderResultFiles.Image = CommonUtils.GetImage(CommonUtils.ImageType.GeodFile);
-            miOrderResultShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.View);
-            miOrderResultAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
-            miOrderResultEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Edit);
-            miOrderResultDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Delete);
+            miOrderResultShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Preview);
+            miOrderResultAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            miOrderResultEdit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
+            miOrderResultDelete.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
             miOrderResultInvent.Image = CommonUtils.GetImage(CommonUtils.ImageType.Invent);
             miOrderResultFOD.Image = CommonUtils.GetImage(CommonUtils.ImageType.Fod);
             miCheckShowOnMapOrRes.Image = CommonUtils.GetImage(CommonUtils.ImageType.ShowOnMapSelect);

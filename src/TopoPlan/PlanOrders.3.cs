@@ -104,7 +104,7 @@ namespace GarveVel.TopoPlan
                 return;
 
             string strFileName = "";
-            SaveFileDialog sfd = new SaveFileDialog();
+            System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
             object o = CommonUtils.getUserAppDataRegistryValue("FormularGeoExportPath");
             sfd.InitialDirectory = o == null ? Application.StartupPath : o.ToString();
             sfd.DefaultExt = "xml";
@@ -213,7 +213,7 @@ namespace GarveVel.TopoPlan
             if (s == null) return;
             // Results still being composed are drawn in grey italics; the status code comes from
             // the shared processing-status mapping, not a literal.
-            if (s.ToString() == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.ORprocEdit)))//в процессе составления
+            if (s.ToString() == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(Consts.ProcessingStatus.Active)))//в процессе составления
             {
                 rv.Appearance.Font = new System.Drawing.Font(rv.Appearance.Font, System.Drawing.FontStyle.Italic);
                 rv.Appearance.ForeColor = System.Drawing.Color.Gray;
@@ -320,9 +320,9 @@ namespace GarveVel.TopoPlan
             item_load.BeginGroup = true;
             item_addtoORfromList.BeginGroup = true;
             item_show.Image = CommonUtils.GetImage(CommonUtils.ImageType.Preview);
-            item_add.Image = CommonUtils.GetImage(CommonUtils.ImageType.New);
-            item_remove.Image = CommonUtils.GetImage(CommonUtils.ImageType.Remove);
-            item_edit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Edit);
+            item_add.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            item_remove.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
+            item_edit.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
             item_addtoORfromList.Image = CommonUtils.GetImage(CommonUtils.ImageType.SignPointList);
             item_addtoORfromMegaMap.Image = CommonUtils.GetImage(CommonUtils.ImageType.SignPointMap);
             item_RemoveFromOR.Image = CommonUtils.GetImage(CommonUtils.ImageType.RemovePointofOrder);
@@ -446,7 +446,7 @@ namespace GarveVel.TopoPlan
             type_center.Caption = "Тип сети";
 
             repComboBox_GN_TYPE1.BeginUpdate();
-            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GN_TYPE).ToString()).Rows)
+            foreach (DataRow r in DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToByte(Consts.CL_Types.GBASE_NETWORK_TYPE).ToString()).Rows)
             {
                 ImageComboBoxItem item = new ImageComboBoxItem();
                 item.Description = r["name"].ToString();
@@ -459,7 +459,7 @@ namespace GarveVel.TopoPlan
 
             // The data source is set after the GN_TYPE editor is attached, so the type column
             // shows names instead of raw ids on the first display.
-            repGrGN_CLASSRANK.DataSource = DRARARO_ClassifiersCore.Utils.GetTermins((int)Consts.CL_Types.GN_CLASSRANK, true);
+            repGrGN_CLASSRANK.DataSource = DRARARO_ClassifiersCore.Utils.GetTermins((int)Consts.CL_Types.GBASE_MARK_CLASS, true);
             repGrGN_CLASSRANK.EndUpdate();
         }
 
@@ -479,7 +479,7 @@ namespace GarveVel.TopoPlan
             repActiveStateCmb.Items.Add(new ImageComboBoxItem { Description = "История", Value = "H" });
             repActiveStateCmb.Items.Add(new ImageComboBoxItem { Description = "Создано", Value = "F" });
             
-            DRARARO_ClassifiersCore.Utils.FillComboFromTermin(this.ricmbGeoState, (int)DRARARO_Utils.Consts.CL_Types.GN_CondMark, true, CL_TYPES.CLT_ID.ToString());
+            DRARARO_ClassifiersCore.Utils.FillComboFromTermin(this.ricmbGeoState, (int)DRARARO_Utils.Consts.CL_Types.GBASE_MARK_STATE, true, CL_TYPES.CLT_ID.ToString());
         }
 
         private void AddInGeoItemCombo(RepositoryItemImageComboBox Combo)

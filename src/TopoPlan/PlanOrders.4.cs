@@ -289,9 +289,9 @@ namespace GarveVel.TopoPlan
             DXMenuItem itemModify = new DXMenuItem("редактировать");
             DXMenuItem itemDel = new DXMenuItem("удалить");
 
-            itemShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.find);
-            itemAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Add);
-            itemDel.Image = CommonUtils.GetImage(CommonUtils.ImageType.Remove);
+            itemShow.Image = CommonUtils.GetImage(CommonUtils.ImageType.Preview);
+            itemAdd.Image = CommonUtils.GetImage(CommonUtils.ImageType.Plus);
+            itemDel.Image = CommonUtils.GetImage(CommonUtils.ImageType.Subtract);
             itemModify.Image = CommonUtils.GetImage(CommonUtils.ImageType.Modify);
 
             itemShow.Click += (sender, e) => { PlanShow(); };

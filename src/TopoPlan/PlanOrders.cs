@@ -27,6 +27,7 @@ using DRARARO_Utils.UIServices;
 using DRARARO_Domain.GeoItemEntities;
 using GarveVel.GeoItem;
 using DRARARO_Utils.CommonServices;
+using AppContext = DRARARO_Utils.CommonServices.AppContext;
 
 namespace GarveVel.TopoPlan
 {
@@ -489,7 +490,7 @@ namespace GarveVel.TopoPlan
                         repCmbOrderResultStatus.Items.Add(new ImageComboBoxItem() { Description = item.Value, Value = Consts.GetProcessingStatus((int)item.Key) });
 
                     // Order statuses are limited to Active, Complited and ColectionCreated.
-                    if (item.Key == Consts.ProcessingStatus.Active || item.Key == Consts.ProcessingStatus.Complited || item.Key == Consts.ProcessingStatus.ColectionCreated)
+                    if (item.Key == Consts.ProcessingStatus.Active || item.Key == Consts.ProcessingStatus.CommitProcessing || item.Key == Consts.ProcessingStatus.ColectionCreated)
                         repCmbOrderStatus.Items.Add(new ImageComboBoxItem() { Description = item.Value, Value = Consts.GetProcessingStatus((int)item.Key) });
                 }
             }
@@ -511,7 +512,7 @@ namespace GarveVel.TopoPlan
                 repCmbOrResExecuter.Items.Add(new ImageComboBoxItem() { Description = r["fio"].ToString(), Value = Convert.ToInt32(r["user_id"].ToString()) });
 
             repGN_TYPE.Items.Clear();
-            DataTable gnType = Utils.GetTermins(((int)Consts.CL_Types.Gn_Type).ToString());
+            DataTable gnType = Utils.GetTermins(((int)Consts.CL_Types.GBASE_NETWORK_TYPE).ToString());
             foreach(DataRow dr in gnType.Rows)
             {
                 var comboItem = new ImageComboBoxItem();
@@ -524,12 +525,12 @@ namespace GarveVel.TopoPlan
             //репозитарий с возможными статусами результата заявки
             repCmbOrStatuses.Items.Clear();
             foreach (KeyValuePair<Consts.ProcessingStatus, string> stat in Consts.ProcessingStatusDict)
-                if (stat.Key == Consts.ProcessingStatus.Complited || stat.Key == Consts.ProcessingStatus.PictureCreated || stat.Key == Consts.ProcessingStatus.ColectionCreated || stat.Key == Consts.ProcessingStatus.Issued)
+                if (stat.Key == Consts.ProcessingStatus.CommitProcessing || stat.Key == Consts.ProcessingStatus.PictureCreated || stat.Key == Consts.ProcessingStatus.ColectionCreated || stat.Key == Consts.ProcessingStatus.HISTORY)
                     repCmbOrStatuses.Items.Add(new ImageComboBoxItem() { Description = stat.Value, Value = Consts.GetProcessingStatus((int)stat.Key) });
 
             //репозитарий с возможными типами сетей
             repGN_CLASS.Items.Clear();
-            DataTable ntKind = Utils.GetTermins(((int)Consts.CL_Types.Net_Kind).ToString());
+            DataTable ntKind = Utils.GetTermins(((int)Consts.CL_Types.GBASE_MARK_CLASS).ToString());
             foreach(DataRow row in ntKind.Rows)
             {
                 var gn = new ImageComboBoxItem();

@@ -28,7 +28,7 @@ namespace GarveVel.CoreClasses.Directives
             {
                 return;
             }
-            DataTable pgrunt = Utils.PrepareLabDataTable(CommonUtils.LabTypes.PhisMechSandClayHalf, orbrow.BH_ID, Consts.AnaliticMode.BH, 0, _dbhelper);
+            DataTable pgrunt = Utils.PrepareLabDataTable(CommonUtils.LabTypes.PhisMechSandClayHalf, orbrow.BH_ID, Consts.AnaliticMode.Boreholl, 0, _dbhelper);
             List<string> sampleDepthes = new List<string>();
             foreach (DataRow row in pgrunt.Rows)
             {
@@ -54,7 +54,7 @@ namespace GarveVel.CoreClasses.Directives
 
             // Extract-water chemistry samples add ShemaUsb markers only at depths not already
             // marked by soil samples.
-            foreach (DataRow row in Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemIce, orbrow.BH_ID, Consts.AnaliticMode.BH, 0, _dbhelper).Rows)
+            foreach (DataRow row in Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWaterExtr, orbrow.BH_ID, Consts.AnaliticMode.Boreholl, 0, _dbhelper).Rows)
             {
                 DirectiveType = Consts.DirectiveTypes.ShemaUsb;
                 if (!sampleDepthes.Contains(row["SS_DEEP"].ToString()))

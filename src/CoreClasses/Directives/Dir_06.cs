@@ -27,7 +27,7 @@ namespace GarveVel.CoreClasses.Directives
                 return;
             }
 
-            DataTable Chefl = Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemFlood, orbrow.BH_ID, Consts.AnaliticMode.BH, 0, _dbhelper);
+            DataTable Chefl = Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWater, orbrow.BH_ID, Consts.AnaliticMode.Boreholl, 0, _dbhelper);
 
             foreach (DataRow row in Chefl.Rows)
             {

@@ -24,7 +24,7 @@ namespace GarveVel.CoreClasses.Directives
 			if (rowResult == null) return;
 			var rowBorehole = _dbhelper.DS.BOREHOLL.FindByBH_ID(rowResult.BH_ID);
 			if (rowBorehole == null) return;
-			if (rowBorehole.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.ЗакрытиеСкважины))) return;
+			if (rowBorehole.STATUS != Consts.GetProcessingStatus(Convert.ToInt32(ProcessingStatus.Canceled))) return;
 			Result.Add(new DirectiveInfo
 			{
 				BD_DISPLAY = true,

@@ -30,8 +30,8 @@ namespace GarveVel.CoreClasses.Directives
 			var rowBorehole = _dbhelper.DS.BOREHOLL.FindByBH_ID(rowResult.BH_ID);
 			if (rowBorehole == null) return;
 			// The flag must match the borehole kind; otherwise no note is added.
-			if (isChild && rowBorehole.BH_KIND != Convert.ToByte(BorehollKind.Child)) return;
-			if (!isChild && rowBorehole.BH_KIND != Convert.ToByte(BorehollKind.Mother)) return;
+			if (isChild && rowBorehole.BH_KIND != Convert.ToByte(BorehollKind.СтатическоеЗондирование)) return;
+			if (!isChild && rowBorehole.BH_KIND != Convert.ToByte(BorehollKind.BoreHollWell)) return;
 			var l = DbQueries.GetBorehollLinkByChild(isChild, rowResult.OR_ID, rowResult.BH_ID);
 			// With no linked borehole there is nothing to compare.
 			if (l.Rows.Count == 0) return;

@@ -84,16 +84,16 @@ namespace GarveVel.CoreClasses.Directives
             string cmdStart = string.Empty;
             switch (BH_KIND)
             {
-                case Consts.BorehollKind.Drilling:
-                case Consts.BorehollKind.StaticSoundingErrMistake:
-                case Consts.BorehollKind.Seismomicrology:
-                case Consts.BorehollKind.Probing:
+                case Consts.BorehollKind.BoreHollWell:
+                case Consts.BorehollKind.ШтампИспытание:
+                case Consts.BorehollKind.ГидрогеологИспытание:
+                case Consts.BorehollKind.PressiometrTests:
                     cmdStart = "uspGenerateDirectives";
                     break;
-                case Consts.BorehollKind.StaticSounding:
+                case Consts.BorehollKind.СтатическоеЗондирование:
                     cmdStart = "uspGenerateDirectivesForStaticProbe";
                     break;
-                case Consts.BorehollKind.Groundwater:
+                case Consts.BorehollKind.ДинамическоеЗондирование:
                     return;
                 default:
                     return;

@@ -406,7 +406,7 @@ namespace GarveVel.GeoItem.GeoItemDS
         {
             var rorder = pDBHelper.DS.ORDERS.FindByORDER_ID(ORDER_ID);
             if (rorder == null) return false;
-            if (rorder.STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Sp_Delete)) return false;
+            if (rorder.STATUS == Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled)) return false;
             return true;
         }
 
@@ -483,7 +483,7 @@ namespace GarveVel.GeoItem.GeoItemDS
             row.ORDER_PERM_NUM   = "";
             row.ORDER_TYPE       = 1;
             row.ORDER_CUST       = "";
-            row.STATUS           = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Draft);
+            row.STATUS           = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
             _ds.ORDERS.AddORDERSRow(row);
 
             var newaddr = _ds.ADDRESS.NewADDRESSRow();
@@ -517,15 +517,15 @@ namespace GarveVel.GeoItem.GeoItemDS
             var row = pDBHelper.DS.ORDER_RESULT_GEODESY.FindByOR_ID(OR_ID);
             if (row == null) return false;
 
-            return row.OR_STATUS != Consts.GetProcessingStatus((int)Consts.ProcessingStatus.InvReset) &&
-                   row.OR_STATUS != Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Sp_Delete);
+            return row.OR_STATUS != Consts.GetProcessingStatus((int)Consts.ProcessingStatus.CommitProcessing) &&
+                   row.OR_STATUS != Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Canceled);
         }
 
         public DSOrders.ORDER_RESULT_GEODESYRow GetNewOrderResult(int ORDER_ID)
         {
             var row = _ds.ORDER_RESULT_GEODESY.NewORDER_RESULT_GEODESYRow();
             row.ORDER_ID = ORDER_ID;
-            row.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.On_Building);
+            row.OR_STATUS = Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Active);
             row.OR_DATE_CR = DateTime.Now;
             _ds.ORDER_RESULT_GEODESY.AddORDER_RESULT_GEODESYRow(row);
 

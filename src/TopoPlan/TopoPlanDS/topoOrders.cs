@@ -155,7 +155,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             if (drOrder == null)
                 return false;
 
-            if (drOrder.STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.ERROR_IMPORT)))
+            if (drOrder.STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.Canceled)))
                 return false;
 
             return true;
@@ -170,7 +170,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             newOrder.ORDER_PERM_NUM = "";
             newOrder.ORDER_TYPE = 1;
             newOrder.ORDER_CUST = "";
-            newOrder.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.ACTIVE));
+            newOrder.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.Active));
             _ds.ORDERS.AddORDERSRow(newOrder);
 
             DSPlanOrders.ADDRESSRow newOrderAddr = _ds.ADDRESS.NewADDRESSRow();
@@ -182,7 +182,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             orderINFO.OI_STATE = 0;
             orderINFO.OI_TYPE = 1;
             orderINFO.ORDER_ID = newOrder.ORDER_ID;
-            orderINFO.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.ACTIVE));
+            orderINFO.STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.Active));
             DS.ORDER_INFO.AddORDER_INFORow(orderINFO);
 
             return newOrder;
@@ -364,10 +364,10 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             if (drOR == null)
                 return false;
 
-            if (drOR.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.В_ХРАНИЛИЩЕ)))
+            if (drOR.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.CommitProcessing)))
                 return false;
 
-            if (drOR.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.ERROR_IMPORT)))
+            if (drOR.OR_STATUS == DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.Canceled)))
                 return false;
 
             return true;
@@ -399,7 +399,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
         {
             DSPlanOrders.ORDER_RESULT_GEODESYRow newOR = _ds.ORDER_RESULT_GEODESY.NewORDER_RESULT_GEODESYRow();
             newOR.ORDER_ID = ORDER_ID;
-            newOR.OR_STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.В_РАБОТЕ));
+            newOR.OR_STATUS = DRARARO_Utils.Consts.GetProcessingStatus(Convert.ToInt32(DRARARO_Utils.Consts.ProcessingStatus.Active));
             newOR.OR_DATE_CR = DateTime.Now;
             _ds.ORDER_RESULT_GEODESY.AddORDER_RESULT_GEODESYRow(newOR);
             return newOR;

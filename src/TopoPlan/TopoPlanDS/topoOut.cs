@@ -152,7 +152,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS {
             SetConnectionString(tam);
             _ds.EnforceConstraints = false;
             try {
-                dr.STATUS = Consts.GetProcessingStatus(Consts.consts.enRecordStatus.enDeleted);
+                dr.STATUS = Consts.GetProcessingStatus(Consts.ProcessingStatus.Deleted);
                 dr.MODIFIER = CommonUtils.CurrentUserLogin;
                 dr.DATE_MODIF =DateTime.Now;
                 tam.FUND_OUTTableAdapter.Update(dr);
