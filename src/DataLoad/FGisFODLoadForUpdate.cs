@@ -478,7 +478,7 @@ namespace GarveVel.DataLoad
                     {
                         int soilDecrID = FGisFODImport._dbhelper.GetNewSoilDescriptionID();
                         FGisFODImport._dbhelper.GetNewGeotechID(leg, orderResultRow.OR_ID.ToString(), soilDecrID);
-                        oFODImport.SetSoilDescription(soilDecrID, _geoTechDataRow, true);
+                        oFODImport.SetSoilDescription(soilDecrID, _geoTechDataRow, true, null);
                     }
                 }
                 oFODImport.LogRecordCloseStep();

@@ -189,11 +189,11 @@ namespace GarveVel.GeoItem
                 // Data rows start two rows below the header row; the row right after the header is
                 // skipped. Example: a header at row 3 means reading starts at row 5.
                 iRow = iRow + 2;
-                var geoPointsTA = new geoPointsDS(DS: new GeoItemDS.DSOrders());
+                var geoPointsTA = new geoPointsDS(pDS: new GeoItemDS.DSOrders());
                 // Constraints are off so that station, mark, address and work rows can be linked
                 // and added in any order before the save.
                 geoPointsTA.DS.EnforceConstraints = false;
-                geoPointsTA.FillRecordsetWithORGeodesy(OR_ID: OR_ID);
+                geoPointsTA.FillRecordsetWithORGeodesy(or_id: OR_ID);
                 var networkRow = geoPointsTA.DS.ORDER_RESULT_GEODESY.FindByOR_ID(OR_ID);
                 if (networkRow == null)
                 {

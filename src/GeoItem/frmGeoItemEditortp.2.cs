@@ -546,7 +546,7 @@ namespace GarveVel.GeoItem
                 NetWorkCombo.Properties.View.SetFocusedValue(NetWorkCombo.EditValue);
                 // The network row can be missing from the dataset. In that case kind, class and
                 // rank stay unset.
-                TopoPlanDS.DSPlanOrders.GBASE_NETWORKRow drNetWork = _dbhelper.DS.GBASE_NETWORK.FindByID(drMark.GB_NETWORK_ID);
+                GarveVel.TopoPlan.TopoPlanDS.DSPlanOrders.GBASE_NETWORKRow drNetWork = _dbhelper.DS.GBASE_NETWORK.FindByID(drMark.GB_NETWORK_ID);
                 if (drNetWork != null)
                 {
                     if (!drNetWork.IsGN_KINDNull()) cmbGN_KIND.EditValue = drNetWork.GN_KIND;

@@ -25,7 +25,7 @@ namespace GarveVel.GeoItem {
     public partial class frmGeoItemEditortp : DevExpress.XtraEditors.XtraForm {
         private void UpdateRecord() {
 
-            if (mode == Mode.Default) return;
+            if (mode == Mode.View) return;
 
             BeginEditRows();
 

@@ -14,12 +14,11 @@ namespace DevExpress.Utils
 
         public FormatType FormatType { get { return formatType; } set { formatType = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public string FormatString { get { return formatString; } set { formatString = value ?? ""; Changed?.Invoke(this, EventArgs.Empty); } }
-        public IFormatProvider Format { get; set; }
 
         public void Assign(FormatInfo src)
         {
             if (src == null) return;
-            formatType = src.formatType; formatString = src.formatString; Format = src.Format;
+            formatType = src.formatType; formatString = src.formatString;
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
@@ -30,14 +29,14 @@ namespace DevExpress.Utils
         public virtual string GetDisplayText(object val)
         {
             if (val == null || val is DBNull) return "";
-            IFormatProvider provider = Format ?? CultureInfo.CurrentCulture;
+            IFormatProvider provider = CultureInfo.CurrentCulture;
             if (string.IsNullOrEmpty(formatString) || formatType == FormatType.None)
                 return Convert.ToString(val, provider) ?? "";
             object v = val;
             if (formatType == FormatType.Numeric && !(v is IFormattable) || formatType == FormatType.Numeric && v is string)
             {
                 double d;
-                if (double.TryParse(Convert.ToString(v, provider), NumberStyles.Any, provider, out d)) v = d;
+                if (double.TryParse(Convert.ToString(v, provider), NumberStyles.Float, provider, out d)) v = d;
             }
             if (formatType == FormatType.DateTime && v is string)
             {

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DRARARO_Utils;
+using DRARARO_Utils.DBAccess;
+using GarveVel.CoreClasses;
+using GarveVel.GeoItem;
+using GarveVel.GeoItem.GeoItemDS;
+using FormMode = DRARARO_Utils.CommonUtils.FormMode;
+
+namespace GarveVel
+{
+    /// <summary>
+    /// Реестры, которые открываются из главного окна и карточки результата выполнения: заявки на выдачу,
+    /// акты списания, обзоры работ, заказы геодезии, геопункты, акты уведомления.
+    /// </summary>
+    public static class Registers
+    {
+        private static int Id(DataRow row, string column)
+        {
+            return Convert.ToInt32(row[column]);
+        }
+
+        /// <summary>Заявки на выдачу материалов Фонда (геология).</summary>
+        public static RegisterForm FundOuts()
+        {
+            var f = new RegisterForm("Заявки на выдачу материалов", () => new FundOut().GetFundOuts(string.Empty));
+            Action<FundOut> edit = fo => { if (RegisterForm.Edit(fo, "Заявка на выдачу")) fo.SaveFundOut(); };
+            Func<DataRow, FundOut> load = r => { var fo = new FundOut { FO_ID = Id(r, "FO_ID") }; fo.LoadFundOut(); return fo; };
+            return f.AddAction("Создать", r => edit(new FundOut()), false)
+                .AddAction("Изменить", r => edit(load(r)))
+                .AddAction("Удалить", r => load(r).DeleteFundOut())
+                .AddAction("Выработки", r => RegisterForm.ShowTable(f, "Выработки заявки", load(r).GetBoreholls()))
+                .AddAction("Добавить выработку", r =>
+                {
+                    string bh = RegisterForm.Ask("Идентификатор выработки (BH_ID)", "");
+                    if (!string.IsNullOrEmpty(bh)) load(r).AddBorehollToFundOut(Convert.ToInt32(bh));
+                })
+                .AddAction("Стоимость", r =>
+                {
+                    FundOut fo = load(r);
+                    ShowMessage.ShowOK("Стоимость: " + fo.GetOrderCost(fo.FO_MAP_COUNT ?? 0, fo.FO_DOC_COUNT ?? 0), "Заявка " + fo.FO_REQ_NMB);
+                })
+                .AddAction("Отчет за год", r => RegisterForm.ShowTable(f, "Выданные заявки",
+                    new FundOut().GetFundOutsForReport(new DateTime(DateTime.Today.Year, 1, 1), DateTime.Today, true, true)), false);
+        }
+
+        /// <summary>Акты списания (выбытия) отчетов.</summary>
+        public static RegisterForm RetirementActs()
+        {
+            var f = new RegisterForm("Акты списания", () => ActRetirementDB.GetRetirementActs(string.Empty));
+            Func<DataRow, List<int>> actORs = r => ActRetirementDB.GetOrdersInRetAct(Id(r, "RET_ID")).Rows.Cast<DataRow>().Select(o => Id(o, "OR_ID")).ToList();
+            return f.AddAction("Создать", r =>
+                {
+                    string reg = RegisterForm.Ask("Регистрационный номер акта", "");
+                    if (reg != null) ActRetirementDB.InsertRetirementAct(DateTime.Today, reg);
+                }, false)
+                .AddAction("Изменить номер", r =>
+                {
+                    string reg = RegisterForm.Ask("Регистрационный номер акта", r["RET_ACT_REG_NUM"].ToString());
+                    if (reg != null) ActRetirementDB.UpdateRetirementAct(Id(r, "RET_ID"), Convert.ToDateTime(r["RET_ACT_DATE"]), reg);
+                })
+                .AddAction("Удалить", r => ActRetirementDB.DeleteRetirementAct(Id(r, "RET_ID")))
+                .AddAction("В историю", r => ActRetirementDB.HistorizeRetirementAct(Id(r, "RET_ID")))
+                .AddAction("Отчеты акта", r =>
+                {
+                    int ret = Id(r, "RET_ID");
+                    var acts = new RegisterForm("Отчеты акта " + r["RET_ACT_NMB"], () => ActRetirementDB.GetOrdersInRetAct(ret));
+                    acts.View.OptionsBehavior.Editable = true;
+                    acts.AddAction("Сохранить сведения", o => ActRetirementDB.UpdateORInActValues(o, ret))
+                        .AddAction("Исключить", o => ActRetirementDB.DeleteORFromRetAct(acts.SelectedRows.Select(s => Id(s, "OR_ID")).ToList(), ret))
+                        .ShowDialog(f);
+                })
+                .AddAction("Добавить отчеты", r =>
+                {
+                    int ret = Id(r, "RET_ID");
+                    var pick = new RegisterForm("Инвентаризованные отчеты", () => ActRetirementDB.GetOrderResultsSelectionData(string.Empty));
+                    pick.AddAction("Добавить выбранные", o => ActRetirementDB.AddORsToRetirementAct(pick.SelectedRows.Select(s => Id(s, "OR_ID")).ToList(), ret))
+                        .ShowDialog(f);
+                })
+                .AddAction("Активировать", r => ActRetirementDB.ActivateRetAct(actORs(r), Id(r, "RET_ID")));
+        }
+
+        /// <summary>Обзоры работ (выборки выработок, слоев и образцов) и их статистика.</summary>
+        public static RegisterForm DataReviews()
+        {
+            var f = new RegisterForm("Обзоры работ", () => new DataReviewDB().GetDataReviewList(string.Empty));
+            Func<DataRow, DataReviewDB> load = r => { var dr = new DataReviewDB { DR_ID = Id(r, "DR_ID") }; dr.LoadDataReview(); return dr; };
+            Action<DataRow, string, Func<DataReviewDB, int, int>> add = (r, what, addOne) =>
+            {
+                string id = RegisterForm.Ask(what, "");
+                if (!string.IsNullOrEmpty(id)) addOne(load(r), Convert.ToInt32(id));
+            };
+            return f.AddAction("Создать", r =>
+                {
+                    string name = RegisterForm.Ask("Наименование обзора", "");
+                    if (name != null) new DataReviewDB { DR_NAME = name, USER_ID_EXEC = CommonUtils.CurrentUserID }.SaveDataReview();
+                }, false)
+                .AddAction("В работу", r => load(r).toWorkDataReview())
+                .AddAction("В историю", r => load(r).toHistoryDataReview())
+                .AddAction("Удалить", r => load(r).DeleteDataReview())
+                .AddAction("Добавить выработку", r => add(r, "Идентификатор выработки (BH_ID)", (dr, id) => dr.AddBorehollToDateReview(id)))
+                .AddAction("Добавить слой", r => add(r, "Идентификатор слоя (BS_ID)", (dr, id) => dr.AddStratumToDateReview(id)))
+                .AddAction("Добавить образец", r => add(r, "Идентификатор образца (SS_ID)", (dr, id) => dr.AddSampleToDateReview(id)))
+                .AddAction("Состав", r =>
+                {
+                    DataReviewDB dr = load(r);
+                    RegisterForm.ShowTable(f, "Выработки", dr.GetBoreholls());
+                    RegisterForm.ShowTable(f, "Слои", dr.GetStratums());
+                    RegisterForm.ShowTable(f, "Образцы", dr.GetSamples());
+                })
+                .AddAction("Статистика", r =>
+                {
+                    DataReviewDB dr = load(r);
+                    var reports = new Dictionary<string, Func<DataTable>>
+                    {
+                        { "Физические свойства", dr.getPhysicalReport }, { "Химический анализ (тип 1)", dr.getChemicalType1Report },
+                        { "Химический анализ (тип 2)", dr.getChemicalType2Report }, { "Коррозионная агрессивность", dr.getCorrosiveReport },
+                        { "Компрессионные испытания", dr.getCompressiveReport }, { "Сдвиговые испытания", dr.getShearingReport },
+                        { "Геологические индексы", dr.getGeoIndexReport }, { "Грунты (основа)", dr.getSoilBaseReport },
+                        { "Грунты (заполнитель)", dr.getSoilFillerReport }, { "Мощности", dr.getThicknessReport },
+                        { "Типы выработок", dr.getTypesReport }, { "Глубины", dr.getDepthReport },
+                        { "Даты бурения", dr.getDateBoreReport }, { "Выработки по видам", dr.getCountBHbyKind }
+                    };
+                    var table = new DataTable();
+                    table.Columns.Add("REPORT", typeof(string));
+                    foreach (string name in reports.Keys) table.Rows.Add(name);
+                    new RegisterForm("Статистика обзора " + dr.DR_NAME, () => table)
+                        .AddAction("Показать", o => RegisterForm.ShowTable(f, o[0].ToString(), reports[o[0].ToString()]()))
+                        .ShowDialog(f);
+                });
+        }
+
+        /// <summary>Акты уведомления (ORDER_ACT).</summary>
+        public static RegisterForm OrderActs(int ORDER_ID)
+        {
+            var helper = new orderReestrDbHelper();
+            DataRow order = DBEngine.GetDataTable(CommandType.Text,
+                "select o.*, i.* from Main.ORDERS o left join Main.ORDER_INFO i on i.ORDER_ID = o.ORDER_ID where o.ORDER_ID = @ORDER_ID",
+                new[] { "ORDER_ID" }, new object[] { ORDER_ID }).Rows[0];
+            var f = new RegisterForm("Акты уведомления " + order["ORDER_PERM_NUM"], () =>
+            {
+                helper.DS.ORDER_ACT.Clear();
+                helper.DS.ORDER_ACT.Merge(DBEngine.GetDataTable(CommandType.Text, "select * from Main.ORDER_ACT where ORDER_ID = @ORDER_ID",
+                    new[] { "ORDER_ID" }, new object[] { ORDER_ID }));
+                helper.DS.ORDER_ACT.AcceptChanges();
+                return helper.DS.ORDER_ACT;
+            });
+            Action<DataRow, FormMode> open = (r, mode) => new OrderActProps(helper, r, mode) { OrderRow = order, OrderId = ORDER_ID }.ShowDialog(f);
+            return f.AddAction("Создать", r => open(null, FormMode.Create), false)
+                .AddAction("Изменить", r => open(r, FormMode.Edit))
+                .AddAction("Просмотр", r => open(r, FormMode.Browse));
+        }
+
+        /// <summary>Заказы (уведомления) геодезии и их результаты выполнения.</summary>
+        public static RegisterForm GeodesyOrders()
+        {
+            var ds = new geoPointsDS(new DSOrders());
+            var f = new RegisterForm("Заказы геодезии", () => { ds.FillRecordsetWithOrders(string.Empty); return ds.DS.ORDERS; });
+            return f.AddAction("Создать", r => new GeoItemOrderProps(ds, null, FormMode.Create).ShowDialog(f), false)
+                .AddAction("Изменить", r => new GeoItemOrderProps(ds, r, FormMode.Edit).ShowDialog(f))
+                .AddAction("Удалить", r => ds.DeleteOrder(Id(r, "ORDER_ID")))
+                .AddAction("Результаты выполнения", r => GeodesyOrderResults(ds, Id(r, "ORDER_ID")).ShowDialog(f));
+        }
+
+        private static RegisterForm GeodesyOrderResults(geoPointsDS ds, int ORDER_ID)
+        {
+            var f = new RegisterForm("Результаты выполнения геодезии", () => ds.FillRecordsetWithORDER_RESULT_GEODESY(ORDER_ID));
+            Func<DataRow, DSOrders.ORDER_RESULT_GEODESYRow> orRow = r => ds.DS.ORDER_RESULT_GEODESY.FindByOR_ID(Id(r, "OR_ID"));
+            return f.AddAction("Создать", r => ds.SaveOrderResultToDB(ds.GetNewOrderResult(ORDER_ID)), false)
+                .AddAction("Удалить", r => ds.DeleteOrderResult(orRow(r)))
+                .AddAction("Новый геопункт", r => new frmGeoItemEditor(ds, -1, Id(r, "OR_ID"), frmGeoItemEditor.Mode.Add).ShowDialog(f))
+                .AddAction("Импорт из Excel", r => new GeoItemExcelImport(Id(r, "OR_ID")).ShowDialog(f))
+                .AddAction("Инвентаризация", r => ds.Inventory(Id(r, "OR_ID")))
+                .AddAction("Экспорт в ФОД", r =>
+                {
+                    var dlg = new SaveFileDialog { Filter = "ФОД (*.xml)|*.xml", FileName = "gd_" + r["OR_ID"] + ".xml" };
+                    if (dlg.ShowDialog(f) == DialogResult.OK)
+                        ds.GetFullDataSetForExport(orRow(r), false).WriteXml(dlg.FileName, XmlWriteMode.WriteSchema);
+                });
+        }
+
+        /// <summary>Реестр геопунктов.</summary>
+        public static RegisterForm GeoItems()
+        {
+            var f = new RegisterForm("Реестр геопунктов", () => geoPointsDBHelper.GetgrWorkGeoReestr(string.Empty));
+            Action<DataRow, frmGeoItemEditor.Mode> open = (r, mode) => new frmGeoItemEditor(null, Id(r, "ID"), -1, mode, true).ShowDialog(f);
+            return f.AddAction("Просмотр", r => open(r, frmGeoItemEditor.Mode.View))
+                .AddAction("Изменить", r => open(r, frmGeoItemEditor.Mode.Edit))
+                .AddAction("Примечание", r => open(r, frmGeoItemEditor.Mode.PartialEdit))
+                .AddAction("Геодезическая задача", r =>
+                {
+                    var task = new GeoCoordTransform();
+                    task.LoadData(Id(r, "ID"));
+                    task.ShowDialog(f);
+                });
+        }
+
+        /// <summary>Заявки на выдачу геопунктов.</summary>
+        public static RegisterForm GeodesyFundOut()
+        {
+            var ds = new geoOutDS(new DSOut());
+            var f = new RegisterForm("Заявки на выдачу геопунктов", () => { ds.FillRecordsetWithFUND_OUT(string.Empty); return ds.DS.FUND_OUT; });
+            Func<DataRow, DSOut.FUND_OUTRow> row = r => (DSOut.FUND_OUTRow)r;
+            return f.AddAction("Создать", r => new Geo_outProps(FOMode.Common, ds.DS).ShowDialog(f), false)
+                .AddAction("Изменить", r => new Geo_outProps(FormMode.Edit, FOMode.Common, row(r),
+                    Consts.GetProcessingStatus(r["STATUS"].ToString()), Id(r, "FO_ID")).ShowDialog(f))
+                .AddAction("Удалить", r => ds.DeleteFundOut(row(r)))
+                .AddAction("Экспорт в ФОД", r =>
+                {
+                    var dlg = new SaveFileDialog { Filter = "ФОД (*.xml)|*.xml", FileName = "fo_" + r["FO_REQ_NMB"] + ".xml" };
+                    if (dlg.ShowDialog(f) == DialogResult.OK)
+                        ds.GetFullDataSetForExport(row(r)).WriteXml(dlg.FileName, XmlWriteMode.WriteSchema);
+                });
+        }
+    }
+}

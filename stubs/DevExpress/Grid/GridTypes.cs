@@ -1,0 +1,265 @@
+// Stand-in for DevExpress (DevExpress.XtraGrid and its Columns / Views.Base / Views.Grid namespaces):
+// the grid's enumerations, event arguments and delegates.
+using System;
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Menu;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraGrid
+{
+    public enum FormatConditionEnum
+    {
+        None, Equal, NotEqual, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, Expression
+    }
+
+    public enum ColumnGroupInterval
+    {
+        Default, Value, Date, DateMonth, DateYear, DateRange, Alphabetical, DisplayText
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public enum FixedStyle { None, Left, Right }
+
+    public enum AutoFilterCondition { Default, Like, Equals, Contains, BeginsWith, EndsWith }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public enum ScrollVisibility { Never, Always, Auto }
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+        public int PrevFocusedRowHandle { get; private set; }
+        public int FocusedRowHandle { get; private set; }
+    }
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class FocusedColumnChangedEventArgs : EventArgs
+    {
+        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        {
+            PrevFocusedColumn = prevFocusedColumn;
+            FocusedColumn = focusedColumn;
+        }
+        public GridColumn PrevFocusedColumn { get; private set; }
+        public GridColumn FocusedColumn { get; private set; }
+    }
+    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+    public class RowObjectEventArgs : EventArgs
+    {
+        public RowObjectEventArgs(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+        public int RowHandle { get; private set; }
+        /// <summary>The row object (a DataRowView for tables).</summary>
+        public object Row { get; private set; }
+    }
+    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+    public class ValidateRowEventArgs : RowObjectEventArgs
+    {
+        string errorText = "";
+        public ValidateRowEventArgs(int rowHandle, object row) : base(rowHandle, row) { Valid = true; }
+        /// <summary>False keeps the row in edit and reports ErrorText.</summary>
+        public bool Valid { get; set; }
+        public string ErrorText { get { return errorText; } set { errorText = value ?? ""; } }
+    }
+    public delegate void ValidateRowEventHandler(object sender, ValidateRowEventArgs e);
+
+    public class InvalidRowExceptionEventArgs : EventArgs
+    {
+        public InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText, Exception exception)
+        {
+            RowHandle = rowHandle; Row = row; ErrorText = errorText; Exception = exception;
+            WindowCaption = "Ошибка";
+            ShowMessage = true;
+        }
+        public int RowHandle { get; private set; }
+        public object Row { get; private set; }
+        public string ErrorText { get; set; }
+        public Exception Exception { get; private set; }
+        public string WindowCaption { get; set; }
+        /// <summary>False suppresses the default "correct the value?" prompt (the row stays in edit).</summary>
+        internal bool ShowMessage { get; set; }
+    }
+    public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
+
+    public class CustomColumnDataEventArgs : EventArgs
+    {
+        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        {
+            Column = column; ListSourceRowIndex = listSourceRowIndex; Row = row; Value = value; IsGetData = isGetData;
+        }
+        public GridColumn Column { get; private set; }
+        public int ListSourceRowIndex { get; private set; }
+        /// <summary>The row object (a DataRowView for tables).</summary>
+        public object Row { get; private set; }
+        public object Value { get; set; }
+        public bool IsGetData { get; private set; }
+        public bool IsSetData { get { return !IsGetData; } }
+    }
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+    public class CustomColumnSortEventArgs : EventArgs
+    {
+        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, DevExpress.Data.ColumnSortOrder sortOrder)
+        {
+            Column = column; Value1 = value1; Value2 = value2; SortOrder = sortOrder;
+        }
+        public GridColumn Column { get; private set; }
+        public object Value1 { get; private set; }
+        public object Value2 { get; private set; }
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; private set; }
+        public int Result { get; set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, object value, string displayText)
+        {
+            Column = column; RowHandle = rowHandle; Value = value; DisplayText = displayText;
+        }
+        public GridColumn Column { get; private set; }
+        public int RowHandle { get; private set; }
+        public object Value { get; private set; }
+        public string DisplayText { get; set; }
+    }
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance, object cellValue, string displayText, Rectangle bounds)
+        {
+            RowHandle = rowHandle; Column = column; Appearance = appearance; CellValue = cellValue; DisplayText = displayText; Bounds = bounds;
+        }
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        /// <summary>The cell's appearance; changes (font, colours) are used to paint the cell.</summary>
+        public AppearanceObject Appearance { get; private set; }
+        public object CellValue { get; private set; }
+        public string DisplayText { get; set; }
+        public Rectangle Bounds { get; private set; }
+        public bool Handled { get; set; }
+    }
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        {
+            RowHandle = rowHandle; Column = column; Value = value;
+        }
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public object Value { get; private set; }
+    }
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public class PrintInitializeEventArgs : EventArgs
+    {
+        public PrintInitializeEventArgs(PrintingSystemBase printingSystem) { PrintingSystem = printingSystem; }
+        /// <summary>The printing system of the report about to be built (PageSettings.Landscape ...).</summary>
+        public PrintingSystemBase PrintingSystem { get; private set; }
+    }
+    public delegate void PrintInitializeEventHandler(object sender, PrintInitializeEventArgs e);
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
+    public enum GridMenuType { User, Summary, Column, Group, Row }
+
+    public class InitNewRowEventArgs : EventArgs
+    {
+        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; private set; }
+    }
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        {
+            RowHandle = rowHandle; Column = column; RepositoryItem = repositoryItem;
+        }
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        /// <summary>The item that shows/edits this cell; assign another to replace it for this cell only.</summary>
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+    public class RowStyleEventArgs : EventArgs
+    {
+        public RowStyleEventArgs(int rowHandle, AppearanceObject appearance)
+        {
+            RowHandle = rowHandle; Appearance = appearance;
+        }
+        public int RowHandle { get; private set; }
+        /// <summary>The row's appearance; changes apply to every cell of the row.</summary>
+        public AppearanceObject Appearance { get; private set; }
+    }
+    public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
+
+    public class RowCellStyleEventArgs : EventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance)
+        {
+            RowHandle = rowHandle; Column = column; CellValue = cellValue; Appearance = appearance;
+        }
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public object CellValue { get; private set; }
+        public AppearanceObject Appearance { get; private set; }
+    }
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public PopupMenuShowingEventArgs(GridMenuType menuType, GridViewMenu menu, GridHitInfo hitInfo, Point point)
+        {
+            MenuType = menuType; Menu = menu; HitInfo = hitInfo; Point = point; Allow = true;
+        }
+        public GridMenuType MenuType { get; private set; }
+        public GridViewMenu Menu { get; set; }
+        public GridHitInfo HitInfo { get; private set; }
+        /// <summary>Where the menu is invoked, in the grid control's client coordinates.</summary>
+        public Point Point { get; private set; }
+        /// <summary>False cancels the grid's own menu.</summary>
+        public bool Allow { get; set; }
+    }
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>Validation of a value typed into a grid's in-place editor before it is posted (GridView.ValidatingEditor).</summary>
+    public class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+        string errorText = "";
+        public BaseContainerValidateEditorEventArgs(object value) { Value = value; Valid = true; }
+        /// <summary>The value to post; a handler may replace it.</summary>
+        public object Value { get; set; }
+        /// <summary>False keeps the editor open and shows ErrorText.</summary>
+        public bool Valid { get; set; }
+        public string ErrorText { get { return errorText; } set { errorText = value ?? ""; } }
+    }
+    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
+}
