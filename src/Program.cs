@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using DRARARO_Utils;
 using AppContext = DRARARO_Utils.CommonServices.AppContext;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GarveVel.Tests")]
+
 namespace GarveVel
 {
     /// <summary>
