@@ -40,6 +40,8 @@ values
   (47,  1, 300, '<0,005 мм, %',        'Содержание частиц мельче 0,005 мм', '%', 0, 100, 0.1, 5, 1),
   (113, 1, 310, '0,05-0,005 мм, %',    'Содержание частиц 0,05–0,005 мм (песок)', '%', 0, 100, 0.1, 5, 1),
   (49,  1, 320, '<0,05 мм, %',         'Содержание частиц мельче 0,05 мм (песок)', '%', 0, 100, 0.1, 5, 1),
+  -- sum of the fractions after the correction of the losses (ucLabData SumCorrect writes col50)
+  (50,  1, 330, 'Σ фракций, %',        'Сумма фракций гранулометрического состава', '%', 0, 200, 0.1, 5, 1),
   -- values computed from the others and stored with the sample
   (170, 1, 400, 'e расч., д.е.',  'Коэффициент пористости (расчетный)', 'д.е.', 0, 50, 0.001, 6, 3),
   (171, 1, 410, 'IL, д.е.',       'Показатель текучести (расчетный)', 'д.е.', -10, 10, 0.01, 5, 2),
@@ -59,12 +61,28 @@ values
   (158, 6, null, 'τ',            'Сопротивление срезу', 'кгс/см²', null, null, null, null, null),
   (159, 11, null, 'Kф',          'Коэффициент фильтрации', 'м/сут', null, null, null, null, null);
 
--- Water chemistry (201..224) and water-extract chemistry (301..324), FGIS column order
--- (Consts.LabTypeChemicalWaterTrial / LabTypeChemicalWaterExtr).
+-- Water chemistry (lab type 4) and water-extract chemistry (lab type 5). The ids are the grid
+-- column numbers the code reads (colNNN = FT_ID): water ions col52..col61 (Ca, Mg, Na+K, NH4 /
+-- SO4, Cl, HCO3, CO3, NO2, NO3: the divisors 20.04, 12.16, 18.04 / 48.033, 35.46, 61.018, 30.005,
+-- 46.008, 62.008 of Utils.CalcAdditionalChemicalRows and CalculaleKNaValue), col65 Fe (aluminium
+-- sheath), col70 CO2 aggressive, col71 pH, col72 organics (GetOrderReportData_CorrosiveWater),
+-- col74..col76 hardness general / non-carbonate / carbonate with col175..col177 as fall-backs and
+-- col178 as the fall-back of col54 (ucOrderResultReports.CreateChemReport); the extract's series
+-- is the water's + 26 (col78..col87 ions, col97 pH: GetOrderReportData_CorrosiveGround) with
+-- col174 = Na+K worked out from the ions (CalculaleKNaValue).
+-- Hardness 175 general, 176 non-carbonate (<= 175, ucLabData CustomUnboundColumnData), 177
+-- carbonate (OrderResultInventoryChecklist) is one set for both grids: the imports store an
+-- extract's hardness under the water ids.
+-- Utils.CalcAdditionalChemicalRows copies extract rows into the water table by position, so both
+-- grids have the same number of columns in the same order (FT_ORDER): 21 components (water
+-- 52..72, extract 78..98), 3 hardness columns of the series (water 74..76, extract 99..101: the
+-- water's + 26 would collide with the corrosion factors 102, 103), 175..177, Na+K calculated
+-- (water 178, extract 174), then the header fields 1000..1030.
 insert into classif.cl_factor_type
   (ft_id, lab_type, ft_order, ft_short_name, ft_name, clu_text, ft_val_min, ft_val_max, ft_val_increment, ft_val_prec, ft_val_scale)
-select base + n, lt, n * 10, s, f, u, 0, m, 0.01, 9, 2
-  from (values (200, 4), (300, 5)) l(base, lt),
+select case when lt = 4 and n > 21 then 52 + n when lt = 4 then 51 + n else 77 + n end, lt, n * 10, s,
+       f || sfx, case when lt = 4 then u else replace(u, '/л', '/кг') end, 0, m, 0.01, 9, 2
+  from (values (4, ''), (5, ' (водная вытяжка)')) l(lt, sfx),
        (values (1, 'Ca²⁺', 'Кальций', 'мг/л', 100000),
                (2, 'Mg²⁺', 'Магний', 'мг/л', 100000),
                (3, 'Na⁺+K⁺', 'Натрий и калий', 'мг/л', 100000),
@@ -76,25 +94,28 @@ select base + n, lt, n * 10, s, f, u, 0, m, 0.01, 9, 2
                (9, 'NO₂⁻', 'Нитриты', 'мг/л', 100000),
                (10, 'NO₃⁻', 'Нитраты', 'мг/л', 100000),
                (11, 'Σ солей', 'Сумма солей', 'мг/л', 1000000),
-               (12, 'М', 'Общая минерализация', 'г/л', 1000),
+               (12, 'М', 'Общая минерализация', 'мг/л', 1000000),
                (13, 'Сух. ост.', 'Сухой остаток', 'мг/л', 1000000),
-               (14, 'Жобщ', 'Жесткость общая', 'мг-экв/л', 1000),
-               (15, 'Жкарб', 'Жесткость карбонатная', 'мг-экв/л', 1000),
-               (16, 'Жнекарб', 'Жесткость некарбонатная', 'мг-экв/л', 1000),
-               (17, 'Fe²⁺+Fe³⁺', 'Железо общее', 'мг/л', 100000),
-               (18, 'Fe₂O₃+Al₂O₃', 'Полуторные окислы', 'мг/л', 100000),
-               (19, 'H₂S', 'Сероводород', 'мг/л', 100000),
-               (20, 'O₂', 'Растворенный кислород', 'мг/л', 100000),
-               (21, 'CO₂ своб.', 'Углекислота свободная', 'мг/л', 100000),
-               (22, 'CO₂ агр.', 'Углекислота агрессивная', 'мг/л', 100000),
-               (23, 'pH', 'Водородный показатель', '', 14),
-               (24, 'Гумус', 'Органические вещества (гумус)', 'мг/л', 100000)) c(n, s, f, u, m);
-update classif.cl_factor_type set clu_text = 'мг/100 г', ft_name = ft_name || ' (водная вытяжка)'
- where lab_type = 5 and clu_text in ('мг/л', 'г/л');
--- carbonate hardness of water is also checked under its legacy id 177 (OrderResultInventoryChecklist)
+               (14, 'Fe²⁺+Fe³⁺', 'Железо общее', 'мг/л', 100000),
+               (15, 'Fe₂O₃+Al₂O₃', 'Полуторные окислы', 'мг/л', 100000),
+               (16, 'H₂S', 'Сероводород', 'мг/л', 100000),
+               (17, 'O₂', 'Растворенный кислород', 'мг/л', 100000),
+               (18, 'CO₂ своб.', 'Углекислота свободная', 'мг/л', 100000),
+               (19, 'CO₂ агр.', 'Углекислота агрессивная', 'мг/л', 100000),
+               (20, 'pH', 'Водородный показатель', '', 14),
+               (21, 'Орг.', 'Органические вещества (гумус)', 'мг/л', 100000),
+               (22, 'Жобщ', 'Жесткость общая', 'мг-экв/л', 1000),
+               (23, 'Жнекарб', 'Жесткость некарбонатная', 'мг-экв/л', 1000),
+               (24, 'Жкарб', 'Жесткость карбонатная', 'мг-экв/л', 1000)) c(n, s, f, u, m);
+
 insert into classif.cl_factor_type
   (ft_id, lab_type, ft_order, ft_short_name, ft_name, clu_text, ft_val_min, ft_val_max, ft_val_increment, ft_val_prec, ft_val_scale)
-values (177, null, null, 'Жкарб', 'Жесткость карбонатная Ж', 'мг-экв/л', 0, 1000, 0.01, 9, 2);
+values
+  (175, 4, 250, 'Жобщ Ж',     'Жесткость общая Ж', 'мг-экв/л', 0, 1000, 0.01, 9, 2),
+  (176, 4, 260, 'Жнекарб Ж',  'Жесткость некарбонатная Ж', 'мг-экв/л', 0, 1000, 0.01, 9, 2),
+  (177, 4, 270, 'Жкарб Ж',    'Жесткость карбонатная Ж', 'мг-экв/л', 0, 1000, 0.01, 9, 2),
+  (178, 4, 280, 'Na⁺+K⁺ расч.', 'Натрий и калий (расчетное)', 'мг/л', 0, 100000, 0.1, 9, 1),
+  (174, 5, 280, 'Na⁺+K⁺ расч.', 'Натрий и калий (расчетное, водная вытяжка)', 'мг/кг', 0, 100000, 0.1, 9, 1);
 
 -- Header fields of the chemistry sample and of the groundwater level, shown as grid columns.
 insert into classif.cl_factor_type (ft_id, lab_type, ft_order, ft_short_name, ft_name, clu_text, ft_val_min, ft_val_max, ft_val_increment, ft_val_prec, ft_val_scale)

@@ -159,7 +159,9 @@ create function dbo.uspgettorvelinacttextdefaults()
 -- Order results
 
 -- uspInventory(@OR_ID): gives the order result the next inventory number (max numeric OR_INV_NUM
--- + 1), dates it, moves it to the archive (OR_STATUS 'H'), copies the number to the order; a fund
+-- + 1), dates it, moves it and its boreholes (except cancelled ones, 'B') into the fund (STATUS
+-- 'R' = ProcessingStatus.CommitProcessing, "в фонде": the status the inventory check skips and
+-- that makes an order result or borehole read-only), copies the number to the order; a fund
 -- order without a real permit number is numbered after it. Returns INV_NUM; no row if the order
 -- result does not exist. An order result that already has a number keeps it.
 create function dbo.uspinventory(or_id integer)
@@ -185,9 +187,13 @@ begin
       from main.order_result r;
   end if;
   update main.order_result r
-     set or_inv_num = v_num, or_inv_date = coalesce(r.or_inv_date, localtimestamp(0)), or_status = 'H',
+     set or_inv_num = v_num, or_inv_date = coalesce(r.or_inv_date, localtimestamp(0)), or_status = 'R',
          modifier = dbo.original_login(), date_modif = dbo.getdate()
    where r.or_id = v_or_id;
+  update main.boreholl b
+     set status = 'R', modifier = dbo.original_login(), date_modif = dbo.getdate()
+   where b.bh_id in (select orb.bh_id from main.order_result_boreholl orb where orb.or_id = v_or_id)
+     and b.status not in ('R', 'B');
   select o.order_is_fund, o.order_perm_num into v_fund, v_perm from main.orders o where o.order_id = v_order;
   update main.orders o
      set order_inv_num = v_num,
@@ -211,17 +217,15 @@ create function dbo.uspformularsetborehollstatus(or_id integer, bh_id integer, s
 
 -- GetFundBorehollByCoords(BH_KIND, X, Y, Z): the fund borehole of the same kind nearest to the
 -- point within 1 m in plan (and 0.5 m in height when both heights are known); 0 rows if none.
--- A fund borehole is one whose main order result is in the archive.
+-- A fund borehole has STATUS 'R' ("в фонде", as MainDBHelper.GetBorehollsWithinRadius).
 create function dbo.getfundborehollbycoords(bh_kind integer, bh_coord_x double precision,
                                             bh_coord_y double precision, bh_coord_z double precision default null)
   returns table (bh_id integer)
   language sql stable as $$
     select b.bh_id
       from main.boreholl b
-      join main.order_result_boreholl orb on orb.bh_id = b.bh_id and orb.osb_is_main
-      join main.order_result r on r.or_id = orb.or_id
      where b.bh_kind = $1
-       and r.or_status = 'H'
+       and b.status = 'R'
        and b.bh_coord_x is not null and b.bh_coord_y is not null
        and (b.bh_coord_x - $2) ^ 2 + (b.bh_coord_y - $3) ^ 2 <= 1.0
        and ($4 is null or b.bh_coord_z is null or abs(b.bh_coord_z - $4) <= 0.5)
@@ -230,7 +234,7 @@ create function dbo.getfundborehollbycoords(bh_kind integer, bh_coord_x double p
 
 -- uspAddArchiveOrder(...): imports one archived report (ReportsFODLoad): finds the order by permit
 -- number or creates it with its address, then the order result with the report's inventory number
--- and date (archive status). Returns the log texts and whether each step added something.
+-- and date (fund status R). Returns the log texts and whether each step added something.
 create function dbo.uspaddarchiveorder(order_perm_num text, or_inv_num text, or_date_perf text,
                                        clt_id_executor integer, clt_id_obj_purp integer,
                                        order_cust text default null, address text default null,
@@ -280,7 +284,7 @@ begin
    limit 1;
   if v_or is null then
     insert into main.order_result (order_id, or_inv_num, or_inv_date, or_date_perf, or_status, or_ret)
-    values (v_order, v_inv, coalesce(v_date, localtimestamp(0)), v_date, 'H', false);
+    values (v_order, v_inv, coalesce(v_date, localtimestamp(0)), v_date, 'R', false);
     update main.orders o set order_inv_num = coalesce(o.order_inv_num, v_inv::citext) where o.order_id = v_order;
     r_txt := 'добавлен';
     r_step := 1;

@@ -48,7 +48,7 @@ create function dbo.lab_ft_headers(p_lab integer[], p_extra integer[] default '{
            f.ft_val_min, f.ft_val_max, f.ft_val_increment, f.ft_val_prec, f.ft_val_scale
       from classif.cl_factor_type f
      where f.status = 'A' and (f.lab_type = any (p_lab) or f.ft_id = any (p_extra))
-     order by (f.ft_id = any (p_extra)), f.ft_order, f.ft_id $$;
+     order by f.ft_order, f.ft_id $$;
 
 create function dbo.lab_tv_headers(p_lab integer)
   returns table ("TV_ID" integer, "TV_VALUE" real, "FT_ID" integer, "COL_CAPTION" citext, "COL_TOOLTIP" citext,
@@ -80,7 +80,16 @@ create function dbo.uspselectchemicalwaterextrheaders()
   returns table ("FT_ID" integer, "COL_CAPTION" citext, "COL_TOOLTIP" citext, "FT_VAL_MIN" double precision,
                  "FT_VAL_MAX" double precision, "FT_VAL_INCREMENT" double precision, "FT_VAL_PREC" integer,
                  "FT_VAL_SCALE" integer)
-  language sql stable as $$ select * from dbo.lab_ft_headers(array[5], array[1000, 1010, 1020, 1030]) $$;
+  language sql stable as $$ select * from dbo.lab_ft_headers(array[5], array[175, 176, 177, 1000, 1010, 1020, 1030]) $$;
+
+-- The factor types (FT_ID < 1000) of the water (1) / water-extract (2) chemistry grid.
+create function dbo.lab_chem_ft(p_type integer) returns integer[]
+  language sql stable as $$
+    select array_agg(h."FT_ID")
+      from (select "FT_ID" from dbo.uspselectchemicalwaterheaders() where p_type = 1
+            union all
+            select "FT_ID" from dbo.uspselectchemicalwaterextrheaders() where p_type <> 1) h
+     where h."FT_ID" < 1000 $$;
 
 create function dbo.uspselectcorrosivefactorheaders()
   returns table ("FT_ID" integer, "COL_CAPTION" citext, "COL_TOOLTIP" citext, "FT_VAL_MIN" double precision,
@@ -160,7 +169,7 @@ create function dbo.uspselectgranulovalues(bh_id integer, or_id integer default 
                  "FP_ID" integer, "FT_ID" integer, "FV_ID" integer, "FV_VALUE" citext, "CALC_USE" boolean)
   language sql stable as $$
     select * from dbo.uspselectphysicalfactorvalues($1, $2, null) v
-     where v."FT_ID" in (44, 43, 105, 106, 107, 108, 109, 110, 111, 112, 47, 113, 49) or v."FT_ID" >= 1000 $$;
+     where v."FT_ID" in (44, 43, 105, 106, 107, 108, 109, 110, 111, 112, 47, 113, 49, 50) or v."FT_ID" >= 1000 $$;
 
 -- Water chemistry (FC_TYPE 1) / water-extract chemistry (FC_TYPE 2) with the sample's header
 -- fields 1000 date, 1010 pressured, 1020 place, 1030 Kf < 0.1.
@@ -190,7 +199,7 @@ create function dbo.lab_chemical_values(p_bh integer, p_or integer, p_type integ
                dbo.fv_text(v.fv_value), v.calc_use, 1, f.ft_order
           from smp
           join main.soil_factor_value v on v.fc_id = smp.fc_id
-          join classif.cl_factor_type f on f.ft_id = v.ft_id and f.lab_type = case p_type when 1 then 4 else 5 end
+          join classif.cl_factor_type f on f.ft_id = v.ft_id and f.ft_id = any (dbo.lab_chem_ft(p_type))
         union all
         select smp.bh_id, smp.ss_id, smp.ss_deep, smp.bh_num_field, smp.fc_id, p.code, 0, p.val, null, 2, p.code
           from smp, lateral dbo.lab_pseudo(smp.bh_id, p_or, smp.ss_deep, 1100) p) q
@@ -386,3 +395,81 @@ create function dbo.uspselectgroundwatervalues(bh_id integer, or_id integer defa
         select smp.bh_id, smp.ss_id, smp.ss_deep, smp.bh_num_field, smp.gw_id, p.code, 0, p.val, null, 1
           from smp, lateral dbo.lab_pseudo(smp.bh_id, $2, smp.ss_deep, 1100) p) q
      order by q.bh_id, q.ss_deep, q.ss_id, q.grp, q.ft_id $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Calculated values
+
+-- dbo.uspCalculateFactorValues(@OR_ID): the calculated lab values of the samples of an order
+-- result's boreholes, worked out from the measured ones after an FGIS import
+-- (MainDBHelper.CalculateFactorValues, "Вычисление расчетных показателей"). Physical tests
+-- (W 21, WL 22, Wp 23, ρ 24, ρs 26): Ip 172 = WL - Wp, IL 171 = (W - Wp) / Ip, ρd 25 = ρ / (1 + W)
+-- when not measured, e 170 = ρs / ρd - 1, Sr 173 = W·ρs / (e·ρw) (ρw = 1 г/см³), as the
+-- inventory check (OrderResultInventoryChecklist.CheckPhysData) computes them. Chemistry: Na+K
+-- from the ion balance (mg-eq of the anions less those of the cations × 22.997, as
+-- Utils.CalculaleKNaValue), water 178 from 52..61, water extract 174 from 78..87.
+-- The calculated values (170..174, 178) are replaced on each call; measured ones stay.
+create function dbo.uspcalculatefactorvalues(or_id integer) returns void
+  language plpgsql as $$
+declare
+  p_or integer := $1;
+  r record;
+  ip double precision;
+  il double precision;
+  rd double precision;
+  e double precision;
+  sr double precision;
+  nak double precision;
+begin
+  for r in
+    select fp.fp_id,
+           max(v.fv_value) filter (where v.ft_id = 21) as w,
+           max(v.fv_value) filter (where v.ft_id = 22) as wl,
+           max(v.fv_value) filter (where v.ft_id = 23) as wp,
+           max(v.fv_value) filter (where v.ft_id = 24) as ro,
+           max(v.fv_value) filter (where v.ft_id = 25) as rod,
+           max(v.fv_value) filter (where v.ft_id = 26) as ros
+      from main.soil_factor_physical fp
+      join main.soil_sample s on s.ss_id = fp.ss_id
+      left join main.soil_factor_value v on v.fp_id = fp.fp_id
+     where exists (select 1 from main.order_result_boreholl orb where orb.or_id = p_or and orb.bh_id = s.bh_id)
+     group by fp.fp_id
+  loop
+    ip := case when r.wl is not null and r.wp is not null and r.wl - r.wp > 0 then round((r.wl - r.wp)::numeric, 3) end;
+    il := case when ip > 0 and r.w is not null then round(((r.w - r.wp) / ip)::numeric, 2) end;
+    rd := coalesce(r.rod, case when r.ro > 0 and r.w is not null then round((r.ro / (1 + r.w))::numeric, 2) end);
+    e := case when rd > 0 and r.ros > 0 then round((r.ros / rd - 1)::numeric, 3) end;
+    sr := case when e > 0 and r.w is not null and r.ros > 0 then round((r.w * r.ros / e)::numeric, 2) end;
+
+    delete from main.soil_factor_value v where v.fp_id = r.fp_id and v.ft_id in (170, 171, 172, 173);
+    insert into main.soil_factor_value (fp_id, ft_id, fv_value)
+    select r.fp_id, x.ft, x.val
+      from (values (172, ip), (171, il), (170, e), (173, sr),
+                   (25, case when r.rod is null then rd end)) x(ft, val)
+     where x.val is not null;
+  end loop;
+
+  for r in
+    select c.fc_id, c.fc_type,
+           sum(v.fv_value / case v.ft_id - b.base when 5 then 48.033 when 6 then 35.46 when 7 then 61.018
+                                                  when 8 then 30.005 when 9 then 46.008 when 10 then 62.008 end)
+             filter (where v.ft_id - b.base between 5 and 10) as anions,
+           sum(v.fv_value / case v.ft_id - b.base when 1 then 20.04 when 2 then 12.16 when 4 then 18.04 end)
+             filter (where v.ft_id - b.base in (1, 2, 4)) as cations,
+           sum(v.fv_value) filter (where v.ft_id - b.base in (1, 2, 4, 5, 6, 7, 8, 9, 10)) as total
+      from main.soil_factor_chemical c
+      join main.soil_sample s on s.ss_id = c.ss_id
+      cross join lateral (select case when c.fc_type = 1 then 51 else 77 end as base) b
+      left join main.soil_factor_value v on v.fc_id = c.fc_id
+     where exists (select 1 from main.order_result_boreholl orb where orb.or_id = p_or and orb.bh_id = s.bh_id)
+     group by c.fc_id, c.fc_type
+  loop
+    nak := case when round(coalesce(r.total, 0)::numeric, 1) > 0
+                then round(((coalesce(r.anions, 0) - coalesce(r.cations, 0)) * 22.997)::numeric, 1) end;
+    delete from main.soil_factor_value v
+     where v.fc_id = r.fc_id and v.ft_id = case when r.fc_type = 1 then 178 else 174 end;
+    if nak is not null then
+      insert into main.soil_factor_value (fc_id, ft_id, fv_value)
+      values (r.fc_id, case when r.fc_type = 1 then 178 else 174 end, nak);
+    end if;
+  end loop;
+end $$;

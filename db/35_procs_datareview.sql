@@ -70,7 +70,8 @@ create function dbo.ufngetphysicalreportfordatareview(dr_id integer)
            lateral dbo.dr_stats(g.ft_order, g.ft_name, g.vals) st $$;
 
 -- Chemistry relevant to the aggressiveness to concrete (graph 15): SO4, HCO3, Mg, NH4, CO2
--- aggressive, pH, mineralisation of water samples and water extracts.
+-- aggressive, pH, mineralisation of water samples (56, 58, 53, 55, 70, 71, 63) and water extracts
+-- (the same + 26).
 create function dbo.ufngetchemicaltype1reportfordatareview(dr_id integer)
   returns table ("_order" integer, "параметр" citext, "количество" integer, "минимум" double precision,
                  "максимум" double precision, "среднее" double precision, "стандартное отклонение" double precision,
@@ -79,12 +80,12 @@ create function dbo.ufngetchemicaltype1reportfordatareview(dr_id integer)
     select st.*
       from (select ft_id, min(ft_name) as ft_name, array_agg(fv_value) as vals
               from dbo.dr_values($1)
-             where lab_type in (4, 5) and (ft_id % 100) in (2, 4, 5, 7, 12, 22, 23)
+             where ft_id in (53, 55, 56, 58, 63, 70, 71, 79, 81, 82, 84, 89, 96, 97)
              group by ft_id) g,
            lateral dbo.dr_stats(g.ft_id, g.ft_name, g.vals) st $$;
 
--- Chemistry relevant to the aggressiveness to reinforcement (graph 16): Cl, SO4, pH, total
--- mineralisation.
+-- Chemistry relevant to the aggressiveness to reinforcement (graph 16): Cl, SO4, pH, sum of salts,
+-- total mineralisation (water 57, 56, 71, 62, 63; water extract the same + 26).
 create function dbo.ufngetchemicaltype2reportfordatareview(dr_id integer)
   returns table ("_order" integer, "параметр" citext, "количество" integer, "минимум" double precision,
                  "максимум" double precision, "среднее" double precision, "стандартное отклонение" double precision,
@@ -93,7 +94,7 @@ create function dbo.ufngetchemicaltype2reportfordatareview(dr_id integer)
     select st.*
       from (select ft_id, min(ft_name) as ft_name, array_agg(fv_value) as vals
               from dbo.dr_values($1)
-             where lab_type in (4, 5) and (ft_id % 100) in (5, 6, 11, 12, 23)
+             where ft_id in (56, 57, 62, 63, 71, 82, 83, 88, 89, 97)
              group by ft_id) g,
            lateral dbo.dr_stats(g.ft_id, g.ft_name, g.vals) st $$;
 
