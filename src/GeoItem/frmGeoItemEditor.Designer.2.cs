@@ -384,162 +384,162 @@ namespace GarveVel.GeoItem
             // 
             // txtGNM_NUM
             // 
-            this.txtGNM_NUM.Location = new System.Drawing.Point(159, 78);
+            this.txtGNM_NUM.Location = new System.Drawing.Point(184, 78);
             this.txtGNM_NUM.MenuManager = this.barManager1;
             this.txtGNM_NUM.Name = "txtGNM_NUM";
-            this.txtGNM_NUM.Size = new System.Drawing.Size(289, 20);
+            this.txtGNM_NUM.Size = new System.Drawing.Size(256, 20);
             this.txtGNM_NUM.TabIndex = 2;
             // 
             // txtGNM_NAME
             // 
-            this.txtGNM_NAME.Location = new System.Drawing.Point(597, 78);
+            this.txtGNM_NAME.Location = new System.Drawing.Point(614, 78);
             this.txtGNM_NAME.MenuManager = this.barManager1;
             this.txtGNM_NAME.Name = "txtGNM_NAME";
-            this.txtGNM_NAME.Size = new System.Drawing.Size(291, 20);
+            this.txtGNM_NAME.Size = new System.Drawing.Size(258, 20);
             this.txtGNM_NAME.TabIndex = 3;
             // 
             // NetWorkCombo
             // 
-            this.NetWorkCombo.Location = new System.Drawing.Point(159, 102);
+            this.NetWorkCombo.Location = new System.Drawing.Point(184, 102);
             this.NetWorkCombo.MenuManager = this.barManager1;
             this.NetWorkCombo.Name = "NetWorkCombo";
             this.NetWorkCombo.Properties.NullText = "";
             this.NetWorkCombo.Properties.View = this.gridLookUpEdit1View;
-            this.NetWorkCombo.Size = new System.Drawing.Size(289, 20);
+            this.NetWorkCombo.Size = new System.Drawing.Size(256, 20);
             this.NetWorkCombo.TabIndex = 4;
             this.NetWorkCombo.EditValueChanged += new System.EventHandler(this.NetWorkCombo_EditValueChanged);
             // 
             // cmbGN_KIND
             // 
-            this.cmbGN_KIND.Location = new System.Drawing.Point(597, 102);
+            this.cmbGN_KIND.Location = new System.Drawing.Point(614, 102);
             this.cmbGN_KIND.MenuManager = this.barManager1;
             this.cmbGN_KIND.Name = "cmbGN_KIND";
-            this.cmbGN_KIND.Size = new System.Drawing.Size(291, 20);
+            this.cmbGN_KIND.Size = new System.Drawing.Size(258, 20);
             this.cmbGN_KIND.TabIndex = 5;
             // 
             // cmbGNM_CLASS
             // 
-            this.cmbGNM_CLASS.Location = new System.Drawing.Point(159, 126);
+            this.cmbGNM_CLASS.Location = new System.Drawing.Point(184, 126);
             this.cmbGNM_CLASS.MenuManager = this.barManager1;
             this.cmbGNM_CLASS.Name = "cmbGNM_CLASS";
             this.cmbGNM_CLASS.Properties.NullText = "";
             this.cmbGNM_CLASS.Properties.View = this.gridView20;
-            this.cmbGNM_CLASS.Size = new System.Drawing.Size(289, 20);
+            this.cmbGNM_CLASS.Size = new System.Drawing.Size(256, 20);
             this.cmbGNM_CLASS.TabIndex = 6;
             // 
             // cmbGNM_RANK
             // 
-            this.cmbGNM_RANK.Location = new System.Drawing.Point(597, 126);
+            this.cmbGNM_RANK.Location = new System.Drawing.Point(614, 126);
             this.cmbGNM_RANK.MenuManager = this.barManager1;
             this.cmbGNM_RANK.Name = "cmbGNM_RANK";
-            this.cmbGNM_RANK.Size = new System.Drawing.Size(291, 20);
+            this.cmbGNM_RANK.Size = new System.Drawing.Size(258, 20);
             this.cmbGNM_RANK.TabIndex = 7;
             // 
             // cmbGNS_TYPE
             // 
-            this.cmbGNS_TYPE.Location = new System.Drawing.Point(159, 150);
+            this.cmbGNS_TYPE.Location = new System.Drawing.Point(184, 150);
             this.cmbGNS_TYPE.MenuManager = this.barManager1;
             this.cmbGNS_TYPE.Name = "cmbGNS_TYPE";
             this.cmbGNS_TYPE.Properties.NullText = "";
             this.cmbGNS_TYPE.Properties.View = this.gridView2;
-            this.cmbGNS_TYPE.Size = new System.Drawing.Size(289, 20);
+            this.cmbGNS_TYPE.Size = new System.Drawing.Size(256, 20);
             this.cmbGNS_TYPE.TabIndex = 8;
             // 
             // cmbGNS_CENTER
             // 
-            this.cmbGNS_CENTER.Location = new System.Drawing.Point(597, 150);
+            this.cmbGNS_CENTER.Location = new System.Drawing.Point(614, 150);
             this.cmbGNS_CENTER.MenuManager = this.barManager1;
             this.cmbGNS_CENTER.Name = "cmbGNS_CENTER";
             this.cmbGNS_CENTER.Properties.NullText = "";
             this.cmbGNS_CENTER.Properties.View = this.gridView1;
-            this.cmbGNS_CENTER.Size = new System.Drawing.Size(291, 20);
+            this.cmbGNS_CENTER.Size = new System.Drawing.Size(258, 20);
             this.cmbGNS_CENTER.TabIndex = 9;
             // 
             // spinH_CALC
             // 
-            this.spinH_CALC.Location = new System.Drawing.Point(159, 174);
+            this.spinH_CALC.Location = new System.Drawing.Point(184, 174);
             this.spinH_CALC.MenuManager = this.barManager1;
             this.spinH_CALC.Name = "spinH_CALC";
             this.spinH_CALC.Properties.MaxValue = new decimal(new int[] {1000000000, 0, 0, 0});
-            this.spinH_CALC.Size = new System.Drawing.Size(289, 20);
+            this.spinH_CALC.Size = new System.Drawing.Size(256, 20);
             this.spinH_CALC.TabIndex = 10;
             // 
             // txtMapNmb
             // 
-            this.txtMapNmb.Location = new System.Drawing.Point(597, 174);
+            this.txtMapNmb.Location = new System.Drawing.Point(614, 174);
             this.txtMapNmb.MenuManager = this.barManager1;
             this.txtMapNmb.Name = "txtMapNmb";
-            this.txtMapNmb.Size = new System.Drawing.Size(291, 20);
+            this.txtMapNmb.Size = new System.Drawing.Size(258, 20);
             this.txtMapNmb.TabIndex = 11;
             // 
             // deDATE_LAYING
             // 
-            this.deDATE_LAYING.Location = new System.Drawing.Point(159, 198);
+            this.deDATE_LAYING.Location = new System.Drawing.Point(184, 198);
             this.deDATE_LAYING.MenuManager = this.barManager1;
             this.deDATE_LAYING.Name = "deDATE_LAYING";
-            this.deDATE_LAYING.Size = new System.Drawing.Size(289, 20);
+            this.deDATE_LAYING.Size = new System.Drawing.Size(256, 20);
             this.deDATE_LAYING.TabIndex = 12;
             // 
             // lookupCLT_ORG_LAYING_ID
             // 
-            this.lookupCLT_ORG_LAYING_ID.Location = new System.Drawing.Point(597, 198);
+            this.lookupCLT_ORG_LAYING_ID.Location = new System.Drawing.Point(614, 198);
             this.lookupCLT_ORG_LAYING_ID.MenuManager = this.barManager1;
             this.lookupCLT_ORG_LAYING_ID.Name = "lookupCLT_ORG_LAYING_ID";
             this.lookupCLT_ORG_LAYING_ID.Properties.NullText = "";
             this.lookupCLT_ORG_LAYING_ID.Properties.View = this.searchLookUpEdit3View;
-            this.lookupCLT_ORG_LAYING_ID.Size = new System.Drawing.Size(291, 20);
+            this.lookupCLT_ORG_LAYING_ID.Size = new System.Drawing.Size(258, 20);
             this.lookupCLT_ORG_LAYING_ID.TabIndex = 13;
             // 
             // deXY_CALC_DATE
             // 
-            this.deXY_CALC_DATE.Location = new System.Drawing.Point(159, 222);
+            this.deXY_CALC_DATE.Location = new System.Drawing.Point(184, 222);
             this.deXY_CALC_DATE.MenuManager = this.barManager1;
             this.deXY_CALC_DATE.Name = "deXY_CALC_DATE";
-            this.deXY_CALC_DATE.Size = new System.Drawing.Size(289, 20);
+            this.deXY_CALC_DATE.Size = new System.Drawing.Size(256, 20);
             this.deXY_CALC_DATE.TabIndex = 14;
             // 
             // lookupCLT_ORG_CALC_ID
             // 
-            this.lookupCLT_ORG_CALC_ID.Location = new System.Drawing.Point(597, 222);
+            this.lookupCLT_ORG_CALC_ID.Location = new System.Drawing.Point(614, 222);
             this.lookupCLT_ORG_CALC_ID.MenuManager = this.barManager1;
             this.lookupCLT_ORG_CALC_ID.Name = "lookupCLT_ORG_CALC_ID";
             this.lookupCLT_ORG_CALC_ID.Properties.NullText = "";
             this.lookupCLT_ORG_CALC_ID.Properties.View = this.searchLookUpEdit2View;
-            this.lookupCLT_ORG_CALC_ID.Size = new System.Drawing.Size(291, 20);
+            this.lookupCLT_ORG_CALC_ID.Size = new System.Drawing.Size(258, 20);
             this.lookupCLT_ORG_CALC_ID.TabIndex = 15;
             // 
             // deDATE_H_CALC
             // 
-            this.deDATE_H_CALC.Location = new System.Drawing.Point(159, 246);
+            this.deDATE_H_CALC.Location = new System.Drawing.Point(184, 246);
             this.deDATE_H_CALC.MenuManager = this.barManager1;
             this.deDATE_H_CALC.Name = "deDATE_H_CALC";
-            this.deDATE_H_CALC.Size = new System.Drawing.Size(289, 20);
+            this.deDATE_H_CALC.Size = new System.Drawing.Size(256, 20);
             this.deDATE_H_CALC.TabIndex = 16;
             // 
             // lookupCLT_ORG_H_CALC_ID
             // 
-            this.lookupCLT_ORG_H_CALC_ID.Location = new System.Drawing.Point(597, 246);
+            this.lookupCLT_ORG_H_CALC_ID.Location = new System.Drawing.Point(614, 246);
             this.lookupCLT_ORG_H_CALC_ID.MenuManager = this.barManager1;
             this.lookupCLT_ORG_H_CALC_ID.Name = "lookupCLT_ORG_H_CALC_ID";
             this.lookupCLT_ORG_H_CALC_ID.Properties.NullText = "";
             this.lookupCLT_ORG_H_CALC_ID.Properties.View = this.searchLookUpEdit1View;
-            this.lookupCLT_ORG_H_CALC_ID.Size = new System.Drawing.Size(291, 20);
+            this.lookupCLT_ORG_H_CALC_ID.Size = new System.Drawing.Size(258, 20);
             this.lookupCLT_ORG_H_CALC_ID.TabIndex = 17;
             // 
             // cmbStatus
             // 
-            this.cmbStatus.Location = new System.Drawing.Point(159, 270);
+            this.cmbStatus.Location = new System.Drawing.Point(184, 270);
             this.cmbStatus.MenuManager = this.barManager1;
             this.cmbStatus.Name = "cmbStatus";
-            this.cmbStatus.Size = new System.Drawing.Size(289, 20);
+            this.cmbStatus.Size = new System.Drawing.Size(256, 20);
             this.cmbStatus.TabIndex = 18;
             // 
             // deDATE_MODIF
             // 
-            this.deDATE_MODIF.Location = new System.Drawing.Point(597, 270);
+            this.deDATE_MODIF.Location = new System.Drawing.Point(614, 270);
             this.deDATE_MODIF.MenuManager = this.barManager1;
             this.deDATE_MODIF.Name = "deDATE_MODIF";
-            this.deDATE_MODIF.Size = new System.Drawing.Size(291, 20);
+            this.deDATE_MODIF.Size = new System.Drawing.Size(258, 20);
             this.deDATE_MODIF.TabIndex = 19;
             // 
             // lookupPlScale500
@@ -549,27 +549,27 @@ namespace GarveVel.GeoItem
             this.lookupPlScale500.Name = "lookupPlScale500";
             this.lookupPlScale500.Properties.NullText = "";
             this.lookupPlScale500.Properties.View = this.gridView32;
-            this.lookupPlScale500.Size = new System.Drawing.Size(213, 20);
+            this.lookupPlScale500.Size = new System.Drawing.Size(207, 20);
             this.lookupPlScale500.TabIndex = 20;
             // 
             // lookupPlScale2000
             // 
-            this.lookupPlScale2000.Location = new System.Drawing.Point(381, 344);
+            this.lookupPlScale2000.Location = new System.Drawing.Point(375, 344);
             this.lookupPlScale2000.MenuManager = this.barManager1;
             this.lookupPlScale2000.Name = "lookupPlScale2000";
             this.lookupPlScale2000.Properties.NullText = "";
             this.lookupPlScale2000.Properties.View = this.gridView34;
-            this.lookupPlScale2000.Size = new System.Drawing.Size(213, 20);
+            this.lookupPlScale2000.Size = new System.Drawing.Size(207, 20);
             this.lookupPlScale2000.TabIndex = 21;
             // 
             // lookupPlScale10000
             // 
-            this.lookupPlScale10000.Location = new System.Drawing.Point(673, 344);
+            this.lookupPlScale10000.Location = new System.Drawing.Point(661, 344);
             this.lookupPlScale10000.MenuManager = this.barManager1;
             this.lookupPlScale10000.Name = "lookupPlScale10000";
             this.lookupPlScale10000.Properties.NullText = "";
             this.lookupPlScale10000.Properties.View = this.gridView35;
-            this.lookupPlScale10000.Size = new System.Drawing.Size(213, 20);
+            this.lookupPlScale10000.Size = new System.Drawing.Size(207, 20);
             this.lookupPlScale10000.TabIndex = 22;
             // 
             // meNote
@@ -731,45 +731,45 @@ namespace GarveVel.GeoItem
             // 
             // txtACT_DESTR
             // 
-            this.txtACT_DESTR.Location = new System.Drawing.Point(159, 262);
+            this.txtACT_DESTR.Location = new System.Drawing.Point(169, 262);
             this.txtACT_DESTR.MenuManager = this.barManager1;
             this.txtACT_DESTR.Name = "txtACT_DESTR";
-            this.txtACT_DESTR.Size = new System.Drawing.Size(713, 20);
+            this.txtACT_DESTR.Size = new System.Drawing.Size(703, 20);
             this.txtACT_DESTR.TabIndex = 39;
             // 
             // txtCadNum
             // 
-            this.txtCadNum.Location = new System.Drawing.Point(159, 328);
+            this.txtCadNum.Location = new System.Drawing.Point(169, 328);
             this.txtCadNum.MenuManager = this.barManager1;
             this.txtCadNum.Name = "txtCadNum";
-            this.txtCadNum.Size = new System.Drawing.Size(289, 20);
+            this.txtCadNum.Size = new System.Drawing.Size(271, 20);
             this.txtCadNum.TabIndex = 40;
             // 
             // deCadDate
             // 
-            this.deCadDate.Location = new System.Drawing.Point(547, 328);
+            this.deCadDate.Location = new System.Drawing.Point(539, 328);
             this.deCadDate.MenuManager = this.barManager1;
             this.deCadDate.Name = "deCadDate";
-            this.deCadDate.Size = new System.Drawing.Size(325, 20);
+            this.deCadDate.Size = new System.Drawing.Size(333, 20);
             this.deCadDate.TabIndex = 41;
             // 
             // spinCadCost
             // 
-            this.spinCadCost.Location = new System.Drawing.Point(159, 352);
+            this.spinCadCost.Location = new System.Drawing.Point(169, 352);
             this.spinCadCost.MenuManager = this.barManager1;
             this.spinCadCost.Name = "spinCadCost";
             this.spinCadCost.Properties.MaxValue = new decimal(new int[] {1000000000, 0, 0, 0});
-            this.spinCadCost.Size = new System.Drawing.Size(289, 20);
+            this.spinCadCost.Size = new System.Drawing.Size(271, 20);
             this.spinCadCost.TabIndex = 42;
             // 
             // lookupCadOrg
             // 
-            this.lookupCadOrg.Location = new System.Drawing.Point(547, 352);
+            this.lookupCadOrg.Location = new System.Drawing.Point(539, 352);
             this.lookupCadOrg.MenuManager = this.barManager1;
             this.lookupCadOrg.Name = "lookupCadOrg";
             this.lookupCadOrg.Properties.NullText = "";
             this.lookupCadOrg.Properties.View = this.searchLookUpEdit4View;
-            this.lookupCadOrg.Size = new System.Drawing.Size(325, 20);
+            this.lookupCadOrg.Size = new System.Drawing.Size(333, 20);
             this.lookupCadOrg.TabIndex = 43;
             // 
             // ucAddress1
@@ -1195,6 +1195,7 @@ namespace GarveVel.GeoItem
             this.layoutControlGroup2.Name = "layoutControlGroup2";
             this.layoutControlGroup2.Size = new System.Drawing.Size(876, 566);
             this.layoutControlGroup2.Text = "Основные сведения";
+            this.layoutControlGroup2.GroupBordersVisible = false;
             // 
             // layoutControlGroup4
             // 
@@ -1242,6 +1243,7 @@ namespace GarveVel.GeoItem
             this.layoutControlGroup6.Name = "layoutControlGroup6";
             this.layoutControlGroup6.Size = new System.Drawing.Size(876, 566);
             this.layoutControlGroup6.Text = "Координаты";
+            this.layoutControlGroup6.GroupBordersVisible = false;
             // 
             // lcgCoord
             // 
@@ -1284,6 +1286,7 @@ namespace GarveVel.GeoItem
             this.lcgGeoItemState.Name = "lcgGeoItemState";
             this.lcgGeoItemState.Size = new System.Drawing.Size(876, 566);
             this.lcgGeoItemState.Text = "Состояние";
+            this.lcgGeoItemState.GroupBordersVisible = false;
             // 
             // layoutControlGroup7
             // 
@@ -1339,6 +1342,7 @@ namespace GarveVel.GeoItem
             this.lcgAddress.Name = "lcgAddress";
             this.lcgAddress.Size = new System.Drawing.Size(876, 566);
             this.lcgAddress.Text = "Адрес";
+            this.lcgAddress.GroupBordersVisible = false;
             // 
             // lcgFiles
             // 
@@ -1347,6 +1351,7 @@ namespace GarveVel.GeoItem
             this.lcgFiles.Name = "lcgFiles";
             this.lcgFiles.Size = new System.Drawing.Size(876, 566);
             this.lcgFiles.Text = "Файлы";
+            this.lcgFiles.GroupBordersVisible = false;
             // 
             // tabbedControlGroup1
             // 
@@ -1389,187 +1394,187 @@ namespace GarveVel.GeoItem
             this.layoutControlItem4.Control = this.txtGNM_NUM;
             this.layoutControlItem4.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem4.Name = "layoutControlItem4";
-            this.layoutControlItem4.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem4.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem4.Text = "Номер пункта";
-            this.layoutControlItem4.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem4.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem6
             // 
             this.layoutControlItem6.Control = this.txtGNM_NAME;
-            this.layoutControlItem6.Location = new System.Drawing.Point(438, 0);
+            this.layoutControlItem6.Location = new System.Drawing.Point(430, 0);
             this.layoutControlItem6.Name = "layoutControlItem6";
-            this.layoutControlItem6.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem6.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem6.Text = "Наименование";
-            this.layoutControlItem6.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem6.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem7
             // 
             this.layoutControlItem7.Control = this.NetWorkCombo;
             this.layoutControlItem7.Location = new System.Drawing.Point(0, 24);
             this.layoutControlItem7.Name = "layoutControlItem7";
-            this.layoutControlItem7.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem7.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem7.Text = "Сеть";
-            this.layoutControlItem7.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem7.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem5
             // 
             this.layoutControlItem5.Control = this.cmbGN_KIND;
-            this.layoutControlItem5.Location = new System.Drawing.Point(438, 24);
+            this.layoutControlItem5.Location = new System.Drawing.Point(430, 24);
             this.layoutControlItem5.Name = "layoutControlItem5";
-            this.layoutControlItem5.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem5.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem5.Text = "Вид сети";
-            this.layoutControlItem5.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem5.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem8
             // 
             this.layoutControlItem8.Control = this.cmbGNM_CLASS;
             this.layoutControlItem8.Location = new System.Drawing.Point(0, 48);
             this.layoutControlItem8.Name = "layoutControlItem8";
-            this.layoutControlItem8.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem8.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem8.Text = "Класс";
-            this.layoutControlItem8.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem8.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem9
             // 
             this.layoutControlItem9.Control = this.cmbGNM_RANK;
-            this.layoutControlItem9.Location = new System.Drawing.Point(438, 48);
+            this.layoutControlItem9.Location = new System.Drawing.Point(430, 48);
             this.layoutControlItem9.Name = "layoutControlItem9";
-            this.layoutControlItem9.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem9.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem9.Text = "Разряд";
-            this.layoutControlItem9.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem9.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem10
             // 
             this.layoutControlItem10.Control = this.cmbGNS_TYPE;
             this.layoutControlItem10.Location = new System.Drawing.Point(0, 72);
             this.layoutControlItem10.Name = "layoutControlItem10";
-            this.layoutControlItem10.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem10.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem10.Text = "Тип знака";
-            this.layoutControlItem10.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem10.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem11
             // 
             this.layoutControlItem11.Control = this.cmbGNS_CENTER;
-            this.layoutControlItem11.Location = new System.Drawing.Point(438, 72);
+            this.layoutControlItem11.Location = new System.Drawing.Point(430, 72);
             this.layoutControlItem11.Name = "layoutControlItem11";
-            this.layoutControlItem11.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem11.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem11.Text = "Тип центра";
-            this.layoutControlItem11.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem11.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem13
             // 
             this.layoutControlItem13.Control = this.spinH_CALC;
             this.layoutControlItem13.Location = new System.Drawing.Point(0, 96);
             this.layoutControlItem13.Name = "layoutControlItem13";
-            this.layoutControlItem13.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem13.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem13.Text = "Высота знака";
-            this.layoutControlItem13.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem13.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem14
             // 
             this.layoutControlItem14.Control = this.txtMapNmb;
-            this.layoutControlItem14.Location = new System.Drawing.Point(438, 96);
+            this.layoutControlItem14.Location = new System.Drawing.Point(430, 96);
             this.layoutControlItem14.Name = "layoutControlItem14";
-            this.layoutControlItem14.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem14.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem14.Text = "Номер на карте";
-            this.layoutControlItem14.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem14.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem15
             // 
             this.layoutControlItem15.Control = this.deDATE_LAYING;
             this.layoutControlItem15.Location = new System.Drawing.Point(0, 120);
             this.layoutControlItem15.Name = "layoutControlItem15";
-            this.layoutControlItem15.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem15.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem15.Text = "Дата закладки";
-            this.layoutControlItem15.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem15.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem16
             // 
             this.layoutControlItem16.Control = this.lookupCLT_ORG_LAYING_ID;
-            this.layoutControlItem16.Location = new System.Drawing.Point(438, 120);
+            this.layoutControlItem16.Location = new System.Drawing.Point(430, 120);
             this.layoutControlItem16.Name = "layoutControlItem16";
-            this.layoutControlItem16.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem16.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem16.Text = "Организация закладки";
-            this.layoutControlItem16.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem16.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem17
             // 
             this.layoutControlItem17.Control = this.deXY_CALC_DATE;
             this.layoutControlItem17.Location = new System.Drawing.Point(0, 144);
             this.layoutControlItem17.Name = "layoutControlItem17";
-            this.layoutControlItem17.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem17.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem17.Text = "Дата вычисления X, Y";
-            this.layoutControlItem17.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem17.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem18
             // 
             this.layoutControlItem18.Control = this.lookupCLT_ORG_CALC_ID;
-            this.layoutControlItem18.Location = new System.Drawing.Point(438, 144);
+            this.layoutControlItem18.Location = new System.Drawing.Point(430, 144);
             this.layoutControlItem18.Name = "layoutControlItem18";
-            this.layoutControlItem18.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem18.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem18.Text = "Организация-вычислитель";
-            this.layoutControlItem18.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem18.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem19
             // 
             this.layoutControlItem19.Control = this.deDATE_H_CALC;
             this.layoutControlItem19.Location = new System.Drawing.Point(0, 168);
             this.layoutControlItem19.Name = "layoutControlItem19";
-            this.layoutControlItem19.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem19.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem19.Text = "Дата вычисления высоты";
-            this.layoutControlItem19.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem19.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem22
             // 
             this.layoutControlItem22.Control = this.lookupCLT_ORG_H_CALC_ID;
-            this.layoutControlItem22.Location = new System.Drawing.Point(438, 168);
+            this.layoutControlItem22.Location = new System.Drawing.Point(430, 168);
             this.layoutControlItem22.Name = "layoutControlItem22";
-            this.layoutControlItem22.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem22.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem22.Text = "Вычислитель высоты";
-            this.layoutControlItem22.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem22.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem23
             // 
             this.layoutControlItem23.Control = this.cmbStatus;
             this.layoutControlItem23.Location = new System.Drawing.Point(0, 192);
             this.layoutControlItem23.Name = "layoutControlItem23";
-            this.layoutControlItem23.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem23.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem23.Text = "Статус";
-            this.layoutControlItem23.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem23.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem25
             // 
             this.layoutControlItem25.Control = this.deDATE_MODIF;
-            this.layoutControlItem25.Location = new System.Drawing.Point(438, 192);
+            this.layoutControlItem25.Location = new System.Drawing.Point(430, 192);
             this.layoutControlItem25.Name = "layoutControlItem25";
-            this.layoutControlItem25.Size = new System.Drawing.Size(438, 24);
+            this.layoutControlItem25.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem25.Text = "Дата изменения";
-            this.layoutControlItem25.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem25.TextSize = new System.Drawing.Size(165, 13);
             // 
             // layoutControlItem26
             // 
             this.layoutControlItem26.Control = this.lookupPlScale500;
             this.layoutControlItem26.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem26.Name = "layoutControlItem26";
-            this.layoutControlItem26.Size = new System.Drawing.Size(290, 24);
+            this.layoutControlItem26.Size = new System.Drawing.Size(284, 24);
             this.layoutControlItem26.Text = "М 1:500";
             this.layoutControlItem26.TextSize = new System.Drawing.Size(70, 13);
             // 
             // layoutControlItem27
             // 
             this.layoutControlItem27.Control = this.lookupPlScale2000;
-            this.layoutControlItem27.Location = new System.Drawing.Point(292, 0);
+            this.layoutControlItem27.Location = new System.Drawing.Point(286, 0);
             this.layoutControlItem27.Name = "layoutControlItem27";
-            this.layoutControlItem27.Size = new System.Drawing.Size(290, 24);
+            this.layoutControlItem27.Size = new System.Drawing.Size(284, 24);
             this.layoutControlItem27.Text = "М 1:2000";
             this.layoutControlItem27.TextSize = new System.Drawing.Size(70, 13);
             // 
             // layoutControlItem28
             // 
             this.layoutControlItem28.Control = this.lookupPlScale10000;
-            this.layoutControlItem28.Location = new System.Drawing.Point(584, 0);
+            this.layoutControlItem28.Location = new System.Drawing.Point(572, 0);
             this.layoutControlItem28.Name = "layoutControlItem28";
-            this.layoutControlItem28.Size = new System.Drawing.Size(290, 24);
+            this.layoutControlItem28.Size = new System.Drawing.Size(284, 24);
             this.layoutControlItem28.Text = "М 1:10000";
             this.layoutControlItem28.TextSize = new System.Drawing.Size(70, 13);
             // 
@@ -1723,23 +1728,23 @@ namespace GarveVel.GeoItem
             this.layoutControlItem129.Name = "layoutControlItem129";
             this.layoutControlItem129.Size = new System.Drawing.Size(860, 24);
             this.layoutControlItem129.Text = "Акт об уничтожении";
-            this.layoutControlItem129.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem129.TextSize = new System.Drawing.Size(150, 13);
             // 
             // layoutControlItem130
             // 
             this.layoutControlItem130.Control = this.txtCadNum;
             this.layoutControlItem130.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem130.Name = "layoutControlItem130";
-            this.layoutControlItem130.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem130.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem130.Text = "Кадастровый номер";
-            this.layoutControlItem130.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem130.TextSize = new System.Drawing.Size(150, 13);
             // 
             // layoutControlItem153
             // 
             this.layoutControlItem153.Control = this.deCadDate;
-            this.layoutControlItem153.Location = new System.Drawing.Point(438, 0);
+            this.layoutControlItem153.Location = new System.Drawing.Point(430, 0);
             this.layoutControlItem153.Name = "layoutControlItem153";
-            this.layoutControlItem153.Size = new System.Drawing.Size(422, 24);
+            this.layoutControlItem153.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem153.Text = "Дата";
             this.layoutControlItem153.TextSize = new System.Drawing.Size(90, 13);
             // 
@@ -1748,16 +1753,16 @@ namespace GarveVel.GeoItem
             this.layoutControlItem154.Control = this.spinCadCost;
             this.layoutControlItem154.Location = new System.Drawing.Point(0, 24);
             this.layoutControlItem154.Name = "layoutControlItem154";
-            this.layoutControlItem154.Size = new System.Drawing.Size(436, 24);
+            this.layoutControlItem154.Size = new System.Drawing.Size(428, 24);
             this.layoutControlItem154.Text = "Кадастровая стоимость";
-            this.layoutControlItem154.TextSize = new System.Drawing.Size(140, 13);
+            this.layoutControlItem154.TextSize = new System.Drawing.Size(150, 13);
             // 
             // layoutControlItem200
             // 
             this.layoutControlItem200.Control = this.lookupCadOrg;
-            this.layoutControlItem200.Location = new System.Drawing.Point(438, 24);
+            this.layoutControlItem200.Location = new System.Drawing.Point(430, 24);
             this.layoutControlItem200.Name = "layoutControlItem200";
-            this.layoutControlItem200.Size = new System.Drawing.Size(422, 24);
+            this.layoutControlItem200.Size = new System.Drawing.Size(430, 24);
             this.layoutControlItem200.Text = "Организация";
             this.layoutControlItem200.TextSize = new System.Drawing.Size(90, 13);
             // 
@@ -1827,8 +1832,7 @@ namespace GarveVel.GeoItem
             // frmGeoItemEditor
             // 
             this.AcceptButton = this.btnOK;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(900, 640);
             this.Controls.Add(this.layoutControl1);
