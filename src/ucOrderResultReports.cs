@@ -127,7 +127,7 @@ namespace GarveVel
         {
             // The registry path is used only when that folder still exists. Otherwise the user
             // profile folder is used.
-            if (System.IO.Directory.Exists(CommonUtils.getUserAppDataRegistryValue("ReportSavePath").ToString()))
+            if (System.IO.Directory.Exists(Convert.ToString(CommonUtils.getUserAppDataRegistryValue("ReportSavePath"))))
                 savedirectory = CommonUtils.getUserAppDataRegistryValue("ReportSavePath").ToString() + "\\";
             else
                 savedirectory = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "\\";

@@ -14,12 +14,12 @@ namespace GarveVel.Tests
         private static MainForm main;
         private static int counter;
 
-        /// <summary>The main window that Program.Start returned (started on the first call).</summary>
+        /// <summary>The main window that Program.Start returned (started again after a test closed it).</summary>
         public static MainForm Main
         {
             get
             {
-                if (main == null) main = Program.Start();
+                if (main == null || main.IsDisposed) main = Program.Start();
                 return main;
             }
         }
@@ -36,6 +36,7 @@ namespace GarveVel.Tests
         /// </summary>
         public static Main.ORDER_RESULTRow NewOrderResult(MainDBHelper db, string permNum)
         {
+            if (Main == null) return null; // the program is started first: DBEngine, user
             var inHelper = new DataLoadDBHelper();
             const string undef = "Неизвестно";
             inHelper.AddRazr(inHelper.GetPrefiksID("%неизвестно%"), inHelper.GetOrgID(undef, undef, undef, "", "", "", "", ""),

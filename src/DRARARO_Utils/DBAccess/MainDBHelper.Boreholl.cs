@@ -102,6 +102,7 @@ namespace DRARARO_Utils.DBAccess
             DataRow row = NewRowWithTempId("BOREHOLL");
             SetIfColumn(row, "BH_DATE_BORE", DateTime.Today);
             SetIfColumn(row, "BH_COORD_X", 0d);
+            SetIfColumn(row, "STATUS", Consts.GetProcessingStatus(Consts.ProcessingStatus.Active));
             FillNotNullDefaults(row);
             _ds.Tables["BOREHOLL"].Rows.Add(row);
             return Convert.ToInt32(row["BH_ID"]);
