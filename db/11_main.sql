@@ -51,7 +51,10 @@ create table main.order_info (
   oi_geod_len       double precision,
   oi_cost           numeric(18,2),
   oi_note           citext,
-  status            citext default 'A'
+  status            citext default 'A',
+  -- stamped when the order is retired (topoOrders.ChangeStatusTo_H on the order's info rows)
+  modifier          citext,
+  date_modif        timestamp(3)
 );
 create index order_info_order_id on main.order_info (order_id);
 

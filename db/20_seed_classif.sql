@@ -28,11 +28,15 @@ insert into classif.cl_classifier (cl_id, cl_name, cl_struct) values
          || pg_temp.fld('val_nmb', 'Числовое значение', 'decimal')
          || pg_temp.fld('val_bool', 'Логическое значение', 'bool'))::xml),
   (8,   'Цели запроса материалов', pg_temp.fld('name', 'Наименование')::xml),
-  (10,  'Типы центров геодезических пунктов', pg_temp.fld('name', 'Наименование')::xml),
+  (10,  'Типы центров геодезических пунктов',
+        (pg_temp.fld('name', 'Наименование') || pg_temp.fld('type_center', 'Тип сети', 'list:15')
+         || pg_temp.fld('name_center', 'Наименование типа центра'))::xml),
   (11,  'Типы знаков геодезических пунктов',
         (pg_temp.fld('name', 'Наименование') || pg_temp.fld('type_center', 'Тип сети', 'list:15')
          || pg_temp.fld('name_center', 'Краткое обозначение'))::xml),
-  (12,  'Классы и разряды', pg_temp.fld('name', 'Наименование')::xml),
+  (12,  'Классы и разряды',
+        (pg_temp.fld('name', 'Наименование') || pg_temp.fld('type_center', 'Тип сети', 'list:15')
+         || pg_temp.fld('name_center', 'Класс, разряд'))::xml),
   (14,  'Типы групп файлов геодезических работ', pg_temp.fld('name', 'Наименование')::xml),
   (15,  'Типы геодезических сетей', pg_temp.fld('name', 'Наименование')::xml),
   (16,  'Виды геодезических сетей', pg_temp.fld('name', 'Наименование')::xml),
@@ -86,6 +90,10 @@ select pg_temp.t(343, 1, 'Физическое лицо',
   '<address/><type>120</type><str_licnum/><str_licdate/><geo_licnum/><geo_licdate/><inp_date/><contacts/><banks/>');
 select pg_temp.t(10534, 1, 'Прочие организации',
   '<address/><type>120</type><str_licnum/><str_licdate/><geo_licnum/><geo_licdate/><inp_date/><contacts/><banks/>');
+-- A surveying organisation with an SRO certificate: the topo orders window lists only organisations
+-- with a geo_licnum (PlanOrders.Load, OrderAdd) and cannot open without one.
+select pg_temp.t(130, 1, 'Геодезическая служба',
+  '<address/><type>124</type><str_licnum/><str_licdate/><geo_licnum>СРО-И-001-28042009</geo_licnum><geo_licdate/><inp_date/><contacts/><banks/>');
 
 -- Work kinds (2), object purposes (3).
 select pg_temp.t(201, 2, 'Инженерно-геологические изыскания');
@@ -106,12 +114,13 @@ select pg_temp.t(802, 8, 'Проектирование');
 select pg_temp.t(803, 8, 'Строительство');
 select pg_temp.t(804, 8, 'Прочие цели');
 
--- Geodesy: centre types (10), sign types (11, <type_center> = CL 15 network type, <name_center>),
--- classes/ranks (12), file-group types (14, 'Кроки' = sketch), network types (15, 'нивелирование'),
--- network kinds (16), height systems (17), mark states (18).
-select pg_temp.t(1001, 10, 'Грунтовый');
-select pg_temp.t(1002, 10, 'Стенной');
-select pg_temp.t(1003, 10, 'Скальный');
+-- Geodesy: centre types (10), sign types (11) and classes/ranks (12), each with <type_center> = CL 15
+-- network type and <name_center> (as GeoClassifDataImport writes them), file-group types (14,
+-- 'Кроки' = sketch), network types (15, 'нивелирование'), network kinds (16), height systems (17),
+-- mark states (18).
+select pg_temp.t(1001, 10, 'Грунтовый', '<type_center>1502</type_center><name_center>Грунтовый</name_center>');
+select pg_temp.t(1002, 10, 'Стенной', '<type_center>1501</type_center><name_center>Стенной</name_center>');
+select pg_temp.t(1003, 10, 'Скальный', '<type_center>1503</type_center><name_center>Скальный</name_center>');
 select pg_temp.t(1501, 15, 'нивелирование');
 select pg_temp.t(1502, 15, 'полигонометрия');
 select pg_temp.t(1503, 15, 'триангуляция');
@@ -119,12 +128,12 @@ select pg_temp.t(1101, 11, 'Стенной репер', '<type_center>1501</type
 select pg_temp.t(1102, 11, 'Грунтовый репер', '<type_center>1501</type_center><name_center>Врт.</name_center>');
 select pg_temp.t(1103, 11, 'Стенной знак', '<type_center>1502</type_center><name_center>Пл.</name_center>');
 select pg_temp.t(1104, 11, 'Пункт триангуляции', '<type_center>1503</type_center><name_center>Тр.</name_center>');
-select pg_temp.t(1201, 12, 'I класс');
-select pg_temp.t(1202, 12, 'II класс');
-select pg_temp.t(1203, 12, 'III класс');
-select pg_temp.t(1204, 12, 'IV класс');
-select pg_temp.t(1205, 12, '1 разряд');
-select pg_temp.t(1206, 12, '2 разряд');
+select pg_temp.t(1201, 12, 'I класс', '<type_center>1503</type_center><name_center>I класс</name_center>');
+select pg_temp.t(1202, 12, 'II класс', '<type_center>1503</type_center><name_center>II класс</name_center>');
+select pg_temp.t(1203, 12, 'III класс', '<type_center>1503</type_center><name_center>III класс</name_center>');
+select pg_temp.t(1204, 12, 'IV класс', '<type_center>1503</type_center><name_center>IV класс</name_center>');
+select pg_temp.t(1205, 12, '1 разряд', '<type_center>1502</type_center><name_center>1 разряд</name_center>');
+select pg_temp.t(1206, 12, '2 разряд', '<type_center>1502</type_center><name_center>2 разряд</name_center>');
 select pg_temp.t(1401, 14, 'Кроки');
 select pg_temp.t(1402, 14, 'Каталог координат');
 select pg_temp.t(1403, 14, 'Прочие файлы');
@@ -167,20 +176,22 @@ select pg_temp.t(414, 4, 'пестроцветный');
 
 -- Log markers of a borehole column (40): Consts.DirectiveTypes are these CLT_IDs, <dir_no> the
 -- drawing symbol. 4001 = manual note; 4002..4016 = the automatic markers Dir_02 .. Dir_16.
-select pg_temp.t(4001, 40, 'Примечание', '<dir_no>1</dir_no>');
-select pg_temp.t(4002, 40, 'Уровень подземных вод (напорный)', '<dir_no>2</dir_no>');
-select pg_temp.t(4003, 40, 'Уровень подземных вод', '<dir_no>3</dir_no>');
-select pg_temp.t(4004, 40, 'Образец грунта нарушенной структуры', '<dir_no>4</dir_no>');
-select pg_temp.t(4005, 40, 'Образец грунта ненарушенной структуры', '<dir_no>5</dir_no>');
-select pg_temp.t(4006, 40, 'Проба воды', '<dir_no>6</dir_no>');
-select pg_temp.t(4007, 40, 'Мерзлый (талый) грунт', '<dir_no>7</dir_no>');
-select pg_temp.t(4008, 40, 'Плывунный грунт', '<dir_no>8</dir_no>');
-select pg_temp.t(4009, 40, 'Тиксотропный грунт', '<dir_no>9</dir_no>');
-select pg_temp.t(4010, 40, 'Просадочный (набухающий) грунт', '<dir_no>10</dir_no>');
-select pg_temp.t(4011, 40, 'Текучепластичный грунт', '<dir_no>11</dir_no>');
-select pg_temp.t(4012, 40, 'Насыпной (техногенный) грунт', '<dir_no>12</dir_no>');
-select pg_temp.t(4013, 40, 'Закрытие выработки', '<dir_no>13</dir_no>');
-select pg_temp.t(4016, 40, 'Зондирование ниже забоя скважины', '<dir_no>16</dir_no>');
+-- <depth_top>/<depth_bottom>: whether the marker has a top / bottom depth (BorehollProps directive
+-- grid; samples have only a depth, the closure none).
+select pg_temp.t(4001, 40, 'Примечание', '<dir_no>1</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4002, 40, 'Уровень подземных вод (напорный)', '<dir_no>2</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4003, 40, 'Уровень подземных вод', '<dir_no>3</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4004, 40, 'Образец грунта нарушенной структуры', '<dir_no>4</dir_no><depth_top>true</depth_top><depth_bottom>false</depth_bottom>');
+select pg_temp.t(4005, 40, 'Образец грунта ненарушенной структуры', '<dir_no>5</dir_no><depth_top>true</depth_top><depth_bottom>false</depth_bottom>');
+select pg_temp.t(4006, 40, 'Проба воды', '<dir_no>6</dir_no><depth_top>true</depth_top><depth_bottom>false</depth_bottom>');
+select pg_temp.t(4007, 40, 'Мерзлый (талый) грунт', '<dir_no>7</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4008, 40, 'Плывунный грунт', '<dir_no>8</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4009, 40, 'Тиксотропный грунт', '<dir_no>9</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4010, 40, 'Просадочный (набухающий) грунт', '<dir_no>10</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4011, 40, 'Текучепластичный грунт', '<dir_no>11</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4012, 40, 'Насыпной (техногенный) грунт', '<dir_no>12</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
+select pg_temp.t(4013, 40, 'Закрытие выработки', '<dir_no>13</dir_no><depth_top>false</depth_top><depth_bottom>false</depth_bottom>');
+select pg_temp.t(4016, 40, 'Зондирование ниже забоя скважины', '<dir_no>16</dir_no><depth_top>true</depth_top><depth_bottom>true</depth_bottom>');
 
 -- Test types (24), coordinate systems (25).
 select pg_temp.t(2401, 24, 'Физические свойства грунтов');

@@ -24,12 +24,13 @@ create function dbo.ufngetsettingnmb(p_unid text) returns numeric
 -- top left, name 'CCRR-NN'; each 1:2000 sheet holds 16 sheets 1:500 of 250 m, name 'CCRR-N-M'
 -- (as PlanArchiveFilesImport.CreatePlanshet2000ByPlNum / 500ByPlNum build them back).
 
--- uspGetPlanshetInfoByPoint(@X, @Y): the 1:2000 sheet (PlNUM, XLowerLeft, YLowerLeft) and the
--- 1:500 sheet (PLNUM500, XLowerLeft500, YLowerLeft500) holding the point; no row outside the grid.
+-- uspGetPlanshetInfoByPoint(@X, @Y): the 1:2000 sheet (PlNUM, XLowerLeft, YLowerLeft), the 1:500
+-- sheet (PLNUM500, XLowerLeft500, YLowerLeft500) and the 1:10000 sheet (PlNUM10000, XLowerLeft10000,
+-- YLowerLeft10000) holding the point; no row outside the grid.
 create function dbo.uspgetplanshetinfobypoint(x double precision, y double precision)
   returns table ("PlNUM" citext, "XLowerLeft" double precision, "YLowerLeft" double precision,
                  "PLNUM500" citext, "XLowerLeft500" double precision, "YLowerLeft500" double precision,
-                 "PlNUM10000" citext)
+                 "PlNUM10000" citext, "XLowerLeft10000" double precision, "YLowerLeft10000" double precision)
   language sql stable as $$
     with g as (
       select floor($1 / 4000)::int as c, floor($2 / 4000)::int as r,
@@ -48,7 +49,8 @@ create function dbo.uspgetplanshetinfobypoint(x double precision, y double preci
            x2::double precision, y2::double precision,
            (lpad((c + 1)::text, 2, '0') || lpad((r + 1)::text, 2, '0') || '-' || n2 || '-' || ((3 - r5) * 4 + c5 + 1))::citext,
            (x2 + c5 * 250)::double precision, (y2 + r5 * 250)::double precision,
-           (lpad((c + 1)::text, 2, '0') || lpad((r + 1)::text, 2, '0'))::citext
+           (lpad((c + 1)::text, 2, '0') || lpad((r + 1)::text, 2, '0'))::citext,
+           (c * 4000)::double precision, (r * 4000)::double precision
       from k
      where $1 is not null and $2 is not null and $1 >= 0 and $2 >= 0 and c < 99 and r < 99 $$;
 

@@ -392,9 +392,9 @@ namespace GarveVel
             ucLabData1.ucBH_ID = _intBH_ID;
             ucLabData1.ucDBHelper = _dbhelper;
             ucLabData1.ucMode = DRARARO_Utils.Consts.AnaliticMode.Boreholl;
-            // Lab data can be edited in every mode except Edit. The flag passed is true for Insert
-            // and View.
-            ucLabData1.ucSetControlState((_mode != FormMode.Edit));
+            // Lab data can be edited in every mode except View. The flag passed is true for Insert
+            // and Edit.
+            ucLabData1.ucSetControlState((_mode != FormMode.Browse));
             ucLabData1.ucCustomizeControlsByKind(_bh_kind);
 
             ucGeotech1.btnShowGeoLabs.Enabled = false;

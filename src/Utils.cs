@@ -3299,7 +3299,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             }
             else return;            
             opf.Dispose();
-            CommonUtils.setUserAppDataRegistryValue("FormularExportPath", opf.FileName.Substring(0, opf.FileName.LastIndexOf("\\")));
+            CommonUtils.setUserAppDataRegistryValue("FormularExportPath", Path.GetDirectoryName(opf.FileName));
 
             if (File.Exists(filePath))
             {

@@ -38,7 +38,7 @@ namespace GarveVel.DataLoad
 
 			// Saves the folder of the first chosen file as the next start folder; all chosen files
 			// share one folder in this dialog.
-			CommonUtils.setUserAppDataRegistryValue("FormularImportPath", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+			CommonUtils.setUserAppDataRegistryValue("FormularImportPath", System.IO.Path.GetDirectoryName(ofSelectFile.FileName));
 
 			sFiles = ofSelectFile.FileNames;
 			tbDir.Text = string.Join("; ", ofSelectFile.SafeFileNames);

@@ -172,9 +172,9 @@ namespace GarveVel.DataLoad
             }
 
             if (ofSelectFile.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
-            // Stores the folder part of the first chosen file, meaning everything before the last
-            // backslash. With multiselect, all chosen files share that folder.
-            CommonUtils.setUserAppDataRegistryValue("FormularImportPath", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+            // Stores the folder of the first chosen file. With multiselect, all chosen files share
+            // that folder.
+            CommonUtils.setUserAppDataRegistryValue("FormularImportPath", System.IO.Path.GetDirectoryName(ofSelectFile.FileName));
             sFiles = ofSelectFile.FileNames;
             tbDir.Text = string.Join("; ", ofSelectFile.SafeFileNames);
             btnLoadData.Enabled = true;

@@ -67,10 +67,9 @@ namespace GarveVel.DataLoad
 
             if (ofSelectFile.ShowDialog() == DialogResult.OK)
             {
-                // Stores the folder of the selected files so the next dialog opens there. The path
-                // is cut at the last backslash, so it assumes Windows paths.
+                // Stores the folder of the selected files so the next dialog opens there.
                 CommonUtils.setUserAppDataRegistryValue("OrderImportPath",
-                                                    ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+                                                    Path.GetDirectoryName(ofSelectFile.FileName));
                 sFiles = ofSelectFile.FileNames;
                 tbDir.Text = string.Join("; ", ofSelectFile.SafeFileNames);
                 btnLoadData.Enabled = true;

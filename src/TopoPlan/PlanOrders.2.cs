@@ -210,10 +210,10 @@ namespace GarveVel.TopoPlan
 
             //сформировать пункт меню для показа на карте
             DevExpress.Utils.Menu.DXMenuItem miShowOnMapOrder = new DevExpress.Utils.Menu.DXMenuItem("показать на карте");
-            // This item is built but never added to orderRowMenu.
             miShowOnMapOrder.BeginGroup = true;
             miShowOnMapOrder.Image = CommonUtils.GetImage(CommonUtils.ImageType.ShowOnMapSelect);
             miShowOnMapOrder.Click += (object sender, EventArgs e) => ShowOnMapOrder();
+            orderRowMenu.Items.Add(miShowOnMapOrder);
 
             // Navigator buttons take their state from the menu items through the Tag image types.
             CommonUtils.Set_GridEmbeddedNavigatorButtons_FromMenu(gridOrders, orderRowMenu);

@@ -1,33 +1,42 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using DRARARO_Utils;
+using GarveVel.GeoItem;
 using GarveVel.TopoPlan;
 using Xunit;
 
 namespace GarveVel.Tests
 {
+    /// <summary>Topo orders, their results, geopoints and surveys (J75–J91).</summary>
     public class TopoTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        #region helpers (also used by GeodesyTests)
 
         internal static object Field(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
             {
-                FieldInfo f = t.GetField(name, Any);
+                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
                 if (f != null) return f.GetValue(o);
             }
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
+        /// <summary>Calls a (private) handler of the form, as its button or menu item does.</summary>
         internal static object Call(object o, string name, params object[] args)
         {
-            try { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+            MethodInfo m = o.GetType().GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try { return m.Invoke(o, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
@@ -36,7 +45,7 @@ namespace GarveVel.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
-        /// <summary>Opens a form from the main window's menu, as the user does.</summary>
+        /// <summary>Opens a window from the main window's menu, as the user does.</summary>
         internal static T OpenFromMenu<T>(string menu, string item) where T : Form
         {
             MainForm main = App.Main;
@@ -48,19 +57,93 @@ namespace GarveVel.Tests
             return Application.OpenForms.OfType<T>().Last();
         }
 
-        static void ClickMenu(PlanOrders f, string menuField, string caption)
+        /// <summary>
+        /// Runs the steps in the dialog's own message loop, so that the dialogs they open are
+        /// answered too (the answering timer does not tick inside an answer).
+        /// </summary>
+        internal static void Later(Control w, Action steps)
         {
-            var menu = (DevExpress.XtraGrid.Menu.GridViewMenu)Field(f, menuField);
-            menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().First(i => i.Caption == caption).GenerateClickEvent();
+            w.BeginInvoke(steps);
         }
 
-        /// <summary>A topo order entered through "добавить" and the order dialog (OrderPropsGG).</summary>
-        static string AddOrder(PlanOrders f)
+        /// <summary>Answers the first dialog of type T with the steps (run in its own loop).</summary>
+        internal static void AnswerWith<T>(Action<T> steps) where T : Form
         {
-            string perm = App.Unique("ТПО");
+            bool taken = false;
             Ui.Answer(w =>
             {
-                if (!(w is OrderPropsGG)) return false;
+                if (taken || !(w is T)) return false;
+                taken = true;
+                Later(w, () => steps((T)w));
+                return true;
+            });
+        }
+
+        internal static void Click(DXPopupMenu menu, string caption)
+        {
+            DXMenuItem item = menu.Items.Cast<DXMenuItem>().FirstOrDefault(i => i.Caption == caption);
+            Assert.True(item != null, "menu item " + caption);
+            item.GenerateClickEvent();
+        }
+
+        internal static List<string> Captions(DXPopupMenu menu)
+        {
+            return menu.Items.Cast<DXMenuItem>().Where(i => i.Visible).Select(i => i.Caption).ToList();
+        }
+
+        internal static DataRow Row(string sql, params object[] values)
+        {
+            string[] names = values.Select((v, i) => "p" + i).ToArray();
+            DataTable dt = DBEngine.GetDataTable(CommandType.Text, sql, names, values);
+            return dt.Rows.Count == 0 ? null : dt.Rows[0];
+        }
+
+        internal static Form MapWindow()
+        {
+            return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MapWindow");
+        }
+
+        internal static void PressButton(Control w, string text)
+        {
+            Control b = All(w).First(c => (c is Button || c is SimpleButton) && c.Text == text);
+            if (b is Button) ((Button)b).PerformClick(); else ((SimpleButton)b).PerformClick();
+        }
+
+        internal static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x)) yield return y;
+            }
+        }
+
+        #endregion
+
+        #region steps of the topo orders window
+
+        static PlanOrders Open()
+        {
+            return OpenFromMenu<PlanOrders>("Топография", "Заказы ТПО");
+        }
+
+        static GridView View(PlanOrders f, string name)
+        {
+            return (GridView)Field(f, name);
+        }
+
+        static DXPopupMenu Menu(PlanOrders f, string menuFieldOrBuilder)
+        {
+            FieldInfo fi = typeof(PlanOrders).GetField(menuFieldOrBuilder, Any);
+            return fi != null ? (DXPopupMenu)fi.GetValue(f) : (DXPopupMenu)Call(f, menuFieldOrBuilder);
+        }
+
+        /// <summary>A topo order entered with "добавить" in the order dialog (OrderPropsGG).</summary>
+        static string AddOrder(PlanOrders f, string perm = null)
+        {
+            perm = perm ?? App.Unique("ТПО");
+            AnswerWith<OrderPropsGG>(w =>
+            {
                 Ctl<TextEdit>(w, "ORDER_PERM_NUM").Text = perm;
                 Ctl<ImageComboBoxEdit>(w, "ORDER_TYPE").SelectedIndex = 0;
                 Ctl<LookUpEdit>(w, "CLT_ID_EXECUTOR").EditValue = 130;
@@ -68,79 +151,458 @@ namespace GarveVel.Tests
                 Ctl<ImageComboBoxEdit>(w, "CLT_ID_WORK_KIND").SelectedIndex = 0;
                 Ctl<MemoEdit>(w, "ORDER_CUST").Text = "ООО Заказчик";
                 Ctl<SimpleButton>(w, "btnOK").PerformClick();
-                return true;
             });
-            ClickMenu(f, "orderRowMenu", "добавить");
+            Click(Menu(f, "orderRowMenu"), "добавить");
+            Ui.Pump();
             return perm;
         }
 
-        static void AddOrderResult(PlanOrders f, string name)
+        static int AddOrderResult(PlanOrders f, string name)
         {
-            Ui.Answer(w =>
+            AnswerWith<PlanOrderResultProps>(w =>
             {
-                if (!(w is PlanOrderResultProps)) return false;
                 Ctl<TextEdit>(w, "OR_NAME").Text = name;
+                Ctl<LookUpEdit>(w, "GB_NETWORK_ID").EditValue = 2;
                 Ctl<SimpleButton>(w, "btnOK").PerformClick();
-                return true;
             });
-            ClickMenu(f, "orResRowMenu", "добавить");
+            Click(Menu(f, "orResRowMenu"), "добавить");
+            Ui.Pump();
+            return (int)View(f, "viewOrderResults").GetFocusedRowCellValue("OR_ID");
         }
 
-        static void AddGeoPoint(PlanOrders f, string num, double x, double y)
+        /// <summary>A geopoint entered in the point card (frmGeoItemEditortp) with its coordinates.</summary>
+        static int AddGeoPoint(PlanOrders f, string num, double x, double y)
         {
-            bool busy = false;
             Ui.AnswerMessages(DialogResult.Yes);
-            Ui.Answer(w =>
+            AnswerWith<CoordsEditor>(w =>
             {
-                if (!(w is GarveVel.GeoItem.CoordsEditor)) return false;
                 Ctl<SpinEdit>(w, "spinX").Value = (decimal)x;
                 Ctl<SpinEdit>(w, "spinY").Value = (decimal)y;
                 w.DialogResult = DialogResult.OK;
-                return true;
             });
-            Ui.Answer(w =>
+            AnswerWith<frmGeoItemEditortp>(w =>
             {
-                if (!(w is GarveVel.GeoItem.frmGeoItemEditortp) || busy) return false;
-                busy = true;
                 Ctl<TextEdit>(w, "txtGNM_NUM").Text = num;
                 Ctl<TextEdit>(w, "txtGNM_NAME").Text = "Пункт " + num;
-                Ctl<GridLookUpEdit>(w, "NetWorkCombo").EditValue = 2;
-                Call(w, "EditCoords");
-                System.Diagnostics.Process.Start("import", "-window root /tmp/TD/p2.png").WaitForExit();
+                Click((DXPopupMenu)Call(w, "SetCoordRowMenu"), "добавить");
                 Ctl<SimpleButton>(w, "btnOK").PerformClick();
-                return true;
             });
-            var menu = (DevExpress.XtraGrid.Menu.GridViewMenu)Call(f, "GeoRowMenu");
-            menu.Items.Cast<DevExpress.Utils.Menu.DXMenuItem>().First(i => i.Caption == "добавить").GenerateClickEvent();
+            Click(Menu(f, "GeoRowMenu"), "добавить");
+            Ui.Pump();
+            return (int)View(f, "viewWorkGeo").GetFocusedRowCellValue("IDWorkGeo");
         }
 
+        static PlanOrders OpenWithOrderResult(out string perm, out int orId)
+        {
+            PlanOrders f = Open();
+            perm = AddOrder(f);
+            orId = AddOrderResult(f, perm + "-РВ");
+            return f;
+        }
+
+        #endregion
+
         [Fact]
-        public void Probe()
+        public void J75_TopoOrdersShowTheUsersActiveOrdersAndTheFocusedOrdersResults()
         {
             Ui.Run(() =>
             {
                 LayoutHelper.SavePreFilterLayout(typeof(PlanOrders) + "_preFilter1", "");
                 LayoutHelper.SavePreFilterLayout(typeof(PlanOrders) + "_preFilter2", "");
-                var f = OpenFromMenu<PlanOrders>("Топография", "Заказы ТПО");
-                string perm = AddOrder(f);
-                Ui.Pump();
-                var viewOrders = (GridView)Field(f, "viewOrders");
-                Console.WriteLine("focused " + viewOrders.GetFocusedRowCellValue("ORDER_PERM_NUM") + " rows " + viewOrders.RowCount);
-                AddOrderResult(f, perm + "-РВ");
-                Ui.Pump();
-                var viewOR = (GridView)Field(f, "viewOrderResults");
-                Console.WriteLine("or rows " + viewOR.RowCount + " " + viewOR.GetFocusedRowCellValue("OR_NAME"));
-                Console.WriteLine(((FilterControl)Field(f, "filterPre")).FilterString + " | " + ((FilterControl)Field(f, "filterPre2")).FilterString);
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                string noResult = AddOrder(f);
+
+                Assert.Equal("[USER_ID_EXEC] = " + CommonUtils.CurrentUserID, ((FilterControl)Field(f, "filterPre")).FilterString);
                 Ctl<SimpleButton>(f, "btnFilterApply").PerformClick();
                 Ui.Pump();
-                Console.WriteLine("after apply rows " + viewOrders.RowCount);
-                for (int i = 0; i < viewOrders.RowCount; i++) Console.WriteLine(viewOrders.GetRowCellValue(i, "ORDER_PERM_NUM"));
-                AddGeoPoint(f, perm + "-1", 5300, 9100);
+
+                GridView orders = View(f, "viewOrders");
+                var shown = Enumerable.Range(0, orders.RowCount).Select(i => orders.GetRowCellValue(i, "ORDER_PERM_NUM")).ToList();
+                Assert.Contains(perm, shown);
+                Assert.DoesNotContain(noResult, shown);
+                orders.FocusedRowHandle = shown.IndexOf(perm);
                 Ui.Pump();
-                var viewGeo = (GridView)Field(f, "viewWorkGeo");
-                Console.WriteLine("geo rows " + viewGeo.RowCount + " " + viewGeo.GetFocusedRowCellValue("GNM_NUM") + " " + viewGeo.GetFocusedRowCellValue("STATUS"));
-                System.Diagnostics.Process.Start("import", "-window root /tmp/TD/p1.png").WaitForExit();
-                Console.WriteLine(string.Join("\n", Ui.Messages));
+                Assert.Equal(orId, View(f, "viewOrderResults").GetFocusedRowCellValue("OR_ID"));
+                Assert.Empty(Ui.Messages);
+            });
+        }
+
+        [Fact]
+        public void J76_OrderDialogCreatesEditsAndDeletesATopoOrder()
+        {
+            Ui.Run(() =>
+            {
+                PlanOrders f = Open();
+                string perm = AddOrder(f);
+                DataRow order = Row("select * from Main.ORDERS where ORDER_PERM_NUM = @p0", perm);
+                Assert.Equal(130, Convert.ToInt32(order["CLT_ID_EXECUTOR"]));
+                Assert.NotNull(Row("select * from Main.ADDRESS where ORDER_ID = @p0", order["ORDER_ID"]));
+
+                AnswerWith<OrderPropsGG>(w =>
+                {
+                    Ctl<MemoEdit>(w, "ORDER_CUST").Text = "АО Новый заказчик";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                Click(Menu(f, "orderRowMenu"), "редактировать");
+                Ui.Pump();
+                Assert.Equal("АО Новый заказчик", Row("select ORDER_CUST from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orderRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Equal("H", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+            });
+        }
+
+        [Fact]
+        public void J76_OrderWithResultsIsNotDeleted()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orderRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Contains(Ui.Messages, m => m.StartsWith("Нельзя удалить запись."));
+                Assert.Equal("A", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+            });
+        }
+
+        [Theory]
+        [InlineData("", "Не введен номер уведомления")]
+        [InlineData("dup", "Уведомление с указанным номером существует.")]
+        public void J76_OrderDialogRefusesAMissingOrTakenPermitNumber(string perm, string error)
+        {
+            Ui.Run(() =>
+            {
+                PlanOrders f = Open();
+                string taken = AddOrder(f);
+                string shownError = null;
+                bool stayedOpen = false;
+                AnswerWith<OrderPropsGG>(w =>
+                {
+                    Ctl<TextEdit>(w, "ORDER_PERM_NUM").Text = perm == "dup" ? taken : perm;
+                    Ctl<ImageComboBoxEdit>(w, "ORDER_TYPE").SelectedIndex = 0;
+                    Ctl<LookUpEdit>(w, "CLT_ID_EXECUTOR").EditValue = 130;
+                    Ctl<ImageComboBoxEdit>(w, "CLT_ID_OBJ_PURP").SelectedIndex = 0;
+                    Ctl<ImageComboBoxEdit>(w, "CLT_ID_WORK_KIND").SelectedIndex = 0;
+                    Ctl<MemoEdit>(w, "ORDER_CUST").Text = "ООО Заказчик";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                    Ui.Pump();
+                    stayedOpen = w.Visible;
+                    shownError = ((ErrorProvider)Field(w, "errorProvider1")).GetError(Ctl<TextEdit>(w, "ORDER_PERM_NUM"));
+                    w.DialogResult = DialogResult.Cancel;
+                });
+                Click(Menu(f, "orderRowMenu"), "добавить");
+                Ui.Pump();
+                Assert.True(stayedOpen);
+                Assert.Equal(error, shownError);
+            });
+        }
+
+        [Fact]
+        public void J78_ResultIsAddedEditedAndDeletedWithItsPoints()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                Assert.Equal("A", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                Assert.Equal(CommonUtils.CurrentUserID, Convert.ToInt32(Row("select USER_ID_EXEC from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]));
+
+                AnswerWith<PlanOrderResultProps>(w =>
+                {
+                    Ctl<MemoEdit>(w, "OR_NOTE").Text = "проверено";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                Click(Menu(f, "orResRowMenu"), "редактировать");
+                Ui.Pump();
+                Assert.Equal("проверено", Row("select OR_NOTE from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+
+                int mark = AddGeoPoint(f, perm + "-1", 5300, 9100);
+                Ui.Messages.Clear();
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orResRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Contains(Ui.Messages, m => m.EndsWith("результат выполнения со всеми геопунктами?"));
+                Assert.Null(Row("select * from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId));
+                Assert.Null(Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0", orId));
+                Assert.Equal(0, View(f, "viewOrderResults").RowCount);
+            });
+        }
+
+        [Fact]
+        public void J79_InventoryClosesTheResultAndMovesItsSurveysOneStep()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int tp = AddSurvey(f, "0302-10");
+
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orResRowMenu"), "инвентаризировать");
+                Ui.Pump();
+                Assert.Equal("H", Row("select OR_STATUS from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+                Assert.Equal("A", Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+                // An issued result offers no more adding of points or surveys.
+                Assert.DoesNotContain("добавить", Captions(Menu(f, "GeoRowMenu")));
+                Assert.DoesNotContain("добавить", Captions(Menu(f, "gridPlanRowMenu")));
+            });
+        }
+
+        static int AddSurvey(PlanOrders f, string sheet)
+        {
+            int plId = Convert.ToInt32(Row("select PL_ID from geo.PLANSHET where PL_NUM = @p0 and STATUS = 'A'", sheet)[0]);
+            AnswerWith<PlanReestrEdit>(w =>
+            {
+                Ctl<GridLookUpEdit>(w, "PL_NUM").EditValue = plId;
+                Ctl<TextEdit>(w, "CREATOR").Text = "Исполнитель";
+                Ctl<TextEdit>(w, "TP_EXECUTOR").Text = "Иванов";
+                Ctl<ImageComboBoxEdit>(w, "CLT_TOPO_TYPE").SelectedIndex = 1;
+                Ctl<SimpleButton>(w, "btnOK").PerformClick();
+            });
+            Click(Menu(f, "gridPlanRowMenu"), "добавить");
+            Ui.Pump();
+            return (int)View(f, "viewPlan").GetFocusedRowCellValue("TP_ID");
+        }
+
+        [Fact]
+        public void J88_SurveyIsAddedEditedAndRetired()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int tp = AddSurvey(f, "0302-10");
+                DataRow row = Row("select * from Main.TOPO_PLAN where TP_ID = @p0", tp);
+                Assert.Equal("F", row["STATUS"]);
+                Assert.Equal("Иванов", row["TP_EXECUTOR"]);
+                Assert.NotNull(Row("select * from Main.ORDER_RESULT_TOPO where OR_ID = @p0 and TP_ID = @p1", orId, tp));
+                Assert.False(string.IsNullOrEmpty(row["TP_STORAGE_PATH"].ToString()));
+
+                AnswerWith<PlanReestrEdit>(w =>
+                {
+                    Ctl<TextEdit>(w, "TP_CHECKER").Text = "Петров";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                Click(Menu(f, "gridPlanRowMenu"), "редактировать");
+                Ui.Pump();
+                Assert.Equal("Петров", Row("select TP_CHECKER from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "gridPlanRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Equal("H", Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+            });
+        }
+
+        [Fact]
+        public void J84_GeopointIsCreatedInTheResultThenEditedAndRemoved()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                int mark = AddGeoPoint(f, perm + "-1", 5300, 9100);
+                DataRow m = Row("select * from Main.GBASE_MARK where ID = @p0", mark);
+                Assert.Equal("F", m["STATUS"]);
+                Assert.Equal(2, Convert.ToInt32(m["GB_NETWORK_ID"]));
+                Assert.Equal(9100.0, Convert.ToDouble(m["COORD_1"]));
+                Assert.Equal(5300.0, Convert.ToDouble(m["COORD_2"]));
+                DataRow st = Row("select s.*, p.PL_NUM from Main.GBASE_STATION s left join geo.PLANSHET p on p.PL_ID = s.PL_2000_ID where s.ID = @p0", m["GB_ST_ID"]);
+                Assert.Equal("0302-10", st["PL_NUM"]);
+                Assert.NotNull(Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0 and ID = @p1", orId, mark));
+
+                AnswerWith<frmGeoItemEditortp>(w =>
+                {
+                    Ctl<MemoEdit>(w, "meNote").Text = "осмотрен";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                Click(Menu(f, "GeoRowMenu"), "редактировать");
+                Ui.Pump();
+                Assert.Equal("осмотрен", Row("select GNM_NOTE from Main.GBASE_MARK where ID = @p0", mark)[0]);
+
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "GeoRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Null(Row("select * from Main.GBASE_MARK where ID = @p0", mark));
+            });
+        }
+
+        internal static ListView MapList(Form map)
+        {
+            return All(map).OfType<ListView>().Single();
+        }
+
+        internal static List<string> MapNames(Form map)
+        {
+            return MapList(map).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToList();
+        }
+
+        [Fact]
+        public void J77_OrderPointsAreShownOnTheMapAndAPickedPointOpensItsCard()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                Click(Menu(f, "orderRowMenu"), "показать на карте");
+                Assert.Contains("Отсутствуют ГеоПункты для просмотра на карте.", Ui.Messages);
+                Assert.Null(MapWindow());
+
+                int mark = AddGeoPoint(f, perm + "-1", 5300, 9100);
+                Click(Menu(f, "orderRowMenu"), "показать на карте");
+                Form map = MapWindow();
+                Assert.Equal(new[] { perm + "-1" }, MapNames(map));
+                Assert.Equal(true, Row("select SHOW_ON_MAP from Main.GBASE_MARK where ID = @p0", mark)[0]);
+
+                string card = null;
+                AnswerWith<frmGeoItemEditor>(w => { card = w.Text + "|" + Ctl<TextEdit>(w, "txtGNM_NUM").Text; w.Close(); });
+                MapList(map).Items[0].Selected = true;
+                PressButton(map, "Открыть");
+                Assert.Equal("Просмотр геопункта|" + perm + "-1", card);
+            });
+        }
+
+        [Fact]
+        public void J80_DrawnContourIsSavedAsTheResultsGeometry()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                AnswerWith<Form>(map =>
+                {
+                    if (map.GetType().Name != "MapWindow") return;
+                    All(map).OfType<TextBox>().Single().Text = "5000 9000\n5000 9200\n5400 9200\n5400 9000";
+                    PressButton(map, "Сохранить контур");
+                });
+                Click(Menu(f, "orResRowMenu"), "контур работы");
+                DataRow or = Row("select OR_GML, ST_AsText(OR_GEOMETRY) as WKT from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId);
+                Assert.Contains("MultiPolygon", or["OR_GML"].ToString());
+                Assert.Equal("MULTIPOLYGON(((5000 9000,5000 9200,5400 9200,5400 9000,5000 9000)))", or["WKT"]);
+            });
+        }
+
+        [Fact]
+        public void J80_ContourOfPolygonsAndLinesTogetherIsRefused()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                const string ns = "xmlns=\"http://www.opengis.net/gml\"";
+                Call(f, "SaveORInfo", orId,
+                    "<MultiPolygon " + ns + "><polygonMember><Polygon><exterior><LinearRing><coordinates>0,0 0,1 1,1 0,0</coordinates></LinearRing></exterior></Polygon></polygonMember></MultiPolygon>"
+                    + "<MultiCurve " + ns + "><curveMembers><Curve><segments><LineStringSegment><coordinates>0,0 5,5</coordinates></LineStringSegment></segments></Curve></curveMembers></MultiCurve>");
+                Assert.Contains("Невозможно сохранить объект, содержащий одновременно контуры и линии", Ui.Messages);
+                Assert.Equal(DBNull.Value, Row("select OR_GML from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+
+                Call(f, "SaveORInfo", orId,
+                    "<MultiCurve " + ns + "><curveMembers><Curve><segments><LineStringSegment><coordinates>0,0 5,5</coordinates></LineStringSegment></segments></Curve></curveMembers></MultiCurve>");
+                Assert.Equal("MULTILINESTRING((0 0,5 5))", Row("select ST_AsText(OR_GEOMETRY) from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+            });
+        }
+
+        [Fact]
+        public void J81_J86_ResultAndPointAreShownOnTheMap()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                AddGeoPoint(f, perm + "-2", 5310, 9110);
+                Click(Menu(f, "orResRowMenu"), "показать на карте");
+                Assert.Equal(new[] { perm + "-1", perm + "-2" }, MapNames(MapWindow()).OrderBy(n => n).ToArray());
+                MapWindow().Close();
+
+                Click(Menu(f, "GeoRowMenu"), "показать на карте");
+                Assert.Equal(new[] { View(f, "viewWorkGeo").GetFocusedRowCellValue("GNM_NUM") }, MapNames(MapWindow()).ToArray<object>());
+            });
+        }
+
+        static void AnswerFile(string path)
+        {
+            Ui.Answer(w =>
+            {
+                FieldInfo fi = w.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                var dlg = fi == null ? null : fi.GetValue(w) as FileDialog;
+                if (dlg == null) return false;
+                ((ComboBox)dlg.GetType().BaseType.GetField("fileNameComboBox", Any).GetValue(dlg)).Text = path;
+                ((Button)dlg.GetType().BaseType.GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void J82_ResultFilesAreKeptInTheGeodesyFileTables()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "krok-" + orId + ".txt");
+                System.IO.File.WriteAllText(file, "кроки");
+                AnswerWith<OrderResultFiles>(w =>
+                {
+                    var groups = (GridView)Field(w, "viewFileGroups");
+                    groups.AddNewRow();
+                    groups.SetFocusedRowCellValue("CLT_ID", 1401);
+                    groups.UpdateCurrentRow();
+                    AnswerFile(file);
+                    Ctl<SimpleButton>(w, "btnLoadFile").PerformClick();
+                    w.Close();
+                });
+                Click(Menu(f, "orResRowMenu"), "файлы");
+                DataRow fg = Row("select * from Main.ORDER_RESULT_GEOD_FILE_GROUP where OR_ID = @p0", orId);
+                Assert.Equal(1401, Convert.ToInt32(fg["CLT_ID"]));
+                Assert.Equal("krok-" + orId + ".txt", Row("select ORF_NAME from Main.ORDER_RESULT_GEOD_FILE where FG_ID = @p0", fg["FG_ID"])[0]);
+            });
+        }
+
+        [Fact]
+        public void J85_ExistingPointsAreLinkedFromTheListAndTheMapAndUnlinked()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                int a = AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int b = AddGeoPoint(f, perm + "-2", 5310, 9110);
+                AddOrderResult(f, perm + "-РВ2");
+                int or2 = (int)View(f, "viewOrderResults").GetFocusedRowCellValue("OR_ID");
+
+                AnswerWith<GeoItemSelect>(w =>
+                {
+                    var v = (GridView)Field(w, "viewGeoItems");
+                    int h = Enumerable.Range(0, v.RowCount).First(i => Convert.ToInt32(v.GetRowCellValue(i, "ID")) == a);
+                    v.ClearSelection();
+                    v.SelectRow(h);
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из списка");
+                AnswerWith<Form>(map =>
+                {
+                    if (map.GetType().Name != "MapWindow") return;
+                    MapList(map).Items.Cast<ListViewItem>().First(i => i.Text == b.ToString()).Checked = true;
+                    PressButton(map, "Выбрать");
+                });
+                Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из карты");
+                Ui.Pump();
+                Func<int[]> linked = () => DBEngine.GetDataTable(CommandType.Text, "select ID from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0 order by ID",
+                    new[] { "p0" }, new object[] { or2 }).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+                Assert.Equal(new[] { a, b }, linked());
+                Assert.Equal(2, View(f, "viewWorkGeo").RowCount);
+
+                Click(Menu(f, "GeoRowMenu"), "удалить из результата выполнения");
+                Assert.Single(linked());
             });
         }
     }

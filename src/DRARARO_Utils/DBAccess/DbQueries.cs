@@ -136,13 +136,16 @@ namespace DRARARO_Utils.DBAccess
                 "OR_ID", OR_ID, "BH_ID", BH_ID);
         }
 
-        /// <summary>The borehole with this name (its main link preferred), 0 if there is none.</summary>
+        /// <summary>
+        /// The main link (OSB_ID of ORDER_RESULT_BOREHOLL) of the borehole with this name, 0 if there is
+        /// none; the borehole's file groups (BorehollFiles) hang on it.
+        /// </summary>
         public static int GetMainOrbByBorehollName(string BH_NAME)
         {
-            return DbSql.ScalarInt(@"SELECT TOP 1 b.BH_ID FROM Main.BOREHOLL b
-                LEFT OUTER JOIN Main.ORDER_RESULT_BOREHOLL orb ON orb.BH_ID = b.BH_ID AND orb.OSB_IS_MAIN = 1
+            return DbSql.ScalarInt(@"SELECT TOP 1 orb.OSB_ID FROM Main.BOREHOLL b
+                INNER JOIN Main.ORDER_RESULT_BOREHOLL orb ON orb.BH_ID = b.BH_ID AND orb.OSB_IS_MAIN = 1
                 WHERE LTRIM(RTRIM(b.BH_NAME)) = LTRIM(RTRIM(@BH_NAME))
-                ORDER BY CASE WHEN orb.OSB_ID IS NULL THEN 1 ELSE 0 END, b.BH_ID DESC", 0, "BH_NAME", BH_NAME ?? "");
+                ORDER BY b.BH_ID DESC", 0, "BH_NAME", BH_NAME ?? "");
         }
 
         /// <summary>Highest numeric inventory number of the order results (0 if none).</summary>

@@ -184,23 +184,45 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
 
-        /// <summary>The index of the item whose Value is EditValue (-1 when none).</summary>
+        /// <summary>
+        /// The index of the chosen item, or of the first item whose Value is EditValue (-1 when none).
+        /// Items may share a value: the chosen one is kept.
+        /// </summary>
         [Browsable(false)]
         public int SelectedIndex
         {
-            get { return Properties.Items.IndexOfValue(EditValue); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
+            get
+            {
+                return selIndex >= 0 && selIndex < Properties.Items.Count && Equals(Properties.Items[selIndex].Value, EditValue)
+                    ? selIndex : Properties.Items.IndexOfValue(EditValue);
+            }
+            set { Select(value, false); }
         }
 
-        int lastIndex = -1;
+        int lastIndex = -1, selIndex = -1;
+
+        /// <summary>Chooses an item; SelectedIndexChanged follows a new index even when the value stays.</summary>
+        void Select(int i, bool byUser)
+        {
+            selIndex = i;
+            object v = i >= 0 && i < Properties.Items.Count ? Properties.Items[i].Value : null;
+            if (byUser) SetEditValueCore(v, true); else EditValue = v;
+            RaiseIfIndexChanged();
+            UpdateDisplay();
+        }
+
+        void RaiseIfIndexChanged()
+        {
+            int i = SelectedIndex;
+            if (i != lastIndex) { lastIndex = i; Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty); }
+        }
 
         internal override void OnEditValueLoaded() { lastIndex = SelectedIndex; }
 
         protected override void OnEditValueChanged(EventArgs e)
         {
             base.OnEditValueChanged(e);
-            int i = SelectedIndex;
-            if (i != lastIndex) { lastIndex = i; Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty); }
+            RaiseIfIndexChanged();
         }
 
         protected override void OnPropertiesChanged()
@@ -244,8 +266,7 @@ namespace DevExpress.XtraEditors
             if (lockRadios) return;
             var rb = (RadioButton)sender;
             if (!rb.Checked) return;
-            int i = (int)rb.Tag;
-            SetEditValueCore(Properties.Items[i].Value, true);
+            Select((int)rb.Tag, true);
         }
 
         protected internal override void UpdateDisplay()

@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors
         protected override void ApplyAppearance()
         {
             AppearanceObject a = Properties.Appearance;
-            if (a.Options.UseBackColor && !a.BackColor.IsEmpty) textBox.BackColor = a.BackColor;
+            if (a.Options.UseBackColor && !a.BackColor.IsEmpty && a.BackColor.A == 255) textBox.BackColor = a.BackColor;
             else if (!AllowTyping && !Properties.ReadOnly && Enabled) textBox.BackColor = SystemColors.Window;
             else textBox.ResetBackColor();
             if (a.Options.UseForeColor && !a.ForeColor.IsEmpty) textBox.ForeColor = a.ForeColor;

@@ -25,7 +25,7 @@ namespace DevExpress.XtraGrid.FilterEditor
     /// <summary>A column the filter builder offers: field name, caption, type and value editor.</summary>
     public class GridFilterColumn
     {
-        public GridFilterColumn(GridColumn column)
+        internal GridFilterColumn(GridColumn column)
         {
             Column = column;
             FieldName = column.FieldName;
@@ -34,11 +34,11 @@ namespace DevExpress.XtraGrid.FilterEditor
             ColumnType = column.View != null ? column.View.GetColumnType(column) : typeof(object);
         }
 
-        public GridColumn Column { get; private set; }
-        public string FieldName { get; private set; }
-        public string ColumnCaption { get; set; }
-        public Type ColumnType { get; private set; }
-        public RepositoryItem ColumnEditor { get; set; }
+        internal GridColumn Column { get; private set; }
+        internal string FieldName { get; private set; }
+        internal string ColumnCaption { get; private set; }
+        internal Type ColumnType { get; private set; }
+        internal RepositoryItem ColumnEditor { get; private set; }
 
         public override string ToString() { return ColumnCaption; }
     }
@@ -50,16 +50,14 @@ namespace DevExpress.XtraGrid.FilterEditor
 
         public ViewFilterColumnCollection(ColumnView view)
         {
-            View = view;
             if (view == null) return;
             foreach (GridColumn c in view.Columns)
                 if (c.OptionsFilter.AllowFilter && !string.IsNullOrEmpty(c.FieldName))
                     list.Add(new GridFilterColumn(c));
         }
 
-        public ColumnView View { get; private set; }
-        public int Count { get { return list.Count; } }
-        public GridFilterColumn this[int index] { get { return list[index]; } }
+        internal int Count { get { return list.Count; } }
+        internal GridFilterColumn this[int index] { get { return list[index]; } }
 
         /// <summary>The column with this field name, or null.</summary>
         public GridFilterColumn this[string fieldName]
@@ -71,9 +69,7 @@ namespace DevExpress.XtraGrid.FilterEditor
             }
         }
 
-        public void Add(GridFilterColumn column) { if (column != null && !list.Contains(column)) list.Add(column); }
         public void Remove(GridFilterColumn column) { if (column != null) list.Remove(column); }
-        public void Clear() { list.Clear(); }
 
         public IEnumerator<GridFilterColumn> GetEnumerator() { return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -149,9 +145,6 @@ namespace DevExpress.XtraEditors
 
         protected override Size DefaultSize { get { return new Size(460, 120); } }
 
-        /// <summary>The columns the conditions can use.</summary>
-        public ViewFilterColumnCollection FilterColumns { get { return filterColumns; } }
-
         public void SetFilterColumnsCollection(ViewFilterColumnCollection columns) { SetFilterColumnsCollection(columns, null); }
 
         public void SetFilterColumnsCollection(ViewFilterColumnCollection columns, IDXMenuManager manager)
@@ -161,10 +154,10 @@ namespace DevExpress.XtraEditors
             RebuildUI();
         }
 
-        public IDXMenuManager MenuManager { get; set; }
+        internal IDXMenuManager MenuManager { get; set; }
 
         /// <summary>Raised when the user changes the filter.</summary>
-        public event EventHandler FilterChanged;
+        internal event EventHandler FilterChanged;
 
         /// <summary>The filter in the criteria language ("" when there is none).</summary>
         public string FilterString
@@ -216,9 +209,6 @@ namespace DevExpress.XtraEditors
                 RebuildUI();
             }
         }
-
-        /// <summary>The conditions are applied as edited; nothing to do (kept for callers).</summary>
-        public void ApplyFilter() { }
 
         void LoadRaw(string text, bool invalid)
         {
@@ -363,21 +353,32 @@ namespace DevExpress.XtraEditors
 
         Control CreateRow(Condition cond, int y)
         {
-            var row = new Panel { Location = new Point(2, y), Size = new Size(Math.Max(440, body.ClientSize.Width - 6), 24), Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
-            var colCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(0, 1), Width = 160 };
+            var row = new Panel { Location = new Point(2, y), Height = 24 };
+            var colCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(0, 1) };
             if (filterColumns != null) foreach (GridFilterColumn fc in filterColumns) colCombo.Items.Add(fc);
             GridFilterColumn current = ColumnOf(cond.Field);
             if (current != null) colCombo.SelectedItem = current;
             else if (!string.IsNullOrEmpty(cond.Field)) { colCombo.Items.Insert(0, cond.Field); colCombo.SelectedIndex = 0; }
-            var opCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(164, 1), Width = 130 };
+            var opCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             opCombo.Items.AddRange(OpNames);
             opCombo.SelectedIndex = (int)cond.Op;
             Control valueEditor = CreateValueEditor(cond, current);
-            valueEditor.Location = new Point(298, 1);
-            valueEditor.Width = Math.Max(80, row.Width - 298 - 28);
-            valueEditor.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
             valueEditor.Visible = cond.Op != Op.IsNull && cond.Op != Op.IsNotNull;
-            var remove = new Button { Text = "×", Size = new Size(22, 22), Location = new Point(row.Width - 24, 1), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            var remove = new Button { Text = "×", Size = new Size(22, 22) };
+            Action layout = () =>
+            {
+                int w = Math.Max(240, body.ClientSize.Width - 6);
+                row.Width = w;
+                int avail = w - 26;
+                colCombo.SetBounds(0, 1, avail * 36 / 100, 21);
+                opCombo.SetBounds(colCombo.Right + 3, 1, avail * 26 / 100, 21);
+                valueEditor.SetBounds(opCombo.Right + 3, 1, Math.Max(40, avail - opCombo.Right - 3), 21);
+                remove.Location = new Point(w - 24, 1);
+            };
+            layout();
+            EventHandler relayout = (s, e) => layout();
+            body.Resize += relayout;
+            row.Disposed += (s, e) => body.Resize -= relayout;
             colCombo.SelectedIndexChanged += (s, e) =>
             {
                 if (rebuilding > 0) return;

@@ -16,9 +16,8 @@ namespace DevExpress.XtraGrid.Columns
 {
     public class ColumnOptions
     {
-        bool allowEdit = true, readOnly, allowFocus = true, allowSize = true, fixedWidth, showInCustomizationForm = true,
-            allowMove = true, showCaption = true;
-        DefaultBoolean allowSort = DefaultBoolean.Default, allowGroup = DefaultBoolean.Default;
+        bool allowEdit = true, readOnly, allowFocus = true, allowSize = true, fixedWidth, showInCustomizationForm = true;
+        DefaultBoolean allowSort = DefaultBoolean.Default;
         internal event EventHandler Changed;
         void Set<T>(ref T f, T v) { if (Equals(f, v)) return; f = v; Changed?.Invoke(this, EventArgs.Empty); }
 
@@ -30,11 +29,8 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get { return allowFocus; } set { Set(ref allowFocus, value); } }
         public bool AllowSize { get { return allowSize; } set { Set(ref allowSize, value); } }
         public DefaultBoolean AllowSort { get { return allowSort; } set { Set(ref allowSort, value); } }
-        public DefaultBoolean AllowGroup { get { return allowGroup; } set { Set(ref allowGroup, value); } }
         public bool FixedWidth { get { return fixedWidth; } set { Set(ref fixedWidth, value); } }
         public bool ShowInCustomizationForm { get { return showInCustomizationForm; } set { Set(ref showInCustomizationForm, value); } }
-        public bool AllowMove { get { return allowMove; } set { Set(ref allowMove, value); } }
-        public bool ShowCaption { get { return showCaption; } set { Set(ref showCaption, value); } }
     }
 
     public class OptionsColumnFilter
@@ -74,8 +70,7 @@ namespace DevExpress.XtraGrid.Columns
 
         void Changed(bool data) { if (view != null) view.OnColumnChanged(this, data); }
 
-        [Browsable(false)]
-        public ColumnView View { get { return view; } }
+        internal ColumnView View { get { return view; } }
 
         public string FieldName
         {
@@ -103,8 +98,6 @@ namespace DevExpress.XtraGrid.Columns
             get { return toolTip; }
             set { toolTip = value ?? ""; Changed(false); }
         }
-
-        public object Tag { get; set; }
 
         public int Width
         {
@@ -222,8 +215,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public void Group() { GroupIndex = 0; }
 
-        public void UnGroup() { GroupIndex = -1; }
-
         public ColumnSortOrder SortOrder
         {
             get { return sortOrder; }
@@ -235,6 +226,7 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
+        /// <summary>The column's position among the sort keys (-1 when the column does not sort).</summary>
         public int SortIndex
         {
             get { return sortOrder == ColumnSortOrder.None ? -1 : sortIndex; }
@@ -248,13 +240,8 @@ namespace DevExpress.XtraGrid.Columns
         [Browsable(false)]
         public bool ReadOnly { get { return OptionsColumn.ReadOnly; } }
 
-        /// <summary>The position of the column in the view's Columns collection.</summary>
-        [Browsable(false)]
-        public int AbsoluteIndex { get { return view != null ? view.Columns.IndexOf(this) : -1; } }
-
         /// <summary>The type of the column's values (the data field's type, or the unbound type).</summary>
-        [Browsable(false)]
-        public Type ColumnType { get { return view != null ? view.GetColumnType(this) : typeof(object); } }
+        internal Type ColumnType { get { return view != null ? view.GetColumnType(this) : typeof(object); } }
 
         public override string ToString() { return HeaderText; }
 
@@ -266,7 +253,7 @@ namespace DevExpress.XtraGrid.Columns
     }
 
     /// <summary>The columns of a view. The string indexer finds a column by FieldName.</summary>
-    public class GridColumnCollection : IEnumerable<GridColumn>, IList
+    public class GridColumnCollection : IEnumerable<GridColumn>
     {
         readonly List<GridColumn> list = new List<GridColumn>();
         readonly ColumnView view;
@@ -287,11 +274,6 @@ namespace DevExpress.XtraGrid.Columns
                 ?? list.FirstOrDefault(c => string.Equals(c.FieldName, fieldName, StringComparison.OrdinalIgnoreCase));
         }
 
-        public GridColumn ColumnByName(string columnName)
-        {
-            return list.FirstOrDefault(c => c.Name == columnName);
-        }
-
         public void Add(GridColumn column) { Insert(list.Count, column); }
 
         public void AddRange(GridColumn[] columns)
@@ -302,7 +284,7 @@ namespace DevExpress.XtraGrid.Columns
             finally { view.EndColumnsChange(); }
         }
 
-        public void Insert(int index, GridColumn column)
+        internal void Insert(int index, GridColumn column)
         {
             if (column == null || list.Contains(column)) return;
             if (column.view != null && column.view != view) column.view.Columns.Remove(column);
@@ -319,25 +301,12 @@ namespace DevExpress.XtraGrid.Columns
             return c;
         }
 
-        /// <summary>Creates a shown column bound to fieldName and adds it.</summary>
-        public GridColumn AddVisible(string fieldName) { return AddVisible(fieldName, null); }
-
-        public GridColumn AddVisible(string fieldName, string caption)
-        {
-            GridColumn c = AddField(fieldName);
-            if (caption != null) c.Caption = caption;
-            c.Visible = true;
-            return c;
-        }
-
-        public void Remove(GridColumn column)
+        internal void Remove(GridColumn column)
         {
             if (column == null || !list.Remove(column)) return;
             column.view = null;
             view.OnColumnRemoved(column);
         }
-
-        public void RemoveAt(int index) { Remove(list[index]); }
 
         public void Clear()
         {
@@ -346,44 +315,23 @@ namespace DevExpress.XtraGrid.Columns
             finally { view.EndColumnsChange(); }
         }
 
-        public int IndexOf(GridColumn column) { return list.IndexOf(column); }
-
-        public bool Contains(GridColumn column) { return list.Contains(column); }
+        internal int IndexOf(GridColumn column) { return list.IndexOf(column); }
 
         public IEnumerator<GridColumn> GetEnumerator() { return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-
-        // IList (non-generic) so that the collection can be bound and iterated like the DevExpress one.
-        object IList.this[int index] { get { return list[index]; } set { throw new NotSupportedException(); } }
-        bool IList.IsReadOnly { get { return false; } }
-        bool IList.IsFixedSize { get { return false; } }
-        int IList.Add(object value) { Add((GridColumn)value); return list.Count - 1; }
-        bool IList.Contains(object value) { return list.Contains(value as GridColumn); }
-        int IList.IndexOf(object value) { return list.IndexOf(value as GridColumn); }
-        void IList.Insert(int index, object value) { Insert(index, (GridColumn)value); }
-        void IList.Remove(object value) { Remove(value as GridColumn); }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)list).CopyTo(array, index); }
-        object ICollection.SyncRoot { get { return this; } }
-        bool ICollection.IsSynchronized { get { return false; } }
     }
 
     /// <summary>The shown columns of a view, in VisibleIndex order.</summary>
-    public class GridColumnReadOnlyCollection : IEnumerable<GridColumn>, ICollection
+    public class GridColumnReadOnlyCollection : IEnumerable<GridColumn>
     {
         readonly Func<IList<GridColumn>> source;
         internal GridColumnReadOnlyCollection(Func<IList<GridColumn>> source) { this.source = source; }
 
         public int Count { get { return source().Count; } }
         public GridColumn this[int index] { get { return source()[index]; } }
-        public GridColumn this[string fieldName] { get { return source().FirstOrDefault(c => c.FieldName == fieldName); } }
-        public int IndexOf(GridColumn column) { return source().IndexOf(column); }
-        public bool Contains(GridColumn column) { return source().Contains(column); }
 
         public IEnumerator<GridColumn> GetEnumerator() { return source().ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)source().ToArray()).CopyTo(array, index); }
-        object ICollection.SyncRoot { get { return this; } }
-        bool ICollection.IsSynchronized { get { return false; } }
     }
 
     /// <summary>One sort key of a view: a column and its direction.</summary>
@@ -409,17 +357,6 @@ namespace DevExpress.XtraGrid.Columns
             return view.Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.RawSortIndex);
         }
 
-        public int Count { get { return Sorted().Count(); } }
-
-        public GridColumnSortInfo this[int index]
-        {
-            get { GridColumn c = Sorted().ElementAt(index); return new GridColumnSortInfo(c, c.SortOrder); }
-        }
-
-        public void Add(GridColumnSortInfo info) { AddRange(new[] { info }); }
-
-        public void Add(GridColumn column, ColumnSortOrder order) { Add(new GridColumnSortInfo(column, order)); }
-
         public void AddRange(GridColumnSortInfo[] infos)
         {
             if (infos == null) return;
@@ -431,12 +368,6 @@ namespace DevExpress.XtraGrid.Columns
                 i.Column.RawSortIndex = next++;
                 i.Column.SetSortOrderSilently(i.SortOrder);
             }
-            view.OnColumnSortChanged();
-        }
-
-        public void Clear()
-        {
-            foreach (GridColumn c in view.Columns) { c.SetSortOrderSilently(ColumnSortOrder.None); c.RawSortIndex = -1; }
             view.OnColumnSortChanged();
         }
 

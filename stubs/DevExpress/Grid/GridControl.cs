@@ -123,26 +123,8 @@ namespace DevExpress.XtraGrid
         [Browsable(false)]
         public BaseView DefaultView { get { return mainView; } }
 
-        [Browsable(false)]
-        public BaseView FocusedView { get { return mainView; } set { } }
-
         /// <summary>The views that belong to the grid.</summary>
         public ViewRepositoryCollection ViewCollection { get { return viewCollection; } }
-
-        /// <summary>Creates a view by type name ("GridView", "BandedGridView" ...) and adds it to ViewCollection.</summary>
-        public BaseView CreateView(string name)
-        {
-            BaseView v;
-            switch (name)
-            {
-                case "BandedGridView": v = new Views.BandedGrid.BandedGridView(); break;
-                case "AdvBandedGridView": v = new Views.BandedGrid.AdvBandedGridView(); break;
-                case "LayoutView": v = new Views.Layout.LayoutView(); break;
-                default: v = new GridView(); break;
-            }
-            v.GridControl = this;
-            return v;
-        }
 
         internal void OnViewGridChanged(BaseView view, bool added)
         {
@@ -277,8 +259,7 @@ namespace DevExpress.XtraGrid
             if (updateCount > 0 && --updateCount == 0 && mainView != null) mainView.OnEndUpdate();
         }
 
-        [Browsable(false)]
-        public bool IsLockUpdate { get { return updateCount > 0; } }
+        internal bool IsLockUpdate { get { return updateCount > 0; } }
 
         public void BeginInit() { initCount++; }
 
@@ -292,8 +273,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        [Browsable(false)]
-        public bool IsInitializing { get { return initCount > 0; } }
+        internal bool IsInitializing { get { return initCount > 0; } }
 
         /// <summary>The panel the main view builds its display in.</summary>
         internal Panel ViewHost { get { return viewHost; } }
@@ -323,16 +303,13 @@ namespace DevExpress.XtraGrid
     }
 
     /// <summary>The views of a grid control.</summary>
-    public class ViewRepositoryCollection : IEnumerable<BaseView>, ICollection
+    public class ViewRepositoryCollection : IEnumerable<BaseView>
     {
         readonly List<BaseView> list = new List<BaseView>();
         readonly GridControl grid;
         internal ViewRepositoryCollection(GridControl grid) { this.grid = grid; }
 
-        public int Count { get { return list.Count; } }
-        public BaseView this[int index] { get { return list[index]; } }
-
-        public void Add(BaseView view)
+        internal void Add(BaseView view)
         {
             if (view == null || list.Contains(view)) return;
             list.Add(view);
@@ -345,40 +322,30 @@ namespace DevExpress.XtraGrid
             foreach (BaseView v in views) Add(v);
         }
 
-        public void Remove(BaseView view) { list.Remove(view); }
-        public bool Contains(BaseView view) { return list.Contains(view); }
-        public int IndexOf(BaseView view) { return list.IndexOf(view); }
+        internal void Remove(BaseView view) { list.Remove(view); }
+        internal bool Contains(BaseView view) { return list.Contains(view); }
 
         public IEnumerator<BaseView> GetEnumerator() { return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)list).CopyTo(array, index); }
-        object ICollection.SyncRoot { get { return this; } }
-        bool ICollection.IsSynchronized { get { return false; } }
     }
 
     /// <summary>A master-detail level of a grid (kept; the stand-in shows no detail views).</summary>
     public class GridLevelNode
     {
-        public GridLevelNode() { Nodes = new GridLevelNodeCollection(); }
         public string RelationName { get; set; } = "";
-        public BaseView LevelTemplate { get; set; }
-        public GridLevelNodeCollection Nodes { get; private set; }
     }
 
     public class GridLevelNodeCollection : IEnumerable<GridLevelNode>
     {
         readonly List<GridLevelNode> list = new List<GridLevelNode>();
-        public int Count { get { return list.Count; } }
-        public GridLevelNode this[int index] { get { return list[index]; } }
-        public GridLevelNode Add(GridLevelNode node) { list.Add(node); return node; }
         public void AddRange(GridLevelNode[] nodes) { if (nodes != null) list.AddRange(nodes); }
-        public void Remove(GridLevelNode node) { list.Remove(node); }
-        public void Clear() { list.Clear(); }
         public IEnumerator<GridLevelNode> GetEnumerator() { return list.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    public class GridLevelTree : GridLevelNode
+    /// <summary>The grid's level tree; its Nodes are the detail levels.</summary>
+    public class GridLevelTree
     {
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
     }
 }

@@ -25,20 +25,11 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         string findFilterColumns = "*";
         FindMode findMode = FindMode.Default;
-        bool alwaysVisible, showCloseButton = true, showFindButton = true, showClearButton = true;
-        int findDelay = 1000;
-        string findNullPrompt = "Введите текст для поиска...";
 
         /// <summary>"*" (all visible columns) or field names separated by ';'.</summary>
         public string FindFilterColumns { get { return findFilterColumns; } set { Set(ref findFilterColumns, value ?? "*"); } }
         /// <summary>FindClick: the filter applies on the Find button / Enter; otherwise while typing.</summary>
         public FindMode FindMode { get { return findMode; } set { Set(ref findMode, value); } }
-        public bool AlwaysVisible { get { return alwaysVisible; } set { Set(ref alwaysVisible, value); } }
-        public bool ShowCloseButton { get { return showCloseButton; } set { Set(ref showCloseButton, value); } }
-        public bool ShowFindButton { get { return showFindButton; } set { Set(ref showFindButton, value); } }
-        public bool ShowClearButton { get { return showClearButton; } set { Set(ref showClearButton, value); } }
-        public int FindDelay { get { return findDelay; } set { Set(ref findDelay, value); } }
-        public string FindNullPrompt { get { return findNullPrompt; } set { Set(ref findNullPrompt, value ?? ""); } }
     }
 }
 
@@ -49,8 +40,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsView : ViewBaseOptions
     {
         bool showGroupPanel = true, columnAutoWidth = true, rowAutoHeight, showAutoFilterRow, showColumnHeaders = true,
-            showIndicator = true, showViewCaption, enableAppearanceEvenRow, enableAppearanceOddRow, showDetailButtons = true,
-            showFooter;
+            showIndicator = true, showViewCaption, enableAppearanceEvenRow, enableAppearanceOddRow, showDetailButtons = true;
 
         public bool ShowGroupPanel { get { return showGroupPanel; } set { Set(ref showGroupPanel, value); } }
         /// <summary>True: columns share the grid's width (no horizontal scrolling); false: columns keep their Width.</summary>
@@ -66,7 +56,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceEvenRow { get { return enableAppearanceEvenRow; } set { Set(ref enableAppearanceEvenRow, value); } }
         public bool EnableAppearanceOddRow { get { return enableAppearanceOddRow; } set { Set(ref enableAppearanceOddRow, value); } }
         public bool ShowDetailButtons { get { return showDetailButtons; } set { Set(ref showDetailButtons, value); } }
-        public bool ShowFooter { get { return showFooter; } set { Set(ref showFooter, value); } }
     }
 
     public class GridOptionsBehavior : ViewBaseOptions
@@ -85,18 +74,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Click / MouseDownFocused: when a click opens the cell editor.</summary>
         public EditorShowMode EditorShowMode { get { return editorShowMode; } set { Set(ref editorShowMode, value); } }
         /// <summary>A view without columns creates one per field when it gets data.</summary>
-        public bool AutoPopulateColumns { get { return autoPopulateColumns; } set { Set(ref autoPopulateColumns, value); } }
+        internal bool AutoPopulateColumns { get { return autoPopulateColumns; } }
     }
 
     public class GridOptionsCustomization : ViewBaseOptions
     {
-        bool allowSort = true, allowFilter = true, allowGroup = true, allowColumnMoving = true, allowColumnResizing = true;
+        bool allowSort = true, allowFilter = true, allowGroup = true;
         /// <summary>False: clicking a header does not sort.</summary>
         public bool AllowSort { get { return allowSort; } set { Set(ref allowSort, value); } }
         public bool AllowFilter { get { return allowFilter; } set { Set(ref allowFilter, value); } }
         public bool AllowGroup { get { return allowGroup; } set { Set(ref allowGroup, value); } }
-        public bool AllowColumnMoving { get { return allowColumnMoving; } set { Set(ref allowColumnMoving, value); } }
-        public bool AllowColumnResizing { get { return allowColumnResizing; } set { Set(ref allowColumnResizing, value); } }
     }
 
     /// <summary>Master-detail options; the stand-in shows no detail views, so they are only kept.</summary>
@@ -110,27 +97,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsSelection : ViewBaseOptions
     {
-        bool enableAppearanceFocusedCell = true, enableAppearanceFocusedRow = true, multiSelect;
+        bool enableAppearanceFocusedCell = true, multiSelect;
         public bool EnableAppearanceFocusedCell { get { return enableAppearanceFocusedCell; } set { Set(ref enableAppearanceFocusedCell, value); } }
-        public bool EnableAppearanceFocusedRow { get { return enableAppearanceFocusedRow; } set { Set(ref enableAppearanceFocusedRow, value); } }
         /// <summary>True: several rows can be selected (Ctrl/Shift+click, SelectRow).</summary>
         public bool MultiSelect { get { return multiSelect; } set { Set(ref multiSelect, value); } }
     }
 
     public class GridOptionsNavigation : ViewBaseOptions
     {
-        bool enterMoveNextColumn, autoMoveRowFocus = true;
+        bool enterMoveNextColumn;
         /// <summary>Enter moves the focus to the next column.</summary>
         public bool EnterMoveNextColumn { get { return enterMoveNextColumn; } set { Set(ref enterMoveNextColumn, value); } }
-        public bool AutoMoveRowFocus { get { return autoMoveRowFocus; } set { Set(ref autoMoveRowFocus, value); } }
     }
 
     /// <summary>Options of the grid's built-in menus (the stand-in builds no built-in menus; kept).</summary>
     public class GridOptionsMenu : ViewBaseOptions
     {
-        bool showGroupSummaryEditorItem, enableColumnMenu = true;
+        bool showGroupSummaryEditorItem;
         public bool ShowGroupSummaryEditorItem { get { return showGroupSummaryEditorItem; } set { Set(ref showGroupSummaryEditorItem, value); } }
-        public bool EnableColumnMenu { get { return enableColumnMenu; } set { Set(ref enableColumnMenu, value); } }
     }
 
     /// <summary>The appearances of a grid view's elements.</summary>
@@ -140,7 +124,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridViewAppearances()
         {
-            foreach (AppearanceObject a in new[] { HeaderPanel, Row, ViewCaption, EvenRow, OddRow, FocusedRow, SelectedRow, FocusedCell })
+            foreach (AppearanceObject a in new[] { HeaderPanel, Row, ViewCaption, EvenRow, OddRow })
                 a.Changed += (s, e) => Changed?.Invoke(this, EventArgs.Empty);
         }
 
@@ -149,17 +133,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
         public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
     }
 
     /// <summary>The appearances used when the view is printed.</summary>
     public class GridViewPrintAppearances
     {
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject Row { get; } = new AppearanceObject();
-        public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
     }
 }

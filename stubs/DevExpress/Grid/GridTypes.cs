@@ -47,7 +47,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        internal FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
         {
             PrevFocusedColumn = prevFocusedColumn;
             FocusedColumn = focusedColumn;
@@ -59,7 +59,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowObjectEventArgs : EventArgs
     {
-        public RowObjectEventArgs(int rowHandle, object row)
+        internal RowObjectEventArgs(int rowHandle, object row)
         {
             RowHandle = rowHandle;
             Row = row;
@@ -73,7 +73,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ValidateRowEventArgs : RowObjectEventArgs
     {
         string errorText = "";
-        public ValidateRowEventArgs(int rowHandle, object row) : base(rowHandle, row) { Valid = true; }
+        internal ValidateRowEventArgs(int rowHandle, object row) : base(rowHandle, row) { Valid = true; }
         /// <summary>False keeps the row in edit and reports ErrorText.</summary>
         public bool Valid { get; set; }
         public string ErrorText { get { return errorText; } set { errorText = value ?? ""; } }
@@ -82,17 +82,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class InvalidRowExceptionEventArgs : EventArgs
     {
-        public InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText, Exception exception)
+        internal InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText, Exception exception)
         {
-            RowHandle = rowHandle; Row = row; ErrorText = errorText; Exception = exception;
+            RowHandle = rowHandle; Row = row; ErrorText = errorText;
             WindowCaption = "Ошибка";
             ShowMessage = true;
         }
         public int RowHandle { get; private set; }
         public object Row { get; private set; }
+        /// <summary>The text of the "correct the value?" prompt.</summary>
         public string ErrorText { get; set; }
-        public Exception Exception { get; private set; }
-        public string WindowCaption { get; set; }
+        internal string WindowCaption { get; set; }
         /// <summary>False suppresses the default "correct the value?" prompt (the row stays in edit).</summary>
         internal bool ShowMessage { get; set; }
     }
@@ -100,23 +100,22 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        internal CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
         {
-            Column = column; ListSourceRowIndex = listSourceRowIndex; Row = row; Value = value; IsGetData = isGetData;
+            Column = column; Row = row; Value = value; IsGetData = isGetData;
         }
         public GridColumn Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
         /// <summary>The row object (a DataRowView for tables).</summary>
         public object Row { get; private set; }
+        /// <summary>Get: the handler sets the cell's value; set: the value posted to the cell.</summary>
         public object Value { get; set; }
         public bool IsGetData { get; private set; }
-        public bool IsSetData { get { return !IsGetData; } }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, DevExpress.Data.ColumnSortOrder sortOrder)
+        internal CustomColumnSortEventArgs(GridColumn column, object value1, object value2, DevExpress.Data.ColumnSortOrder sortOrder)
         {
             Column = column; Value1 = value1; Value2 = value2; SortOrder = sortOrder;
         }
@@ -131,12 +130,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, object value, string displayText)
+        internal CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, object value, string displayText)
         {
-            Column = column; RowHandle = rowHandle; Value = value; DisplayText = displayText;
+            Column = column; Value = value; DisplayText = displayText;
         }
         public GridColumn Column { get; private set; }
-        public int RowHandle { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
     }
@@ -144,24 +142,20 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance, object cellValue, string displayText, Rectangle bounds)
+        internal RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
-            RowHandle = rowHandle; Column = column; Appearance = appearance; CellValue = cellValue; DisplayText = displayText; Bounds = bounds;
+            RowHandle = rowHandle; Column = column; Appearance = appearance;
         }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         /// <summary>The cell's appearance; changes (font, colours) are used to paint the cell.</summary>
         public AppearanceObject Appearance { get; private set; }
-        public object CellValue { get; private set; }
-        public string DisplayText { get; set; }
-        public Rectangle Bounds { get; private set; }
-        public bool Handled { get; set; }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
     public class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        internal CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
         {
             RowHandle = rowHandle; Column = column; Value = value;
         }
@@ -173,7 +167,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class PrintInitializeEventArgs : EventArgs
     {
-        public PrintInitializeEventArgs(PrintingSystemBase printingSystem) { PrintingSystem = printingSystem; }
+        internal PrintInitializeEventArgs(PrintingSystemBase printingSystem) { PrintingSystem = printingSystem; }
         /// <summary>The printing system of the report about to be built (PageSettings.Landscape ...).</summary>
         public PrintingSystemBase PrintingSystem { get; private set; }
     }
@@ -188,14 +182,14 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class InitNewRowEventArgs : EventArgs
     {
-        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        internal InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; private set; }
     }
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
 
     public class CustomRowCellEditEventArgs : EventArgs
     {
-        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        internal CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
         {
             RowHandle = rowHandle; Column = column; RepositoryItem = repositoryItem;
         }
@@ -208,7 +202,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowStyleEventArgs : EventArgs
     {
-        public RowStyleEventArgs(int rowHandle, AppearanceObject appearance)
+        internal RowStyleEventArgs(int rowHandle, AppearanceObject appearance)
         {
             RowHandle = rowHandle; Appearance = appearance;
         }
@@ -220,25 +214,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance)
+        internal RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
         {
-            RowHandle = rowHandle; Column = column; CellValue = cellValue; Appearance = appearance;
+            RowHandle = rowHandle; Column = column; Appearance = appearance;
         }
         public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public AppearanceObject Appearance { get; private set; }
     }
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(GridMenuType menuType, GridViewMenu menu, GridHitInfo hitInfo, Point point)
+        internal PopupMenuShowingEventArgs(GridMenuType menuType, GridViewMenu menu, GridHitInfo hitInfo, Point point)
         {
             MenuType = menuType; Menu = menu; HitInfo = hitInfo; Point = point; Allow = true;
         }
         public GridMenuType MenuType { get; private set; }
-        public GridViewMenu Menu { get; set; }
+        internal GridViewMenu Menu { get; set; }
         public GridHitInfo HitInfo { get; private set; }
         /// <summary>Where the menu is invoked, in the grid control's client coordinates.</summary>
         public Point Point { get; private set; }
@@ -254,7 +247,7 @@ namespace DevExpress.XtraEditors.Controls
     public class BaseContainerValidateEditorEventArgs : EventArgs
     {
         string errorText = "";
-        public BaseContainerValidateEditorEventArgs(object value) { Value = value; Valid = true; }
+        internal BaseContainerValidateEditorEventArgs(object value) { Value = value; Valid = true; }
         /// <summary>The value to post; a handler may replace it.</summary>
         public object Value { get; set; }
         /// <summary>False keeps the editor open and shows ErrorText.</summary>

@@ -36,11 +36,7 @@ namespace DevExpress.XtraEditors
 
         public bool Visible { get { return visible; } set { visible = value; Changed(); } }
 
-        public string Hint { get { return hint; } set { hint = value ?? ""; Changed(); } }
-
-        public int ImageIndex { get; set; } = -1;
-
-        public object Tag { get; set; }
+        internal string Hint { get { return hint; } }
 
         void Changed() { if (owner != null) owner.OnButtonChanged(); }
     }
@@ -122,7 +118,7 @@ namespace DevExpress.XtraEditors
         readonly Dictionary<NavigatorButtonBase, ToolStripButton> items = new Dictionary<NavigatorButtonBase, ToolStripButton>();
         readonly ToolStripLabel recordLabel;
         NavigatorButtonsTextLocation textLocation = NavigatorButtonsTextLocation.Center;
-        string textStringFormat = "Запись {0} из {1}";
+        const string textStringFormat = "Запись {0} из {1}";
 
         /// <summary>Runs a button's own action; returns whether it is possible now (for the enabled state).</summary>
         internal Action<NavigatorButtonType> DefaultAction;
@@ -194,14 +190,6 @@ namespace DevExpress.XtraEditors
             get { return textLocation; }
             set { textLocation = value; UpdateButtons(); }
         }
-
-        public string TextStringFormat
-        {
-            get { return textStringFormat; }
-            set { textStringFormat = value ?? ""; UpdateButtons(); }
-        }
-
-        public bool ShowToolTips { get { return strip.ShowItemToolTips; } set { strip.ShowItemToolTips = value; } }
 
         public event NavigatorButtonClickEventHandler ButtonClick;
 

@@ -27,13 +27,6 @@ namespace DevExpress.XtraGrid
             Appearance.Changed += (s, e) => OnChanged();
         }
 
-        public StyleFormatCondition(FormatConditionEnum condition, GridColumn column, object tag, object val1, object val2, bool applyToRow) : this()
-        {
-            this.condition = condition; Column = column; Tag = tag; Value1 = val1; Value2 = val2; ApplyToRow = applyToRow;
-        }
-
-        public StyleFormatCondition(FormatConditionEnum condition, GridColumn column, object tag, object val1) : this(condition, column, tag, val1, null, false) { }
-
         void OnChanged() { if (owner != null) owner.OnChanged(); }
 
         public FormatConditionEnum Condition { get { return condition; } set { condition = value; OnChanged(); } }
@@ -52,8 +45,7 @@ namespace DevExpress.XtraGrid
         public GridColumn Column { get; set; }
 
         public bool ApplyToRow { get; set; }
-        public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
+        internal bool Enabled { get { return true; } }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
@@ -152,18 +144,17 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    public class StyleFormatConditionCollection : IEnumerable<StyleFormatCondition>, ICollection
+    public class StyleFormatConditionCollection : IEnumerable<StyleFormatCondition>
     {
         readonly List<StyleFormatCondition> list = new List<StyleFormatCondition>();
         internal event EventHandler Changed;
 
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
-        public int Count { get { return list.Count; } }
-        public StyleFormatCondition this[int index] { get { return list[index]; } }
-        public StyleFormatCondition this[object tag] { get { return list.Find(c => Equals(c.Tag, tag)); } }
+        internal int Count { get { return list.Count; } }
+        internal StyleFormatCondition this[int index] { get { return list[index]; } }
 
-        public int Add(StyleFormatCondition condition)
+        internal int Add(StyleFormatCondition condition)
         {
             if (condition == null) return -1;
             condition.owner = this;
@@ -179,22 +170,7 @@ namespace DevExpress.XtraGrid
             OnChanged();
         }
 
-        public void Remove(StyleFormatCondition condition)
-        {
-            if (list.Remove(condition)) { condition.owner = null; OnChanged(); }
-        }
-
-        public void Clear()
-        {
-            foreach (var c in list) c.owner = null;
-            list.Clear();
-            OnChanged();
-        }
-
         public IEnumerator<StyleFormatCondition> GetEnumerator() { return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)list).CopyTo(array, index); }
-        object ICollection.SyncRoot { get { return this; } }
-        bool ICollection.IsSynchronized { get { return false; } }
     }
 }

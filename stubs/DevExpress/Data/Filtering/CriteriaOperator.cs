@@ -24,11 +24,6 @@ namespace DevExpress.Data.Filtering
             return ReferenceEquals(criteria, null) ? string.Empty : criteria.ToString();
         }
 
-        public static bool IsNull(CriteriaOperator criteria)
-        {
-            return ReferenceEquals(criteria, null);
-        }
-
         public override string ToString()
         {
             var sb = new StringBuilder();

@@ -33,13 +33,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get { return name; } set { name = value ?? ""; } }
 
-        public object Tag { get; set; }
-
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
-
-        /// <summary>True while the view is the one its grid control displays.</summary>
-        [Browsable(false)]
-        public bool IsVisible { get { return gridControl != null && gridControl.MainView == this; } }
 
         // ---------- initialization / update locks ----------
 
@@ -50,11 +44,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (initCount > 0 && --initCount == 0) OnEndInit();
         }
 
-        [Browsable(false)]
-        public bool IsInitializing { get { return initCount > 0 || (gridControl != null && gridControl.IsInitializing); } }
-
-        [Browsable(false)]
-        public bool IsLoading { get { return IsInitializing; } }
+        internal bool IsInitializing { get { return initCount > 0 || (gridControl != null && gridControl.IsInitializing); } }
 
         protected internal virtual void OnEndInit() { }
 
@@ -66,22 +56,16 @@ namespace DevExpress.XtraGrid.Views.Base
             if (updateCount > 0 && --updateCount == 0) OnEndUpdate();
         }
 
-        public virtual void CancelUpdate() { if (updateCount > 0) updateCount--; }
-
-        [Browsable(false)]
-        public bool IsLockUpdate { get { return updateCount > 0 || (gridControl != null && gridControl.IsLockUpdate); } }
+        internal bool IsLockUpdate { get { return updateCount > 0 || (gridControl != null && gridControl.IsLockUpdate); } }
 
         protected internal virtual void OnEndUpdate() { }
 
         // ---------- refresh ----------
 
-        /// <summary>Re-applies columns and options to the display.</summary>
-        public virtual void LayoutChanged() { }
-
         /// <summary>Re-reads the data source and repaints.</summary>
         public virtual void RefreshData() { }
 
-        public virtual void Invalidate() { }
+        internal virtual void Invalidate() { }
 
         // ---------- hooks used by GridControl ----------
 
@@ -100,28 +84,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---------- events ----------
 
-        static readonly object printInitializeKey = new object(), doubleClickKey = new object(), clickKey = new object(),
-            keyDownKey = new object(), keyUpKey = new object(), keyPressKey = new object(),
-            mouseDownKey = new object(), mouseUpKey = new object();
+        static readonly object printInitializeKey = new object(), doubleClickKey = new object(), keyDownKey = new object();
 
         /// <summary>Raised before the view is printed or previewed; e.PrintingSystem.PageSettings can be changed.</summary>
         public event PrintInitializeEventHandler PrintInitialize { add { Events.AddHandler(printInitializeKey, value); } remove { Events.RemoveHandler(printInitializeKey, value); } }
         public event EventHandler DoubleClick { add { Events.AddHandler(doubleClickKey, value); } remove { Events.RemoveHandler(doubleClickKey, value); } }
-        public event EventHandler Click { add { Events.AddHandler(clickKey, value); } remove { Events.RemoveHandler(clickKey, value); } }
         public event KeyEventHandler KeyDown { add { Events.AddHandler(keyDownKey, value); } remove { Events.RemoveHandler(keyDownKey, value); } }
-        public event KeyEventHandler KeyUp { add { Events.AddHandler(keyUpKey, value); } remove { Events.RemoveHandler(keyUpKey, value); } }
-        public event KeyPressEventHandler KeyPress { add { Events.AddHandler(keyPressKey, value); } remove { Events.RemoveHandler(keyPressKey, value); } }
-        public event MouseEventHandler MouseDown { add { Events.AddHandler(mouseDownKey, value); } remove { Events.RemoveHandler(mouseDownKey, value); } }
-        public event MouseEventHandler MouseUp { add { Events.AddHandler(mouseUpKey, value); } remove { Events.RemoveHandler(mouseUpKey, value); } }
 
         internal void RaisePrintInitialize(PrintingSystemBase ps) { ((PrintInitializeEventHandler)Events[printInitializeKey])?.Invoke(this, new PrintInitializeEventArgs(ps)); }
         internal void RaiseDoubleClick(EventArgs e) { ((EventHandler)Events[doubleClickKey])?.Invoke(this, e); }
-        internal void RaiseClick(EventArgs e) { ((EventHandler)Events[clickKey])?.Invoke(this, e); }
         internal void RaiseKeyDown(KeyEventArgs e) { ((KeyEventHandler)Events[keyDownKey])?.Invoke(this, e); }
-        internal void RaiseKeyUp(KeyEventArgs e) { ((KeyEventHandler)Events[keyUpKey])?.Invoke(this, e); }
-        internal void RaiseKeyPress(KeyPressEventArgs e) { ((KeyPressEventHandler)Events[keyPressKey])?.Invoke(this, e); }
-        internal void RaiseMouseDown(MouseEventArgs e) { ((MouseEventHandler)Events[mouseDownKey])?.Invoke(this, e); }
-        internal void RaiseMouseUp(MouseEventArgs e) { ((MouseEventHandler)Events[mouseUpKey])?.Invoke(this, e); }
 
         protected override void Dispose(bool disposing)
         {

@@ -44,7 +44,7 @@ namespace DevExpress.XtraGrid.Views.Base
         bool rowModified;
         bool rowsDirty;
         int suppressListChanged, columnsChangeLock;
-        int lastRowCount = -1;
+        int lastRowCount;
 
         CriteriaOperator activeFilter;
         bool activeFilterEnabled = true;
@@ -101,8 +101,7 @@ namespace DevExpress.XtraGrid.Views.Base
         // =====================================================================================
 
         /// <summary>The data the view shows (the grid control's DataSource).</summary>
-        [Browsable(false)]
-        public object DataSource { get { return controller.DataSource; } }
+        internal object DataSource { get { return controller.DataSource; } }
 
         internal override void SetDataSourceCore(object dataSource, string dataMember)
         {
@@ -170,7 +169,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void EnsureRows()
         {
             if (!rowsDirty) return;
-            if (IsLockUpdate) return;
             rowsDirty = false;
             RebuildAndRestoreFocus(true);
         }
@@ -531,14 +529,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set { }
         }
 
+        /// <summary>Groups are shown flat (sorted by the grouping columns); nothing to expand.</summary>
         public void ExpandAllGroups() { }
-
-        public void CollapseAllGroups() { }
-
-        public void ClearSorting()
-        {
-            sortInfo.Clear();
-        }
 
         int CompareRows(object a, object b)
         {
@@ -588,7 +580,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int DataRowCount { get { EnsureRows(); return controller.Count; } }
 
         /// <summary>The row object (DataRowView for tables) of a handle; the new row for NewItemRowHandle.</summary>
-        public object GetRow(int rowHandle)
+        internal object GetRow(int rowHandle)
         {
             EnsureRows();
             return GetRowCore(rowHandle);
@@ -625,15 +617,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return h >= 0 ? h : GridControl.InvalidRowHandle;
         }
 
-        /// <summary>The index in the source list of the row with this handle (-1 if none).</summary>
-        public int GetDataSourceRowIndex(int rowHandle)
-        {
-            EnsureRows();
-            if (rowHandle == GridControl.NewItemRowHandle && controller.NewRow != null && controller.List != null)
-                return controller.List.IndexOf(controller.NewRow);
-            return controller.GetSourceIndex(rowHandle);
-        }
-
         internal int GetHandleOfRow(object row)
         {
             if (row == null) return GridControl.InvalidRowHandle;
@@ -642,16 +625,12 @@ namespace DevExpress.XtraGrid.Views.Base
             return h >= 0 ? h : GridControl.InvalidRowHandle;
         }
 
-        public bool IsValidRowHandle(int rowHandle)
+        internal bool IsValidRowHandle(int rowHandle)
         {
             EnsureRows();
             return (rowHandle >= 0 && rowHandle < controller.Count)
                 || (rowHandle == GridControl.NewItemRowHandle && controller.NewRow != null);
         }
-
-        public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
-
-        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
 
         // =====================================================================================
         // Cell values
@@ -686,10 +665,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
 
         public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(FocusedRowHandle, column); }
-
-        /// <summary>The value of the focused cell.</summary>
-        [Browsable(false)]
-        public object FocusedValue { get { return GetFocusedRowCellValue(focusedColumn); } }
 
         /// <summary>Sets the focused cell's value; in a lookup's popup view it focuses the row whose key is value.</summary>
         public void SetFocusedValue(object value)
@@ -889,26 +864,15 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The repository item that shows a column's cells (ColumnEdit, or CustomRowCellEdit's choice).</summary>
         internal virtual RepositoryItem GetDisplayItem(int rowHandle, GridColumn column) { return column.ColumnEdit; }
 
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             object row = GetRow(rowHandle);
             if (row == null || column == null) return "";
             return GetDisplayTextCore(row, rowHandle, column);
         }
 
-        public string GetRowCellDisplayText(int rowHandle, string fieldName)
-        {
-            GridColumn c = ColumnOf(fieldName);
-            if (c != null) return GetRowCellDisplayText(rowHandle, c);
-            object v = GetRowCellValue(rowHandle, fieldName);
-            return v == null || v is DBNull ? "" : Convert.ToString(v, CultureInfo.CurrentCulture);
-        }
-
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
 
-        public string GetFocusedRowCellDisplayText(string fieldName) { return GetRowCellDisplayText(FocusedRowHandle, fieldName); }
-
-        public string GetFocusedDisplayText() { return GetFocusedRowCellDisplayText(focusedColumn); }
 
         /// <summary>A cell's text: the column's repository item (lookup text, combo description, formats), else
         /// DisplayFormat, then CustomColumnDisplayText.</summary>
@@ -1008,10 +972,6 @@ namespace DevExpress.XtraGrid.Views.Base
         // Editing cycle
         // =====================================================================================
 
-        /// <summary>True while the focused row has changes not yet posted (or is the new row).</summary>
-        [Browsable(false)]
-        public bool IsEditing { get { return rowModified; } }
-
         internal bool IsRowModified { get { return rowModified; } }
 
         void BeginRowEdit(object row)
@@ -1037,13 +997,15 @@ namespace DevExpress.XtraGrid.Views.Base
             editingRow = row;
             rowModified = true;
             RebuildRows();
+            // The count changes while the previous row still has the focus: the code's RowCountChanged
+            // handlers read the focused row's key (ucBorehollChains: OSB_ID), which a new row lacks.
+            RaiseRowCountChanged();
             focusedHandle = GridControl.NewItemRowHandle;
             focusedRow = row;
             OnRowsChanged();
             OnFocusedRowMoved();
             RaiseInitNewRow(GridControl.NewItemRowHandle);
             RaiseFocusedRowChanged(prev, focusedHandle);
-            RaiseRowCountChanged();
         }
 
         /// <summary>Validates and posts the focused row (ValidateRow, EndEdit, RowUpdated). False when invalid.</summary>
@@ -1149,7 +1111,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Deletes the row with this handle from the data source.</summary>
-        public virtual void DeleteRow(int rowHandle)
+        internal virtual void DeleteRow(int rowHandle)
         {
             EnsureRows();
             object row = GetRowCore(rowHandle);
@@ -1170,15 +1132,6 @@ namespace DevExpress.XtraGrid.Views.Base
             RebuildAndRestoreFocus(true);
         }
 
-        public void DeleteSelectedRows()
-        {
-            foreach (object r in GetSelectedRows().Select(h => GetRowCore(h)).Where(r => r != null).ToList())
-            {
-                int h = GetHandleOfRow(r);
-                if (h != GridControl.InvalidRowHandle) DeleteRow(h);
-            }
-        }
-
         // ---- in-place editor (GridView hosts it) ----
 
         /// <summary>The open in-place editor, or null.</summary>
@@ -1187,16 +1140,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual bool CloseEditorCore(bool post) { return true; }
 
-        /// <summary>Posts the open editor's value to the cell.</summary>
-        public bool PostEditor() { return CloseEditorCore(true) ; }
-
         /// <summary>Posts and closes the open editor.</summary>
-        public void CloseEditor() { CloseEditorCore(true); }
+        internal void CloseEditor() { CloseEditorCore(true); }
 
-        /// <summary>Closes the open editor without posting.</summary>
-        public void HideEditor() { CloseEditorCore(false); }
-
-        public virtual void ShowEditor() { }
+        internal virtual void ShowEditor() { }
 
         /// <summary>Posts a value from the in-place editor (ValidatingEditor, conversion, SetRowCellValue).</summary>
         internal bool PostEditorValue(int rowHandle, GridColumn column, object value, out string error)
@@ -1232,31 +1179,10 @@ namespace DevExpress.XtraGrid.Views.Base
             OnSelectionChanged();
         }
 
-        public void UnselectRow(int rowHandle)
-        {
-            object r = GetRow(rowHandle);
-            if (r != null && selected.Remove(GridDataController.Key(r))) OnSelectionChanged();
-        }
-
         public void ClearSelection()
         {
             selected.Clear();
             OnSelectionChanged();
-        }
-
-        public void SelectAll()
-        {
-            EnsureRows();
-            foreach (object r in controller.Rows) selected.Add(GridDataController.Key(r));
-            OnSelectionChanged();
-        }
-
-        public bool IsRowSelected(int rowHandle)
-        {
-            object r = GetRow(rowHandle);
-            if (r == null) return false;
-            if (!OptionsSelection.MultiSelect) return rowHandle == focusedHandle;
-            return selected.Contains(GridDataController.Key(r)) || (selected.Count == 0 && rowHandle == focusedHandle);
         }
 
         /// <summary>Handles of the selected rows (the focused row when nothing else is selected).</summary>
@@ -1316,12 +1242,6 @@ namespace DevExpress.XtraGrid.Views.Base
             set { ActiveFilterCriteria = CriteriaOperator.Parse(value); }
         }
 
-        public bool ActiveFilterEnabled
-        {
-            get { return activeFilterEnabled; }
-            set { if (activeFilterEnabled == value) return; activeFilterEnabled = value; OnFilterChanged(); }
-        }
-
         /// <summary>Removes every column filter (the auto-filter row included).</summary>
         public void ClearColumnsFilter()
         {
@@ -1352,14 +1272,22 @@ namespace DevExpress.XtraGrid.Views.Base
             OnFilterChanged();
         }
 
+        /// <summary>The condition the auto-filter row makes of typed text: text columns begin with it (or contain it,
+        /// per OptionsFilter.AutoFilterCondition); other columns equal the typed value; combo and lookup columns
+        /// match the typed text against their shown descriptions.</summary>
         CriteriaOperator BuildAutoFilter(GridColumn c, string text)
         {
             var prop = new OperandProperty(c.FieldName);
             Type t = GetColumnType(c);
             AutoFilterCondition cond = c.OptionsFilter.AutoFilterCondition;
-            bool textual = t == typeof(string) || t == typeof(object) || c.ColumnEdit != null && !(c.ColumnEdit is RepositoryItemSpinEdit) && !(c.ColumnEdit is RepositoryItemCheckEdit) && !(c.ColumnEdit is RepositoryItemDateEdit);
-            if (cond == AutoFilterCondition.Default) cond = textual && t == typeof(string) ? AutoFilterCondition.Like : (textual ? AutoFilterCondition.Contains : AutoFilterCondition.Equals);
-            if (cond == AutoFilterCondition.Equals && t != typeof(string))
+            List<object> matched = MatchDisplayValues(c.ColumnEdit, text, cond);
+            if (matched != null)
+                return new InOperator(prop, matched.Select(v => (CriteriaOperator)new OperandValue(v)));
+            if (t == typeof(string) || t == typeof(object))
+            {
+                if (cond == AutoFilterCondition.Default) cond = AutoFilterCondition.Like;
+            }
+            else if (cond == AutoFilterCondition.Default || cond == AutoFilterCondition.Equals)
             {
                 try
                 {
@@ -1379,6 +1307,32 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>For combo and lookup columns: the values whose shown text matches the typed text; else null.</summary>
+        static List<object> MatchDisplayValues(RepositoryItem item, string text, AutoFilterCondition cond)
+        {
+            var pairs = new List<KeyValuePair<object, string>>();
+            var icb = item as RepositoryItemImageComboBox;
+            var lk = item as RepositoryItemLookUpEditBase;
+            if (icb != null)
+            {
+                for (int i = 0; i < icb.Items.Count; i++) pairs.Add(new KeyValuePair<object, string>(icb.Items[i].Value, icb.Items[i].Description));
+            }
+            else if (lk != null && lk.DataSource != null)
+            {
+                string vm = string.IsNullOrEmpty(lk.ValueMember) ? lk.DisplayMember : lk.ValueMember;
+                string dm = string.IsNullOrEmpty(lk.DisplayMember) ? vm : lk.DisplayMember;
+                foreach (object row in LookUpHelper.Rows(lk.DataSource))
+                    pairs.Add(new KeyValuePair<object, string>(LookUpHelper.Field(row, vm), Convert.ToString(LookUpHelper.Field(row, dm))));
+            }
+            else return null;
+            var cmp = StringComparison.CurrentCultureIgnoreCase;
+            return pairs.Where(p => p.Key != null && !(p.Key is DBNull) && p.Value != null &&
+                (cond == AutoFilterCondition.Contains ? p.Value.IndexOf(text, cmp) >= 0
+                : cond == AutoFilterCondition.Equals ? string.Equals(p.Value, text, cmp)
+                : cond == AutoFilterCondition.EndsWith ? p.Value.EndsWith(text, cmp)
+                : p.Value.StartsWith(text, cmp))).Select(p => p.Key).Distinct().ToList();
+        }
+
         void OnFilterChanged()
         {
             if (!CloseEditorCore(true)) CloseEditorCore(false);
@@ -1391,10 +1345,6 @@ namespace DevExpress.XtraGrid.Views.Base
         internal virtual void OnAutoFilterTextsChanged() { }
 
         // ---- find panel ----
-
-        /// <summary>The text the find panel filters by.</summary>
-        [Browsable(false)]
-        public string FindFilterText { get { return findText; } }
 
         /// <summary>Shows only the rows where every word of text occurs in one of OptionsFind.FindFilterColumns.</summary>
         public void ApplyFindFilter(string text)
@@ -1411,7 +1361,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void ShowFindPanel() { }
 
-        public virtual void HideFindPanel() { }
+        internal virtual void HideFindPanel() { }
 
         // =====================================================================================
         // Refresh
@@ -1432,9 +1382,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void InvalidateRow(int rowHandle) { RefreshRow(rowHandle); }
 
-        public virtual void InvalidateRows() { OnRowsChanged(); }
-
-        public override void LayoutChanged() { OnColumnsLayoutChanged(); }
 
         // =====================================================================================
         // Events
@@ -1457,7 +1404,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event InvalidRowExceptionEventHandler InvalidRowException { add { Events.AddHandler(invalidRowExceptionKey, value); } remove { Events.RemoveHandler(invalidRowExceptionKey, value); } }
         public event BaseContainerValidateEditorEventHandler ValidatingEditor { add { Events.AddHandler(validatingEditorKey, value); } remove { Events.RemoveHandler(validatingEditorKey, value); } }
         public event EventHandler ShownEditor { add { Events.AddHandler(shownEditorKey, value); } remove { Events.RemoveHandler(shownEditorKey, value); } }
-        public event EventHandler HiddenEditor { add { Events.AddHandler(hiddenEditorKey, value); } remove { Events.RemoveHandler(hiddenEditorKey, value); } }
         public event CustomColumnDataEventHandler CustomUnboundColumnData { add { Events.AddHandler(customUnboundColumnDataKey, value); } remove { Events.RemoveHandler(customUnboundColumnDataKey, value); } }
         public event CustomColumnSortEventHandler CustomColumnSort { add { Events.AddHandler(customColumnSortKey, value); } remove { Events.RemoveHandler(customColumnSortKey, value); } }
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText { add { Events.AddHandler(customColumnDisplayTextKey, value); } remove { Events.RemoveHandler(customColumnDisplayTextKey, value); } }
@@ -1486,7 +1432,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void RaiseInvalidRowException(InvalidRowExceptionEventArgs e) { ((InvalidRowExceptionEventHandler)Events[invalidRowExceptionKey])?.Invoke(this, e); }
         void RaiseValidatingEditor(BaseContainerValidateEditorEventArgs e) { ((BaseContainerValidateEditorEventHandler)Events[validatingEditorKey])?.Invoke(this, e); }
         internal void RaiseShownEditor() { ((EventHandler)Events[shownEditorKey])?.Invoke(this, EventArgs.Empty); }
-        internal void RaiseHiddenEditor() { ((EventHandler)Events[hiddenEditorKey])?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseHiddenEditor() { }
         void RaiseColumnFilterChanged() { ((EventHandler)Events[columnFilterChangedKey])?.Invoke(this, EventArgs.Empty); }
 
         // =====================================================================================

@@ -1,5 +1,6 @@
-// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Grid.ViewInfo): GridHitInfo, what lies under a
-// point of a grid view (a row and cell, the column header panel), and GridViewInfo.
+// Stand-in for DevExpress (DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo): what lies under a
+// point of a grid view — the row (RowHandle; GridControl.InvalidRowHandle when none), the cell's
+// column, or the column header panel.
 using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 
@@ -7,26 +8,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     public class GridHitInfo
     {
-        public GridHitInfo() { RowHandle = GridControl.InvalidRowHandle; }
-        internal GridHitInfo(GridView view) : this() { View = view; }
+        internal GridHitInfo(GridView view) { View = view; RowHandle = GridControl.InvalidRowHandle; }
 
-        public GridView View { get; internal set; }
+        internal GridView View { get; private set; }
         /// <summary>The row under the point; GridControl.InvalidRowHandle when none.</summary>
         public int RowHandle { get; internal set; }
-        public GridColumn Column { get; internal set; }
-        public Point HitPoint { get; internal set; }
-        public bool InRow { get; internal set; }
-        public bool InRowCell { get; internal set; }
+        internal GridColumn Column { get; set; }
+        internal Point HitPoint { get; set; }
+        internal bool InRow { get; set; }
+        internal bool InRowCell { get; set; }
         /// <summary>True over the column headers.</summary>
-        public bool InColumnPanel { get; internal set; }
-        public bool InColumn { get { return InColumnPanel && Column != null; } }
-        public bool IsValid { get { return InRow || InColumnPanel; } }
-    }
-
-    /// <summary>The layout information of a grid view (the stand-in keeps only the view).</summary>
-    public class GridViewInfo
-    {
-        public GridViewInfo(GridView view) { View = view; }
-        public GridView View { get; private set; }
+        internal bool InColumnPanel { get; set; }
     }
 }

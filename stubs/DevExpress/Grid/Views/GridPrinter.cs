@@ -63,8 +63,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal static PrintDocument CreateDocument(Snapshot snap, PrintingSystemBase ps)
         {
             var doc = new PrintDocument { DocumentName = string.IsNullOrEmpty(snap.Caption) ? "Таблица" : snap.Caption };
-            doc.DefaultPageSettings.Landscape = ps.PageSettings.Landscape;
-            doc.DefaultPageSettings.Margins = new Margins(ps.PageSettings.Margins.Left, ps.PageSettings.Margins.Right, ps.PageSettings.Margins.Top, ps.PageSettings.Margins.Bottom);
+            try
+            {
+                // without an installed printer (Mono) the document's page settings cannot be read or set
+                doc.DefaultPageSettings.Landscape = ps.PageSettings.Landscape;
+                doc.DefaultPageSettings.Margins = new Margins(ps.PageSettings.Margins.Left, ps.PageSettings.Margins.Right, ps.PageSettings.Margins.Top, ps.PageSettings.Margins.Bottom);
+            }
+            catch (InvalidPrinterException) { }
             int next = 0;
             bool captionDone = false;
             doc.BeginPrint += (s, e) => { next = 0; captionDone = false; };
@@ -137,9 +142,120 @@ namespace DevExpress.XtraGrid.Views.Grid
             view.RaisePrintInitialize(ps);
             Snapshot snap = Take(view);
             using (PrintDocument doc = CreateDocument(snap, ps))
-            using (var dlg = new PrintPreviewDialog { Document = doc, Width = 1000, Height = 750, Text = "Предварительный просмотр", UseAntiAlias = true })
-            {
+            using (var dlg = new GridPrintPreviewForm(doc, ps))
                 dlg.ShowDialog(owner);
+        }
+
+        /// <summary>Renders every page of a PrintDocument to bitmaps (1 pixel = 1/100 inch), without a printer.</summary>
+        internal static List<Bitmap> RenderPages(PrintDocument doc, PrintingSystemBase ps)
+        {
+            var pages = new List<Bitmap>();
+            bool landscape = ps.PageSettings.Landscape;
+            Size paper = new Size(827, 1169);
+            if (landscape) paper = new Size(paper.Height, paper.Width);
+            Margins m = ps.PageSettings.Margins;
+            var pageBounds = new Rectangle(Point.Empty, paper);
+            var marginBounds = new Rectangle(m.Left, m.Top, paper.Width - m.Left - m.Right, paper.Height - m.Top - m.Bottom);
+            var begin = typeof(PrintDocument).GetMethod("OnBeginPrint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var page = typeof(PrintDocument).GetMethod("OnPrintPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            begin.Invoke(doc, new object[] { new PrintEventArgs() });
+            for (int n = 0; n < 500; n++)
+            {
+                var bmp = new Bitmap(paper.Width, paper.Height);
+                bmp.SetResolution(100, 100);
+                bool more;
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                    var e = new PrintPageEventArgs(g, marginBounds, pageBounds, null);
+                    page.Invoke(doc, new object[] { e });
+                    more = e.HasMorePages;
+                }
+                pages.Add(bmp);
+                if (!more) break;
+            }
+            return pages;
+        }
+
+        /// <summary>The print preview window: the rendered pages, zoom, page count and a print button.</summary>
+        sealed class GridPrintPreviewForm : Form
+        {
+            readonly PrintDocument doc;
+            readonly List<Bitmap> pages;
+            readonly Panel pagesPanel;
+            readonly ToolStripLabel pageLabel;
+            float zoom = 1f;
+
+            public GridPrintPreviewForm(PrintDocument doc, PrintingSystemBase ps)
+            {
+                this.doc = doc;
+                pages = RenderPages(doc, ps);
+                Text = "Предварительный просмотр";
+                Size = new Size(1000, 760);
+                StartPosition = FormStartPosition.CenterParent;
+                ShowInTaskbar = false;
+                var strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+                var print = new ToolStripButton("Печать...");
+                print.Click += (s, e) => Print();
+                var zoomIn = new ToolStripButton("Увеличить");
+                zoomIn.Click += (s, e) => SetZoom(zoom * 1.25f);
+                var zoomOut = new ToolStripButton("Уменьшить");
+                zoomOut.Click += (s, e) => SetZoom(zoom / 1.25f);
+                var close = new ToolStripButton("Закрыть");
+                close.Click += (s, e) => Close();
+                pageLabel = new ToolStripLabel("Страниц: " + pages.Count);
+                strip.Items.AddRange(new ToolStripItem[] { print, new ToolStripSeparator(), zoomIn, zoomOut, new ToolStripSeparator(), pageLabel, new ToolStripSeparator(), close });
+                pagesPanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true, BackColor = Color.Gray };
+                Controls.Add(pagesPanel);
+                Controls.Add(strip);
+                KeyPreview = true;
+                KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
+                SetZoom(Math.Min(1f, 940f / Math.Max(1, pages[0].Width)));
+            }
+
+            void SetZoom(float z)
+            {
+                zoom = Math.Max(0.2f, Math.Min(3f, z));
+                pagesPanel.SuspendLayout();
+                foreach (Control c in pagesPanel.Controls.Cast<Control>().ToList()) c.Dispose();
+                pagesPanel.Controls.Clear();
+                int y = 10;
+                foreach (Bitmap b in pages)
+                {
+                    var box = new PictureBox
+                    {
+                        Image = b,
+                        SizeMode = PictureBoxSizeMode.Zoom,
+                        Size = new Size((int)(b.Width * zoom), (int)(b.Height * zoom)),
+                        Location = new Point(10, y),
+                        BorderStyle = BorderStyle.FixedSingle,
+                        BackColor = Color.White
+                    };
+                    pagesPanel.Controls.Add(box);
+                    y += box.Height + 10;
+                }
+                pagesPanel.ResumeLayout();
+            }
+
+            void Print()
+            {
+                try
+                {
+                    using (var pd = new PrintDialog { Document = doc, UseEXDialog = true })
+                        if (pd.ShowDialog(this) == DialogResult.OK) doc.Print();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, "Печать невозможна: " + ex.Message, "Печать", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing) foreach (Bitmap b in pages) b.Dispose();
+                base.Dispose(disposing);
             }
         }
     }

@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         internal GridViewPresenter presenter;
-        int columnPanelRowHeight = -1, rowHeight = -1;
+        int columnPanelRowHeight = -1;
 
         public GridView() { }
 
@@ -37,15 +37,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { columnPanelRowHeight = value; OnOptionsChanged(); }
         }
 
-        /// <summary>Height of a row; -1: the default height.</summary>
-        public int RowHeight
-        {
-            get { return rowHeight; }
-            set { rowHeight = value; OnOptionsChanged(); }
-        }
-
         public ScrollVisibility HorzScrollVisibility { get; set; } = ScrollVisibility.Auto;
-        public ScrollVisibility VertScrollVisibility { get; set; } = ScrollVisibility.Auto;
 
         public Rectangle CustomizationFormBounds { get; set; }
 
@@ -70,30 +62,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal int VisibleRowCountCore { get { return presenter != null ? presenter.DisplayedRowCount : 10; } }
 
-        public void MakeRowVisible(int rowHandle) { MakeRowVisible(rowHandle, false); }
-
-        public void MakeRowVisible(int rowHandle, bool invalidate)
+        public void MakeRowVisible(int rowHandle)
         {
             EnsureRows();
             if (presenter != null) presenter.MakeRowVisible(rowHandle);
         }
-
-        /// <summary>What is under a point (in the grid control's client coordinates).</summary>
-        public GridHitInfo CalcHitInfo(Point pt)
-        {
-            return presenter != null ? presenter.CalcHitInfo(pt) : new GridHitInfo(this);
-        }
-
-        public GridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
-
-        public void BestFitColumns() { if (presenter != null) presenter.BestFitColumns(); }
 
         // ---------- editors ----------
 
         public override BaseEdit ActiveEditor { get { return presenter != null ? presenter.ActiveEditor : null; } }
 
         /// <summary>Opens the editor of the focused cell.</summary>
-        public override void ShowEditor() { if (presenter != null) presenter.ShowEditor(null); }
+        internal override void ShowEditor() { if (presenter != null) presenter.ShowEditor(null); }
 
         internal override bool CloseEditorCore(bool post) { return presenter == null || presenter.CloseEditor(post); }
 
@@ -156,7 +136,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override void ShowFindPanel() { if (presenter != null) presenter.SetFindPanelVisible(true); else findPanelWanted = true; }
 
-        public override void HideFindPanel()
+        internal override void HideFindPanel()
         {
             findPanelWanted = false;
             if (presenter != null) presenter.SetFindPanelVisible(false);
@@ -202,7 +182,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnAutoFilterTextsChanged() { if (presenter != null) presenter.SyncAutoFilterTexts(); }
         internal override void OnDataSourceChanged() { ClearConditionCache(null); }
 
-        public override void Invalidate() { ClearConditionCache(null); if (presenter != null) presenter.Invalidate(); }
+        internal override void Invalidate() { ClearConditionCache(null); if (presenter != null) presenter.Invalidate(); }
 
         public override void InvalidateRow(int rowHandle)
         {
@@ -216,7 +196,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         static readonly object customRowCellEditKey = new object(), customRowCellEditForEditingKey = new object(),
             rowStyleKey = new object(), rowCellStyleKey = new object(), customDrawCellKey = new object(),
-            popupMenuShowingKey = new object(), leftCoordChangedKey = new object(), topRowChangedKey = new object();
+            popupMenuShowingKey = new object(), leftCoordChangedKey = new object();
 
         /// <summary>Chooses the repository item that shows (and edits) one cell.</summary>
         public event CustomRowCellEditEventHandler CustomRowCellEdit { add { Events.AddHandler(customRowCellEditKey, value); } remove { Events.RemoveHandler(customRowCellEditKey, value); } }
@@ -227,7 +207,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell { add { Events.AddHandler(customDrawCellKey, value); } remove { Events.RemoveHandler(customDrawCellKey, value); } }
         public event PopupMenuShowingEventHandler PopupMenuShowing { add { Events.AddHandler(popupMenuShowingKey, value); } remove { Events.RemoveHandler(popupMenuShowingKey, value); } }
         public event EventHandler LeftCoordChanged { add { Events.AddHandler(leftCoordChangedKey, value); } remove { Events.RemoveHandler(leftCoordChangedKey, value); } }
-        public event EventHandler TopRowChanged { add { Events.AddHandler(topRowChangedKey, value); } remove { Events.RemoveHandler(topRowChangedKey, value); } }
 
         internal void RaiseRowStyle(RowStyleEventArgs e) { ((RowStyleEventHandler)Events[rowStyleKey])?.Invoke(this, e); }
         internal void RaiseRowCellStyle(RowCellStyleEventArgs e) { ((RowCellStyleEventHandler)Events[rowCellStyleKey])?.Invoke(this, e); }
@@ -235,7 +214,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e) { ((RowCellCustomDrawEventHandler)Events[customDrawCellKey])?.Invoke(this, e); }
         internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) { ((PopupMenuShowingEventHandler)Events[popupMenuShowingKey])?.Invoke(this, e); }
         internal void RaiseLeftCoordChanged() { ((EventHandler)Events[leftCoordChangedKey])?.Invoke(this, EventArgs.Empty); }
-        internal void RaiseTopRowChanged() { ((EventHandler)Events[topRowChangedKey])?.Invoke(this, EventArgs.Empty); }
 
         // ---------- lookup support (DXA's GridLookUpEdit / SearchLookUpEdit popups) ----------
 

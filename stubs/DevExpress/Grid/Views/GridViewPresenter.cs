@@ -70,7 +70,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (settingFindText > 0 || view.OptionsFind.FindMode == FindMode.FindClick) return;
                 findTimer.Stop();
-                findTimer.Interval = Math.Max(100, Math.Min(view.OptionsFind.FindDelay, 1000));
+                findTimer.Interval = 500;
                 findTimer.Start();
             };
             findEdit.KeyDown += (s, e) =>
@@ -181,7 +181,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                         dc.MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width));
                         dc.Width = Math.Max(dc.MinimumWidth, c.Width);
                     }
-                    bool resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth && view.OptionsCustomization.AllowColumnResizing;
+                    bool resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth;
                     dc.Resizable = resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
                     AppearanceObject ha = HeaderAppearance(c);
                     dc.HeaderCell.Style.Alignment = ToAlignment(ha.TextOptions.HAlignment == HorzAlignment.Default ? HorzAlignment.Near : ha.TextOptions.HAlignment, ha.TextOptions.VAlignment);
@@ -244,21 +244,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.RowHeadersVisible = o.ShowIndicator;
             dgv.ColumnHeadersVisible = o.ShowColumnHeaders;
             dgv.MultiSelect = view.OptionsSelection.MultiSelect;
-            int rh = view.RowHeight > 0 ? view.RowHeight : dgv.Font.Height + 9;
+            int rh = dgv.Font.Height + 9;
             dgv.RowTemplate.Height = Math.Max(rh, 12);
             bool wrapRows = o.RowAutoHeight || view.Appearance.Row.TextOptions.WordWrap == WordWrap.Wrap;
             dgv.DefaultCellStyle.WrapMode = wrapRows ? DataGridViewTriState.True : DataGridViewTriState.False;
             dgv.AutoSizeRowsMode = o.RowAutoHeight ? DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders : DataGridViewAutoSizeRowsMode.None;
-            if (view.HorzScrollVisibility == ScrollVisibility.Never && view.VertScrollVisibility == ScrollVisibility.Never) dgv.ScrollBars = ScrollBars.None;
-            else if (view.HorzScrollVisibility == ScrollVisibility.Never) dgv.ScrollBars = ScrollBars.Vertical;
-            else if (view.VertScrollVisibility == ScrollVisibility.Never) dgv.ScrollBars = ScrollBars.Horizontal;
-            else dgv.ScrollBars = ScrollBars.Both;
+            dgv.ScrollBars = view.HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.Vertical : ScrollBars.Both;
             caption.Visible = o.ShowViewCaption;
             caption.Text = view.ViewCaption;
             AppearanceObject ca = view.Appearance.ViewCaption;
             caption.TextAlign = ToContent(ca.TextOptions.HAlignment == HorzAlignment.Default ? HorzAlignment.Near : ca.TextOptions.HAlignment);
             if (ca.FontOrNull != null) caption.Font = ca.FontOrNull;
-            findPanel.Visible = view.findPanelWanted || view.OptionsFind.AlwaysVisible;
+            findPanel.Visible = view.findPanelWanted;
             if (view.Appearance.Row.Options.UseBackColor && !view.Appearance.Row.BackColor.IsEmpty)
                 dgv.DefaultCellStyle.BackColor = view.Appearance.Row.BackColor;
         }
@@ -462,12 +459,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             catch (Exception) { }
         }
 
-        public GridHitInfo CalcHitInfo(Point gridPoint)
-        {
-            Point p = dgv.PointToClient(Grid.PointToScreen(gridPoint));
-            return HitInfoAt(p);
-        }
-
         GridHitInfo HitInfoAt(Point dgvPoint)
         {
             var info = new GridHitInfo(view) { HitPoint = dgvPoint };
@@ -494,26 +485,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             return info;
-        }
-
-        public void BestFitColumns()
-        {
-            EnsureColumns();
-            if (view.OptionsView.ColumnAutoWidth) return;
-            view.BeginColumnsChange();
-            try
-            {
-                for (int i = 0; i < cols.Count; i++)
-                {
-                    Font f = dgv.Font;
-                    int w = TextRenderer.MeasureText(cols[i].HeaderText, f).Width + 16;
-                    int n = Math.Min(DataCount, 200);
-                    for (int r = 0; r < n; r++)
-                        w = Math.Max(w, TextRenderer.MeasureText(view.GetDisplayTextCore(view.controller.GetRow(r), r, cols[i]), f).Width + 10);
-                    cols[i].Width = Math.Min(w, 600);
-                }
-            }
-            finally { view.EndColumnsChange(); }
         }
 
         // =====================================================================================
@@ -580,13 +551,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 view.RaiseRowStyle(new RowStyleEventArgs(h, a));
-                view.RaiseRowCellStyle(new RowCellStyleEventArgs(h, col, value, a));
-                if (view.HasCustomDrawCell)
-                {
-                    Rectangle bounds = Rectangle.Empty;
-                    try { bounds = dgv.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false); } catch (Exception) { }
-                    view.RaiseCustomDrawCell(new RowCellCustomDrawEventArgs(h, col, a, value, e.Value as string, bounds));
-                }
+                view.RaiseRowCellStyle(new RowCellStyleEventArgs(h, col, a));
+                if (view.HasCustomDrawCell) view.RaiseCustomDrawCell(new RowCellCustomDrawEventArgs(h, col, a));
             }
             catch (Exception) { }
 
@@ -726,7 +692,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void AfterMouseDown(MouseEventArgs e)
         {
-            view.RaiseMouseDown(e);
             DataGridView.HitTestInfo ht = dgv.HitTest(e.X, e.Y);
             if (e.Button == MouseButtons.Right)
             {
@@ -760,7 +725,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void AfterMouseUp(MouseEventArgs e)
         {
-            view.RaiseMouseUp(e);
             DataGridView.HitTestInfo ht = dgv.HitTest(e.X, e.Y);
             Point pending = pendingClickEdit;
             pendingClickEdit = new Point(-1, -1);
@@ -770,7 +734,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (h >= 0) view.RaiseRowClickInternal(h);
                 if (pending.X == ht.ColumnIndex && pending.Y == ht.RowIndex && editor == null) ShowEditor(null);
             }
-            if (e.Button == MouseButtons.Left) view.RaiseClick(EventArgs.Empty);
         }
 
         internal void OnDoubleClick(EventArgs e)
@@ -813,7 +776,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             PositionFilterEditors();
             RepositionEditor();
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll) view.RaiseLeftCoordChanged();
-            else view.RaiseTopRowChanged();
         }
 
         internal void OnResized()
@@ -856,8 +818,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridHitInfo hit = HitInfoAt(dgvPoint);
             Point gp = Grid.PointToClient(dgv.PointToScreen(dgvPoint));
             GridMenuType type = hit.InColumnPanel ? GridMenuType.Column : GridMenuType.Row;
-            GridViewMenu menu = type == GridMenuType.Column && hit.Column != null ? new GridViewColumnMenu(view, hit.Column) : null;
-            var args = new PopupMenuShowingEventArgs(type, menu, hit, gp);
+            var args = new PopupMenuShowingEventArgs(type, null, hit, gp);
             view.RaisePopupMenuShowing(args);
             if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0)
                 Grid.MenuManager.ShowPopupMenu(args.Menu, Grid, gp);
@@ -950,8 +911,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void OnDgvKeyPress(KeyPressEventArgs e)
         {
-            view.RaiseKeyPress(e);
-            if (e.Handled || editor != null) return;
+            if (editor != null) return;
             if (char.IsControl(e.KeyChar)) return;
             int h = view.FocusedHandleCore;
             GridColumn col = view.FocusedColumn;
@@ -1031,15 +991,27 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>Toggles a check cell through a live CheckEdit (its EditValueChanging/EditValueChanged handlers
+        /// run with the editor as sender), then posts the new value to the cell.</summary>
         void ToggleCheck(int handle, GridColumn col)
         {
             var item = view.GetEditItem(handle, col) as RepositoryItemCheckEdit;
             if (item == null || item.ReadOnly) return;
             object row = view.GetRowCore(handle);
-            CheckState state = item.GetCheckState(view.GetRowCellValueCore(row, col));
-            object value = item.GetValue(state == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked);
-            string err;
-            if (!view.PostEditorValue(handle, col, value, out err) && err != null) ShowError(dgv, err);
+            CheckEdit ed;
+            try { ed = (CheckEdit)item.CreateEditor(); }
+            catch (Exception) { return; }
+            try
+            {
+                ed.LoadEditValue(view.GetRowCellValueCore(row, col));
+                object before = ed.EditValue;
+                ed.Checked = !ed.Checked;
+                if (ValueMatch.Same(before, ed.EditValue)) return;
+                string err;
+                int h = view.GetHandleOfRow(row);
+                if (h != GridControl.InvalidRowHandle && !view.PostEditorValue(h, col, ed.EditValue, out err) && err != null) ShowError(dgv, err);
+            }
+            finally { ed.Dispose(); }
         }
 
         /// <summary>Opens the editor of the focused cell; initial is the key that started it (typed into it).</summary>
@@ -1060,7 +1032,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             try { ed = item.CreateEditor(); }
             catch (Exception) { return; }
             object value = view.GetRowCellValueCore(row, col);
-            try { ed.EditValue = value; } catch (Exception) { }
+            // the cell value is loaded without raising EditValueChanging/EditValueChanged, as DevExpress does
+            try { ed.LoadEditValue(value); } catch (Exception) { }
             ed.IsModified = false;
             editorOriginal = ed.EditValue;
             MakeRowVisible(h);
@@ -1305,7 +1278,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void SetFindPanelVisible(bool visible)
         {
-            findPanel.Visible = visible || view.OptionsFind.AlwaysVisible;
+            findPanel.Visible = visible;
             if (visible && findPanel.Visible && findEdit.CanFocus) findEdit.Focus();
         }
 

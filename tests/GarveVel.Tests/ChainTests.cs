@@ -1,0 +1,226 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+using BorehollKind = DRARARO_Utils.Consts.BorehollKind;
+
+namespace GarveVel.Tests
+{
+    /// <summary>Borehole groups (J44) and chains / profiles (J45–J48) on the OR card.</summary>
+    public class ChainTests
+    {
+        /// <summary>An OR with two wells, opened again in a new card (as the user reopens it).</summary>
+        private static OrderResultCard CardWithWells(out int bh1, out int bh2)
+        {
+            OrderResultCard first = TB.Card("ЦЕП");
+            bh1 = TB.Well(first, "1", BorehollKind.BoreHollWell, 5);
+            bh2 = TB.Well(first, "2", BorehollKind.BoreHollWell, 6);
+            first.Close();
+            OrderResultCard card = App.Main.OpenCard(first.OR_ID);
+            Ui.Pump();
+            return card;
+        }
+
+        [Fact]
+        public void J44_GroupIsAddedWithItsBoreholesAndRefusesDuplicatesAndDeletionWhileNotEmpty()
+        {
+            TB.Run(() =>
+            {
+                int bh1, bh2;
+                OrderResultCard card = CardWithWells(out bh1, out bh2);
+                ucGroupBH groups = card.Groups;
+                TB.Tab(groups);
+                var gridGroups = TB.F<GridControl>(groups, "gridGroups");
+                var viewGroups = TB.F<GridView>(groups, "viewGroups");
+                var gridBHs = TB.F<GridControl>(groups, "gridBHs");
+                var viewBHs = TB.F<GridView>(groups, "viewBHs");
+                Ui.AnswerMessages(DialogResult.Yes);
+
+                TB.Nav(gridGroups, NavigatorButtonType.Append);
+                Assert.False(viewGroups.UpdateCurrentRow());
+                Assert.Contains("Поле 'Наименование' не может быть пустым.\n", Ui.Messages.First());
+                viewGroups.SetFocusedRowCellValue("G_NAME", "Северная");
+                viewGroups.SetFocusedRowCellValue("G_NOTE", "у реки");
+                Assert.True(viewGroups.UpdateCurrentRow());
+                int gId = Convert.ToInt32(viewGroups.GetFocusedRowCellValue("G_ID"));
+                Assert.True(gId > 0);
+
+                TB.Nav(gridBHs, NavigatorButtonType.Append);
+                viewBHs.SetFocusedRowCellValue("BH_ID", bh1);
+                Assert.True(viewBHs.UpdateCurrentRow());
+                TB.Nav(gridBHs, NavigatorButtonType.Append);
+                viewBHs.SetFocusedRowCellValue("BH_ID", bh1);
+                Ui.Messages.Clear();
+                Assert.False(viewBHs.UpdateCurrentRow());
+                Assert.Contains("Данная выработка уже есть в группе.", Ui.Messages.Single());
+                viewBHs.CancelUpdateCurrentRow();
+
+                DataTable stored = TB.Sql("select G_NAME, G_NOTE from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId);
+                Assert.Equal("Северная", stored.Rows[0]["G_NAME"]);
+                Assert.Equal(new[] { bh1 }, TB.Sql("select BH_ID from Main.ORDER_RESULT_BHGROUP_LINK where G_ID = @p0", gId).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+
+                Ui.Messages.Clear();
+                TB.Nav(gridGroups, NavigatorButtonType.Remove);
+                Assert.Contains("Нельзя удалить группу.", Ui.Messages.Single());
+                Assert.Equal(1, TB.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
+
+                TB.Nav(gridBHs, NavigatorButtonType.Remove);
+                TB.Nav(gridGroups, NavigatorButtonType.Remove);
+                Assert.Equal(0, TB.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
+            });
+        }
+
+        /// <summary>OSB_ID of a borehole as the chain's borehole lookup offers it.</summary>
+        private static int Osb(ucBorehollChains chains, int bh)
+        {
+            var lookup = TB.F<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(chains, "repGridSelectBHforChainLink");
+            return ((DataTable)lookup.DataSource).Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["BH_ID"]) == bh).Select(r => Convert.ToInt32(r["OSB_ID"])).Single();
+        }
+
+        private static int[] LinkOrder(int bcId)
+        {
+            return TB.Sql(@"select o.BH_ID from Main.BOREHOLL_CHAIN_LINK l join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = l.OSB_ID
+ where l.BC_ID = @p0 order by l.BCL_NMB", bcId).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+        }
+
+        [Fact]
+        public void J45_ChainIsNumberedFilledReorderedAndDeletedOnlyWhenEmpty()
+        {
+            TB.Run(() =>
+            {
+                int bh1, bh2;
+                OrderResultCard card = CardWithWells(out bh1, out bh2);
+                ucBorehollChains chains = card.Chains;
+                TB.Tab(chains);
+                var gridChain = TB.F<GridControl>(chains, "gridBhChain");
+                var viewChain = TB.F<GridView>(chains, "viewBhChain");
+                var gridLink = TB.F<GridControl>(chains, "gridBHChainLink");
+                var viewLink = TB.F<GridView>(chains, "viewBHChainLink");
+                Ui.AnswerMessages(DialogResult.Yes);
+
+                TB.Nav(gridChain, NavigatorButtonType.Append);
+                Assert.Equal("I-I", viewChain.GetFocusedRowCellValue("BC_NAME"));
+                Assert.True(viewChain.UpdateCurrentRow());
+                int bcId = Convert.ToInt32(viewChain.GetFocusedRowCellValue("BC_ID"));
+                Assert.True(bcId > 0);
+
+                foreach (int bh in new[] { bh1, bh2, bh1 })
+                {
+                    TB.Nav(gridLink, NavigatorButtonType.Append);
+                    viewLink.SetFocusedRowCellValue("OSB_ID", Osb(chains, bh));
+                    viewLink.UpdateCurrentRow();
+                }
+                Assert.Contains("Выбранная скважина уже есть в профиле.", Ui.Messages.Last());
+                viewLink.CancelUpdateCurrentRow();
+                Assert.Equal(new[] { bh1, bh2 }, LinkOrder(bcId));
+
+                viewLink.FocusedRowHandle = 0;
+                TB.Click(chains, "btnDown");
+                Assert.Equal(new[] { bh2, bh1 }, LinkOrder(bcId));
+
+                Ui.Messages.Clear();
+                TB.Nav(gridChain, NavigatorButtonType.Remove);
+                Assert.Contains("Нельзя удалить профиль.", Ui.Messages.Single());
+                TB.Nav(gridLink, NavigatorButtonType.Remove);
+                TB.Nav(gridLink, NavigatorButtonType.Remove);
+                Assert.Empty(LinkOrder(bcId));
+                TB.Nav(gridChain, NavigatorButtonType.Remove);
+                Assert.Equal(0, TB.Sql("select BC_ID from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows.Count);
+            });
+        }
+
+        private static Button ButtonOf(Form f, string text)
+        {
+            return AllControls(f).OfType<Button>().First(b => b.Text == text);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in AllControls(x)) yield return y;
+            }
+        }
+
+        [Fact]
+        public void J46_ChainCreatedOnTheMapHasTheBoreholesInTheOrderTheyWerePicked()
+        {
+            TB.Run(() =>
+            {
+                int bh1, bh2;
+                OrderResultCard card = CardWithWells(out bh1, out bh2);
+                TB.Tab(card.Chains);
+                Ui.Answer(f =>
+                {
+                    ListView list = AllControls(f).OfType<ListView>().FirstOrDefault();
+                    if (list == null || !f.Text.Contains("построение профиля")) return false;
+                    foreach (int bh in new[] { bh2, bh1 })
+                        list.Items.Cast<ListViewItem>().Single(i => i.Text == bh.ToString()).Checked = true;
+                    ButtonOf(f, "Создать профиль").PerformClick();
+                    return true;
+                });
+                TB.Call(card.Chains, "CreateProfileClick", card.Chains, EventArgs.Empty);
+
+                DataTable chain = TB.Sql("select BC_ID, BC_NMB, BC_NAME from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID);
+                Assert.Equal("I-I", chain.Rows.Cast<DataRow>().Single()["BC_NAME"]);
+                Assert.Equal(new[] { bh2, bh1 }, LinkOrder(Convert.ToInt32(chain.Rows[0]["BC_ID"])));
+                Assert.Equal(2, TB.F<GridView>(card.Chains, "viewBHChainLink").RowCount);
+            });
+        }
+
+        [Fact]
+        public void J47_J48_ChainProfileIsDrawnAndSavedAndItsMapOpensAPickedBorehole()
+        {
+            TB.Run(() =>
+            {
+                int bh1, bh2;
+                OrderResultCard first = CardWithWells(out bh1, out bh2);
+                Ui.Answer(f =>
+                {
+                    if (!f.Text.Contains("построение профиля")) return false;
+                    foreach (ListViewItem i in AllControls(f).OfType<ListView>().Single().Items) i.Checked = true;
+                    ButtonOf(f, "Создать профиль").PerformClick();
+                    return true;
+                });
+                TB.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
+                first.Close();
+                OrderResultCard card = App.Main.OpenCard(first.OR_ID);
+                Ui.Pump();
+                ucBorehollChains chains = card.Chains;
+                TB.Tab(chains);
+                int bcId = Convert.ToInt32(TB.Sql("select BC_ID from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID).Rows[0][0]);
+                int refreshed = 0;
+                chains.NeedRefresh += (s, e) => refreshed++;
+
+                TB.Click(chains, "btnShowProfile");
+                Form profile = Application.OpenForms.Cast<Form>().Single(f => f.Text.StartsWith("Геологический профиль"));
+                DataGridView layers = AllControls(profile).OfType<DataGridView>().FirstOrDefault();
+                if (layers != null) Assert.Equal(2, layers.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Count());
+                ButtonOf(profile, "Сохранить").PerformClick();
+                Assert.Equal(1, refreshed);
+                Assert.NotEqual(DBNull.Value, TB.Sql("select BC_XML from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows[0][0]);
+
+                string opened = null;
+                Ui.Answer(f =>
+                {
+                    if (!(f is BorehollProps)) return false;
+                    opened = f.Text;
+                    f.Close();
+                    return true;
+                });
+                TB.Call(chains, "ShowOnMapClick", chains, EventArgs.Empty);
+                Form map = Application.OpenForms.Cast<Form>().Single(f => f.Text.StartsWith("Карта — профиль"));
+                ListView items = AllControls(map).OfType<ListView>().Single();
+                Assert.Equal(2, items.Items.Count);
+                items.Items[0].Selected = true;
+                ButtonOf(map, "Открыть").PerformClick();
+                Assert.Contains("(просмотр)", opened);
+            });
+        }
+    }
+}
