@@ -161,9 +161,10 @@ create function dbo.uspgettorvelinacttextdefaults()
 -- Order results
 
 -- uspInventory(@OR_ID): gives the order result the next inventory number (max numeric OR_INV_NUM
--- + 1), dates it, moves it and its boreholes (except cancelled ones, 'B') into the fund (STATUS
--- 'R' = ProcessingStatus.CommitProcessing, "в фонде": the status the inventory check skips and
--- that makes an order result or borehole read-only), copies the number to the order; a fund
+-- + 1), dates it, marks it inventoried (OR_STATUS 'H', as ActRetirementDB selects inventoried
+-- order results and the geodesy inventory marks its own), moves its boreholes (except cancelled
+-- ones, 'B') into the fund (STATUS 'R' = ProcessingStatus.CommitProcessing, "в фонде": the status
+-- the inventory check skips and that makes a borehole read-only), copies the number to the order; a fund
 -- order without a real permit number is numbered after it. Returns INV_NUM; no row if the order
 -- result does not exist. An order result that already has a number keeps it.
 create function dbo.uspinventory(or_id integer)
@@ -189,7 +190,7 @@ begin
       from main.order_result r;
   end if;
   update main.order_result r
-     set or_inv_num = v_num, or_inv_date = coalesce(r.or_inv_date, localtimestamp(0)), or_status = 'R',
+     set or_inv_num = v_num, or_inv_date = coalesce(r.or_inv_date, localtimestamp(0)), or_status = 'H',
          modifier = dbo.original_login(), date_modif = dbo.getdate()
    where r.or_id = v_or_id;
   update main.boreholl b

@@ -3,7 +3,8 @@
 -- LabGridHelper pivot: rows ordered by BH_ID, SS_DEEP, sample, header, value; FV_VALUE as text with
 -- '.' decimals; CALC_USE = "use in calculations" (NULL = yes). Besides the stored values each
 -- sample gets pseudo-values (FV_ID 0) carrying header fields and its stratum: BS_ID (Boreholl
--- mode), BS_ID (GeoEngineering mode), BS_NMB, BS_NMB as text, ИГЭ number — ids 1000..1040 for the
+-- mode), the ИГЭ's GB_ID (GeoEngineering mode, whose statistics group by it), BS_NMB, the ИГЭ's name
+-- (GeoEngineering mode), ИГЭ number — ids 1000..1040 for the
 -- physical, granulometric, corrosion, moisture and filtration grids, 1100..1140 for chemistry,
 -- groundwater, shear and compression (whose 1000..1030 are header fields).
 -- OR_ID selects the order result whose strata are used (0 / NULL = the borehole's main one).
@@ -11,9 +12,9 @@ set search_path = dbo, main, classif, admin, geo, public;
 
 -- Stratum (and ИГЭ) holding a depth of a borehole in an order result.
 create function dbo.lab_stratum(p_bh integer, p_or integer, p_depth double precision)
-  returns table (bs_id integer, bs_nmb integer, gb_nmb integer)
+  returns table (bs_id integer, bs_nmb integer, gb_nmb integer, gb_id integer, gb_name citext)
   language sql stable as $$
-    select bs.bs_id, bs.bs_nmb, gb.gb_nmb
+    select bs.bs_id, bs.bs_nmb, gb.gb_nmb, gb.gb_id, gb.gb_name
       from main.order_result_boreholl orb
       join main.boreholl_stratum bs on bs.osb_id = orb.osb_id
       left join main.geotech_body gb on gb.gb_id = bs.gb_id
@@ -28,8 +29,8 @@ create function dbo.lab_pseudo(p_bh integer, p_or integer, p_depth double precis
   language sql stable as $$
     select p_base + x.o, x.v
       from dbo.lab_stratum(p_bh, p_or, p_depth) s,
-           lateral (values (0, s.bs_id::text), (10, s.bs_id::text), (20, s.bs_nmb::text),
-                           (30, s.bs_nmb::text), (40, s.gb_nmb::text)) x(o, v)
+           lateral (values (0, s.bs_id::text), (10, s.gb_id::text), (20, s.bs_nmb::text),
+                           (30, s.gb_name::text), (40, s.gb_nmb::text)) x(o, v)
      where x.v is not null $$;
 
 create function dbo.fv_text(double precision) returns text
@@ -64,11 +65,13 @@ create function dbo.lab_tv_headers(p_lab integer)
      where l.lab_type = p_lab and t.status = 'A'
      order by l.lt_order, t.tv_id $$;
 
+-- FT 1 (a moisture value) is a physical column too: the appendix 3 report (ucOrderResultReports
+-- .FilldIgnoredToExcel) reads col1 of every physical row.
 create function dbo.uspselectphysicalfactorheaders()
   returns table ("FT_ID" integer, "COL_CAPTION" citext, "COL_TOOLTIP" citext, "FT_VAL_MIN" double precision,
                  "FT_VAL_MAX" double precision, "FT_VAL_INCREMENT" double precision, "FT_VAL_PREC" integer,
                  "FT_VAL_SCALE" integer)
-  language sql stable as $$ select * from dbo.lab_ft_headers(array[1]) $$;
+  language sql stable as $$ select * from dbo.lab_ft_headers(array[1], array[1]) $$;
 
 create function dbo.uspselectchemicalwaterheaders()
   returns table ("FT_ID" integer, "COL_CAPTION" citext, "COL_TOOLTIP" citext, "FT_VAL_MIN" double precision,

@@ -33,6 +33,8 @@ order by r.OR_ID desc";
             Text = "GarveVel - архив изысканий (" + CommonUtils.CurrentUserLogin + ")";
             BuildMenu();
             LoadRegister();
+            // При выходе снимаются отметки "показать на карте" с геопунктов (J133).
+            FormClosed += (s, e) => geoPointsDBHelper.DisableShowOnMapAll();
         }
 
         /// <summary>Строки реестра результатов выполнения.</summary>

@@ -97,7 +97,9 @@ namespace GarveVel
                 var props = new OrderProps(_dbhelper, _dbhelper.DS.ORDERS.FindByORDER_ID(ORDER_ID), FormMode.Edit);
                 props.ShowDialog(this);
             });
-            Action("Акты", () => Registers.OrderActs(ORDER_ID).ShowDialog(this));
+            // Акты ведутся по уведомлениям со сведениями ORDER_INFO (OrderActProps читает OI_TYPE).
+            if (DbQueries.ExistsOrderInfo(ORDER_ID))
+                Action("Акты", () => Registers.OrderActs(ORDER_ID).ShowDialog(this));
             Action("Вернуть в архив", () => new OrdersBackToFund(new KGA_Utils.DBAccess.MainDBHelper(_dbhelper.DS)) { OR_ID = OR_ID }.ShowDialog(this));
 
             tabs.Dock = DockStyle.Fill;

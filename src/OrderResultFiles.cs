@@ -397,7 +397,7 @@ namespace GarveVel {
             }
             // Only the folder part of the first file is remembered, e.g. C:\Data\a.txt stores
             // C:\Data.
-            CommonUtils.setUserAppDataRegistryValue("ORFilesLoadPath", this.ofSelectFile.FileName.Substring(0, this.ofSelectFile.FileName.LastIndexOf("\\", StringComparison.Ordinal)));
+            CommonUtils.setUserAppDataRegistryValue("ORFilesLoadPath", Path.GetDirectoryName(this.ofSelectFile.FileName));
 
             // All selected files go into the current group, one save per file, then the list is
             // reloaded once.

@@ -39,11 +39,21 @@ namespace GarveVel
             Load += (s, e) => Reload();
         }
 
-        /// <summary>Перечитывает строки реестра.</summary>
+        /// <summary>Перечитывает строки реестра; текущей остается та же строка (по первому столбцу).</summary>
         public void Reload()
         {
+            DataRow focused = FocusedRow;
+            object key = focused == null || focused.RowState == DataRowState.Detached ? null : focused[0];
             Grid.DataSource = _load();
             View.PopulateColumns();
+            if (key == null)
+                return;
+            for (int h = 0; h < View.RowCount; h++)
+                if (Equals(View.GetDataRow(h)[0], key))
+                {
+                    View.FocusedRowHandle = h;
+                    break;
+                }
         }
 
         /// <summary>Текущая строка реестра (null, если строк нет).</summary>

@@ -96,7 +96,12 @@ namespace GarveVel
             return f.AddAction("Создать", r =>
                 {
                     string name = RegisterForm.Ask("Наименование обзора", "");
-                    if (name != null) new DataReviewDB { DR_NAME = name, USER_ID_EXEC = CommonUtils.CurrentUserID }.SaveDataReview();
+                    if (name == null) return;
+                    var dr = new DataReviewDB();
+                    dr.LoadDataReview();
+                    dr.DR_NAME = name;
+                    dr.USER_ID_EXEC = CommonUtils.CurrentUserID;
+                    dr.SaveDataReview();
                 }, false)
                 .AddAction("В работу", r => load(r).toWorkDataReview())
                 .AddAction("В историю", r => load(r).toHistoryDataReview())
@@ -171,9 +176,19 @@ namespace GarveVel
             Func<DataRow, DSOrders.ORDER_RESULT_GEODESYRow> orRow = r => ds.DS.ORDER_RESULT_GEODESY.FindByOR_ID(Id(r, "OR_ID"));
             return f.AddAction("Создать", r => ds.SaveOrderResultToDB(ds.GetNewOrderResult(ORDER_ID)), false)
                 .AddAction("Удалить", r => ds.DeleteOrderResult(orRow(r)))
-                .AddAction("Новый геопункт", r => new frmGeoItemEditor(ds, -1, Id(r, "OR_ID"), frmGeoItemEditor.Mode.Add).ShowDialog(f))
+                .AddAction("Новый геопункт", r =>
+                {
+                    // Карточка меняет строки набора данных; сохраняет вызывающий (как PlanOrders.GeoAdd).
+                    ds.FillRecordsetWithGeo(Id(r, "OR_ID"));
+                    var ed = new frmGeoItemEditor(ds, -1, Id(r, "OR_ID"), frmGeoItemEditor.Mode.Add);
+                    if (!ed.IsDisposed && ed.ShowDialog(f) == DialogResult.OK) ds.SaveGeoEntityToDB(ed.Mark, ed.Station, Id(r, "OR_ID"));
+                })
                 .AddAction("Импорт из Excel", r => new GeoItemExcelImport(Id(r, "OR_ID")).ShowDialog(f))
-                .AddAction("Инвентаризация", r => ds.Inventory(Id(r, "OR_ID")))
+                .AddAction("Инвентаризация", r =>
+                {
+                    ds.FillRecordsetWithGeo(Id(r, "OR_ID"));
+                    ds.Inventory(Id(r, "OR_ID"));
+                })
                 .AddAction("Экспорт в ФОД", r =>
                 {
                     var dlg = new SaveFileDialog { Filter = "ФОД (*.xml)|*.xml", FileName = "gd_" + r["OR_ID"] + ".xml" };
@@ -186,7 +201,15 @@ namespace GarveVel
         public static RegisterForm GeoItems()
         {
             var f = new RegisterForm("Реестр геопунктов", () => geoPointsDBHelper.GetgrWorkGeoReestr(string.Empty));
-            Action<DataRow, frmGeoItemEditor.Mode> open = (r, mode) => new frmGeoItemEditor(null, Id(r, "ID"), -1, mode, true).ShowDialog(f);
+            Action<DataRow, frmGeoItemEditor.Mode> open = (r, mode) =>
+            {
+                // Карточка меняет строки набора данных; сохраняет реестр.
+                var ds = new geoPointsDS(new DSOrders());
+                ds.DS.EnforceConstraints = false;
+                ds.FillRecordsetWithGeoForReestr(Id(r, "ID"));
+                var ed = new frmGeoItemEditor(ds, Id(r, "ID"), -1, mode, true);
+                if (!ed.IsDisposed && ed.ShowDialog(f) == DialogResult.OK) ds.SaveGeoEntityToDB(ed.Mark, ed.Station, -1);
+            };
             return f.AddAction("Просмотр", r => open(r, frmGeoItemEditor.Mode.View))
                 .AddAction("Изменить", r => open(r, frmGeoItemEditor.Mode.Edit))
                 .AddAction("Примечание", r => open(r, frmGeoItemEditor.Mode.PartialEdit))
@@ -204,10 +227,36 @@ namespace GarveVel
             var ds = new geoOutDS(new DSOut());
             var f = new RegisterForm("Заявки на выдачу геопунктов", () => { ds.FillRecordsetWithFUND_OUT(string.Empty); return ds.DS.FUND_OUT; });
             Func<DataRow, DSOut.FUND_OUTRow> row = r => (DSOut.FUND_OUTRow)r;
-            return f.AddAction("Создать", r => new Geo_outProps(FOMode.Common, ds.DS).ShowDialog(f), false)
-                .AddAction("Изменить", r => new Geo_outProps(FormMode.Edit, FOMode.Common, row(r),
-                    Consts.GetProcessingStatus(r["STATUS"].ToString()), Id(r, "FO_ID")).ShowDialog(f))
+            // Форма заявки заполняет строку FUND_OUT; добавляет и сохраняет ее реестр.
+            return f.AddAction("Создать", r =>
+                {
+                    var props = new Geo_outProps(FOMode.Common, ds.DS);
+                    if (props.ShowDialog(f) == DialogResult.OK) ds.AddFUNDout(props._FUND_OUTRow);
+                }, false)
+                .AddAction("Изменить", r =>
+                {
+                    if (new Geo_outProps(FormMode.Edit, FOMode.Common, row(r), Consts.GetProcessingStatus(r["STATUS"].ToString()),
+                        Id(r, "FO_ID")).ShowDialog(f) == DialogResult.OK) ds.SaveFUNDout(row(r));
+                })
                 .AddAction("Удалить", r => ds.DeleteFundOut(row(r)))
+                .AddAction("Геопункты", r =>
+                {
+                    int fo = Id(r, "FO_ID");
+                    var marks = new RegisterForm("Геопункты заявки " + r["FO_REQ_NMB"], () =>
+                    {
+                        ds.FillMARK_FUND_OUT();
+                        ds.FillRecordsetWithGeo(fo);
+                        return ds.DS.GBASE_MARK;
+                    });
+                    marks.AddAction("Добавить", m =>
+                        {
+                            var pick = new GeoItemSelect(ds.IdMark_donotshow(fo), true);
+                            if (pick.ShowDialog(marks) == DialogResult.OK)
+                                foreach (int id in pick.ListId) ds.AddMarkToList(id, fo);
+                        }, false)
+                        .AddAction("Исключить", m => ds.DeleteMarkFundOut(Id(m, "ID"), fo))
+                        .ShowDialog(f);
+                })
                 .AddAction("Экспорт в ФОД", r =>
                 {
                     var dlg = new SaveFileDialog { Filter = "ФОД (*.xml)|*.xml", FileName = "fo_" + r["FO_REQ_NMB"] + ".xml" };

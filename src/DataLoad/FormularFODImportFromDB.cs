@@ -633,7 +633,7 @@ namespace GarveVel.DataLoad
 
                 // Only workings in Created or Correct status are taken; all others are logged and
                 // skipped.
-                if (source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.ТочкаЗадания)
+                if (source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Created)
                     && source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Active))
                 {
                     oFODImport.LogRecordAdd(

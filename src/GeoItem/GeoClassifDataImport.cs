@@ -196,10 +196,9 @@ namespace GarveVel.GeoItem
 
             if (ofSelectFile.ShowDialog() == DialogResult.OK)
             {
-                // Remembers the directory of the chosen file, everything before the last
-                // backslash, so the next dialog opens there.
+                // Remembers the directory of the chosen file, so the next dialog opens there.
                 CommonUtils.setUserAppDataRegistryValue("GeoItemTABImportPath", 
-                    ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+                    Path.GetDirectoryName(ofSelectFile.FileName));
                
                 sFile = ofSelectFile.FileName;
                 tbDir.Text = string.Join("; ", ofSelectFile.SafeFileNames);

@@ -66,7 +66,7 @@ namespace GarveVel.GeoItem
             {
                 // Remembers the folder of the chosen file so the next dialog opens there; a
                 // missing folder falls back to drive C.
-                CommonUtils.setUserAppDataRegistryValue("FormularGeoExcelPath", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+                CommonUtils.setUserAppDataRegistryValue("FormularGeoExcelPath", Path.GetDirectoryName(ofSelectFile.FileName));
                 sFile = ofSelectFile.FileName;
                 tbDir.Text = ofSelectFile.SafeFileName;
 

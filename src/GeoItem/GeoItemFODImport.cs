@@ -56,7 +56,7 @@ namespace GarveVel.GeoItem
             
             // The folder part of the first selected file is remembered for the next dialog, e.g.
             // "C:\data\a.xml" gives "C:\data".
-            CommonUtils.setUserAppDataRegistryValue("FormularImportPath", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+            CommonUtils.setUserAppDataRegistryValue("FormularImportPath", Path.GetDirectoryName(ofSelectFile.FileName));
 
             //список выделенных файлов
             sFiles = ofSelectFile.FileNames;

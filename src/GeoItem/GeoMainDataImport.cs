@@ -132,9 +132,8 @@ namespace GarveVel.GeoItem
                 return;
             }
 
-            // The folder of the chosen file is remembered for the next dialog. The path must
-            // contain a backslash.
-            CommonUtils.setUserAppDataRegistryValue("GeoItemTABImportPathMain", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+            // The folder of the chosen file is remembered for the next dialog.
+            CommonUtils.setUserAppDataRegistryValue("GeoItemTABImportPathMain", Path.GetDirectoryName(ofSelectFile.FileName));
 
             switch (fileType)
             {

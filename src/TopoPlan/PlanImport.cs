@@ -108,7 +108,7 @@ namespace GarveVel.TopoPlan
 
             if (this.ofSelectFile.ShowDialog() != DialogResult.OK) return;
 
-            CommonUtils.setUserAppDataRegistryValue("PlanTABImportPath", ofSelectFile.FileName.Substring(0, ofSelectFile.FileName.LastIndexOf("\\")));
+            CommonUtils.setUserAppDataRegistryValue("PlanTABImportPath", Path.GetDirectoryName(ofSelectFile.FileName));
 
             this.sFile = this.ofSelectFile.FileName;
             this.tbDir.Text = String.Join("; ", this.ofSelectFile.SafeFileNames);

@@ -353,10 +353,11 @@ namespace GarveVel.TopoPlan
 
                 // Focus is restored to the order first, so the results reload for it before the
                 // new result is located.
+                int newOrId = newOrder.OR_ID;
                 Utils.LocateFocusRowByPK_ID(gridOrders, _order_id);
                 ReloadOrderResultControls();
 
-                Utils.LocateFocusRowByPK_ID(gridOrderResults, _or_id);
+                Utils.LocateFocusRowByPK_ID(gridOrderResults, newOrId);
             }
             else
             {

@@ -123,9 +123,8 @@ namespace GarveVel.TopoPlan
             }
             else
                 return;
-            // Remembers the chosen folder for the next export. The path is cut at the last
-            // backslash, so the dialog must return a full path.
-            CommonUtils.setUserAppDataRegistryValue("FormularGeoExportPath", sfd.FileName.Substring(0, sfd.FileName.LastIndexOf("\\")));
+            // Remembers the chosen folder for the next export.
+            CommonUtils.setUserAppDataRegistryValue("FormularGeoExportPath", Path.GetDirectoryName(sfd.FileName));
             // An existing file is deleted first, so a locked or read-only target fails here with a
             // message instead of partway through writing.
             if (File.Exists(strFileName))

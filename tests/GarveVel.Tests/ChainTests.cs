@@ -222,5 +222,27 @@ namespace GarveVel.Tests
                 Assert.Contains("(просмотр)", opened);
             });
         }
+
+        [Theory]
+        [InlineData("A", true)]
+        [InlineData("R", false)]
+        [InlineData("B", false)]
+        public void J39_J44_J45_IgeGroupsAndChainsAreReadOnlyInACommittedOrCancelledOr(string status, bool editable)
+        {
+            TB.Run(() =>
+            {
+                var db = new DRARARO_Utils.DBAccess.MainDBHelper(new DRARARO_Utils.DBAccess.Main());
+                DRARARO_Utils.DBAccess.Main.ORDER_RESULTRow or = App.NewOrderResult(db, App.Unique("СТАТУС"));
+                or.OR_STATUS = status;
+                db.SaveOrderResultFromFODToDB();
+                OrderResultCard card = App.Main.OpenCard(or.OR_ID);
+                Ui.Pump();
+                Assert.Equal(editable, TB.F<GridControl>(card.Groups, "gridGroups").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TB.F<GridControl>(card.Chains, "gridBhChain").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TB.F<GridControl>(card.Geotech, "gridGeotech").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TB.F<GridView>(card.Geotech, "viewGeotech").OptionsBehavior.Editable);
+                Assert.True(TB.F<SimpleButton>(card.Geotech, "btnPrintGeotech").Enabled);
+            });
+        }
     }
 }

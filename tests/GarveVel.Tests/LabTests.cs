@@ -56,7 +56,7 @@ namespace GarveVel.Tests
                 null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null)
                 ?? owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             try { return m.Invoke(owner, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
+            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
         }
 
         /// <summary>Clicks a button as its Click handler "&lt;name&gt;_Click" does (also inside popups that are not shown).</summary>
@@ -135,12 +135,12 @@ namespace GarveVel.Tests
         }
 
         /// <summary>Adds a row to a lab grid as the user does: "+", the depth, the values, leaving the row.</summary>
-        public static bool AddLabRow(ucLabData lab, string grid, double depth, params object[] colValues)
+        public static bool AddLabRow(ucLabData lab, string grid, double? depth, params object[] colValues)
         {
             var g = F<GridControl>(lab, grid);
             var v = (GridView)g.MainView;
             Nav(g, NavigatorButtonType.Append);
-            v.SetFocusedRowCellValue("SS_DEEP", depth);
+            if (depth.HasValue) v.SetFocusedRowCellValue("SS_DEEP", depth.Value);
             for (int i = 0; i < colValues.Length; i += 2)
                 v.SetFocusedRowCellValue((string)colValues[i], colValues[i + 1]);
             return v.UpdateCurrentRow();
@@ -228,6 +228,362 @@ namespace GarveVel.Tests
                 DataRow row = TB.Rows(TB.F<GridView>(again, "viewPhysical")).Single();
                 Assert.Equal(1, row["BS_NMB"]);
                 Assert.Equal(0.25, row["col21"]);
+            });
+        }
+
+        /// <summary>A saved well with one layer (0–4 m) and its borehole card open on the lab tab.</summary>
+        private static ucLabData WellLabs(out OrderResultCard card, out BorehollProps props, out int bh)
+        {
+            card = TB.Card("ЛАБ");
+            bh = TB.Well(card, "1", BorehollKind.BoreHollWell, 4);
+            props = TB.Open(card, bh);
+            return TB.Labs(props);
+        }
+
+        [Theory]
+        [InlineData(null, "col21", "Введите новое или выберите из списка значение глубины.")]
+        [InlineData(2.0, "col21", "Данные по глубине '2' уже введены.")]
+        [InlineData(3.0, "col113", "Для гранулометрического состава грунта не могут быть одновременно заполнены показатели")]
+        public void J26_SampleRowIsRefusedWithoutDepthOnATakenDepthOrWithBothGrainRanges(double? depth, string column, string error)
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.2));
+                Ui.AnswerMessages(DialogResult.Yes);
+                bool saved = TB.AddLabRow(lab, "gridPhysical", depth, "col112", 10.0, column, 0.3);
+                TB.F<GridView>(lab, "viewPhysical").CancelUpdateCurrentRow();
+                Assert.False(saved);
+                Assert.Contains(error, Ui.Messages.Single());
+            });
+        }
+
+        [Theory]
+        [InlineData(DialogResult.No, 2)]
+        [InlineData(DialogResult.Yes, 1)]
+        public void J26_SampleRowIsDeletedOnlyAfterConfirmation(DialogResult answer, int left)
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 1.0, "col21", 0.2));
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.3));
+                TB.Click(props, "btnOK");
+                props = TB.Open(card, bh);
+                lab = TB.Labs(props);
+                var view = TB.F<GridView>(lab, "viewPhysical");
+                view.FocusedRowHandle = 1;
+                Ui.AnswerMessages(answer);
+                TB.Nav(TB.F<GridControl>(lab, "gridPhysical"), NavigatorButtonType.Remove);
+                Assert.Contains("Удалить выбранную строку?", Ui.Messages.Single());
+                TB.Click(props, "btnOK");
+                Assert.Equal(left, TB.Sql(PhysicalValues, bh).Rows.Count);
+            });
+        }
+
+        [Fact]
+        public void J26_RowCopiedFromASpreadsheetIsPastedIntoTheLabTableAndSaved()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                var view = TB.F<GridView>(lab, "viewPhysical");
+                List<string> shown = view.VisibleColumns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.FieldName).ToList();
+                var cells = new string[shown.Count];
+                cells[shown.IndexOf("SS_DEEP")] = "1.5";
+                cells[shown.IndexOf("col21")] = "0.22";
+                cells[shown.IndexOf("col22")] = "0.31";
+                Clipboard.SetText(string.Join("\t", cells) + "\r\n");
+                TB.Click(lab, "btnPasteRow");
+                Assert.Equal(0.22, TB.Rows(view).Single()["col21"]);
+                TB.Click(props, "btnOK");
+                Assert.Equal(new[] { "1.5:21:0.22", "1.5:22:0.31" }, TB.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
+                    .Select(r => r["SS_DEEP"] + ":" + r["FT_ID"] + ":" + r["FV_VALUE"]));
+            });
+        }
+
+        [Theory]
+        [InlineData(BorehollKind.BoreHollWell, "Физ. показатели", false, true)]
+        [InlineData(BorehollKind.ШтампИспытание, "Физ. показатели (до опыта)", true, false)]
+        [InlineData(BorehollKind.ГидрогеологИспытание, "Физ. показатели", false, false)]
+        [InlineData(BorehollKind.PressiometrTests, "Физ. показатели", false, false)]
+        public void J26_LabTabsFollowTheKindOfTheBorehole(BorehollKind kind, string physical, bool afterTest, bool tests)
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ЛАБ");
+                var f = new BorehollProps(card.DBHelper, null, FormMode.Create, card.OR_ID.ToString(), kind);
+                f.Show(card);
+                Ui.Pump();
+                ucLabData lab = TB.Labs(f);
+                Assert.Equal(physical, TB.F<XtraTabPage>(lab, "pagePhysical").Text);
+                Assert.Equal(afterTest, TB.F<XtraTabPage>(lab, "pagePhysicalAfterExperiment").PageVisible);
+                foreach (string page in new[] { "pageCorrosive", "pageCompressive", "pageShearing", "pageMoisture" })
+                    Assert.Equal(tests, TB.F<XtraTabPage>(lab, page).PageVisible);
+                Assert.True(TB.F<XtraTabPage>(lab, "pageChemicalWater").PageVisible);
+            });
+        }
+
+        [Fact]
+        public void J26_ValuesBeforeAndAfterAStampTestStayInTheirOwnTables()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ШТАМП");
+                int bh = TB.Well(card, "1", BorehollKind.ШтампИспытание, 4);
+                BorehollProps props = TB.Open(card, bh);
+                ucLabData lab = TB.Labs(props);
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.20));
+                Assert.True(TB.AddLabRow(lab, "gridPhysicalExp", 2.0, "col21", 0.27));
+                TB.Click(props, "btnOK");
+
+                lab = TB.Labs(TB.Open(card, bh));
+                Assert.Equal(0.20, TB.Rows(TB.F<GridView>(lab, "viewPhysical")).Single()["col21"]);
+                Assert.Equal(0.27, TB.Rows(TB.F<GridView>(lab, "viewPhysicalExp")).Single()["col21"]);
+            });
+        }
+
+        [Theory]
+        [InlineData(FormMode.Edit, true)]
+        [InlineData(FormMode.Browse, false)]
+        public void J26_LabDataIsEditableInTheEditModeOfTheBoreholeCardOnly(FormMode mode, bool editable)
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ЛАБ");
+                int bh = TB.Well(card, "1", BorehollKind.BoreHollWell, 4);
+                ucLabData lab = TB.Labs(TB.Open(card, bh, mode));
+                Assert.Equal(editable, TB.F<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
+                Assert.Equal(editable, TB.F<GridControl>(lab, "gridPhysical").EmbeddedNavigator.Enabled);
+            });
+        }
+
+        private static double Mean(ucLabData lab, string column)
+        {
+            GridView stat = TB.F<GridView>(lab, "viewPhysicalAnalytic");
+            return Convert.ToDouble(stat.GetRowCellValue(0, column));
+        }
+
+        [Fact]
+        public void J28_ExcludedSampleAndValueLeaveTheStatisticsAndStayExcludedAfterSaving()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 1.0, "col21", 0.20, "col24", 1.90));
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.30, "col24", 2.00));
+                TB.Click(props, "btnOK");
+                props = TB.Open(card, bh);
+                lab = TB.Labs(props);
+                Assert.Equal(0.25, Mean(lab, "col21"), 3);
+                Assert.Equal(1.95, Mean(lab, "col24"), 3);
+
+                var view = TB.F<GridView>(lab, "viewPhysical");
+                view.FocusedRowHandle = 1;
+                TB.Click(lab, "btnPhysicRowIgnore");
+                Assert.Equal(0.20, Mean(lab, "col21"), 3);
+                Assert.Equal(1.90, Mean(lab, "col24"), 3);
+                TB.Click(lab, "btnPhysicRowIgnore");
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns["col24"];
+                TB.Click(lab, "btnPhysicCellIgnore");
+                Assert.Equal(0.25, Mean(lab, "col21"), 3);
+                Assert.Equal(2.00, Mean(lab, "col24"), 3);
+                TB.Click(props, "btnOK");
+
+                Assert.Equal(new[] { "1:24" }, TB.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
+                    .Where(r => r["CALC_USE"] is bool && !(bool)r["CALC_USE"]).Select(r => r["SS_DEEP"] + ":" + r["FT_ID"]));
+                lab = TB.Labs(TB.Open(card, bh));
+                Assert.Equal(2.00, Mean(lab, "col24"), 3);
+            });
+        }
+
+        [Theory]
+        [InlineData("btnPrint", "btnPrint_Click")]
+        [InlineData("btnPrintPhysStat", "btnPrintPhysAnal_Click")]
+        public void J29_LabTableAndItsStatisticsArePrintedThroughThePreview(string button, string handler)
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                Assert.True(TB.AddLabRow(lab, "gridPhysical", 1.0, "col21", 0.20));
+                TB.Click(props, "btnOK");
+                lab = TB.Labs(TB.Open(card, bh));
+                bool previewed = false;
+                Ui.Answer(w =>
+                {
+                    if (w.GetType().Name != "GridPrintPreviewForm") return false;
+                    previewed = true;
+                    w.Close();
+                    return true;
+                });
+                TB.Call(lab, handler, TB.F<SimpleButton>(lab, button), EventArgs.Empty);
+                Assert.True(previewed);
+            });
+        }
+
+        [Fact]
+        public void J30_SavedLayoutOfALabTableIsRestoredWhenTheBoreholeIsOpenedAgain()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card;
+                BorehollProps props;
+                int bh;
+                ucLabData lab = WellLabs(out card, out props, out bh);
+                var view = TB.F<GridView>(lab, "viewPhysical");
+                string key = "GridLayout_" + props.Name + "_" + view.Name;
+                object before = CommonUtils.getUserAppDataRegistryValue(key);
+                try
+                {
+                    view.Columns["col30"].Visible = false;
+                    view.Columns["col21"].Width = 77;
+                    TB.Click(lab, "btnLayoutSave");
+                    GridView again = TB.F<GridView>(TB.Labs(TB.Open(card, bh)), "viewPhysical");
+                    Assert.False(again.Columns["col30"].Visible);
+                    Assert.Equal(77, again.Columns["col21"].Width);
+                    Assert.True(again.Columns["col22"].Visible);
+                }
+                finally { CommonUtils.setUserAppDataRegistryValue(key, before); }
+            });
+        }
+
+        [Fact]
+        public void J31_J32_OrStatisticsByIgeShowEveryBoreholeOrOnlyThoseOfTheChosenGroup()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard first = TB.Card("СТАТ");
+                int gb = TB.Geotech(first.Geotech, "1", "Суглинок");
+                var wells = new List<int>();
+                foreach (string num in new[] { "1", "2" })
+                {
+                    int bh = TB.Well(first, num, BorehollKind.BoreHollWell, 4);
+                    BorehollProps f = TB.Open(first, bh);
+                    TB.F<GridView>(f, "viewStratum").FocusedRowHandle = 0;
+                    TB.Call(f, "ChangeGeotech", (object)gb.ToString());
+                    Assert.True(TB.AddLabRow(TB.Labs(f), "gridPhysical", 2.0, "col21", num == "1" ? 0.20 : 0.30));
+                    TB.Click(f, "btnOK");
+                    wells.Add(bh);
+                }
+                ucGroupBH groups = first.Groups;
+                TB.Tab(groups);
+                TB.Nav(TB.F<GridControl>(groups, "gridGroups"), NavigatorButtonType.Append);
+                TB.F<GridView>(groups, "viewGroups").SetFocusedRowCellValue("G_NAME", "Первая");
+                Assert.True(TB.F<GridView>(groups, "viewGroups").UpdateCurrentRow());
+                int gId = Convert.ToInt32(TB.F<GridView>(groups, "viewGroups").GetFocusedRowCellValue("G_ID"));
+                TB.Nav(TB.F<GridControl>(groups, "gridBHs"), NavigatorButtonType.Append);
+                TB.F<GridView>(groups, "viewBHs").SetFocusedRowCellValue("BH_ID", wells[0]);
+                Assert.True(TB.F<GridView>(groups, "viewBHs").UpdateCurrentRow());
+                first.Close();
+
+                OrderResultCard card = App.Main.OpenCard(first.OR_ID);
+                Ui.Pump();
+                TB.Tab(card.Geotech);
+                Assert.True(TB.F<SimpleButton>(card.Geotech, "btnShowGeoLabs").Enabled);
+                int all = -1, grouped = -1;
+                double meanAll = 0, meanGroup = 0;
+                string[] offered = null;
+                Exception inDialog = null;
+                Ui.Answer(w =>
+                {
+                    if (!(w is GeotechLabData)) return false;
+                    try
+                    {
+                        ucLabData lab = ((GeotechLabData)w).ucLabData1;
+                        var selector = TB.F<LookUpEdit>(lab, "ludGroupSelector");
+                        offered = ((DataTable)selector.Properties.DataSource).Rows.Cast<DataRow>().Select(r => r["G_NAME"].ToString()).ToArray();
+                        all = TB.F<GridView>(lab, "viewPhysical").RowCount;
+                        meanAll = Mean(lab, "col21");
+                        selector.EditValue = gId;
+                        grouped = TB.F<GridView>(lab, "viewPhysical").RowCount;
+                        meanGroup = Mean(lab, "col21");
+                        Assert.False(TB.F<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
+                    }
+                    catch (Exception ex) { inDialog = ex; }
+                    w.Close();
+                    return true;
+                });
+                TB.Click(card.Geotech, "btnShowGeoLabs");
+                if (inDialog != null) throw inDialog;
+                Assert.Equal(new[] { "<все>", "Первая" }, offered);
+                Assert.Equal(2, all);
+                Assert.Equal(0.25, meanAll, 3);
+                Assert.Equal(1, grouped);
+                Assert.Equal(0.20, meanGroup, 3);
+            });
+        }
+
+        [Fact]
+        public void J33_LabImportOffersTheBuiltInFormatsAndLogsThatTheExcelFileCannotBeReadHere()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ИМП");
+                string[] formats = null;
+                string[] log = null;
+                int updated = 0;
+                Ui.Answer(w =>
+                {
+                    var import = w as GarveVel.DataLoad.LabDataImportForOR;
+                    if (import == null) return false;
+                    import.OrderDataUpdated += () => updated++;
+                    var list = TB.F<ListBoxControl>(import, "lbFileFormatTypes");
+                    formats = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    list.SelectedIndex = 0;
+                    TB.Click(import, "btnLoad");
+                    log = TB.F<DRARARO_Utils.Logging.dsDataLoadLog>(import, "dsLog").dtDataLoadLog.Rows.Cast<DataRow>()
+                        .Select(r => r["Name"].ToString()).ToArray();
+                    w.Close();
+                    return true;
+                });
+                ToolStrip tools = TB.F<ToolStrip>(card, "tools");
+                tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Импорт лаб. данных").PerformClick();
+                Assert.Equal(new[] { "Морион", "Геостатика", "ТрестГРИИ_Физ", "ТрестГРИИ_Хим" }, formats);
+                Assert.Contains("Не удалось загрузить лабораторные данные", log);
+                Assert.Equal(0, updated);
+            });
+        }
+
+        [Fact]
+        public void J34_TestTypeIsAddedToTheOrOnceAndTheDialogIsNotShownWhenAllAreUsed()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ИСП");
+                ToolStripItem action = TB.F<ToolStrip>(card, "tools").Items.Cast<ToolStripItem>().Single(i => i.Text == "Типы испытаний");
+                var offered = new List<int>();
+                Ui.Answer(w =>
+                {
+                    var dlg = w as OrderResultPropsTestType;
+                    if (dlg == null) return false;
+                    offered.Add(TB.F<ImageComboBoxEdit>(dlg, "cmbTestType").Properties.Items.Count);
+                    TB.Click(dlg, "btnOK");
+                    dlg.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                int types = TB.Sql("select CLT_ID from Classif.CL_TERMIN where CL_ID = 24 and STATUS = 'A'").Rows.Count;
+                for (int i = 0; i < types; i++) action.PerformClick();
+                Assert.Equal(Enumerable.Range(1, types).Reverse(), offered);
+                Assert.Equal(types, TB.Sql("select distinct CLT_ID from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", card.OR_ID).Rows.Count);
+                action.PerformClick();
+                Assert.Equal(types, offered.Count);
+                Assert.Contains("Все возможные значения типов испытаний уже добавлены!", Ui.Messages.Single());
             });
         }
     }

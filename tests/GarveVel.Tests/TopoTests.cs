@@ -69,10 +69,15 @@ namespace GarveVel.Tests
         /// <summary>Answers the first dialog of type T with the steps (run in its own loop).</summary>
         internal static void AnswerWith<T>(Action<T> steps) where T : Form
         {
+            AnswerWith(steps, w => true);
+        }
+
+        internal static void AnswerWith<T>(Action<T> steps, Func<T, bool> which) where T : Form
+        {
             bool taken = false;
             Ui.Answer(w =>
             {
-                if (taken || !(w is T)) return false;
+                if (taken || !(w is T) || !which((T)w)) return false;
                 taken = true;
                 Later(w, () => steps((T)w));
                 return true;
@@ -96,6 +101,11 @@ namespace GarveVel.Tests
             string[] names = values.Select((v, i) => "p" + i).ToArray();
             DataTable dt = DBEngine.GetDataTable(CommandType.Text, sql, names, values);
             return dt.Rows.Count == 0 ? null : dt.Rows[0];
+        }
+
+        internal static bool IsMap(Form f)
+        {
+            return f.GetType().Name == "MapWindow";
         }
 
         internal static Form MapWindow()
@@ -479,10 +489,9 @@ namespace GarveVel.Tests
                 AddGeoPoint(f, perm + "-1", 5300, 9100);
                 AnswerWith<Form>(map =>
                 {
-                    if (map.GetType().Name != "MapWindow") return;
                     All(map).OfType<TextBox>().Single().Text = "5000 9000\n5000 9200\n5400 9200\n5400 9000";
                     PressButton(map, "Сохранить контур");
-                });
+                }, IsMap);
                 Click(Menu(f, "orResRowMenu"), "контур работы");
                 DataRow or = Row("select OR_GML, ST_AsText(OR_GEOMETRY) as WKT from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId);
                 Assert.Contains("MultiPolygon", or["OR_GML"].ToString());
@@ -548,52 +557,58 @@ namespace GarveVel.Tests
             {
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "krok-" + orId + ".txt");
-                System.IO.File.WriteAllText(file, "кроки");
+                string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "krok-" + orId + ".txt");
+                System.IO.File.WriteAllText(path, "кроки");
                 AnswerWith<OrderResultFiles>(w =>
                 {
                     var groups = (GridView)Field(w, "viewFileGroups");
                     groups.AddNewRow();
                     groups.SetFocusedRowCellValue("CLT_ID", 1401);
                     groups.UpdateCurrentRow();
-                    AnswerFile(file);
+                    AnswerFile(path);
                     Ctl<SimpleButton>(w, "btnLoadFile").PerformClick();
                     w.Close();
                 });
                 Click(Menu(f, "orResRowMenu"), "файлы");
                 DataRow fg = Row("select * from Main.ORDER_RESULT_GEOD_FILE_GROUP where OR_ID = @p0", orId);
                 Assert.Equal(1401, Convert.ToInt32(fg["CLT_ID"]));
-                Assert.Equal("krok-" + orId + ".txt", Row("select ORF_NAME from Main.ORDER_RESULT_GEOD_FILE where FG_ID = @p0", fg["FG_ID"])[0]);
+                DataRow file = Row("select NAME, EXT, BODY from Main.ORDER_RESULT_GEOD_FILE where FG_ID = @p0", fg["FG_ID"]);
+                Assert.Equal("krok-" + orId, file["NAME"]);
+                Assert.Equal("кроки", System.Text.Encoding.UTF8.GetString((byte[])file["BODY"]));
             });
         }
 
         [Fact]
-        public void J85_ExistingPointsAreLinkedFromTheListAndTheMapAndUnlinked()
+        public void J85_ActivePointsAreLinkedFromTheListAndTheMapAndUnlinked()
         {
             Ui.Run(() =>
             {
+                int a = GeodesyTests.ActivePoint(App.Unique("П"), 6300, 9100);
+                int b = GeodesyTests.ActivePoint(App.Unique("П"), 6310, 9110);
+                Console.WriteLine("DBG points " + a + " " + b);
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                int a = AddGeoPoint(f, perm + "-1", 5300, 9100);
-                int b = AddGeoPoint(f, perm + "-2", 5310, 9110);
-                AddOrderResult(f, perm + "-РВ2");
-                int or2 = (int)View(f, "viewOrderResults").GetFocusedRowCellValue("OR_ID");
+                Console.WriteLine("DBG opened");
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                Console.WriteLine("DBG point");
+                int or2 = AddOrderResult(f, perm + "-РВ2");
+                Console.WriteLine("DBG or2");
+                // the new result is focused, and its points list is empty
+                Assert.Equal(perm + "-РВ2", View(f, "viewOrderResults").GetFocusedRowCellValue("OR_NAME"));
+                Assert.NotEqual(orId, or2);
+                Assert.Equal(0, View(f, "viewWorkGeo").RowCount);
 
-                AnswerWith<GeoItemSelect>(w =>
-                {
-                    var v = (GridView)Field(w, "viewGeoItems");
-                    int h = Enumerable.Range(0, v.RowCount).First(i => Convert.ToInt32(v.GetRowCellValue(i, "ID")) == a);
-                    v.ClearSelection();
-                    v.SelectRow(h);
-                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
-                });
+                Console.WriteLine("DBG asserted");
+                GeodesyTests.AnswerPick(a);
                 Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из списка");
+                Console.WriteLine("DBG list");
                 AnswerWith<Form>(map =>
                 {
-                    if (map.GetType().Name != "MapWindow") return;
+                    Console.WriteLine("DBG map " + MapList(map).Items.Count);
                     MapList(map).Items.Cast<ListViewItem>().First(i => i.Text == b.ToString()).Checked = true;
+                    Console.WriteLine("DBG checked");
                     PressButton(map, "Выбрать");
-                });
+                }, IsMap);
                 Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из карты");
                 Ui.Pump();
                 Func<int[]> linked = () => DBEngine.GetDataTable(CommandType.Text, "select ID from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0 order by ID",

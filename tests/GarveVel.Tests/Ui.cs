@@ -15,11 +15,14 @@ namespace GarveVel.Tests
     {
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         private static readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+        private static Control marshal;
 
         static Ui()
         {
             var thread = new Thread(() =>
             {
+                marshal = new Control();
+                marshal.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) => AnswerModals();
                 timer.Start();
@@ -49,8 +52,18 @@ namespace GarveVel.Tests
                         done.Set();
                     }
                 });
-                if (!done.Wait(TimeSpan.FromMinutes(3)))
-                    throw new TimeoutException("UI action did not finish");
+                if (!done.Wait(TimeSpan.FromMinutes(2)))
+                {
+                    // A window nobody answers keeps the UI thread in its modal loop: close them all,
+                    // so that the next tests can run.
+                    marshal.BeginInvoke((Action)(() =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.DialogResult = DialogResult.Cancel;
+                    }));
+                    done.Wait(TimeSpan.FromSeconds(30));
+                    throw new TimeoutException("UI action did not finish: a window was left open");
+                }
             }
             if (error != null) throw new Exception(error.Message, error);
         }

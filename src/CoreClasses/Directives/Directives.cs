@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
@@ -69,6 +70,9 @@ namespace GarveVel.CoreClasses.Directives
             foreach (Command cmd in AutoCommands)
             {
                 DbQueries.DeleteAutoDirectives(OSB_ID, cmd.DirectiveType);
+                // Dir_04_05 gives two types but keeps only the last one in DirectiveType.
+                foreach (int type in cmd.Result.Select(i => i.CLT_ID_TYPE).Where(t => t != (int)cmd.DirectiveType).Distinct())
+                    DbQueries.DeleteAutoDirectives(OSB_ID, (Consts.DirectiveTypes)type);
                 foreach (IDirectiveInfo cmdInfo in cmd.Result)
                 {
                     DbQueries.InsertAutoDirective(cmdInfo);

@@ -406,9 +406,12 @@ namespace DRARARO_Utils.DBAccess
                 header = htable == "GROUNDWATER" ? NewRowWithTempId(htable) : NewHeader(htable, ssId);
                 if (htable == "GROUNDWATER")
                     SetIfColumn(header, "BH_ID", ucBH_ID);
+                // the values after a stamp test are marked true, those before it false; the physical
+                // values of other boreholes have no mark (ucLabData.ValidateNewLabRow)
                 if (htable == "SOIL_FACTOR_PHYSICAL")
                     SetIfColumn(header, "FP_DATA_AFTER_TEST", g.Columns.Contains("FP_DATA_AFTER_TEST") && drView["FP_DATA_AFTER_TEST"] != DBNull.Value
-                        ? drView["FP_DATA_AFTER_TEST"] : (object)false);
+                        ? drView["FP_DATA_AFTER_TEST"] : labType == CommonUtils.LabTypes.FizmehsvoistvaExp ? true
+                        : GetBorehollKind(ucBH_ID) == (int)Consts.BorehollKind.ШтампИспытание ? (object)false : DBNull.Value);
                 if (htable == "SOIL_FACTOR_COMPRESSIVE_TEST")
                     SetIfColumn(header, "FT_ID", g.Columns.Contains("FT_ID") && drView["FT_ID"] != DBNull.Value ? drView["FT_ID"] : (object)156);
                 AddRow(header);

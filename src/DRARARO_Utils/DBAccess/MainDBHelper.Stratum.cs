@@ -112,12 +112,22 @@ namespace DRARARO_Utils.DBAccess
             }
         }
 
-        /// <summary>Recomputes the marks (elevation - bottom depth) of the strata of a link for a new elevation.</summary>
+        /// <summary>
+        /// Recomputes the marks (elevation - bottom depth) and thicknesses (depth minus the depth of
+        /// the stratum above) of the strata of a link, in BS_NMB order: for a new elevation, and after
+        /// the FOD import, which gives the strata their depths only.
+        /// </summary>
         public void RecalcStratums(string _osb_id, decimal BH_COORD_Z)
         {
+            double prev = 0;
             foreach (DataRow s in _ds.Tables["BOREHOLL_STRATUM"].Select("OSB_ID = " + DbSql.ToInt(_osb_id), "BS_NMB"))
                 if (s["BS_DEPTH"] != DBNull.Value)
-                    SetValue(s, s.Table.Columns["BS_MARK"], (double)BH_COORD_Z - Convert.ToDouble(s["BS_DEPTH"]));
+                {
+                    double depth = Convert.ToDouble(s["BS_DEPTH"]);
+                    SetValue(s, s.Table.Columns["BS_MARK"], (double)BH_COORD_Z - depth);
+                    SetValue(s, s.Table.Columns["BS_THICKNESS"], depth - prev);
+                    prev = depth;
+                }
         }
 
         /// <summary>
@@ -184,8 +194,9 @@ namespace DRARARO_Utils.DBAccess
 
         /// <summary>
         /// Writes the description columns of a grid row (stratum or geotechnical element) into the DS
-        /// soil description: SD_TEXT, the geo-index (geoindexID when given), texture CLT_ID / CLT_ADJ_ID,
-        /// colour SD_COLOR "R;G;B" and SK_ID_FILLER.
+        /// soil description: SD_TEXT, the geo-index (geoindexID when given), texture CLT_ID / CLT_ADJ_ID and
+        /// colour SD_COLOR "R;G;B". The filler kind is not taken from the row: the description popup writes
+        /// it to the description itself, and the row only holds the value it was loaded with.
         /// </summary>
         public void SaveSoilDescriptionToDataset(DataRow row, string _geoindexID)
         {
@@ -206,7 +217,7 @@ namespace DRARARO_Utils.DBAccess
                 set("GI_ID", DbSql.ToInt(_geoindexID));
             else if (row.Table.Columns.Contains("GI_ID") && row["GI_ID"] != DBNull.Value)
                 set("GI_ID", row["GI_ID"]);
-            foreach (string c in new[] { "CLT_ID", "CLT_ADJ_ID", "SK_ID_FILLER" })
+            foreach (string c in new[] { "CLT_ID", "CLT_ADJ_ID" })
                 if (row.Table.Columns.Contains(c))
                     set(c, row[c] == DBNull.Value || Convert.ToString(row[c]) == "" ? (object)DBNull.Value : row[c]);
             if (row.Table.Columns.Contains("SD_COLOR"))

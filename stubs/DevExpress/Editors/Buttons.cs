@@ -160,6 +160,34 @@ namespace DevExpress.XtraEditors
         }
 
         public string ToolTipTitle { get; set; }
+
+        /// <summary>
+        /// As on .NET, a button with a DialogResult closes its modal form only after the Click
+        /// handlers, which see the form's DialogResult set and may set it back to None to keep the
+        /// form open. Mono's Form.DialogResult closes a modal form at once, before the handlers, so
+        /// the result is kept in the form's field (Mono's dialog_result) while they run.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = FindForm();
+            DialogResult result = DialogResult;
+            System.Reflection.FieldInfo pending = typeof(Form).GetField("dialog_result",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (result == DialogResult.None || form == null || !form.Modal || pending == null)
+            {
+                base.OnClick(e);
+                return;
+            }
+            DialogResult = DialogResult.None;
+            try
+            {
+                pending.SetValue(form, result);
+                base.OnClick(e);
+            }
+            finally { DialogResult = result; }
+            if (form.DialogResult != DialogResult.None)
+                form.DialogResult = form.DialogResult;
+        }
     }
 
     public class DropDownButton : SimpleButton

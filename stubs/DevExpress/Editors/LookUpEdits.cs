@@ -23,7 +23,13 @@ namespace DevExpress.XtraEditors
         public LookUpEditBase()
         {
             MaskBox.KeyDown += LookUpKeyDown;
-            MaskBox.Leave += (s, e) => CommitTypedText();
+        }
+
+        /// <summary>The typed text is matched (or given to ProcessNewValue) before the box shows the value's text.</summary>
+        internal override void OnTextBoxLeave()
+        {
+            CommitTypedText();
+            ShowDisplayText();
         }
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemLookUpEditBase(); }

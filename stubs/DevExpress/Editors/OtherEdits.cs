@@ -117,7 +117,14 @@ namespace DevExpress.XtraEditors
         public Image Image
         {
             get { return RepositoryItemPictureEdit.ToImage(EditValue); }
-            set { EditValue = value; }
+            set
+            {
+                // With WinForms up, Mono's GDI+ makes a Bitmap of bytes that are no picture and fails
+                // (ArgumentException) only on first use, where Windows fails in the constructor; use it
+                // here so that the caller's handler for a file that is no picture runs as there.
+                if (value != null && value.Width < 0) return;
+                EditValue = value;
+            }
         }
 
         protected internal override void UpdateDisplay()

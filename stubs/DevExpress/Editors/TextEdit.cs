@@ -25,12 +25,15 @@ namespace DevExpress.XtraEditors
             textBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             textBox.TextChanged += TextBoxTextChanged;
             textBox.Enter += (s, e) => ShowEditText();
-            textBox.Leave += (s, e) => ShowDisplayText();
+            textBox.Leave += (s, e) => OnTextBoxLeave();
             InnerControl = CreateInnerHost(textBox);
             OnPropertiesChanged();
         }
 
         protected virtual TextBox CreateTextBox() { return new TextBox(); }
+
+        /// <summary>Leaving the text box shows the display text of the value (lookups first take the typed text).</summary>
+        internal virtual void OnTextBoxLeave() { ShowDisplayText(); }
 
         /// <summary>The control placed in the editor: the text box itself, or a panel holding it and buttons.</summary>
         protected virtual Control CreateInnerHost(TextBox box) { return box; }

@@ -240,6 +240,14 @@ namespace DevExpress.XtraTab
                 if (pendingSelected != null && shown.Contains(pendingSelected)) { selected = pendingSelected; pendingSelected = null; }
                 if (selected != null && selected.PageVisible && shown.Contains(selected) && SelectedTab != selected) SelectedTab = selected;
                 if (SelectedTabPage != null && !SelectedTabPage.PageEnabled) SelectFirstAvailable(SelectedTabPage);
+                // Mono shows a page only when the selected index changes: the page that takes the
+                // index of a removed selected page stays hidden, so the index is set again.
+                if (selected != null && SelectedTab != null && SelectedTab != selected)
+                {
+                    int index = SelectedIndex;
+                    SelectedIndex = -1;
+                    SelectedIndex = index;
+                }
             }
             finally { syncing = false; }
             if (initCount > 0) lastSelected = SelectedTabPage; else RaiseChangedIfNeeded();
@@ -269,6 +277,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            if (syncing) return;
             if (initCount > 0) lastSelected = SelectedTabPage; else RaiseChangedIfNeeded();
         }
 
