@@ -237,7 +237,7 @@ create function dbo.getfundborehollbycoords(bh_kind integer, bh_coord_x double p
 
 -- uspAddArchiveOrder(...): imports one archived report (ReportsFODLoad): finds the order by permit
 -- number or creates it with its address, then the order result with the report's inventory number
--- and date (fund status R). Returns the log texts and whether each step added something.
+-- and date (inventoried, OR_STATUS H, as uspInventory leaves it). Returns the log texts and whether each step added something.
 create function dbo.uspaddarchiveorder(order_perm_num text, or_inv_num text, or_date_perf text,
                                        clt_id_executor integer, clt_id_obj_purp integer,
                                        order_cust text default null, address text default null,
@@ -287,7 +287,7 @@ begin
    limit 1;
   if v_or is null then
     insert into main.order_result (order_id, or_inv_num, or_inv_date, or_date_perf, or_status, or_ret)
-    values (v_order, v_inv, coalesce(v_date, localtimestamp(0)), v_date, 'R', false);
+    values (v_order, v_inv, coalesce(v_date, localtimestamp(0)), v_date, 'H', false);
     update main.orders o set order_inv_num = coalesce(o.order_inv_num, v_inv::citext) where o.order_id = v_order;
     r_txt := 'добавлен';
     r_step := 1;
