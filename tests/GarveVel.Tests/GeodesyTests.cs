@@ -363,15 +363,144 @@ namespace GarveVel.Tests
 
         internal static void AnswerSave(string path)
         {
+            bool done = false;
             Ui.Answer(w =>
             {
+                if (done) return false;
                 var fi = w.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 var dlg = fi == null ? null : fi.GetValue(w) as FileDialog;
                 if (dlg == null) return false;
                 var any = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", any).GetValue(dlg)).Text = path;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", any).GetValue(dlg)).PerformClick();
+                done = true;
                 return true;
+            });
+        }
+
+        #region TAB files and loader windows
+
+        static int seq = (int)(DateTime.Now.Ticks / 10000000 % 10000000) * 10;
+
+        /// <summary>A MapInfo table (.tab) written with ogr2ogr from the rows (first row = "name:type" columns).</summary>
+        internal static string Tab(string name, params string[] rows)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "td_tab_" + (++seq));
+            Directory.CreateDirectory(dir);
+            string[] cols = rows[0].Split(',');
+            File.WriteAllText(Path.Combine(dir, "t.csv"), string.Join(",", cols.Select(c => c.Split(':')[0])) + "\n"
+                + string.Join("\n", rows.Skip(1)) + "\n");
+            File.WriteAllText(Path.Combine(dir, "t.csvt"), string.Join(",", cols.Select(c => "\"" + (c.Contains(':') ? c.Split(':')[1] : "String") + "\"")));
+            string tab = Path.Combine(dir, name + ".tab");
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ogr2ogr",
+                "-f \"MapInfo File\" -lco ENCODING=CP1251 \"" + tab + "\" \"" + Path.Combine(dir, "t.csv") + "\"") { UseShellExecute = false });
+            p.WaitForExit();
+            Assert.True(File.Exists(tab), "ogr2ogr wrote " + tab);
+            return tab;
+        }
+
+        internal static void AnswerFile(string path)
+        {
+            AnswerSave(path);
+        }
+
+        /// <summary>Waits while a loader's background work runs (its print button is enabled at the end).</summary>
+        internal static List<string> WaitLog(Form f, int seconds = 60)
+        {
+            var log = (DRARARO_Utils.Logging.dsDataLoadLog)Field(f, "dsLog");
+            var print = (Control)Field(f, "printProtocolButton");
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            while (!print.Enabled && DateTime.Now < until && !log.dtDataLoadLog.Any(r => r.Name.StartsWith("Описание ошибки")))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Ui.Pump();
+            return log.dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
+        }
+
+        /// <summary>Imports a classifier (or, with -1, the list of works) in "Импорт справочников (TAB)".</summary>
+        static List<string> ImportClassif(int type, string tab)
+        {
+            var f = OpenFromMenu<GeoClassifDataImport>("Геодезия", "Импорт справочников (TAB)...");
+            Ctl<ImageComboBoxEdit>(f, "cmbClassifType").EditValue = type;
+            AnswerFile(tab);
+            Ctl<SimpleButton>(f, "bntSelectFile").PerformClick();
+            Ctl<SimpleButton>(f, "btnLoadData").PerformClick();
+            List<string> log = WaitLog(f);
+            f.Close();
+            return log;
+        }
+
+        /// <summary>Network type, class and work imported from TAB files; returns the source ids base.</summary>
+        static int ImportWork()
+        {
+            int b = ++seq * 10;
+            ImportClassif(15, Tab("types", "ID_тип_работы:Integer,Тип_работы", b + 1 + ",Сеть " + b));
+            ImportClassif(12, Tab("classes", "ID_класса:Integer,Класс_разряд,ID_типов_работ:Integer", b + 2 + ",Класс " + b + "," + (b + 1)));
+            List<string> log = ImportClassif(-1, Tab("works", "ID_работы:Integer,Исполнитель:Integer,Тип_работ:Integer,Шифр,Разрешение_ГосГеоНадзора,Описание,Дата:Integer,Номер_работы_КГСБ,Класс:Integer",
+                b + 3 + "," + (b + 4) + "," + (b + 1) + ",W" + b + ",ГГН-1,Работа " + b + ",2019,К" + b + "," + (b + 2)));
+            Assert.Contains("Число незагруженных записей: 0", log);
+            return b;
+        }
+
+        #endregion
+
+        [Fact]
+        public void J98_ClassifiersAndWorksAreImportedFromTab()
+        {
+            Ui.Run(() =>
+            {
+                int b = ImportWork();
+                DataRow type = Row("select * from Classif.CL_TERMIN where CL_ID = 15 and CLT_NAME = @p0", "Сеть " + b);
+                DataRow cls = Row("select CLT_ID, dbo.xml_value(CLT_DATA, '(type_center)[1]') as TC from Classif.CL_TERMIN where CL_ID = 12 and CLT_NAME = @p0", "Класс " + b);
+                Assert.Equal(type["CLT_ID"].ToString(), cls["TC"].ToString());
+                DataRow work = Row(@"select o.ORDER_GOSGEO_NUM, o.STATUS, r.OR_NAME, r.OR_DATE_EXEC, n.GN_TYPE, n.GN_CLASS, n.GN_NAME
+                    from Main.ORDERS o inner join Main.ORDER_RESULT_GEODESY r on r.ORDER_ID = o.ORDER_ID inner join Main.GBASE_NETWORK n on n.ID = r.GB_NETWORK_ID
+                    where o.ORDER_PERM_NUM = @p0", "W" + b);
+                Assert.Equal("ГГН-1", work["ORDER_GOSGEO_NUM"]);
+                Assert.Equal("Номер работы КГСБ: К" + b, work["OR_NAME"]);
+                Assert.Equal(new DateTime(2019, 1, 1), work["OR_DATE_EXEC"]);
+                Assert.Equal(type["CLT_ID"], work["GN_TYPE"]);
+                Assert.Equal(cls["CLT_ID"], work["GN_CLASS"]);
+                Assert.Equal("Работа " + b, work["GN_NAME"]);
+            });
+        }
+
+        [Fact]
+        public void J97_GeopointsAreImportedFromTabIntoTheirWorkOnce()
+        {
+            Ui.Run(() =>
+            {
+                int b = ImportWork();
+                string coords = Tab("полигонометрия_координаты",
+                    "Код,ID_Записи:Integer,ID_работы:Integer,X:Real,Y:Real,Организация_вычислитель:Integer,Дата_изменения,Дата_вычисления:Integer",
+                    "G" + b + "," + (b + 5) + "," + (b + 3) + ",6300123,9100456,0,2020-01-02,1990",
+                    "H" + b + "," + (b + 6) + ",0,6301000,9101000,0,2020-01-02,1991");
+                Func<List<string>> import = () =>
+                {
+                    var f = OpenFromMenu<GeoMainDataImport>("Геодезия", "Импорт геопунктов (TAB)...");
+                    AnswerFile(coords);
+                    Ctl<SimpleButton>(f, "bntSelectFileCoord").PerformClick();
+                    Ctl<SimpleButton>(f, "btnLoadData").PerformClick();
+                    List<string> log = WaitLog(f);
+                    f.Close();
+                    return log;
+                };
+                List<string> first = import();
+                Assert.Contains("Импорт завершен", first);
+                DataRow g = Row(@"select m.*, r.OR_ID, o.ORDER_PERM_NUM from Main.GBASE_MARK m left join Main.ORDER_RESULT_GEODESY_WORK w on w.ID = m.ID
+                    left join Main.ORDER_RESULT_GEODESY r on r.OR_ID = w.OR_ID left join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where m.GNM_NUM = @p0", "G" + b);
+                Assert.Equal("A", g["STATUS"]);
+                Assert.Equal(6300.123, Convert.ToDouble(g["COORD_1"]), 6);
+                Assert.Equal(9100.456, Convert.ToDouble(g["COORD_2"]), 6);
+                Assert.Equal("W" + b, g["ORDER_PERM_NUM"]);
+                DataRow h = Row("select * from Main.GBASE_MARK where GNM_NUM = @p0", "H" + b);
+                Assert.Equal(2, Convert.ToInt32(h["GB_NETWORK_ID"]));
+
+                List<string> again = import();
+                Assert.Contains("Число пропущенных записей ГеоПунктов: 2", again);
+                Assert.Equal(1, Convert.ToInt32(Row("select count(*) from Main.GBASE_MARK where GNM_NUM = @p0", "G" + b)[0]));
             });
         }
     }

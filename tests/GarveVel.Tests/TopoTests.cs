@@ -539,15 +539,7 @@ namespace GarveVel.Tests
 
         static void AnswerFile(string path)
         {
-            Ui.Answer(w =>
-            {
-                FieldInfo fi = w.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
-                var dlg = fi == null ? null : fi.GetValue(w) as FileDialog;
-                if (dlg == null) return false;
-                ((ComboBox)dlg.GetType().BaseType.GetField("fileNameComboBox", Any).GetValue(dlg)).Text = path;
-                ((Button)dlg.GetType().BaseType.GetField("openSaveButton", Any).GetValue(dlg)).PerformClick();
-                return true;
-            });
+            GeodesyTests.AnswerSave(path);
         }
 
         [Fact]
@@ -585,28 +577,20 @@ namespace GarveVel.Tests
             {
                 int a = GeodesyTests.ActivePoint(App.Unique("П"), 6300, 9100);
                 int b = GeodesyTests.ActivePoint(App.Unique("П"), 6310, 9110);
-                Console.WriteLine("DBG points " + a + " " + b);
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                Console.WriteLine("DBG opened");
                 AddGeoPoint(f, perm + "-1", 5300, 9100);
-                Console.WriteLine("DBG point");
                 int or2 = AddOrderResult(f, perm + "-РВ2");
-                Console.WriteLine("DBG or2");
                 // the new result is focused, and its points list is empty
                 Assert.Equal(perm + "-РВ2", View(f, "viewOrderResults").GetFocusedRowCellValue("OR_NAME"));
                 Assert.NotEqual(orId, or2);
                 Assert.Equal(0, View(f, "viewWorkGeo").RowCount);
 
-                Console.WriteLine("DBG asserted");
                 GeodesyTests.AnswerPick(a);
                 Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из списка");
-                Console.WriteLine("DBG list");
                 AnswerWith<Form>(map =>
                 {
-                    Console.WriteLine("DBG map " + MapList(map).Items.Count);
                     MapList(map).Items.Cast<ListViewItem>().First(i => i.Text == b.ToString()).Checked = true;
-                    Console.WriteLine("DBG checked");
                     PressButton(map, "Выбрать");
                 }, IsMap);
                 Click(Menu(f, "GeoRowMenu"), "добавить к результату выполнения из карты");
