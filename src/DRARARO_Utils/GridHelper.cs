@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -53,7 +55,10 @@ namespace DRARARO_Utils
             };
         }
 
-        /// <summary>Сохраняет раскладку колонок (видимость, порядок, ширина, сортировка) в настройках пользователя.</summary>
+        /// <summary>
+        /// Сохраняет раскладку колонок (видимость, порядок, ширина, сортировка; имя, тип и выражение
+        /// расчетной колонки) в настройках пользователя.
+        /// </summary>
         public static void SaveGridLayout(GridView view, string name)
         {
             if (view == null || string.IsNullOrEmpty(name)) return;
@@ -65,38 +70,58 @@ namespace DRARARO_Utils
                 {
                     col.FieldName, col.Visible ? "1" : "0", col.VisibleIndex.ToString(CultureInfo.InvariantCulture),
                     col.Width.ToString(CultureInfo.InvariantCulture), ((int)col.SortOrder).ToString(CultureInfo.InvariantCulture),
-                    col.SortIndex.ToString(CultureInfo.InvariantCulture)
+                    col.SortIndex.ToString(CultureInfo.InvariantCulture),
+                    col.Name, col.UnboundType.ToString(), col.UnboundExpression
                 })).Append(';');
             }
             CommonUtils.setUserAppDataRegistryValue("GridLayout_" + name, sb.ToString());
         }
 
-        /// <summary>Восстанавливает раскладку колонок, сохраненную SaveGridLayout.</summary>
+        /// <summary>
+        /// Восстанавливает раскладку колонок, сохраненную SaveGridLayout; если у пользователя ее нет -
+        /// раскладку по умолчанию из Resources\Layout\Grids\Default\&lt;name&gt;.txt рядом с программой.
+        /// Колонка с именем ищется по имени (Name) и получает поле, тип и выражение из раскладки: так
+        /// колонка показателя colNNN становится расчетной colNNN_.
+        /// </summary>
         public static void RestoreGridLayout(GridView view, string name)
         {
             if (view == null || string.IsNullOrEmpty(name)) return;
             var layout = CommonUtils.getUserAppDataRegistryValue("GridLayout_" + name) as string;
+            if (string.IsNullOrEmpty(layout))
+            {
+                string file = Path.Combine(Application.StartupPath, "Resources", "Layout", "Grids", "Default", name + ".txt");
+                if (File.Exists(file)) layout = File.ReadAllText(file);
+            }
             if (string.IsNullOrEmpty(layout)) return;
             var items = new List<string[]>();
             foreach (string part in layout.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] f = part.Split('|');
+                string[] f = part.Trim().Split('|');
                 if (f.Length >= 6) items.Add(f);
             }
+            Func<string[], GridColumn> find = f => f.Length >= 9 && f[6].Length > 0
+                ? view.Columns.FirstOrDefault(c => c.Name == f[6])
+                : view.Columns.FirstOrDefault(c => c.FieldName == f[0]);
             view.BeginUpdate();
             try
             {
                 foreach (string[] f in items.OrderBy(f => int.Parse(f[2], CultureInfo.InvariantCulture)))
                 {
-                    GridColumn col = view.Columns.FirstOrDefault(c => c.FieldName == f[0]);
+                    GridColumn col = find(f);
                     if (col == null) continue;
+                    if (f.Length >= 9)
+                    {
+                        col.FieldName = f[0];
+                        col.UnboundType = (UnboundColumnType)Enum.Parse(typeof(UnboundColumnType), f[7]);
+                        col.UnboundExpression = f[8];
+                    }
                     col.Visible = f[1] == "1";
                     if (col.Visible) col.VisibleIndex = int.Parse(f[2], CultureInfo.InvariantCulture);
                     col.Width = int.Parse(f[3], CultureInfo.InvariantCulture);
                 }
                 foreach (string[] f in items.Where(f => f[4] != "0").OrderBy(f => int.Parse(f[5], CultureInfo.InvariantCulture)))
                 {
-                    GridColumn col = view.Columns.FirstOrDefault(c => c.FieldName == f[0]);
+                    GridColumn col = find(f);
                     if (col != null) col.SortOrder = (ColumnSortOrder)int.Parse(f[4], CultureInfo.InvariantCulture);
                 }
             }

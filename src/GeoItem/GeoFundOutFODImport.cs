@@ -73,7 +73,7 @@ namespace GarveVel.GeoItem
 
             // Only the folder is remembered. Multiselect files all come from one folder, so the
             // first file name is enough.
-            CommonUtils.setUserAppDataRegistryValue("GeoOutImportPath", this.ofSelectFile.FileName.Substring(0, this.ofSelectFile.FileName.LastIndexOf(@"\")));
+            CommonUtils.setUserAppDataRegistryValue("GeoOutImportPath", Path.GetDirectoryName(this.ofSelectFile.FileName));
 
             this.sFiles = this.ofSelectFile.FileNames;
             // Only the first file's name is shown, even when several files are selected.

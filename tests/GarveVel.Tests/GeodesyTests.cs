@@ -75,7 +75,7 @@ namespace GarveVel.Tests
         /// A geopoint made active the way the geodesy register makes it: a new order, a result, the
         /// point entered in its card, then the result's inventory.
         /// </summary>
-        internal static int ActivePoint(string num, double x, double y)
+        internal static int ActivePoint(string num, double x, double y, string exportTo = null)
         {
             Ui.AnswerMessages(DialogResult.Yes);
             RegisterForm orders = Register("Заказы геодезии");
@@ -88,6 +88,11 @@ namespace GarveVel.Tests
                 AnswerWith<frmGeoItemEditor>(w => FillPoint(w, num, x, y));
                 Act(results, "Новый геопункт");
                 Act(results, "Инвентаризация");
+                if (exportTo != null)
+                {
+                    AnswerSave(exportTo);
+                    Act(results, "Экспорт в ФОД");
+                }
                 results.Close();
             }, r => r.Text == "Результаты выполнения геодезии");
             Act(orders, "Результаты выполнения");
@@ -392,8 +397,9 @@ namespace GarveVel.Tests
                 + string.Join("\n", rows.Skip(1)) + "\n");
             File.WriteAllText(Path.Combine(dir, "t.csvt"), string.Join(",", cols.Select(c => "\"" + (c.Contains(':') ? c.Split(':')[1] : "String") + "\"")));
             string tab = Path.Combine(dir, name + ".tab");
+            string geom = cols.Any(c => c.StartsWith("WKT")) ? " -lco BOUNDS=0,0,100000,100000 -oo GEOM_POSSIBLE_NAMES=WKT -oo KEEP_GEOM_COLUMNS=NO" : "";
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ogr2ogr",
-                "-f \"MapInfo File\" -lco ENCODING=CP1251 \"" + tab + "\" \"" + Path.Combine(dir, "t.csv") + "\"") { UseShellExecute = false });
+                "-f \"MapInfo File\" -lco ENCODING=CP1251" + geom + " \"" + tab + "\" \"" + Path.Combine(dir, "t.csv") + "\"") { UseShellExecute = false });
             p.WaitForExit();
             Assert.True(File.Exists(tab), "ogr2ogr wrote " + tab);
             return tab;
@@ -475,8 +481,8 @@ namespace GarveVel.Tests
                 int b = ImportWork();
                 string coords = Tab("полигонометрия_координаты",
                     "Код,ID_Записи:Integer,ID_работы:Integer,X:Real,Y:Real,Организация_вычислитель:Integer,Дата_изменения,Дата_вычисления:Integer",
-                    "G" + b + "," + (b + 5) + "," + (b + 3) + ",6300123,9100456,0,2020-01-02,1990",
-                    "H" + b + "," + (b + 6) + ",0,6301000,9101000,0,2020-01-02,1991");
+                    (b + 7) + "," + (b + 5) + "," + (b + 3) + ",6300123,9100456,0,2020-01-02,1990",
+                    (b + 8) + "," + (b + 6) + ",0,6301000,9101000,0,2020-01-02,1991");
                 Func<List<string>> import = () =>
                 {
                     var f = OpenFromMenu<GeoMainDataImport>("Геодезия", "Импорт геопунктов (TAB)...");
@@ -490,17 +496,82 @@ namespace GarveVel.Tests
                 List<string> first = import();
                 Assert.Contains("Импорт завершен", first);
                 DataRow g = Row(@"select m.*, r.OR_ID, o.ORDER_PERM_NUM from Main.GBASE_MARK m left join Main.ORDER_RESULT_GEODESY_WORK w on w.ID = m.ID
-                    left join Main.ORDER_RESULT_GEODESY r on r.OR_ID = w.OR_ID left join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where m.GNM_NUM = @p0", "G" + b);
+                    left join Main.ORDER_RESULT_GEODESY r on r.OR_ID = w.OR_ID left join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where m.GNM_NUM = @p0", (b + 7).ToString());
                 Assert.Equal("A", g["STATUS"]);
                 Assert.Equal(6300.123, Convert.ToDouble(g["COORD_1"]), 6);
                 Assert.Equal(9100.456, Convert.ToDouble(g["COORD_2"]), 6);
                 Assert.Equal("W" + b, g["ORDER_PERM_NUM"]);
-                DataRow h = Row("select * from Main.GBASE_MARK where GNM_NUM = @p0", "H" + b);
+                DataRow h = Row("select * from Main.GBASE_MARK where GNM_NUM = @p0", (b + 8).ToString());
                 Assert.Equal(2, Convert.ToInt32(h["GB_NETWORK_ID"]));
 
                 List<string> again = import();
                 Assert.Contains("Число пропущенных записей ГеоПунктов: 2", again);
-                Assert.Equal(1, Convert.ToInt32(Row("select count(*) from Main.GBASE_MARK where GNM_NUM = @p0", "G" + b)[0]));
+                Assert.Equal(1, Convert.ToInt32(Row("select count(*) from Main.GBASE_MARK where GNM_NUM = @p0", (b + 7).ToString())[0]));
+            });
+        }
+
+        static List<string> ImportFod<T>(string item, string file) where T : Form
+        {
+            var f = OpenFromMenu<T>("Геодезия", item);
+            AnswerFile(file);
+            Ctl<SimpleButton>(f, "bntSelectFile").PerformClick();
+            Ctl<SimpleButton>(f, "btnLoadData").PerformClick();
+            List<string> log = WaitLog(f);
+            f.Close();
+            return log;
+        }
+
+        [Fact]
+        public void J100_GeodesyFodUpdatesTheExportedPointsOfItsOrder()
+        {
+            Ui.Run(() =>
+            {
+                string num = App.Unique("П"), file = Path.Combine(Path.GetTempPath(), "gd_" + num + ".xml");
+                File.Delete(file);
+                int mark = ActivePoint(num, 6300, 9100, file);
+                File.WriteAllText(file, File.ReadAllText(file).Replace("Пункт " + num, "Пункт из ФОД"));
+
+                List<string> log = ImportFod<GeoItemFODImport>("Импорт ФОД геопунктов...", file);
+                Assert.Contains("Уведомление найдено", log);
+                Assert.Contains("ГеоПункт " + num + " найден, данные будут обновлены", log);
+                Assert.Contains("Обработка ФОД '" + Path.GetFileName(file) + "' закончена", log);
+                Assert.Equal("Пункт из ФОД", Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
+            });
+        }
+
+        [Fact]
+        public void J101_ExportedRequestIsImportedAsANewRequestAndRefusedWithoutItsPoints()
+        {
+            Ui.Run(() =>
+            {
+                int a = ActivePoint(App.Unique("П"), 6300, 9100);
+                RegisterForm reg = Register("Заявки на выдачу геопунктов");
+                string nmb = App.Unique("ЗВ");
+                int fo = NewFundOut(reg, nmb);
+                FocusRow(reg, "FO_ID", fo);
+                AnswerWith<RegisterForm>(marks => { AnswerPick(a); Act(marks, "Добавить"); marks.Close(); }, m => m.Text.StartsWith("Геопункты заявки"));
+                Act(reg, "Геопункты");
+                string file = Path.Combine(Path.GetTempPath(), "fo_" + nmb + ".xml");
+                File.Delete(file);
+                AnswerSave(file);
+                FocusRow(reg, "FO_ID", fo);
+                Act(reg, "Экспорт в ФОД");
+
+                Ui.AnswerMessages(DialogResult.Yes);
+                List<string> log = ImportFod<GeoFundOutFODImport>("Импорт заявки на выдачу...", file);
+                Assert.Contains("Заявка на выдачу с номером " + nmb + " уже присутствует в БД, продолжить загрузку?", Ui.Messages);
+                Assert.Contains("Обработка ФОД '" + Path.GetFileName(file) + "' закончена", log);
+                DataRow[] copies = DBEngine.GetDataTable(CommandType.Text, "select FO_ID, FO_PAY_SUMM from Main.FUND_OUT where FO_REQ_NMB = @p0 order by FO_ID",
+                    new[] { "p0" }, new object[] { nmb }).Rows.Cast<DataRow>().ToArray();
+                Assert.Equal(2, copies.Length);
+                Assert.Equal(850.0, Convert.ToDouble(copies[1]["FO_PAY_SUMM"]));
+                Assert.Equal(a, Convert.ToInt32(Row("select GB_MARK_ID from Main.GBASE_MARK_FUND_OUT where FO_ID = @p0", copies[1]["FO_ID"])[0]));
+
+                // a request whose point is not in this database is not loaded
+                File.WriteAllText(file, File.ReadAllText(file).Replace(">" + a + "<", ">999999<"));
+                log = ImportFod<GeoFundOutFODImport>("Импорт заявки на выдачу...", file);
+                Assert.Contains(log, l => l.StartsWith("Загрузка прервана: найдены не все ГеоПункты."));
+                Assert.Equal(2, Convert.ToInt32(Row("select count(*) from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]));
             });
         }
     }

@@ -604,5 +604,41 @@ namespace GarveVel.Tests
                 Assert.Single(linked());
             });
         }
+
+        [Fact]
+        public void J89_PlanImportCreatesOrdersWithTheirContourAndSheets()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);     // the sheets 0302-10 (1:2000) and 0302-10-9 (1:500) exist
+                f.Close();
+                string permit = App.Unique("П"), org = App.Unique("Съемщик");
+                string tab = GeodesyTests.Tab("2019_изученность", "Permit,PermitData,Organization,DataSemki,Исполнитель,WKT:WKT",
+                    permit + ",2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050))\"",
+                    "-,2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050))\"");
+                var import = OpenFromMenu<PlanImport>("Топография", "Импорт планшетов (TAB)...");
+                GeodesyTests.AnswerFile(tab);
+                Ctl<SimpleButton>(import, "bntSelectFile").PerformClick();
+                Ctl<SimpleButton>(import, "btnLoadData").PerformClick();
+                List<string> log = GeodesyTests.WaitLog(import);
+                Assert.Contains("Число созданных уведомлений: 1", log);
+                Assert.Contains(log, l => l.StartsWith("Ошибочные записи: всего 1") && l.Contains("неверный номер уведомления"));
+
+                DataRow o = Row(@"select o.STATUS, t.CLT_NAME, r.OR_DATE_CHECK, r.OR_DATE_EXEC, ST_AsText(r.OR_GEOMETRY) as WKT, r.OR_ID
+                    from Main.ORDERS o inner join Main.ORDER_RESULT_GEODESY r on r.ORDER_ID = o.ORDER_ID
+                    left join Classif.CL_TERMIN t on t.CLT_ID = o.CLT_ID_EXECUTOR where o.ORDER_PERM_NUM = @p0", permit);
+                Assert.Equal("H", o["STATUS"]);
+                Assert.Equal(org + " (конв. изученности планшетов)", o["CLT_NAME"]);
+                Assert.Equal(new DateTime(2019, 3, 4), o["OR_DATE_CHECK"]);
+                Assert.Equal(new DateTime(2019, 3, 1), o["OR_DATE_EXEC"]);
+                Assert.Equal("MULTIPOLYGON(((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050)))", o["WKT"]);
+                var sheets = DBEngine.GetDataTable(CommandType.Text, @"select p.PL_NUM from Main.ORDER_RESULT_TOPO t inner join Main.TOPO_PLAN tp on tp.TP_ID = t.TP_ID
+                    inner join geo.PLANSHET p on p.PL_ID = tp.PL_ID where t.OR_ID = @p0 order by p.PL_NUM", new[] { "p0" }, new object[] { o["OR_ID"] })
+                    .Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+                Assert.Equal(new[] { "0302-10", "0302-10-9" }, sheets);
+            });
+        }
     }
 }

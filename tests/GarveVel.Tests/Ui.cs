@@ -16,11 +16,16 @@ namespace GarveVel.Tests
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         private static readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         private static Control marshal;
+        private static Exception handlerError;
 
         static Ui()
         {
             var thread = new Thread(() =>
             {
+                // An exception that escapes a window's event handler fails the running test
+                // (Mono would otherwise close every window).
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => { if (handlerError == null) handlerError = e.Exception; };
                 marshal = new Control();
                 marshal.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -42,10 +47,12 @@ namespace GarveVel.Tests
             {
                 queue.Add(() =>
                 {
+                    handlerError = null;
                     try { action(); }
                     catch (Exception ex) { error = ex; }
                     finally
                     {
+                        error = error ?? handlerError;
                         lock (answers) answers.Clear();
                         seen.Clear();
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();

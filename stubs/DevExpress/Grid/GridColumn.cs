@@ -200,7 +200,16 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        internal bool IsUnbound { get { return unboundType != UnboundColumnType.Bound; } }
+        /// <summary>Unbound; a column without an expression whose FieldName is a field of the view's data
+        /// shows that field, as a bound column does.</summary>
+        internal bool IsUnbound
+        {
+            get
+            {
+                return unboundType != UnboundColumnType.Bound
+                    && (unboundExpression.Length > 0 || view == null || !view.controller.HasField(fieldName));
+            }
+        }
 
         public bool ShowUnboundExpressionMenu { get; set; }
 
