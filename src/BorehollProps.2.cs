@@ -14,7 +14,7 @@ namespace GarveVel
     public partial class BorehollProps : XtraForm
     {
         /// <summary>
-        /// Only cone probing (Zond) and water tests (GidroProbing) get type choices. For every
+        /// Only wells and water tests (GidroProbing) get type choices. For every
         /// other kind the list stays empty. Item values are bytes 1–6, so BH_TYPE must be read back
         /// as a byte.
         /// </summary>

@@ -86,7 +86,7 @@ namespace GarveVel
             set
             {
                 _bh_kind = value;
-                // Wells and all static sounding kinds hide the equipment column. Every other kind
+                // Wells and the test kinds (stamp, hydrogeological, pressiometer) hide the equipment column. Every other kind
                 // hides the lab date column instead. Neither branch ever shows a column again, so
                 // setting the kind twice with different values leaves both columns hidden.
                 if (_bh_kind == BorehollKind.BoreHollWell || _bh_kind == BorehollKind.ШтампИспытание

@@ -612,12 +612,12 @@ namespace GarveVel.Tests
             {
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                AddGeoPoint(f, perm + "-1", 5300, 9100);     // the sheets 0302-10 (1:2000) and 0302-10-9 (1:500) exist
+                AddGeoPoint(f, perm + "-1", 5300, 9100);     // the sheet 0302-10-9 (1:500) exists
                 f.Close();
                 string permit = App.Unique("П"), org = App.Unique("Съемщик");
                 string tab = GeodesyTests.Tab("2019_изученность", "Permit,PermitData,Organization,DataSemki,Исполнитель,WKT:WKT",
-                    permit + ",2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050))\"",
-                    "-,2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050))\"");
+                    permit + ",2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5300,9150 5300,9150 5400,9050 5400,9050 5300))\"",
+                    "-,2019-03-04," + org + ",март 2019,,\"POLYGON((9050 5300,9150 5300,9150 5400,9050 5400,9050 5300))\"");
                 var import = OpenFromMenu<PlanImport>("Топография", "Импорт планшетов (TAB)...");
                 GeodesyTests.AnswerFile(tab);
                 Ctl<SimpleButton>(import, "bntSelectFile").PerformClick();
@@ -633,11 +633,72 @@ namespace GarveVel.Tests
                 Assert.Equal(org + " (конв. изученности планшетов)", o["CLT_NAME"]);
                 Assert.Equal(new DateTime(2019, 3, 4), o["OR_DATE_CHECK"]);
                 Assert.Equal(new DateTime(2019, 3, 1), o["OR_DATE_EXEC"]);
-                Assert.Equal("MULTIPOLYGON(((9050 5050,9150 5050,9150 5150,9050 5150,9050 5050)))", o["WKT"]);
+                Assert.Equal("MULTIPOLYGON(((9050 5300,9150 5300,9150 5400,9050 5400,9050 5300)))", o["WKT"]);
                 var sheets = DBEngine.GetDataTable(CommandType.Text, @"select p.PL_NUM from Main.ORDER_RESULT_TOPO t inner join Main.TOPO_PLAN tp on tp.TP_ID = t.TP_ID
                     inner join geo.PLANSHET p on p.PL_ID = tp.PL_ID where t.OR_ID = @p0 order by p.PL_NUM", new[] { "p0" }, new object[] { o["OR_ID"] })
                     .Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
-                Assert.Equal(new[] { "0302-10", "0302-10-9" }, sheets);
+                // the contour lies on the 1:500 sheet of the point; surveys are made for 1:500 sheets
+                Assert.Equal(new[] { "0302-10-9" }, sheets);
+            });
+        }
+
+        static void AnswerFolder(string path)
+        {
+            bool done = false;
+            Ui.Answer(w =>
+            {
+                FieldInfo fi = w.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+                var dlg = fi == null ? null : fi.GetValue(w) as FolderBrowserDialog;
+                if (done || dlg == null) return false;
+                dlg.SelectedPath = path;
+                w.DialogResult = DialogResult.OK;
+                done = true;
+                return true;
+            });
+        }
+
+        [Fact]
+        public void J90_ArchiveFilesAreLoadedIntoNewSheetsThenSkippedOrReplaced()
+        {
+            Ui.Run(() =>
+            {
+                int n = (int)(DateTime.Now.Ticks / 10000000 % 7921);
+                string s10000 = (10 + n % 89).ToString() + (10 + n / 89).ToString(), s2000 = s10000 + "-10", s500 = s10000 + "1012";
+                string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "td_archive_" + s10000);
+                string d2000 = System.IO.Path.Combine(root, s10000, s2000), d500 = System.IO.Path.Combine(d2000, s500);
+                if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(d500, s500 + "_e"));
+                foreach (string f in new[] { s2000 + "_passport.dwg", s2000 + "_2019.dwg", "p" + s2000 + "_2019.tif" })
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(d2000, f), f);
+                foreach (string f in new[] { s500 + "_pasport.dwg", "p" + s500 + ".tif", s500 + ".xls" })
+                    System.IO.File.WriteAllText(System.IO.Path.Combine(d500, f), f);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(d500, s500 + "_e", "scan1.jpg"), "scan");
+
+                Func<bool, List<string>> import = replace =>
+                {
+                    var form = OpenFromMenu<PlanArchiveFilesImport>("Топография", "Импорт архивных файлов планов...");
+                    AnswerFolder(root);
+                    Ctl<SimpleButton>(form, "bntSelectDir").PerformClick();
+                    Ctl<CheckEdit>(form, "ceReplaceFiles").Checked = replace;
+                    Ctl<SimpleButton>(form, "btnLoadData").PerformClick();
+                    List<string> log = GeodesyTests.WaitLog(form);
+                    form.Close();
+                    return log;
+                };
+                List<string> first = import(false);
+                Assert.Contains("Найдено исходных файлов: 7", first);
+                Assert.Contains("Число добавленных файлов: 7", first);
+                Assert.Contains("Планшеты не найдены, созданы новые: " + s500 + ";" + s2000, first);
+                DataRow passport = Row(@"select f.BODY from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
+                    inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
+                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = @p2", s2000, "Паспорт планшета (dwg)", s2000 + "_passport");
+                Assert.Equal(s2000 + "_passport.dwg", System.Text.Encoding.UTF8.GetString((byte[])passport[0]));
+                Assert.NotNull(Row(@"select 1 from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
+                    inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
+                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", s10000 + "-10-12", "Экспликация (скан)"));
+
+                Assert.Contains("Число пропущенных файлов: 7", import(false));
+                Assert.Contains("Число замененных файлов: 7", import(true));
             });
         }
     }

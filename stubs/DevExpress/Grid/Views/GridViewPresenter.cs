@@ -38,6 +38,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         GridColumn pendingFilterColumn;
         int syncing, settingFilterText, settingFindText;
         bool columnsDirty = true, syncScheduled, columnsScheduled, disposed;
+        // While the DataGridView paints, its rows and columns stay as they are (a RowStyle handler that reads
+        // a changed source rebuilds the view's rows); the DataGridView follows the view after the paint.
+        bool painting, syncAfterPaint;
         int headerBand = 22;
         const int FilterBand = 22;
 
@@ -137,6 +140,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (!columnsDirty || disposed) return;
             if (view.IsInitializing || view.IsLockUpdate) return;
+            if (painting) { syncAfterPaint = true; return; }
             columnsDirty = false;
             if (editor != null && !CloseEditor(true)) CloseEditor(false);
             syncing++;
@@ -334,6 +338,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SyncRows()
         {
             if (disposed) return;
+            if (painting) { syncAfterPaint = true; return; }
             EnsureColumns();
             syncing++;
             try { SyncRowsCore(); }
@@ -367,6 +372,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (disposed) return;
             if (inDgvEvent) { if (dgv.IsHandleCreated) dgv.BeginInvoke(new Action(SyncFocus)); return; }
+            if (painting) { syncAfterPaint = true; return; }
             EnsureColumns();
             int h = view.FocusedHandleCore;
             int r = RowIndexOf(h);
@@ -404,6 +410,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SyncSelection()
         {
             if (disposed || !view.OptionsSelection.MultiSelect) return;
+            if (painting) { syncAfterPaint = true; return; }
             syncing++;
             try
             {
@@ -1313,6 +1320,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             dgv.DataError += (s, e) => { e.ThrowException = false; };
         }
 
+        /// <summary>Paints the DataGridView on the view's current rows and columns (a source changed since the
+        /// last sync is read first); changes that come while it paints are shown after it.</summary>
+        void Paint(PaintEventArgs e, Action<PaintEventArgs> paint)
+        {
+            bool outer = !painting;
+            if (outer && !disposed && syncing == 0) { view.EnsureRows(); EnsureColumns(); }
+            painting = true;
+            try { paint(e); }
+            finally { painting = !outer; }
+            if (outer && syncAfterPaint && !disposed)
+            {
+                syncAfterPaint = false;
+                dgv.BeginInvoke(new Action(SyncRows));
+            }
+        }
+
         public void Dispose()
         {
             if (disposed) return;
@@ -1357,6 +1380,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 DefaultCellStyle.SelectionBackColor = Color.FromArgb(51, 153, 255);
                 DefaultCellStyle.SelectionForeColor = Color.White;
             }
+
+            protected override void OnPaint(PaintEventArgs e) { owner.Paint(e, base.OnPaint); }
 
             public void SuspendLayoutCore() { SuspendLayout(); }
             public void ResumeLayoutCore() { ResumeLayout(true); }
