@@ -8,6 +8,7 @@ using DRARARO_Utils.DBAccess;
 using GarveVel.CoreClasses;
 using GarveVel.GeoItem;
 using GarveVel.GeoItem.GeoItemDS;
+using GarveVel.TopoPlan;
 using FormMode = DRARARO_Utils.CommonUtils.FormMode;
 
 namespace GarveVel
@@ -219,6 +220,22 @@ namespace GarveVel
                     task.LoadData(Id(r, "ID"));
                     task.ShowDialog(f);
                 });
+        }
+
+        /// <summary>Реестр топографических планов (съемок планшетов).</summary>
+        public static RegisterForm TopoPlans()
+        {
+            var f = new RegisterForm("Реестр топографических планов", () => topoplanDBHelper.GetPlanReestr(string.Empty));
+            Action<DataRow, PlanReestrEdit.Mode> open = (r, mode) =>
+            {
+                var ds = new TopoPlan.TopoPlanDS.topoOrders(new TopoPlan.TopoPlanDS.DSPlanOrders());
+                ds.DS.EnforceConstraints = false;
+                ds.FillRecordsetWithPlansForReestr(Id(r, "TP_ID"));
+                var edit = new PlanReestrEdit(mode, ds.DS.TOPO_PLAN.FindByTP_ID(Id(r, "TP_ID")), ds.DS);
+                if (edit.ShowDialog(f) == DialogResult.OK) ds.SavePlanshetToDB(-1, edit.Plrow);
+            };
+            return f.AddAction("Просмотр", r => open(r, PlanReestrEdit.Mode.View))
+                .AddAction("Изменить", r => open(r, PlanReestrEdit.Mode.Edit));
         }
 
         /// <summary>Заявки на выдачу геопунктов.</summary>

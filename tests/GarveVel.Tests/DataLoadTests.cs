@@ -62,7 +62,7 @@ namespace GarveVel.Tests
 
         static void Click(Form f, string button)
         {
-            Fld<Button>(f, button).PerformClick();
+            Fld<IButtonControl>(f, button).PerformClick();
         }
 
         /// <summary>The protocol lines of a loader form.</summary>
@@ -327,13 +327,13 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 List<string> log = Protocol(form);
                 Assert.Equal("Чтение таблицы 'Тип организации'", log[0]);
                 Assert.Contains("Paradox", log[1]);
-                Assert.True(Fld<Button>(form, "printProtocolButton").Enabled);
+                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
                 Assert.NotEqual("", Fld<TextEdit>(form, "stopTime").Text);
 
                 // the next opening offers the same folder, ready to load
                 Form again = Menu<Form>(item);
                 Assert.Equal(dir, Fld<TextEdit>(again, "tbDir").Text);
-                Assert.True(Fld<Button>(again, "btnDRARARORazrLoad").Enabled);
+                Assert.True(Fld<Control>(again, "btnDRARARORazrLoad").Enabled);
             });
         }
 
@@ -381,7 +381,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Click(form, "btnLoadData");
 
                 Assert.Equal(new[] { "Импорт выбранных ФОД", "Открытие ФОД 'fod.xls'", "Ошибка обработки ФОД 'fod.xls'", "Импорт завершен" }, Protocol(form));
-                Assert.True(Fld<Button>(form, "printProtocolButton").Enabled);
+                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
             });
         }
 
@@ -834,7 +834,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Открытие ФОД '" + Path.GetFileName(file) + "'", log);
                 Assert.DoesNotContain("Сохранение данных в БД", log);
                 Assert.Equal("2.5,6/0.21", StrataAndWater(orId));
-                Assert.True(Fld<Button>(form, "printProtocolButton").Enabled);
+                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
             });
         }
 
@@ -864,7 +864,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Fld<TextEdit>(form, "txtServFilePath").Text = Path.Combine(Temp("j113"), "formular.bak");
                 Click(form, "btnLoadData");
                 Assert.Equal(new[] { "Загрузка БД \"Формуляр\"", "Не удалось загрузить БД ПК \"Формуляр\"" }, Protocol(form));
-                Assert.True(Fld<Button>(form, "btnLoadData").Enabled);
+                Assert.True(Fld<Control>(form, "btnLoadData").Enabled);
                 Assert.False(DBEngine.UseLinkedFormularDBConnect);
             });
         }
@@ -898,7 +898,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Номер уведомления: " + perm, log);
                 Assert.Contains("Сохранение данных в БД", log);
                 Assert.Equal("2.5,7/0.21", StrataAndWater(orId));
-                Assert.True(Fld<Button>(form, "btnLoadData").Enabled);
+                Assert.True(Fld<Control>(form, "btnLoadData").Enabled);
             });
         }
 

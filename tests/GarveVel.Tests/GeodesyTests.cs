@@ -142,7 +142,7 @@ namespace GarveVel.Tests
         }
 
         [Fact]
-        public void J92_GeopointRegisterShowsEditsAndNotesAPoint()
+        public void J92_GeopointRegisterShowsAndEditsAPoint()
         {
             Ui.Run(() =>
             {
@@ -163,7 +163,16 @@ namespace GarveVel.Tests
                 });
                 Act(reg, "Изменить");
                 Assert.Equal("Переименован", Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
+            });
+        }
 
+        [Fact]
+        public void J92_PartialEditSavesTheNoteOfALockedCard()
+        {
+            Ui.Run(() =>
+            {
+                int mark = ActivePoint(App.Unique("П"), 6300, 9100);
+                RegisterForm reg = Register("Реестр геопунктов");
                 bool nameLocked = false;
                 AnswerWith<frmGeoItemEditor>(w =>
                 {

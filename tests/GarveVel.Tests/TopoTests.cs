@@ -664,7 +664,8 @@ namespace GarveVel.Tests
             {
                 int n = (int)(DateTime.Now.Ticks / 10000000 % 7921);
                 string s10000 = (10 + n % 89).ToString() + (10 + n / 89).ToString(), s2000 = s10000 + "-10", s500 = s10000 + "1012";
-                string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "td_archive_" + s10000);
+                // the root folder has no four digits in its name (a 1:10000 folder is any folder whose name has them)
+                string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "td_archive_" + new string(s10000.Select(c => (char)('a' + c - '0')).ToArray()));
                 string d2000 = System.IO.Path.Combine(root, s10000, s2000), d500 = System.IO.Path.Combine(d2000, s500);
                 if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
                 System.IO.Directory.CreateDirectory(System.IO.Path.Combine(d500, s500 + "_e"));
@@ -699,6 +700,30 @@ namespace GarveVel.Tests
 
                 Assert.Contains("Число пропущенных файлов: 7", import(false));
                 Assert.Contains("Число замененных файлов: 7", import(true));
+            });
+        }
+
+        [Fact]
+        public void J91_PlanRegisterOpensAndSavesASurvey()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int tp = AddSurvey(f, "0302-10");
+                var reg = OpenFromMenu<RegisterForm>("Топография", "Реестр топографических планов");
+                GeodesyTests.FocusRow(reg, "TP_ID", tp);
+                Assert.Equal(perm, reg.FocusedRow["ORDER_PERM_NUM"]);
+                AnswerWith<PlanReestrEdit>(w =>
+                {
+                    Ctl<TextEdit>(w, "TP_MANAGER").Text = "Сидоров";
+                    Ctl<SimpleButton>(w, "btnOK").PerformClick();
+                });
+                GeodesyTests.Act(reg, "Изменить");
+                DataRow row = Row("select TP_MANAGER, MODIFIER from Main.TOPO_PLAN where TP_ID = @p0", tp);
+                Assert.Equal("Сидоров", row["TP_MANAGER"]);
+                Assert.Equal(CommonUtils.CurrentUserLogin, row["MODIFIER"]);
             });
         }
     }

@@ -1,5 +1,5 @@
-// Stand-in for DevExpress (DevExpress.XtraEditors): LabelControl (a Label), SimpleButton (a Button, so
-// IButtonControl and "is Button" work) and DropDownButton (a SimpleButton that opens its DropDownControl,
+// Stand-in for DevExpress (DevExpress.XtraEditors): LabelControl (a Label), SimpleButton (a ButtonBase
+// and IButtonControl: like DevExpress's, it is not a System.Windows.Forms.Button) and DropDownButton (a SimpleButton that opens its DropDownControl,
 // a PopupMenu or DXPopupMenu, under itself).
 using System;
 using System.ComponentModel;
@@ -100,7 +100,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class SimpleButton : Button
+    public class SimpleButton : ButtonBase, IButtonControl
     {
         readonly AppearanceObject appearance = new AppearanceObject();
         ImageLocation imageLocation = ImageLocation.Default;
@@ -161,6 +161,20 @@ namespace DevExpress.XtraEditors
 
         public string ToolTipTitle { get; set; }
 
+        /// <summary>The result the button gives its form (IButtonControl), as Button.DialogResult.</summary>
+        [DefaultValue(DialogResult.None)]
+        public DialogResult DialogResult { get; set; }
+
+        public void NotifyDefault(bool value)
+        {
+            IsDefault = value;
+        }
+
+        public void PerformClick()
+        {
+            if (CanSelect) OnClick(EventArgs.Empty);
+        }
+
         /// <summary>
         /// As on .NET, a button with a DialogResult closes its modal form only after the Click
         /// handlers, which see the form's DialogResult set and may set it back to None to keep the
@@ -173,18 +187,19 @@ namespace DevExpress.XtraEditors
             DialogResult result = DialogResult;
             System.Reflection.FieldInfo pending = typeof(Form).GetField("dialog_result",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            if (result == DialogResult.None || form == null || !form.Modal || pending == null)
+            if (result == DialogResult.None || form == null)
             {
                 base.OnClick(e);
                 return;
             }
-            DialogResult = DialogResult.None;
-            try
+            if (!form.Modal || pending == null)
             {
-                pending.SetValue(form, result);
+                form.DialogResult = result;
                 base.OnClick(e);
+                return;
             }
-            finally { DialogResult = result; }
+            pending.SetValue(form, result);
+            base.OnClick(e);
             if (form.DialogResult != DialogResult.None)
                 form.DialogResult = form.DialogResult;
         }
