@@ -965,17 +965,17 @@ Reading          Depth            Cone          Friction      CorrCone
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 int id = Add(wells, "P1", 12100, 8100);
                 object sheet = Row("select PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0];
-                // Declined: the well keeps its sheet and its name.
-                Reply = DialogResult.No;
-                Edit(wells, f => F<SpinEdit>(f, "BH_COORD_X").EditValue = 13100m);
-                Reply = DialogResult.Yes;
-                Assert.Equal(sheet, Row("select PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
-                Assert.Contains(Ui.Messages, m => m.StartsWith("Автоматически определенный планшет не совпадает"));
-                // Confirmed: the sheet of the point and the name from it.
+                // Confirmed (the new sheet is added too): the sheet of the point and the name from it.
                 Edit(wells, f => F<SpinEdit>(f, "BH_COORD_X").EditValue = 13100m);
                 DataRow bh = Row("select b.PL_ID, b.BH_NAME, p.PL_NUM from Main.BOREHOLL b join geo.PLANSHET p on p.PL_ID = b.PL_ID where b.BH_ID = @BH_ID", "BH_ID", id);
                 Assert.NotEqual(sheet, bh["PL_ID"]);
                 Assert.Equal(bh["PL_NUM"] + " (полевой P1)", bh["BH_NAME"]);
+                // Declined: back on the first sheet's ground, the well keeps its sheet and its name.
+                Reply = DialogResult.No;
+                Edit(wells, f => F<SpinEdit>(f, "BH_COORD_X").EditValue = 12100m);
+                Reply = DialogResult.Yes;
+                Assert.Equal(bh["PL_ID"], Row("select PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Contains(Ui.Messages, m => m.StartsWith("Автоматически определенный планшет не совпадает"));
             });
         }
 
