@@ -15,6 +15,7 @@ using DRARARO_Utils.CommonServices;
 using AppContext = DRARARO_Utils.CommonServices.AppContext;
 using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
+using DRARARO_Utils.DBAccess.DataSets;
 using static DRARARO_Utils.DBAccess.Main;
 using GarveVel.GeoItem;
 using GarveVel.GeoItem.GeoItemDS;

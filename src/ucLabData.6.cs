@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using DRARARO_Drawer_Proxy;
+using DRARARO_Reporting;
 using DevExpress.XtraEditors;
 using System.Linq;
 using DRARARO_Utils;

@@ -16,6 +16,7 @@ using DRARARO_Utils.DBAccess;
 using static DRARARO_Utils.DBAccess.Main;
 using static DRARARO_Utils.Consts;
 using DRARARO_Utils.UIServices;
+using DRARARO_Reporting;
 using System.Linq;
 using DRARARO_ClassifiersCore;
 using ExcelExporter;

@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.Utils;
 using DRARARO_ClassifiersCore;
+using DRARARO_Reporting;
 using DRARARO_Utils;
 using DRARARO_Utils.Common;
 using static DRARARO_Utils.Consts;

@@ -695,7 +695,7 @@ namespace GarveVel.DataLoad
                 return;
 
             CommonUtils.setUserAppDataRegistryValue("LabDataImportPath",
-                fdFileSelect.FileName.Substring(0, fdFileSelect.FileName.LastIndexOf("\\")));
+                System.IO.Path.GetDirectoryName(fdFileSelect.FileName));
 
             txtFile.Text = fdFileSelect.FileName;
             fileName = fdFileSelect.FileName;

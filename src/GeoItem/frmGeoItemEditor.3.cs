@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DRARARO_Utils;
 using DevExpress.Utils;
+using DRARARO_Reporting;
 using PostSharp.AuditLogger.Core;
 using GarveVel.GeoItem;
 

@@ -104,7 +104,7 @@ namespace GarveVel.TopoPlan
                 return;
 
             string strFileName = "";
-            System.Windows.Forms.SaveFileDialog sfd = new System.Windows.Forms.SaveFileDialog();
+            SaveFileDialog sfd = new SaveFileDialog();
             object o = CommonUtils.getUserAppDataRegistryValue("FormularGeoExportPath");
             sfd.InitialDirectory = o == null ? Application.StartupPath : o.ToString();
             sfd.DefaultExt = "xml";

@@ -97,8 +97,16 @@ namespace GarveVel.Tests
             Ui.Pump();
             F<TextEdit>(f, "BH_NUM_FIELD").Text = num;
             F<DateEdit>(f, "BH_DATE_BORE").EditValue = new DateTime(2020, 5, 1);
-            F<SpinEdit>(f, "BH_COORD_X").EditValue = 12000m + card.OR_ID % 1000;
-            F<SpinEdit>(f, "BH_COORD_Y").EditValue = 8000m + num.Length;
+            decimal x = 12000m + card.OR_ID % 1000, y = 8000m + num.Length;
+            string sheet;
+            // the sheet of the point exists, as after the card's "Добавить планшет" has been answered Yes
+            if (CommonUtils.GetPlanshetByPoint((double)x, (double)y, out sheet) == 0)
+            {
+                DataRow pl = card.DBHelper.GetPlanshetInfoByPoint((double)x, (double)y);
+                card.DBHelper.CreatePlanshet(pl["PlNUM"].ToString(), Convert.ToDouble(pl["XLowerLeft"]), Convert.ToDouble(pl["YLowerLeft"]), 2000);
+            }
+            F<SpinEdit>(f, "BH_COORD_X").EditValue = x;
+            F<SpinEdit>(f, "BH_COORD_Y").EditValue = y;
             F<SpinEdit>(f, "BH_COORD_Z").EditValue = 150m;
             F<SpinEdit>(f, "BH_DEPTH").EditValue = layers.Length == 0 ? 10m : (decimal)layers.Last();
             var grid = F<GridControl>(f, "gridStratum");

@@ -4,6 +4,7 @@ using System.Data;
 using DRARARO_Utils;
 using DRARARO_ClassifiersCore;
 using System.Linq;
+using DRARARO_Reporting;
 
 namespace GarveVel.TopoPlan.TopoPlanDS
 {
