@@ -577,7 +577,7 @@ namespace GarveVel.Tests
                 Assert.Equal(a, Convert.ToInt32(Row("select GB_MARK_ID from Main.GBASE_MARK_FUND_OUT where FO_ID = @p0", copies[1]["FO_ID"])[0]));
 
                 // a request whose point is not in this database is not loaded
-                File.WriteAllText(file, File.ReadAllText(file).Replace(">" + a + "<", ">999999<"));
+                File.WriteAllText(file, File.ReadAllText(file).Replace("<ID>" + a + "</ID>", "<ID>999999</ID>").Replace("<GB_MARK_ID>" + a + "<", "<GB_MARK_ID>999999<"));
                 log = ImportFod<GeoFundOutFODImport>("Импорт заявки на выдачу...", file);
                 Assert.Contains(log, l => l.StartsWith("Загрузка прервана: найдены не все ГеоПункты."));
                 Assert.Equal(2, Convert.ToInt32(Row("select count(*) from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]));
