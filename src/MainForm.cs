@@ -86,6 +86,7 @@ order by r.OR_ID desc";
             m = Menu("Топография");
             Item(m, "Заказы ТПО", () => Show(new PlanOrders()));
             Item(m, "Реестр топографических планов", () => Show(Registers.TopoPlans()));
+            Item(m, "Заявки на выдачу планов", () => Show(Registers.TopoFundOut()));
             Item(m, "Импорт планшетов (TAB)...", () => Show(new PlanImport()));
             Item(m, "Импорт архивных файлов планов...", () => Show(new PlanArchiveFilesImport()));
 

@@ -238,6 +238,71 @@ namespace GarveVel
                 .AddAction("Изменить", r => open(r, PlanReestrEdit.Mode.Edit));
         }
 
+        /// <summary>Заявки на выдачу топографических планов: планы заявки, их количество по видам и стоимость.</summary>
+        public static RegisterForm TopoFundOut()
+        {
+            var ds = new TopoPlan.TopoPlanDS.topoOut(new TopoPlan.TopoPlanDS.DSOut());
+            var f = new RegisterForm("Заявки на выдачу планов", () => { ds.FillRecordsetWithFUND_OUT(string.Empty); return ds.DS.FUND_OUT; });
+            Func<DataRow, TopoPlan.TopoPlanDS.DSOut.FUND_OUTRow> row = r => (TopoPlan.TopoPlanDS.DSOut.FUND_OUTRow)r;
+            // Виды выдачи плана: столбец TOPO_PLAN_FUND_OUT и его подпись.
+            var kinds = new Dictionary<string, string> { { "RASTER", "Растр" }, { "VECTOR", "Вектор" }, { "PAPER", "Бумага" }, { "EXPLICATION", "Экспликация" }, { "SET_COUNT", "Комплект" } };
+            return f.AddAction("Создать", r =>
+                {
+                    string nmb = RegisterForm.Ask("Номер заявки", "");
+                    if (string.IsNullOrEmpty(nmb))
+                        return;
+                    var fo = ds.DS.FUND_OUT.NewFUND_OUTRow();
+                    fo.FO_TYPE = 3;
+                    fo.FO_REQ_NMB = nmb;
+                    fo.FO_REQ_DATE = DateTime.Today;
+                    fo.USER_ID_EXEC = CommonUtils.CurrentUserID;
+                    fo.STATUS = Consts.GetProcessingStatus(Consts.ProcessingStatus.Created);
+                    fo.CREATOR = CommonUtils.CurrentUserLogin;
+                    fo.DATE_CR = DateTime.Now;
+                    ds.AddFUNDout(fo);
+                }, false)
+                .AddAction("Удалить", r => ds.DeleteFundOut(row(r)))
+                .AddAction("Планы", r =>
+                {
+                    int fo = Id(r, "FO_ID");
+                    var plans = new RegisterForm("Планы заявки " + r["FO_REQ_NMB"], () => topoplanDBHelper.GetPlanFundOut(fo));
+                    plans.AddAction("Добавить", p =>
+                    {
+                        ds.FillDSWithPlans(fo);
+                        List<string> shown = ds.PlanIdsNotShow(fo);
+                        var pick = new RegisterForm("Выбор планов", () => topoplanDBHelper.GetPlanSelect(string.Empty,
+                            shown.Count == 0 ? string.Empty : "Main.TOPO_PLAN.TP_ID not in (" + string.Join(",", shown) + ")", true));
+                        pick.AddAction("Выбрать", s => { foreach (DataRow tp in pick.SelectedRows) ds.AddPlanToList(Id(tp, "TP_ID"), fo); pick.Close(); });
+                        pick.ShowDialog(plans);
+                    }, false)
+                        .AddAction("Исключить", p => ds.DeletePlan(Id(p, "TP_ID"), fo));
+                    foreach (var kind in kinds)
+                        plans.AddAction(kind.Value, p =>
+                        {
+                            string count = RegisterForm.Ask(kind.Value + ": количество", p[kind.Key].ToString());
+                            if (!string.IsNullOrEmpty(count)) topoplanDBHelper.UpdatePlanFundOutRASTER(fo, Id(p, "TP_ID"), count, kind.Key);
+                        });
+                    plans.ShowDialog(f);
+                })
+                .AddAction("Стоимость", r =>
+                {
+                    // Количество по видам выдачи и масштабу планов заявки (1:500 и 1:2000).
+                    Func<string, int, int> sum = (kind, scale) => topoplanDBHelper.GetPlanFundOut(Id(r, "FO_ID")).Rows.Cast<DataRow>()
+                        .Where(p => Convert.ToInt32(p["SCALE_ID"]) == scale && p[kind] != DBNull.Value).Sum(p => Convert.ToInt32(p[kind]));
+                    var fo = row(r);
+                    fo.FO_RASTER_500 = sum("RASTER", 500); fo.FO_VECTOR_500 = sum("VECTOR", 500); fo.FO_PAPER_500 = sum("PAPER", 500);
+                    fo.FO_EXPLICATION_500 = sum("EXPLICATION", 500); fo.FO_SET_500 = sum("SET_COUNT", 500);
+                    fo.FO_RASTER_2000 = sum("RASTER", 2000); fo.FO_VECTOR_2000 = sum("VECTOR", 2000); fo.FO_PAPER_2000 = sum("PAPER", 2000);
+                    fo.FO_SET_2000 = sum("SET_COUNT", 2000);
+                    fo.FO_PAY_SUMM = topoplanDBHelper.GetOrderCost_ForFundOut_Topo(fo.FO_RASTER_500, fo.FO_VECTOR_500, fo.FO_PAPER_500, fo.FO_EXPLICATION_500,
+                        fo.FO_RASTER_2000, fo.FO_VECTOR_2000, fo.FO_PAPER_2000, fo.FO_SET_2000, fo.FO_SET_500);
+                    fo.MODIFIER = CommonUtils.CurrentUserLogin;
+                    fo.DATE_MODIF = DateTime.Now;
+                    ds.SaveFUNDout(fo);
+                    ShowMessage.ShowOK("Стоимость: " + fo.FO_PAY_SUMM, "Заявка " + fo.FO_REQ_NMB);
+                });
+        }
+
         /// <summary>Заявки на выдачу геопунктов.</summary>
         public static RegisterForm GeodesyFundOut()
         {

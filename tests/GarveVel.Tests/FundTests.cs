@@ -27,7 +27,7 @@ namespace GarveVel.Tests
         }
 
         /// <summary>Answers the next RegisterForm.Ask with the value.</summary>
-        private static void Ask(string caption, string value)
+        internal static void Ask(string caption, string value)
         {
             TC.Answer<XtraForm>(f =>
             {

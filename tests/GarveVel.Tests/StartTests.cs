@@ -53,7 +53,7 @@ namespace GarveVel.Tests
                         form.Close();
                     }
                 Assert.Empty(Ui.Messages);
-                Assert.Equal(25, opened.Count);
+                Assert.Equal(26, opened.Count);
                 Assert.Contains("PlanOrders", opened);
                 Assert.Contains("FormularFODLoad", opened);
                 Assert.Contains("GeoCoordTransform", opened);

@@ -726,5 +726,41 @@ namespace GarveVel.Tests
                 Assert.Equal(CommonUtils.CurrentUserLogin, row["MODIFIER"]);
             });
         }
+
+        [Fact]
+        public void J91_RequestOfPlansCountsItsKindsByScaleAndCostsThem()
+        {
+            Ui.Run(() =>
+            {
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int tp = AddSurvey(f, "0302-10");
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orResRowMenu"), "инвентаризировать");
+                Ui.Pump();
+                var reg = OpenFromMenu<RegisterForm>("Топография", "Заявки на выдачу планов");
+                string nmb = perm + "-ВП";
+                FundTests.Ask("Номер заявки", nmb);
+                GeodesyTests.Act(reg, "Создать");
+                GeodesyTests.FocusRow(reg, "FO_REQ_NMB", nmb);
+                AnswerWith<RegisterForm>(plans =>
+                {
+                    AnswerWith<RegisterForm>(pick => { GeodesyTests.FocusRow(pick, "TP_ID", tp); GeodesyTests.Act(pick, "Выбрать"); }, w => w.Text == "Выбор планов");
+                    GeodesyTests.Act(plans, "Добавить");
+                    GeodesyTests.FocusRow(plans, "TP_ID", tp);
+                    FundTests.Ask("Растр: количество", "2");
+                    GeodesyTests.Act(plans, "Растр");
+                    FundTests.Ask("Комплект: количество", "1");
+                    GeodesyTests.Act(plans, "Комплект");
+                    plans.Close();
+                }, w => w.Text.StartsWith("Планы заявки"));
+                GeodesyTests.Act(reg, "Планы");
+                GeodesyTests.Act(reg, "Стоимость");
+                DataRow fo = Row("select FO_TYPE, FO_RASTER_2000, FO_SET_2000, FO_RASTER_500, FO_PAY_SUMM from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb);
+                Assert.Equal("3|2|1|0|4200", string.Join("|", fo.ItemArray.Select(v => Convert.ToDouble(v))));
+                Assert.Contains("Стоимость: 4200", Ui.Messages);
+            });
+        }
     }
 }
