@@ -438,7 +438,7 @@ namespace GarveVel.DataLoad
 
                     Comm.Parameters[0].Value = i + 1;
                     Comm.Parameters[1].Value = ssrw.SS_DEEP;
-                    Comm.Parameters[2].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Density));
+                    Comm.Parameters[2].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Natural_Humidity));
                     Comm.Parameters[3].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Humidity_At_Liquefied));
                     Comm.Parameters[4].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Humidity_At_Rooling));
                     Comm.Parameters[5].Value = GetSoilFactorPhysValue(sfprw, Convert.ToInt32(DRARARO_Utils.Consts.LabTypePhysical.Volume_Weight));

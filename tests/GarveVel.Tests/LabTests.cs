@@ -219,7 +219,7 @@ namespace GarveVel.Tests
                     try
                     {
                         ucLabData lab = TB.Labs((BorehollProps)f);
-                        Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col24", 1.95));
+                        Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
                         TB.Click(f, "btnOK");
                     }
                     catch (Exception ex) { inDialog = ex; f.Close(); }
@@ -229,13 +229,16 @@ namespace GarveVel.Tests
                 if (inDialog != null) throw inDialog;
 
                 DataTable saved = TB.Sql(PhysicalValues, bh);
-                Assert.Equal(new[] { "21:0.25", "24:1.95" }, saved.Rows.Cast<DataRow>().Select(r => r["FT_ID"] + ":" + r["FV_VALUE"]));
+                // IL and Ip are calculated by the grid and saved with the values entered
+                Assert.Equal(new[] { "21:0.25", "22:0.28", "23:0.17", "24:1.95", "171:0.73", "172:0.11" }, saved.Rows.Cast<DataRow>().Select(r => r["FT_ID"] + ":" + r["FV_VALUE"]));
                 Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(3.5, Convert.ToDouble(r["SS_DEEP"])));
 
                 ucLabData again = TB.Labs(TB.Open(card, bh));
                 DataRow row = TB.Rows(TB.F<GridView>(again, "viewPhysical")).Single();
                 Assert.Equal(1, row["BS_NMB"]);
                 Assert.Equal(0.25, row["col21"]);
+                // the sample's soil name is computed from the calculated Ip as soon as the tab is shown
+                Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(again, "txtSampleSDText").Text);
             });
         }
 

@@ -286,6 +286,20 @@ namespace DevExpress.XtraGrid
             if (mainView != null) mainView.ShowPrintPreviewCore(FindForm());
         }
 
+        bool shown;
+
+        /// <summary>
+        /// A grid bound before it is first shown (on a tab page not yet opened) is initialized when it is
+        /// shown: its focused row is raised once more, with the columns a restored layout has added since.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            var v = mainView as ColumnView;
+            if (!shown && v != null && v.FocusedHandleCore >= 0) v.RaiseFocusedRowChanged(InvalidRowHandle, v.FocusedHandleCore);
+            shown = true;
+        }
+
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
