@@ -287,7 +287,8 @@ namespace GarveVel
                 .AddAction("Стоимость", r =>
                 {
                     // Количество по видам выдачи и масштабу планов заявки (1:500 и 1:2000).
-                    Func<string, int, int> sum = (kind, scale) => topoplanDBHelper.GetPlanFundOut(Id(r, "FO_ID")).Rows.Cast<DataRow>()
+                    DataRow[] plans = topoplanDBHelper.GetPlanFundOut(Id(r, "FO_ID")).Rows.Cast<DataRow>().ToArray();
+                    Func<string, int, int> sum = (kind, scale) => plans
                         .Where(p => Convert.ToInt32(p["SCALE_ID"]) == scale && p[kind] != DBNull.Value).Sum(p => Convert.ToInt32(p[kind]));
                     var fo = row(r);
                     fo.FO_RASTER_500 = sum("RASTER", 500); fo.FO_VECTOR_500 = sum("VECTOR", 500); fo.FO_PAPER_500 = sum("PAPER", 500);
