@@ -14,6 +14,7 @@ using System.Xml;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DRARARO_Drawer_Proxy.GraphicalFormBuilders;
+using DRARARO_Domain;
 using DRARARO_Domain.BusinessEntities;
 using DRARARO_Domain.DataAccess;
 using DRARARO_Domain.GeoEntities;

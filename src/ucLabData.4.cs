@@ -19,6 +19,7 @@ using DRARARO_Utils.DBAccess;
 using DRARARO_Utils.GridEx;
 using static DRARARO_Utils.DBAccess.Main;
 using static DRARARO_Utils.CommonUtils;
+using DRARARO_Domain;
 
 using ExcelExporter;
 using DevExpress.XtraGrid;

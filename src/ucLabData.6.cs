@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using System.Linq;
 using DRARARO_Utils;
 using DevExpress.XtraGrid.Columns;
+using DRARARO_Domain;
 using DRARARO_ClassifiersCore;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Grid;

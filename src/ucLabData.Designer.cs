@@ -17,6 +17,7 @@ using DRARARO_Utils.GridEx;
 using static DRARARO_Utils.Consts;
 using LabTypes = DRARARO_Utils.CommonUtils.LabTypes;
 using ImageType = DRARARO_Utils.CommonUtils.ImageType;
+using DRARARO_Domain;
 using DRARARO_Drawer_Proxy;
 using ExcelExporter;
 

@@ -14,6 +14,7 @@ using static DRARARO_Utils.Consts;
 using DRARARO_Utils.DBAccess;
 using DRARARO_Utils.GridEx;
 using DRARARO_Utils.GridUtils;
+using DRARARO_Domain;
 using System.Linq;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DRARARO_ClassifiersCore;
+using DRARARO_Domain;
 using GarveVel.TopoPlan.TopoPlanDS;
 using DRARARO_Utils;
 using DevExpress.XtraGrid.Menu;

@@ -20,6 +20,7 @@ using GarveVel.TopoPlan.TopoPlanDS;
 using DRARARO_ClassifiersCore;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Controls;
+using DRARARO_Domain;
 using System.IO;
 using Microsoft.Win32;
 using DevExpress.XtraRichEdit;
