@@ -645,9 +645,9 @@ namespace GarveVel.TopoPlan
       // Catches a zero field such as "00", which would place the sheet at a negative origin.
       if (x1 < 0 || y1 < 0) return false;
 
-      // The stored name drops leading zeros. For example, "12340506" becomes "1234-5-6", not the
-      // folder name.
-      geoPointsDBHelper.CreatePlanshet(d1.ToString() + d2.ToString() + "-" + d3.ToString() + "-" + d4.ToString(), x1, y1, 500, 250);
+      // The stored name drops the leading zeros of the 2000 and 500 cells, as the sheet procedures
+      // name it. For example, "12340506" becomes "1234-5-6", not the folder name.
+      geoPointsDBHelper.CreatePlanshet(pl500Num.Substring(0, 4) + "-" + d3.ToString() + "-" + d4.ToString(), x1, y1, 500, 250);
 
       return true;
     }

@@ -345,7 +345,7 @@ namespace GarveVel.TopoPlan
         {
             if (plNum.Length == 8)
             {
-                plNum = plNum.Substring(0, 4) + "-" + plNum.Substring(4, 2) + "-" + plNum.Substring(6);
+                plNum = plNum.Substring(0, 4) + "-" + plNum.Substring(4, 2).TrimStart('0') + "-" + plNum.Substring(6).TrimStart('0');
             }
             string strsql = "select PL_ID from geo.PLANSHET where PL_NUM = @PL_NUM";
             DataTable dt = DRARARO_Utils.DBEngine.GetDataTable(CommandType.Text, strsql, new string[] { "PL_NUM" }, new object[] { plNum });
@@ -388,7 +388,7 @@ namespace GarveVel.TopoPlan
             //0 - сохранялся файл, 1 - не сохранялся из-за дубликата, 2 - перезаписывался файл, 3 - новый план
             if (plNum.Length == 8)
             {
-                plNum = plNum.Substring(0, 4) + "-" + plNum.Substring(4, 2) + "-" + plNum.Substring(6);
+                plNum = plNum.Substring(0, 4) + "-" + plNum.Substring(4, 2).TrimStart('0') + "-" + plNum.Substring(6).TrimStart('0');
             }
             string strsql = "select PL_ID from geo.PLANSHET where PL_NUM = @PL_NUM";
             DataTable dt = DBEngine.GetDataTable(CommandType.Text, strsql, new string[] { "PL_NUM" }, new object[] { plNum });

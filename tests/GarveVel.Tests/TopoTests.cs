@@ -662,8 +662,9 @@ namespace GarveVel.Tests
         {
             Ui.Run(() =>
             {
-                int n = (int)(DateTime.Now.Ticks / 10000000 % 7921);
-                string s10000 = (10 + n % 89).ToString() + (10 + n / 89).ToString(), s2000 = s10000 + "-10", s500 = s10000 + "1012";
+                // the 1:500 sheet "0C RR 0N 0M" is stored as "0CRR-N-M", as the sheet procedures name it
+                int n = (int)(DateTime.Now.Ticks / 10000000 % 64881);
+                string s10000 = "0" + (1 + n % 9) + (10 + n / 9 % 89), s2000 = s10000 + "-0" + (1 + n / 801 % 9), s500 = s2000.Replace("-", "") + "0" + (1 + n / 7209);
                 // the root folder has no four digits in its name (a 1:10000 folder is any folder whose name has them)
                 string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "td_archive_" + new string(s10000.Select(c => (char)('a' + c - '0')).ToArray()));
                 string d2000 = System.IO.Path.Combine(root, s10000, s2000), d500 = System.IO.Path.Combine(d2000, s500);
@@ -696,7 +697,7 @@ namespace GarveVel.Tests
                 Assert.Equal(s2000 + "_passport.dwg", System.Text.Encoding.UTF8.GetString((byte[])passport[0]));
                 Assert.NotNull(Row(@"select 1 from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
                     inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
-                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", s10000 + "-10-12", "Экспликация (скан)"));
+                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", s10000 + "-" + s500[5] + "-" + s500[7], "Экспликация (скан)"));
 
                 Assert.Contains("Число пропущенных файлов: 7", import(false));
                 Assert.Contains("Число замененных файлов: 7", import(true));
