@@ -240,6 +240,8 @@ namespace GarveVel.GeoItem
             else
             {
                 LogRecordAdd("Уведомление не найдено, создано новое", false);
+                // The technical order 0 that the export adds is already in the database.
+                dbhelperDest.DS.ORDERS.Where(el => el.ORDER_ID == 0).ToList().ForEach(el => el.AcceptChanges());
             }
 
             //переопределяем нужные для импорта поля

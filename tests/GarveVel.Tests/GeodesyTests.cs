@@ -545,6 +545,13 @@ namespace GarveVel.Tests
                 Assert.Contains("ГеоПункт " + num + " найден, данные будут обновлены", log);
                 Assert.Contains("Обработка ФОД '" + Path.GetFileName(file) + "' закончена", log);
                 Assert.Equal("Пункт из ФОД", Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
+
+                // a new notification is created, but not the technical order 0 that the export adds
+                string other = App.Unique("НОВ");
+                File.WriteAllText(file, File.ReadAllText(file).Replace("<ORDER_PERM_NUM>ГЕО", "<ORDER_PERM_NUM>" + other));
+                Assert.Contains("Уведомление не найдено, создано новое", ImportFod<GeoItemFODImport>("Импорт ФОД геопунктов...", file));
+                Assert.Equal(0L, Convert.ToInt64(TC.Scalar(@"select count(*) from Main.ORDERS where ORDER_PERM_NUM = '0'
+                    and ORDER_ID > (select ORDER_ID from Main.ORDERS where ORDER_PERM_NUM like @p0)", other + "%")));
             });
         }
 
