@@ -731,6 +731,7 @@ namespace GarveVel.DataLoad
 								if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.ГидрогеологИспытание))
 									DbHelper.DeleteRows(row.BOREHOLLRow.GetBOREHOLL_PROBING_GIDRORows());
 							}
+							DbHelper.DeleteRows(row.BOREHOLLRow.GetSOIL_SAMPLERows());
 						}
 						else if (row.BOREHOLLRow.BH_KIND == Convert.ToByte(Consts.BorehollKind.СтатическоеЗондирование))
 						{

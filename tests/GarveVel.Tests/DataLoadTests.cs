@@ -717,6 +717,8 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
                 int wellId = Convert.ToInt32(Boreholes(orId).Rows[0]["BH_ID"]);
+                Func<object> samples = () => TC.Scalar("select count(*) from Main.SOIL_SAMPLE where BH_ID = @p0", wellId);
+                object before = samples();
                 string file = ExportXml(orId, Temp("j111"));
                 // the well goes to the Fund (the admin's "отметить как Фонд"); the file has it as a planned point
                 DBEngine.ExecCommand(CommandType.StoredProcedure, "uspFormularSetBorehollStatus", new[] { "OR_ID", "BH_ID", "Status" },
@@ -735,6 +737,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 DataRow well = Sql("select BH_ID, OSB_IS_MAIN from Main.ORDER_RESULT_BOREHOLL o where OR_ID = @p0 and BH_ID in (select BH_ID from Main.BOREHOLL where BH_KIND = 1)", newId).Rows[0];
                 Assert.Equal(!fictive, Convert.ToInt32(well["BH_ID"]) == wellId);
                 Assert.Equal(fictive, Convert.ToBoolean(well["OSB_IS_MAIN"]));
+                Assert.Equal(before, samples());    // the planned point's samples are not added to the Fund well
                 if (fictive)
                     Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled), Scalar("select STATUS from Main.BOREHOLL where BH_ID = @p0", well["BH_ID"]));
             });
