@@ -240,14 +240,12 @@ namespace GarveVel.DataLoad
                     else
                     {
                         // The organisation type is the text before the first quote or space, but
-                        // only when that separator is within the first six characters. For "ООО
-                        // \"Geo\"" the space is at index 3 and Substring(0, 2) gives "ОО", because
-                        // the length is typeIdx - 1. A separator at index 0 makes the length -1,
-                        // and Substring throws.
+                        // only when that separator is within the first six characters: "ООО" for
+                        // "ООО \"Geo\"". A separator at index 0 gives an empty type.
                         int typeIdx = strOrgBase.IndexOfAny(new char[] { '"', ' ' });
                         // When no separator is found, or it appears too late, the type is
                         // "Неизвестно".
-                        strType = typeIdx <= 5 && typeIdx != -1 ? strOrgBase.Substring(0, typeIdx - 1).Trim() : "Неизвестно";
+                        strType = typeIdx <= 5 && typeIdx != -1 ? strOrgBase.Substring(0, typeIdx).Trim() : "Неизвестно";
                     }
 
                     dt = DBEngine.GetDataTable(CommandType.StoredProcedure, "uspAddArchiveOrder",

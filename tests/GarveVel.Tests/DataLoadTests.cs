@@ -925,32 +925,62 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             });
         }
 
+        static DataSet sheets;
+        static DataSet Sheets(ReportsFODImport import, string file) { return sheets.Copy(); }
+
+        /// <summary>
+        /// Runs the body with ReportsFODImport.LoadDataFromFOD giving a copy of the sheets instead of
+        /// reading the file with Jet: the start of its code is made a jump (x86-64) to Sheets.
+        /// </summary>
+        static void WithSheets(DataSet ds, Action body)
+        {
+            IntPtr at = typeof(ReportsFODImport).GetMethod("LoadDataFromFOD").MethodHandle.GetFunctionPointer();
+            byte[] jump = { 0x48, 0xB8, 0, 0, 0, 0, 0, 0, 0, 0, 0xFF, 0xE0 }, code = new byte[jump.Length];
+            BitConverter.GetBytes(typeof(DataLoadTests).GetMethod("Sheets", BindingFlags.NonPublic | BindingFlags.Static).MethodHandle.GetFunctionPointer().ToInt64()).CopyTo(jump, 2);
+            System.Runtime.InteropServices.Marshal.Copy(at, code, 0, code.Length);
+            System.Runtime.InteropServices.Marshal.Copy(jump, 0, at, jump.Length);
+            sheets = ds;
+            try { body(); }
+            finally { System.Runtime.InteropServices.Marshal.Copy(code, 0, at, code.Length); }
+        }
+
         [Fact]
         public void ArchiveOrderRowAddsTheNotificationAndReportOnce()
         {
             Ui.Run(() =>
             {
                 App.Main.ToString();
-                var h = new DataLoadDBHelper();
-                string perm = App.Unique("АРХ");
-                string inv = (DbQueries.GetMaxInvNum() + 1).ToString();
-                // a sheet row as ReportsFODLoad.LoadData hands it on
-                object[] row = { null, inv, perm, "12.03.2019", "ООО \"Геолог\"", "Заказчик", "Жилой дом", "ул. Садовая, 1", "ИГИ", "примечание" };
-                Func<DataTable> add = () => DBEngine.GetDataTable(CommandType.StoredProcedure, "uspAddArchiveOrder",
-                    new[] { "ORDER_PERM_NUM", "OR_INV_NUM", "OR_DATE_PERF", "CLT_ID_EXECUTOR", "CLT_ID_OBJ_PURP", "ORDER_CUST", "Address", "ReseachScope", "Note" },
-                    new[] { row[2], row[1], row[3], h.GetOrgID(row[4].ToString(), "ООО", "Неизвестно", "", "", "", "", ""), h.GetDestID(row[6].ToString()), row[5], row[7], row[8], row[9] });
-
-                DataRow first = add().Rows[0];
-                Assert.Equal(new object[] { "добавлено", 1, "добавлен", 1 },
-                    new object[] { first["order_txt"].ToString(), Convert.ToInt32(first["order_step"]), first["order_result_txt"].ToString(), Convert.ToInt32(first["order_result_step"]) });
-                DataRow second = add().Rows[0];
-                Assert.Equal(new object[] { "уже есть в базе данных", 0, "уже есть в базе данных", 0 },
-                    new object[] { second["order_txt"].ToString(), Convert.ToInt32(second["order_step"]), second["order_result_txt"].ToString(), Convert.ToInt32(second["order_result_step"]) });
-                DataRow or = Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, o.ORDER_CUST from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
-                    where o.ORDER_PERM_NUM = @p0", perm).Rows[0];
+                string perm = App.Unique("АРХ"), org = "ООО \"" + App.Unique("Геолог") + "\"", inv = DbQueries.GetMaxInvNum().ToString();
+                var ds = new DataSet();
+                DataTable sheet = ds.Tables.Add("Лист1$");
+                for (int i = 0; i < 10; i++) sheet.Columns.Add();
+                sheet.Rows.Add(null, null, null, null, null, "Заказчик");
+                sheet.Rows.Add(null, inv, perm, "12.03.2019", org, "Заказчик", "Жилой дом", "ул. Садовая, 1", "ИГИ", "примечание");
+                string xls = Path.Combine(Temp("j114"), "reports.xls");
+                File.WriteAllText(xls, "");
+                Func<List<string>> import = () =>
+                {
+                    TC.Menu(App.Main, "Импорт сведений об отчетах...");
+                    var form = Application.OpenForms.OfType<ReportsFODLoad>().Last();
+                    TC.AnswerFile(xls);
+                    TC.Click(form, "bntSelectFile_Click");
+                    WithSheets(ds, () => TC.Click(form, "btnLoadData_Click"));
+                    List<string> protocol = Protocol(form);
+                    form.Close();
+                    return protocol;
+                };
+                List<string> log = import();
+                Assert.Contains("Уведомление № " + perm + " добавлено", log);
+                Assert.Contains("Отчет инв. № " + inv + " добавлен", log);
+                log = import();
+                Assert.Contains("Уведомление № " + perm + " уже есть в базе данных", log);
+                Assert.Contains("Отчет инв. № " + inv + " уже есть в базе данных", log);
+                DataRow or = TC.Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, t.CLT_NAME from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
+                    inner join Classif.CL_TERMIN e on e.CLT_ID = o.CLT_ID_EXECUTOR inner join Classif.CL_TERMIN t on t.CLT_ID = e.CLT_DATA.value('(type/text())[1]', 'int')
+                    where o.ORDER_PERM_NUM = @p0 and e.CLT_NAME = @p1", perm, org).Rows[0];
                 Assert.Equal(inv, or["OR_INV_NUM"].ToString().Trim());
                 Assert.Equal(new DateTime(2019, 3, 12), Convert.ToDateTime(or["OR_DATE_PERF"]));
-                Assert.Equal(int.Parse(inv), DbQueries.GetMaxInvNum());
+                Assert.Equal("ООО", or["CLT_NAME"]);    // the organisation type is the text before the space
             });
         }
 
