@@ -926,22 +926,20 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         }
 
         static DataSet sheets;
-        static DataSet Sheets(ReportsFODImport import, string file) { return sheets.Copy(); }
+        static bool Sheets(ref DataSet __result) { __result = sheets.Copy(); return false; }
 
         /// <summary>
         /// Runs the body with ReportsFODImport.LoadDataFromFOD giving a copy of the sheets instead of
-        /// reading the file with Jet: the start of its code is made a jump (x86-64) to Sheets.
+        /// reading the file with Jet (a Harmony prefix that skips the read).
         /// </summary>
         static void WithSheets(DataSet ds, Action body)
         {
-            IntPtr at = typeof(ReportsFODImport).GetMethod("LoadDataFromFOD").MethodHandle.GetFunctionPointer();
-            byte[] jump = { 0x48, 0xB8, 0, 0, 0, 0, 0, 0, 0, 0, 0xFF, 0xE0 }, code = new byte[jump.Length];
-            BitConverter.GetBytes(typeof(DataLoadTests).GetMethod("Sheets", BindingFlags.NonPublic | BindingFlags.Static).MethodHandle.GetFunctionPointer().ToInt64()).CopyTo(jump, 2);
-            System.Runtime.InteropServices.Marshal.Copy(at, code, 0, code.Length);
-            System.Runtime.InteropServices.Marshal.Copy(jump, 0, at, jump.Length);
+            var harmony = new HarmonyLib.Harmony("GarveVel.Tests");
+            MethodInfo read = typeof(ReportsFODImport).GetMethod("LoadDataFromFOD");
+            harmony.Patch(read, new HarmonyLib.HarmonyMethod(typeof(DataLoadTests).GetMethod("Sheets", BindingFlags.NonPublic | BindingFlags.Static)));
             sheets = ds;
             try { body(); }
-            finally { System.Runtime.InteropServices.Marshal.Copy(code, 0, at, code.Length); }
+            finally { harmony.UnpatchAll(harmony.Id); }
         }
 
         [Fact]
