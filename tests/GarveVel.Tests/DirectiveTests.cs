@@ -61,10 +61,10 @@ namespace GarveVel.Tests
                 db.SaveSoilFactorValue(24, null, null, null, null, db.GetSFactorPhysID(undisturbed), 1.95);
                 int disturbed = db.GetNewSoilSampleID(bh, 4.0);
                 db.SaveSoilFactorValue(21, null, null, null, null, db.GetSFactorPhysID(disturbed), 0.2);
-                int water = db.GetNewSoilSampleID(bh, 6.5);
-                db.SaveSoilFactorValue(52, null, null, db.GetSFactorChemical(water, new DateTime(2020, 5, 2), 1, false, null, false), null, null, 40);
-                int extract = db.GetNewSoilSampleID(bh, 7.0);
-                db.SaveSoilFactorValue(78, null, null, db.GetSFactorChemical(extract, new DateTime(2020, 5, 2), 2, false, null, false), null, null, 30);
+                // water and water-extract chemistry entered on the lab tab (J120, J121 read their type)
+                ucLabData lab = TB.Labs(f);
+                Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 6.5, "col52", 40.0));
+                Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 7.0, "col78", 30.0));
             });
             return bh;
         }

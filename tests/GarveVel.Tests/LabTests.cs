@@ -142,11 +142,12 @@ namespace GarveVel.Tests
             return F<ucLabData>(f, "ucLabData1");
         }
 
-        /// <summary>Adds a row to a lab grid as the user does: "+", the depth, the values, leaving the row.</summary>
+        /// <summary>Adds a row to a lab grid as the user does: its tab, "+", the depth, the values, leaving the row.</summary>
         public static bool AddLabRow(ucLabData lab, string grid, double? depth, params object[] colValues)
         {
             var g = F<GridControl>(lab, grid);
             var v = (GridView)g.MainView;
+            Tab(g);
             Nav(g, NavigatorButtonType.Append);
             if (depth.HasValue) v.SetFocusedRowCellValue("SS_DEEP", depth.Value);
             for (int i = 0; i < colValues.Length; i += 2)
@@ -220,6 +221,8 @@ namespace GarveVel.Tests
                     {
                         ucLabData lab = TB.Labs((BorehollProps)f);
                         Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
+                        Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 40.0));
+                        Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 3.5, "col78", 30.0));
                         TB.Click(f, "btnOK");
                     }
                     catch (Exception ex) { inDialog = ex; f.Close(); }
@@ -239,6 +242,7 @@ namespace GarveVel.Tests
                 Assert.Equal(0.25, row["col21"]);
                 // the sample's soil name is computed from the calculated Ip as soon as the tab is shown
                 Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(again, "txtSampleSDText").Text);
+                Assert.Equal(new[] { 1, 1 }, new[] { "viewChemicalWater", "viewChemicalWaterExtr" }.Select(v => TB.F<GridView>(again, v).RowCount));
             });
         }
 

@@ -414,6 +414,8 @@ namespace DRARARO_Utils.DBAccess
                         : GetBorehollKind(ucBH_ID) == (int)Consts.BorehollKind.ШтампИспытание ? (object)false : DBNull.Value);
                 if (htable == "SOIL_FACTOR_COMPRESSIVE_TEST")
                     SetIfColumn(header, "FT_ID", g.Columns.Contains("FT_ID") && drView["FT_ID"] != DBNull.Value ? drView["FT_ID"] : (object)156);
+                if (htable == "SOIL_FACTOR_CHEMICAL")
+                    SetIfColumn(header, "FC_TYPE", labType == CommonUtils.LabTypes.ChemicalWater ? 1 : 2);
                 AddRow(header);
             }
             else if (ssId != 0 && header.Table.Columns.Contains("SS_ID") && !Equals(header["SS_ID"], ssId))
