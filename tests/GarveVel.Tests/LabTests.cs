@@ -223,6 +223,7 @@ namespace GarveVel.Tests
                         Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
                         Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 40.0));
                         Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 3.5, "col78", 30.0));
+                        Assert.True(TB.AddLabRow(lab, "gridFiltration", 3.5, "col141", 1.5));
                         TB.Click(f, "btnOK");
                     }
                     catch (Exception ex) { inDialog = ex; f.Close(); }
@@ -243,6 +244,7 @@ namespace GarveVel.Tests
                 // the sample's soil name is computed from the calculated Ip as soon as the tab is shown
                 Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(again, "txtSampleSDText").Text);
                 Assert.Equal(new[] { 1, 1 }, new[] { "viewChemicalWater", "viewChemicalWaterExtr" }.Select(v => TB.F<GridView>(again, v).RowCount));
+                Assert.Equal(1.5, TB.Rows(TB.F<GridView>(again, "viewFiltration")).Single()["col141"]);
             });
         }
 

@@ -439,7 +439,7 @@ namespace DRARARO_Utils.DBAccess
 
             bool byTermValue = htable != "SOIL_FACTOR_PHYSICAL" && htable != "SOIL_FACTOR_CHEMICAL";
             int testFt = htable == "SOIL_FACTOR_COMPRESSIVE_TEST" && header["FT_ID"] != DBNull.Value ? Convert.ToInt32(header["FT_ID"])
-                : htable == "SOIL_FACTOR_SHEARING_TEST" ? 158 : 0;
+                : htable == "SOIL_FACTOR_SHEARING_TEST" ? 158 : htable == "SOIL_FACTOR_FILTRATION" ? 159 : 0;
             DataTable termValues = null;
 
             foreach (DataColumn c in g.Columns)
