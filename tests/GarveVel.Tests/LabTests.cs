@@ -221,6 +221,8 @@ namespace GarveVel.Tests
                     {
                         ucLabData lab = TB.Labs((BorehollProps)f);
                         Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
+                        // the name worked out from the statistics of the sample's layer, before the card is saved
+                        Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(lab, "txtPhysSD_TEXTCalc").Text);
                         Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 40.0));
                         Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 3.5, "col78", 30.0));
                         Assert.True(TB.AddLabRow(lab, "gridFiltration", 3.5, "col141", 1.5));
@@ -401,9 +403,6 @@ namespace GarveVel.Tests
                 ucLabData lab = WellLabs(out card, out props, out bh);
                 Assert.True(TB.AddLabRow(lab, "gridPhysical", 1.0, "col21", 0.20, "col24", 1.90));
                 Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.30, "col24", 2.00));
-                TB.Click(props, "btnOK");
-                props = TB.Open(card, bh);
-                lab = TB.Labs(props);
                 Assert.Equal(0.25, Mean(lab, "col21"), 3);
                 Assert.Equal(1.95, Mean(lab, "col24"), 3);
 

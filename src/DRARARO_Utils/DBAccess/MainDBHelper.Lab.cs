@@ -396,6 +396,17 @@ namespace DRARARO_Utils.DBAccess
                 ssId = Convert.ToInt32(sample["SS_ID"]);
                 if (g.Columns.Contains("SS_ID") && !Equals(drView["SS_ID"], ssId) && !g.Columns["SS_ID"].ReadOnly)
                     drView["SS_ID"] = ssId;
+                // the layer that holds the sample's depth, as the lab grids read it (dbo.lab_stratum)
+                if (g.Columns.Contains("BS_ID") && g.Columns.Contains("BS_NMB") && sample["SS_DEEP"] != DBNull.Value)
+                {
+                    double d = Convert.ToDouble(sample["SS_DEEP"]);
+                    DataRow layer = _ds.Tables["ORDER_RESULT_BOREHOLL"].Select("BH_ID = " + ucBH_ID)
+                        .SelectMany(l => _ds.Tables["BOREHOLL_STRATUM"].Select("OSB_ID = " + l["OSB_ID"] + " AND BS_DEPTH IS NOT NULL", "BS_DEPTH"))
+                        .FirstOrDefault(s => d <= Convert.ToDouble(s["BS_DEPTH"]) + 1e-9 && d > (s["BS_THICKNESS"] == DBNull.Value ? 0
+                            : Convert.ToDouble(s["BS_DEPTH"]) - Convert.ToDouble(s["BS_THICKNESS"])) - 1e-9);
+                    drView["BS_ID"] = layer == null ? DBNull.Value : layer["BS_ID"];
+                    drView["BS_NMB"] = layer == null ? DBNull.Value : layer["BS_NMB"];
+                }
             }
 
             DataRow header = null;
