@@ -814,6 +814,8 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 List<string> log = Protocol(UpdateFormular(file, replace));
                 Assert.Contains(message, log);
                 Assert.Equal(after, StrataAndWater(orId));
+                // static readings and groundwater are replaced, not doubled
+                Assert.Equal(new[] { "0:1", "3:0" }, Boreholes(orId).Rows.Cast<DataRow>().Select(r => r["READINGS"] + ":" + r["WATER"]));
                 Assert.Equal(replace, log.Contains("Сохранение данных в БД"));
                 Assert.Equal("Обновление данных завершено", log.Last());
             });
@@ -898,6 +900,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Номер уведомления: " + perm, log);
                 Assert.Contains("Сохранение данных в БД", log);
                 Assert.Equal("2.5,7/0.21", StrataAndWater(orId));
+                Assert.Equal(new[] { "0:1", "3:0" }, Boreholes(orId).Rows.Cast<DataRow>().Select(r => r["READINGS"] + ":" + r["WATER"]));
                 Assert.True(Fld<Control>(form, "btnLoadData").Enabled);
             });
         }

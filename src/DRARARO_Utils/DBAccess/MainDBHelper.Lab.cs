@@ -597,8 +597,8 @@ namespace DRARARO_Utils.DBAccess
         }
 
         /// <summary>
-        /// Deletes (in DS) the strata of the borehole in the order result and all its lab data,
-        /// before a FOD with new data is loaded.
+        /// Deletes (in DS) the strata of the borehole in the order result, all its lab data, its
+        /// groundwater and its probing readings, before a FOD with new data is loaded.
         /// </summary>
         public void DeleteBorehollLabDataAndStratum(string OR_ID, int BH_ID)
         {
@@ -614,6 +614,9 @@ namespace DRARARO_Utils.DBAccess
                 }
             foreach (DataRow s in _ds.Tables["SOIL_SAMPLE"].Select("BH_ID = " + BH_ID))
                 DeleteSampleRows(s);
+            foreach (string t in new[] { "GROUNDWATER", "BOREHOLL_PROBING_STATIC", "BOREHOLL_PROBING_DYNAMIC", "BOREHOLL_PROBING_STAMP",
+                "BOREHOLL_PROBING_PRESS", "BOREHOLL_PROBING_GIDRO" })
+                DeleteRows(_ds.Tables[t].Select("BH_ID = " + BH_ID));
         }
 
         /// <summary>Saves the lab data in DS (samples, tests, values, groundwater).</summary>
