@@ -142,11 +142,12 @@ namespace GarveVel.Tests
             return F<ucLabData>(f, "ucLabData1");
         }
 
-        /// <summary>Adds a row to a lab grid as the user does: "+", the depth, the values, leaving the row.</summary>
+        /// <summary>Adds a row to a lab grid as the user does: its tab, "+", the depth, the values, leaving the row.</summary>
         public static bool AddLabRow(ucLabData lab, string grid, double? depth, params object[] colValues)
         {
             var g = F<GridControl>(lab, grid);
             var v = (GridView)g.MainView;
+            Tab(g);
             Nav(g, NavigatorButtonType.Append);
             if (depth.HasValue) v.SetFocusedRowCellValue("SS_DEEP", depth.Value);
             for (int i = 0; i < colValues.Length; i += 2)
@@ -220,6 +221,11 @@ namespace GarveVel.Tests
                     {
                         ucLabData lab = TB.Labs((BorehollProps)f);
                         Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
+                        // the name worked out from the statistics of the sample's layer, before the card is saved
+                        Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(lab, "txtPhysSD_TEXTCalc").Text);
+                        Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 40.0));
+                        Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 3.5, "col78", 30.0));
+                        Assert.True(TB.AddLabRow(lab, "gridFiltration", 3.5, "col141", 1.5));
                         TB.Click(f, "btnOK");
                     }
                     catch (Exception ex) { inDialog = ex; f.Close(); }
@@ -239,6 +245,8 @@ namespace GarveVel.Tests
                 Assert.Equal(0.25, row["col21"]);
                 // the sample's soil name is computed from the calculated Ip as soon as the tab is shown
                 Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(again, "txtSampleSDText").Text);
+                Assert.Equal(new[] { 1, 1 }, new[] { "viewChemicalWater", "viewChemicalWaterExtr" }.Select(v => TB.F<GridView>(again, v).RowCount));
+                Assert.Equal(1.5, TB.Rows(TB.F<GridView>(again, "viewFiltration")).Single()["col141"]);
             });
         }
 
@@ -395,9 +403,6 @@ namespace GarveVel.Tests
                 ucLabData lab = WellLabs(out card, out props, out bh);
                 Assert.True(TB.AddLabRow(lab, "gridPhysical", 1.0, "col21", 0.20, "col24", 1.90));
                 Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.30, "col24", 2.00));
-                TB.Click(props, "btnOK");
-                props = TB.Open(card, bh);
-                lab = TB.Labs(props);
                 Assert.Equal(0.25, Mean(lab, "col21"), 3);
                 Assert.Equal(1.95, Mean(lab, "col24"), 3);
 

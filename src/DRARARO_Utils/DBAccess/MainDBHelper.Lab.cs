@@ -396,6 +396,17 @@ namespace DRARARO_Utils.DBAccess
                 ssId = Convert.ToInt32(sample["SS_ID"]);
                 if (g.Columns.Contains("SS_ID") && !Equals(drView["SS_ID"], ssId) && !g.Columns["SS_ID"].ReadOnly)
                     drView["SS_ID"] = ssId;
+                // the layer that holds the sample's depth, as the lab grids read it (dbo.lab_stratum)
+                if (g.Columns.Contains("BS_ID") && g.Columns.Contains("BS_NMB") && sample["SS_DEEP"] != DBNull.Value)
+                {
+                    double d = Convert.ToDouble(sample["SS_DEEP"]);
+                    DataRow layer = _ds.Tables["ORDER_RESULT_BOREHOLL"].Select("BH_ID = " + ucBH_ID)
+                        .SelectMany(l => _ds.Tables["BOREHOLL_STRATUM"].Select("OSB_ID = " + l["OSB_ID"] + " AND BS_DEPTH IS NOT NULL", "BS_DEPTH"))
+                        .FirstOrDefault(s => d <= Convert.ToDouble(s["BS_DEPTH"]) + 1e-9 && d > (s["BS_THICKNESS"] == DBNull.Value ? 0
+                            : Convert.ToDouble(s["BS_DEPTH"]) - Convert.ToDouble(s["BS_THICKNESS"])) - 1e-9);
+                    drView["BS_ID"] = layer == null ? DBNull.Value : layer["BS_ID"];
+                    drView["BS_NMB"] = layer == null ? DBNull.Value : layer["BS_NMB"];
+                }
             }
 
             DataRow header = null;
@@ -414,6 +425,8 @@ namespace DRARARO_Utils.DBAccess
                         : GetBorehollKind(ucBH_ID) == (int)Consts.BorehollKind.ШтампИспытание ? (object)false : DBNull.Value);
                 if (htable == "SOIL_FACTOR_COMPRESSIVE_TEST")
                     SetIfColumn(header, "FT_ID", g.Columns.Contains("FT_ID") && drView["FT_ID"] != DBNull.Value ? drView["FT_ID"] : (object)156);
+                if (htable == "SOIL_FACTOR_CHEMICAL")
+                    SetIfColumn(header, "FC_TYPE", labType == CommonUtils.LabTypes.ChemicalWater ? 1 : 2);
                 AddRow(header);
             }
             else if (ssId != 0 && header.Table.Columns.Contains("SS_ID") && !Equals(header["SS_ID"], ssId))
@@ -437,7 +450,7 @@ namespace DRARARO_Utils.DBAccess
 
             bool byTermValue = htable != "SOIL_FACTOR_PHYSICAL" && htable != "SOIL_FACTOR_CHEMICAL";
             int testFt = htable == "SOIL_FACTOR_COMPRESSIVE_TEST" && header["FT_ID"] != DBNull.Value ? Convert.ToInt32(header["FT_ID"])
-                : htable == "SOIL_FACTOR_SHEARING_TEST" ? 158 : 0;
+                : htable == "SOIL_FACTOR_SHEARING_TEST" ? 158 : htable == "SOIL_FACTOR_FILTRATION" ? 159 : 0;
             DataTable termValues = null;
 
             foreach (DataColumn c in g.Columns)
@@ -584,8 +597,8 @@ namespace DRARARO_Utils.DBAccess
         }
 
         /// <summary>
-        /// Deletes (in DS) the strata of the borehole in the order result and all its lab data,
-        /// before a FOD with new data is loaded.
+        /// Deletes (in DS) the strata of the borehole in the order result, all its lab data, its
+        /// groundwater and its probing readings, before a FOD with new data is loaded.
         /// </summary>
         public void DeleteBorehollLabDataAndStratum(string OR_ID, int BH_ID)
         {
@@ -601,6 +614,9 @@ namespace DRARARO_Utils.DBAccess
                 }
             foreach (DataRow s in _ds.Tables["SOIL_SAMPLE"].Select("BH_ID = " + BH_ID))
                 DeleteSampleRows(s);
+            foreach (string t in new[] { "GROUNDWATER", "BOREHOLL_PROBING_STATIC", "BOREHOLL_PROBING_DYNAMIC", "BOREHOLL_PROBING_STAMP",
+                "BOREHOLL_PROBING_PRESS", "BOREHOLL_PROBING_GIDRO" })
+                DeleteRows(_ds.Tables[t].Select("BH_ID = " + BH_ID));
         }
 
         /// <summary>Saves the lab data in DS (samples, tests, values, groundwater).</summary>
