@@ -1009,13 +1009,10 @@ namespace GarveVel
 
                 //берем очередную строку из списка; в каждой строке описывается единая ИГА (ИГЭ)
                 string p_IGA_N = IGAList.Rows[i]["IGA_nmb"].ToString(); // номер ИГЭ
-                if (IGAList.Rows[i]["gb_nmb"] != DBNull.Value)
-                    p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
-                if (IGAList.Rows[i]["gi_code"] != DBNull.Value)
-                    p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
+                p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
+                p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
 
-                if (IGAList.Rows[i]["sd_text"] != DBNull.Value)
-                    p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
+                p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
 
                 if (bh_id != "") //строки с заполенным bh_id просто сохряняем в буфер
                 {
@@ -1276,13 +1273,10 @@ namespace GarveVel
 
                 //берем очередную строку из списка; в каждой строке описывается единая ИГА (ИГЭ)
                 string p_IGA_N = IGAList.Rows[i]["IGA_nmb"].ToString(); // номер ИГЭ
-                if (IGAList.Rows[i]["gb_nmb"] != DBNull.Value)
-                    p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
-                if (IGAList.Rows[i]["gi_code"] != DBNull.Value)
-                    p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
+                p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
+                p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
 
-                if (IGAList.Rows[i]["sd_text"] != DBNull.Value)
-                    p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
+                p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
                 
                     if (bh_id != "") //строки с заполенным bh_id просто сохряняем в буфер
                     {

@@ -140,6 +140,7 @@ namespace GarveVel.Tests
                 Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
                 Assert.Contains("0.13", files["прил6с.xls"]);
                 Assert.Contains("0.4", files["прил6с.xls"]);
+                Assert.DoesNotContain("aIV", files["прил6с.xls"]);   // ИГЭ 2 has no index, ИГЭ 1 has
             });
         }
 
