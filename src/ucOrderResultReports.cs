@@ -2143,10 +2143,10 @@ namespace GarveVel
                         iK = iK + Convert.ToDouble(dr["col52"]);
                     if (dr["col53"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col53"]);
+                    if (dr["col54"] == DBNull.Value)
+                        dr["col54"] = dr["col178"];
                     if (dr["col54"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col54"]);
-                    else
-                        dr["col54"] = dr["col178"];
                     if (dr["col55"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col55"]);
                     if (dr["col56"] != DBNull.Value)

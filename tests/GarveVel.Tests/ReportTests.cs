@@ -81,6 +81,8 @@ namespace GarveVel.Tests
                 // a row's caption, mg and mg-eq (SO4: 48.033, Cl: 35.46 mg per mg-eq)
                 Assert.Equal(new[] { "Сульфаты SO₄²⁻", "55", "1.14504611" }, Row(files["прил4.xls"], "Сульфаты SO₄²⁻"));
                 Assert.Equal(new[] { "Хлориды Cl⁻", "30", "0.84602369" }, Row(files["прил4.xls"], "Хлориды Cl⁻"));
+                // Ca 40 + Mg 12 + the calculated Na+K 33.7 (none measured)
+                Assert.Equal(new[] { "Сумма катионов", "85.7", "4.45" }, Row(files["прил4.xls"], "Сумма катионов"));
                 Assert.Equal(new[] { "Сульфаты SO₄²⁻", "120", "2.49828243" }, Row(files["прил4(выт).xls"], "Сульфаты SO₄²⁻"));
             });
         }
