@@ -602,8 +602,6 @@ namespace GarveVel
 
             DataTable graphData = GetFiltrationFactorData();
 
-            // GetFiltrationFactorData returns an empty table, so the three blocks are filled with
-            // no rows.
             dynamic template = TemplateWrapper.Open(pathExport);
 
             using (template)
@@ -742,7 +740,14 @@ namespace GarveVel
 
         private DataTable GetFiltrationFactorData()
         {
-            return new DataTable();
+            // Kф at natural density (col141) of the samples of each working, by depth.
+            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.Filtration, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
+            DataTable graphData = new DataTable();
+            graphData.Columns.Add(new DataColumn("depth", typeof(double)));
+            graphData.Columns.Add(new DataColumn("kf", typeof(double)));
+            foreach (DataRow dr in dtLabs.Select("col141 IS NOT NULL"))
+                graphData.Rows.Add(dr["SS_DEEP"], dr["col141"]);
+            return graphData;
         }
 
         /// <summary>

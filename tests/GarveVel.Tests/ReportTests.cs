@@ -164,11 +164,14 @@ namespace GarveVel.Tests
         {
             Ui.Run(() =>
             {
-                int orId; string perm;
-                var files = Build("filtrationFactorButton", "фильтр.xlsx", out orId, out perm);
+                int orId = TcData.ImportOr(App.Unique("ФИЛЬТР"));
+                // Kф 1.5 m/day at 3 m in well 1, as the filtration grid stores it
+                object ff = TC.Scalar("insert into Main.SOIL_FACTOR_FILTRATION (SS_ID) select SS_ID from Main.SOIL_SAMPLE where BH_ID = @p0 and SS_DEEP = 3; select SCOPE_IDENTITY()", TcData.Bh(orId, "1"));
+                TC.Sql("insert into Main.SOIL_FACTOR_VALUE (FF_ID, FT_ID, TV_ID, FV_VALUE) values (@p0, 159, 141, 1.5)", ff);
+                var files = Build(orId, "filtrationFactorButton", "фильтр.xlsx");
 
                 Assert.Empty(Ui.Messages);
-                Assert.True(files.ContainsKey("фильтр.xlsx"));
+                Assert.Equal(new[] { "Kф, м/сут", "3", "1.5" }, Row(files["фильтр.xlsx"], "Kф, м/сут"));
             });
         }
 
