@@ -249,9 +249,9 @@ create function dbo.uspselectshearingvalues(bh_id integer, or_id integer default
           from smp, lateral dbo.lab_pseudo(smp.bh_id, $2, smp.ss_deep, 1100) p) q
      order by q.bh_id, q.ss_deep, q.ss_id, q.st_id, q.grp, q.ord, q.tv_id $$;
 
--- Compression tests: e or ε under each load (TV_ID, TV_VALUE MPa; 126 = zero load), TV 1010 =
--- curve kind '156' e / '157' ε (the stored TV 1010 value, else the test's FT_ID), TV 1020 =
--- deformation kind (CL 21 term).
+-- Compression tests: e or ε under each load (TV_ID, TV_VALUE MPa; 126 = zero load, given with a
+-- null value when not entered), TV 1010 = curve kind '156' e / '157' ε (the stored TV 1010 value,
+-- else the test's FT_ID), TV 1020 = deformation kind (CL 21 term).
 create function dbo.uspselectcompressivevalues(bh_id integer, or_id integer default null)
   returns table ("BH_ID" integer, "SS_ID" integer, "SS_DEEP" double precision, "BH_NUM_FIELD" citext,
                  "CT_ID" integer, "FT_ID" integer, "TV_ID" integer, "TV_VALUE" real, "FV_ID" integer,
@@ -272,6 +272,11 @@ create function dbo.uspselectcompressivevalues(bh_id integer, or_id integer defa
           join main.soil_factor_value v on v.ct_id = smp.ct_id and v.tv_id < 1000
           join classif.cl_term_value tv on tv.tv_id = v.tv_id
           join classif.cl_lab_term lt on lt.lab_type = 7 and lt.tv_id = v.tv_id
+        union all
+        select smp.bh_id, smp.ss_id, smp.ss_deep, smp.bh_num_field, smp.ct_id, smp.ft_id, 126, 0::real, null, null,
+               null, 0, 0
+          from smp
+         where not exists (select 1 from main.soil_factor_value v where v.ct_id = smp.ct_id and v.tv_id = 126)
         union all
         select smp.bh_id, smp.ss_id, smp.ss_deep, smp.bh_num_field, smp.ct_id, null, x.tv, -1::real, 0, x.v,
                null, 1, x.tv

@@ -112,22 +112,14 @@ namespace GarveVel.Tests
                     options = true;
                     f.DialogResult = DialogResult.OK;
                 }, f => f.GetType().Name == "CompressiveReportOptions");
-                // a second compression test at 5 m with the initial void ratio (load 0) entered
-                GarveVel.DataLoad.dsFGisFOD fod = TcData.Fod(App.Unique("КОМПР"), 500000 + new Random().Next(0, 400) * 250, 500000);
-                fod._Kompr_.Rows.Add(fod._Kompr_.NewRow().ItemArray);
-                var k = fod._Kompr_.Rows[1];
-                k["i_Bur"] = "1"; k["f_GL"] = "5"; k["DEEP"] = 5d; k["P04"] = "0.7"; k["P05"] = "0.69";
-                int orId = TcData.Import(fod, (db, bh) =>
-                {
-                    int ss = db.GetSoilSampleID(bh.BH_ID, 5);
-                    int ct = Convert.ToInt32(db.DS.SOIL_FACTOR_COMPRESSIVE_TEST.Select("SS_ID = " + ss)[0]["CT_ID"]);
-                    db.SaveSoilFactorValue((int)Consts.LabTypeSoilCompressive.CoeficientPorosity, 126, ct, null, null, null, 0.72);
-                });
-                var files = Build(orId, "btnCompress_Excel", "прил6к.xls");
+                // no initial void ratio (load 0) entered: it is taken from the sample's physical data
+                int orId; string perm;
+                var files = Build("btnCompress_Excel", "прил6к.xls", out orId, out perm);
 
                 Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
                 Assert.True(options);
-                Assert.Contains("0.61", files["прил6к.xls"]);
+                Assert.Equal(new[] { "3", "0.646", "0.61" }, Row(files["прил6к.xls"], "3"));
+                Assert.DoesNotContain("aIV", files["прил6к.xls"]);   // ИГЭ 2 has no index, ИГЭ 1 has
             });
         }
 
