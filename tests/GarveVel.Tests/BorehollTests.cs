@@ -856,22 +856,27 @@ Reading          Depth            Cone          Friction      CorrCone
         [Fact]
         public void J16_J24_CompressionReportAndBoreholeListOpenPrintPreviews()
         {
-            WithCard(card =>
+            Ui.Run(() =>
             {
-                ucBoreholls wells = Tab(card, Kind.BoreHollWell);
-                int id = Add(wells, "V1");
-                Focus(wells, id);
+                int orId = TcData.ImportOr(App.Unique("КОМПР"));
+                ucBoreholls wells = Tab(App.Main.OpenCard(orId), Kind.BoreHollWell);
+                Focus(wells, TcData.Bh(orId, "1"));
                 var captions = new List<string>();
+                DRARARO_Reporting.ReportBase report = null;
                 Ui.Answer(f =>
                 {
                     if (f.GetType().Name == "MessageBoxForm" || f is OrderResultCard || !f.Text.Contains("просмотр")) return false;
                     captions.Add(f.Text);
+                    report = report ?? TC.Field<DRARARO_Reporting.ReportBase>(f, "report");
                     f.BeginInvoke((Action)f.Close);
                     return true;
                 });
                 ClickMenu(wells, "компрессионное сжатие");
                 wells.Print_Boreholl_Table();
                 Assert.Equal(2, captions.Count);
+                // the load steps of the test at 3 m only
+                Assert.Equal(new[] { "0.025", "0.05", "0.075", "0.1", "0.125" },
+                    report.Data.Tables[1].Rows.Cast<DataRow>().Select(r => r["TV_VALUE"].ToString().Replace(',', '.')));
             });
         }
 

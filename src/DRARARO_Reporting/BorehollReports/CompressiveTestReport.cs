@@ -40,7 +40,9 @@ namespace DRARARO_Reporting.BorehollReports
             HeaderLines.Add("Отчет: " + orId);
             AddSection("Пробы и показатели", labTable, IsValueColumn, SampleCaptions);
             string sort = labData != null && labData.Columns.Contains("SS_DEEP") ? "SS_DEEP" : null;
-            AddSection("Ступени нагрузки", labData, c => false, TestCaptions, null, sort);
+            // только ступени нагрузки с результатом, без служебных строк (TV_ID от 1000)
+            string filter = sort != null ? "TV_ID < 1000 AND FV_VALUE IS NOT NULL" : null;
+            AddSection("Ступени нагрузки", labData, c => false, TestCaptions, filter, sort);
         }
     }
 }
