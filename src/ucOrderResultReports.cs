@@ -602,8 +602,6 @@ namespace GarveVel
 
             DataTable graphData = GetFiltrationFactorData();
 
-            // GetFiltrationFactorData returns an empty table, so the three blocks are filled with
-            // no rows.
             dynamic template = TemplateWrapper.Open(pathExport);
 
             using (template)
@@ -742,7 +740,14 @@ namespace GarveVel
 
         private DataTable GetFiltrationFactorData()
         {
-            return new DataTable();
+            // Kф at natural density (col141) of the samples of each working, by depth.
+            DataTable dtLabs = Utils.PrepareLabDataTable(CommonUtils.LabTypes.Filtration, 0, AnaliticMode.GeoEngineering, Convert.ToInt32(OR_ID), DbHelper);
+            DataTable graphData = new DataTable();
+            graphData.Columns.Add(new DataColumn("depth", typeof(double)));
+            graphData.Columns.Add(new DataColumn("kf", typeof(double)));
+            foreach (DataRow dr in dtLabs.Select("col141 IS NOT NULL"))
+                graphData.Rows.Add(dr["SS_DEEP"], dr["col141"]);
+            return graphData;
         }
 
         /// <summary>
@@ -1009,13 +1014,10 @@ namespace GarveVel
 
                 //берем очередную строку из списка; в каждой строке описывается единая ИГА (ИГЭ)
                 string p_IGA_N = IGAList.Rows[i]["IGA_nmb"].ToString(); // номер ИГЭ
-                if (IGAList.Rows[i]["gb_nmb"] != DBNull.Value)
-                    p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
-                if (IGAList.Rows[i]["gi_code"] != DBNull.Value)
-                    p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
+                p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
+                p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
 
-                if (IGAList.Rows[i]["sd_text"] != DBNull.Value)
-                    p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
+                p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
 
                 if (bh_id != "") //строки с заполенным bh_id просто сохряняем в буфер
                 {
@@ -1276,13 +1278,10 @@ namespace GarveVel
 
                 //берем очередную строку из списка; в каждой строке описывается единая ИГА (ИГЭ)
                 string p_IGA_N = IGAList.Rows[i]["IGA_nmb"].ToString(); // номер ИГЭ
-                if (IGAList.Rows[i]["gb_nmb"] != DBNull.Value)
-                    p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
-                if (IGAList.Rows[i]["gi_code"] != DBNull.Value)
-                    p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
+                p_IGA_gb_nmb = IGAList.Rows[i]["gb_nmb"].ToString();
+                p_IGA_gi_code = IGAList.Rows[i]["gi_code"].ToString();
 
-                if (IGAList.Rows[i]["sd_text"] != DBNull.Value)
-                    p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
+                p_IGA_sd_text = IGAList.Rows[i]["sd_text"].ToString();
                 
                     if (bh_id != "") //строки с заполенным bh_id просто сохряняем в буфер
                     {
@@ -2149,10 +2148,10 @@ namespace GarveVel
                         iK = iK + Convert.ToDouble(dr["col52"]);
                     if (dr["col53"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col53"]);
+                    if (dr["col54"] == DBNull.Value)
+                        dr["col54"] = dr["col178"];
                     if (dr["col54"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col54"]);
-                    else
-                        dr["col54"] = dr["col178"];
                     if (dr["col55"] != DBNull.Value)
                         iK = iK + Convert.ToDouble(dr["col55"]);
                     if (dr["col56"] != DBNull.Value)

@@ -81,6 +81,8 @@ namespace GarveVel.Tests
                 // a row's caption, mg and mg-eq (SO4: 48.033, Cl: 35.46 mg per mg-eq)
                 Assert.Equal(new[] { "Сульфаты SO₄²⁻", "55", "1.14504611" }, Row(files["прил4.xls"], "Сульфаты SO₄²⁻"));
                 Assert.Equal(new[] { "Хлориды Cl⁻", "30", "0.84602369" }, Row(files["прил4.xls"], "Хлориды Cl⁻"));
+                // Ca 40 + Mg 12 + the calculated Na+K 33.7 (none measured)
+                Assert.Equal(new[] { "Сумма катионов", "85.7", "4.45" }, Row(files["прил4.xls"], "Сумма катионов"));
                 Assert.Equal(new[] { "Сульфаты SO₄²⁻", "120", "2.49828243" }, Row(files["прил4(выт).xls"], "Сульфаты SO₄²⁻"));
             });
         }
@@ -110,22 +112,14 @@ namespace GarveVel.Tests
                     options = true;
                     f.DialogResult = DialogResult.OK;
                 }, f => f.GetType().Name == "CompressiveReportOptions");
-                // a second compression test at 5 m with the initial void ratio (load 0) entered
-                GarveVel.DataLoad.dsFGisFOD fod = TcData.Fod(App.Unique("КОМПР"), 500000 + new Random().Next(0, 400) * 250, 500000);
-                fod._Kompr_.Rows.Add(fod._Kompr_.NewRow().ItemArray);
-                var k = fod._Kompr_.Rows[1];
-                k["i_Bur"] = "1"; k["f_GL"] = "5"; k["DEEP"] = 5d; k["P04"] = "0.7"; k["P05"] = "0.69";
-                int orId = TcData.Import(fod, (db, bh) =>
-                {
-                    int ss = db.GetSoilSampleID(bh.BH_ID, 5);
-                    int ct = Convert.ToInt32(db.DS.SOIL_FACTOR_COMPRESSIVE_TEST.Select("SS_ID = " + ss)[0]["CT_ID"]);
-                    db.SaveSoilFactorValue((int)Consts.LabTypeSoilCompressive.CoeficientPorosity, 126, ct, null, null, null, 0.72);
-                });
-                var files = Build(orId, "btnCompress_Excel", "прил6к.xls");
+                // no initial void ratio (load 0) entered: it is taken from the sample's physical data
+                int orId; string perm;
+                var files = Build("btnCompress_Excel", "прил6к.xls", out orId, out perm);
 
                 Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
                 Assert.True(options);
-                Assert.Contains("0.61", files["прил6к.xls"]);
+                Assert.Equal(new[] { "3", "0.646", "0.61" }, Row(files["прил6к.xls"], "3"));
+                Assert.DoesNotContain("aIV", files["прил6к.xls"]);   // ИГЭ 2 has no index, ИГЭ 1 has
             });
         }
 
@@ -140,6 +134,7 @@ namespace GarveVel.Tests
                 Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
                 Assert.Contains("0.13", files["прил6с.xls"]);
                 Assert.Contains("0.4", files["прил6с.xls"]);
+                Assert.DoesNotContain("aIV", files["прил6с.xls"]);   // ИГЭ 2 has no index, ИГЭ 1 has
             });
         }
 
@@ -161,11 +156,14 @@ namespace GarveVel.Tests
         {
             Ui.Run(() =>
             {
-                int orId; string perm;
-                var files = Build("filtrationFactorButton", "фильтр.xlsx", out orId, out perm);
+                int orId = TcData.ImportOr(App.Unique("ФИЛЬТР"));
+                // Kф 1.5 m/day at 3 m in well 1, as the filtration grid stores it
+                object ff = TC.Scalar("insert into Main.SOIL_FACTOR_FILTRATION (SS_ID) select SS_ID from Main.SOIL_SAMPLE where BH_ID = @p0 and SS_DEEP = 3; select SCOPE_IDENTITY()", TcData.Bh(orId, "1"));
+                TC.Sql("insert into Main.SOIL_FACTOR_VALUE (FF_ID, FT_ID, TV_ID, FV_VALUE) values (@p0, 159, 141, 1.5)", ff);
+                var files = Build(orId, "filtrationFactorButton", "фильтр.xlsx");
 
                 Assert.Empty(Ui.Messages);
-                Assert.True(files.ContainsKey("фильтр.xlsx"));
+                Assert.Equal(new[] { "Kф, м/сут", "3", "1.5" }, Row(files["фильтр.xlsx"], "Kф, м/сут"));
             });
         }
 
