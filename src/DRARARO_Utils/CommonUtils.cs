@@ -190,7 +190,7 @@ namespace DRARARO_Utils
             foreach (BaseEdit edit in AllControls(container).OfType<BaseEdit>())
             {
                 if (string.IsNullOrEmpty(edit.Name) || !row.Table.Columns.Contains(edit.Name)) continue;
-                edit.EditValue = row.RowState == DataRowState.Deleted ? DBNull.Value : row[edit.Name];
+                edit.EditValue = row.RowState == DataRowState.Deleted || row.IsNull(edit.Name) ? null : row[edit.Name];
             }
         }
 

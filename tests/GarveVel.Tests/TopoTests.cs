@@ -712,6 +712,7 @@ namespace GarveVel.Tests
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
                 AddGeoPoint(f, perm + "-1", 5300, 9100);
                 int tp = AddSurvey(f, "0302-10");
+                TC.Sql("update Main.TOPO_PLAN set CLT_TOPO_TYPE = null where TP_ID = @p0", tp);
                 var reg = OpenFromMenu<RegisterForm>("Топография", "Реестр топографических планов");
                 GeodesyTests.FocusRow(reg, "TP_ID", tp);
                 Assert.Equal(perm, reg.FocusedRow["ORDER_PERM_NUM"]);
