@@ -124,6 +124,7 @@ select pg_temp.t(1003, 10, 'Скальный', '<type_center>1503</type_center><
 select pg_temp.t(1501, 15, 'нивелирование');
 select pg_temp.t(1502, 15, 'полигонометрия');
 select pg_temp.t(1503, 15, 'триангуляция');
+select pg_temp.t(1504, 15, 'неизвестен');
 select pg_temp.t(1101, 11, 'Стенной репер', '<type_center>1501</type_center><name_center>Врт.</name_center>');
 select pg_temp.t(1102, 11, 'Грунтовый репер', '<type_center>1501</type_center><name_center>Врт.</name_center>');
 select pg_temp.t(1103, 11, 'Стенной знак', '<type_center>1502</type_center><name_center>Пл.</name_center>');
@@ -292,6 +293,29 @@ select pg_temp.s(718, 'ActPrGeologMaterials', 'str',
   'Материалы инженерно-геологических изысканий приняты в архив в полном объеме.', 'Акт приемки: материалы инженерно-геологических изысканий');
 select pg_temp.s(719, 'ActPrRazbivMaterials', 'str',
   'Материалы разбивочных работ приняты в архив в полном объеме.', 'Акт приемки: материалы разбивочных работ');
+
+-- Soil hatchings (Classif.CL_TEXTURE): TX_KIND 1 soils (CL_SOIL_KIND.CLT_ID, 23_seed_soil.sql),
+-- 2 qualifiers; CLT_PATTERN is the profile's hatching, CLT_COLOR 'R;G;B' the ИГЭ colour. An ИГЭ
+-- with a glacial geo-index ('g...') takes 34 for 33 and 68 for 67 (ucGeotech). Each has the same
+-- blank 16x16 PNG as its image until the real ones are loaded.
+insert into classif.cl_texture (clt_id, clt_name, clt_pattern, clt_color, tx_kind, clt_image)
+select id, n, pat, col, k, decode('iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAIAAACQkWg2AAAAFElEQVR42mP4TyJgGNUwqmH4agAAr639H23ooMoAAAAASUVORK5CYII=', 'base64')
+  from (values
+  (31, 'Песок', 'sand', '255;255;170', 1),
+  (32, 'Крупнообломочный грунт', 'gravel', '230;200;150', 1),
+  (33, 'Суглинок', 'loam', '210;170;120', 1),
+  (34, 'Суглинок моренный', 'loam_moraine', '200;150;110', 1),
+  (35, 'Глина', 'clay', '170;190;210', 1),
+  (36, 'Торф', 'peat', '120;90;60', 1),
+  (37, 'Ил, сапропель', 'silt', '150;160;140', 1),
+  (38, 'Насыпной грунт', 'fill', '191;191;191', 1),
+  (39, 'Почвенно-растительный слой', 'topsoil', '150;110;70', 1),
+  (67, 'Супесь', 'sandy_loam', '240;210;150', 1),
+  (68, 'Супесь моренная', 'sandy_loam_moraine', '225;190;130', 1),
+  (81, 'Включения гравия и гальки', 'gravel_incl', null, 2),
+  (82, 'Растительные остатки', 'plant_remains', null, 2),
+  (83, 'Прослои песка', 'sand_layers', null, 2)) v(id, n, pat, col, k);
+select setval(pg_get_serial_sequence('classif.cl_texture', 'clt_id'), 100);
 
 -- Address prefixes: Saint Petersburg and the "unknown" fallback ('%неизвестно%'). Addresses with
 -- PRF_ID = 0 have no prefix row (their ADR_PRINT shows instead).

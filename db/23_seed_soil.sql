@@ -31,6 +31,12 @@ insert into classif.cl_soil_kind (sk_id, sk_name, sk_kind, sk_group, sk_subgroup
   (14, 'Насыпной грунт', 'Техногенные', 'Дисперсные', 'Насыпные', null, 'Антропогенно перемещенные', 'Насыпные', true, 9, 140),
   (15, 'Почвенно-растительный слой', 'Дисперсные', 'Связные', 'Почвы', null, 'Органо-минеральные', 'Почвы', false, 10, 150);
 
+-- Hatchings of the soil kinds (Classif.CL_TEXTURE, 20_seed_classif.sql).
+update classif.cl_soil_kind k set clt_id = v.clt_id
+  from (values (1, 31), (2, 67), (3, 33), (4, 35), (5, 32), (6, 32), (7, 32), (8, 32), (9, 32), (10, 32),
+               (11, 36), (12, 37), (13, 37), (14, 38), (15, 39)) v(sk_id, clt_id)
+ where k.sk_id = v.sk_id;
+
 -- Subkind groups: (sg_id, sk_id, sgt_id, name, several allowed) and their subkinds in order.
 create temp table sg_src (sg_id int, sk_id int, sgt_id int, sg_name text, multi boolean, subs text[]);
 insert into sg_src values

@@ -3,6 +3,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
@@ -15,7 +17,7 @@ namespace GarveVel.Tests
     /// <summary>Engineering-geological elements (ИГЭ) of an OR: the ИГЭ tab of the OR card (J39–J43).</summary>
     public class GeotechTests
     {
-        private const string Stored = @"select g.GB_NMB, g.GB_NAME, d.SD_TEXT, d.SK_ID_BASE, d.CLT_ID_COLOR
+        private const string Stored = @"select g.GB_NMB, g.GB_NAME, d.SD_TEXT, d.SK_ID_BASE, d.CLT_ID_COLOR, d.CLT_ID
   from Main.GEOTECH_BODY g join Main.SOIL_DESCRIPTION d on d.SD_ID = g.SD_ID where g.OR_ID = @p0 order by g.GB_NMB";
 
         [Fact]
@@ -33,6 +35,9 @@ namespace GarveVel.Tests
                 Assert.Equal(new[] { "1:1:Песок", "2:2а:Суглинок" },
                     rows.Rows.Cast<DataRow>().Select(r => r["GB_NMB"] + ":" + r["GB_NAME"] + ":" + r["SD_TEXT"].ToString().Split(' ', '.')[0]));
                 Assert.NotEqual(DBNull.Value, rows.Rows[0]["CLT_ID_COLOR"]);
+                // the soil kind's hatching, one of those the hatching combo offers
+                Assert.Equal("Песок", TB.F<RepositoryItemImageComboBox>(geo, "repGeotechSoilTexture").Items
+                    .Cast<ImageComboBoxItem>().Single(i => Equals(i.Value, rows.Rows[0]["CLT_ID"])).Description);
 
                 var view = TB.F<GridView>(geo, "viewGeotech");
                 view.FocusedRowHandle = 1;
