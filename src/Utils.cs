@@ -2915,9 +2915,9 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             // downward as negative values. For example, a last BS_DEPTH of 12.5 gives prevMark =
             // -12.5.
             double prevMark = -1 * Convert.ToDouble(holder.Rows[holder.Rows.Count - 1]["BS_DEPTH"]);
-            // The loop starts at the pile head: the absolute mark minus the starting length. For
-            // example, AbsMark 150.0 and PileStartLength 2.0 give 148.0 as the first mark.
-            double curAbsMark = PileInfo.AbsMark - PileInfo.PileStartLength;
+            // The mark is measured from zero downward from the pile head's depth, as in 7.3.10.
+            // AbsMark is applied only when the output columns are filled.
+            double curMark = -1 * PileInfo.PileStartLength;
 
             var nfi = new NumberFormatInfo();
             nfi.NumberDecimalSeparator = ".";
@@ -2927,12 +2927,12 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
 
             // Each pass steps down by CalcStep and adds one result row per mark until the mark
             // drops below prevMark. CalcStep must be positive, or the loop never ends.
-            for (var mark = curAbsMark; mark >= prevMark; mark = mark - PileInfo.CalcStep)
+            for (var mark = curMark; mark >= prevMark; mark = mark - PileInfo.CalcStep)
             {
                 DataRow cRow = resultHolder.NewRow();
                 cRow["BH_CHILD_NAME"] = DbQueries.GetBorehollName(BH_ID_CHILD);
-                cRow["AbsMark"] = Math.Round(mark, 1);
-                cRow["WorksLength"] = PileInfo.AbsMark - Math.Round(mark, 1);                                             
+                cRow["AbsMark"] = Math.Round(PileInfo.AbsMark - Math.Abs(mark), 1);
+                cRow["WorksLength"] = Math.Round(Math.Abs(mark), 1);
                 cRow["GB_NMB"] = DbQueries.GetGeotechNumberbyDepth(OR_ID, BH_PARENT_ID, Math.Abs(mark));
                 foreach (double F in FValue)
                 {
@@ -3024,8 +3024,8 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             // The deepest probe reading bounds the walk. For example, a last PS_DEPTH of 10.2
             // stops the loop once mark < -10.2.
             double prevMark = -1 * Convert.ToDouble(holder.Rows[holder.Rows.Count - 1]["PS_DEPTH"]);
-            // Here the mark is measured from zero downward, not from AbsMark as in 7.2.2. AbsMark
-            // is applied only when the output column is filled.
+            // Here the mark is measured from zero downward, as in 7.2.2. AbsMark is applied only
+            // when the output column is filled.
             double curMark = -1 * PileInfo.PileStartLength;
 
             DataRow[] rows;

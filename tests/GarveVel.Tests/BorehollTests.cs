@@ -815,7 +815,7 @@ Reading          Depth            Cone          Friction      CorrCone
                 // The pair comes with the data load (FOD); here it is entered as the load enters it.
                 DbSql.Exec("insert into Main.BOREHOLL_LINK (OR_ID, BH_ID_PARENT, BH_ID_CHILD) values (@OR_ID, @P, @C)", "OR_ID", card.OR_ID, "P", well, "C", point);
                 Focus(points, point);
-                DataTable result = null;
+                DataTable result = null, by722 = null;
                 Edit(points, f =>
                 {
                     Once<CalcPileCapacity>(c =>
@@ -825,12 +825,18 @@ Reading          Depth            Cone          Friction      CorrCone
                         F<SpinEdit>(c, "spinCoSafety").EditValue = 1.25m;
                         Click(c, "btnCalc");
                         result = F<DevExpress.XtraGrid.GridControl>(c, "gridResult").DataSource as DataTable;
+                        F<ImageComboBoxEdit>(c, "cmbAlgorithm").SelectedIndex = 0;   // 7.2.2
+                        Click(c, "btnCalc");
+                        by722 = F<DevExpress.XtraGrid.GridControl>(c, "gridResult").DataSource as DataTable;
                         c.Close();
                     });
                     Click(f, "btnCalcPiles");
                 }, save: false);
                 Assert.NotNull(result);
                 Assert.True(result.Rows.Count > 0);
+                // 7.2.2 walks the same depths, 3 to 8 m below the mouth, as 7.3.10 does
+                Func<DataTable, string> marks = t => string.Join(" ", t.Rows.Cast<DataRow>().Select(r => r["AbsMark"] + "/" + r["WorksLength"]));
+                Assert.Equal(marks(result), marks(by722));
             });
         }
 
