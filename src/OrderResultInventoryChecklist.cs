@@ -48,8 +48,8 @@ namespace GarveVel
             // DBNull) comes first, warnings next, errors after them. The closing row, added with
             // crit = true, stays among the errors.
             resSource.DefaultView.Sort = "crit";
-            // ToTable copies the rows in view order, so the grid shows the sorted copy while
-            // resSource keeps insertion order.
+            // ToTable copies the rows in view order. The sorted copy becomes resSource, so the
+            // lines that the inventory adds later are shown and printed too.
             var rs = resSource.DefaultView.ToTable();
             // This clears the crit flag on the closing summary row so it is not shown as an error.
             rs.Rows[rs.Rows.Count - 1]["crit"] = DBNull.Value;
@@ -59,7 +59,7 @@ namespace GarveVel
             {
                 rs.Rows[i]["num"] = i;
             }
-            gridControl1.DataSource = rs;
+            gridControl1.DataSource = resSource = rs;
             // Если проверки возвращают false - блокируем кнопку
             btnInventory.Enabled = _result;
         }

@@ -528,10 +528,11 @@ namespace GarveVel.Tests
             });
         }
 
-        /// <summary>The check log of the checklist (resSource) as "crit|text" lines.</summary>
+        /// <summary>The check log that the checklist shows (and prints) as "crit|text" lines.</summary>
         private static string[] Log(OrderResultInventoryChecklist f)
         {
-            return TC.Field<DataTable>(f, "resSource").Rows.Cast<DataRow>().Select(r => r["crit"] + "|" + r["text"]).ToArray();
+            return ((DataTable)TC.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl1").DataSource).Rows.Cast<DataRow>()
+                .Select(r => r["crit"] + "|" + r["text"]).ToArray();
         }
 
         [Fact]
@@ -546,8 +547,7 @@ namespace GarveVel.Tests
                 bool enabled = false;
                 TC.Answer<OrderResultInventoryChecklist>(f =>
                 {
-                    checks = ((DataTable)TC.Field<DevExpress.XtraGrid.GridControl>(f, "gridControl1").DataSource).Rows.Cast<DataRow>()
-                        .Select(r => r["crit"] + "|" + r["text"]).ToArray();
+                    checks = Log(f);
                     enabled = TC.Ctl<SimpleButton>(f, "btnInventory").Enabled;
                     TC.Ctl<SimpleButton>(f, "btnInventory").PerformClick();
                     log = Log(f);
