@@ -121,10 +121,13 @@ namespace GarveVel
 			this.repGridSelectBHforChainLink.DataSource = _dbhelper.GetBorehollsAndProbesForOrderResult(_or_id);
 
 			// только для чтения
-			CommonUtils.SetControlsState(this, GarveVel.Utils.IsOrderResultEditable(_dbhelper, Convert.ToInt32(_or_id)));
+			bool editable = GarveVel.Utils.IsOrderResultEditable(_dbhelper, Convert.ToInt32(_or_id));
+			CommonUtils.SetControlsState(this, editable);
 
 			// Включение кнопок
 			this.EnabledButtons(true);
+			// A chain is created on the map only in an editable order result.
+			this.createProfileButton.Enabled = editable;
 
 			// FindForm returns null if the control is not yet placed on a form, and the dialogs
 			// would then open with no owner.

@@ -239,6 +239,7 @@ namespace GarveVel.Tests
                 Ui.Pump();
                 Assert.Equal(editable, TB.F<GridControl>(card.Groups, "gridGroups").EmbeddedNavigator.Enabled);
                 Assert.Equal(editable, TB.F<GridControl>(card.Chains, "gridBhChain").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TB.F<SimpleButton>(card.Chains, "createProfileButton").Enabled);
                 Assert.Equal(editable, TB.F<GridControl>(card.Geotech, "gridGeotech").EmbeddedNavigator.Enabled);
                 Assert.Equal(editable, TB.F<GridView>(card.Geotech, "viewGeotech").OptionsBehavior.Editable);
                 Assert.True(TB.F<SimpleButton>(card.Geotech, "btnPrintGeotech").Enabled);
