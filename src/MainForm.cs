@@ -33,7 +33,7 @@ order by r.OR_ID desc";
             Text = "GarveVel - архив изысканий (" + CommonUtils.CurrentUserLogin + ")";
             BuildMenu();
             LoadRegister();
-            // При выходе снимаются отметки "показать на карте" с геопунктов (J133).
+            // При выходе снимаются отметки "показать на карте" с геопунктов.
             FormClosed += (s, e) => geoPointsDBHelper.DisableShowOnMapAll();
         }
 

@@ -37,7 +37,8 @@ namespace GarveVel
             this.OR_ID = OR_ID;
             ORDER_ID = Convert.ToInt32(DBEngine.GetDataTable(CommandType.Text,
                 "select ORDER_ID from Main.ORDER_RESULT where OR_ID = @OR_ID", new[] { "OR_ID" }, new object[] { OR_ID }).Rows[0][0]);
-            _dbhelper.FillRecordsetWithOrders("Main.ORDERS.ORDER_ID = " + ORDER_ID);
+            // Набор данных без проверки ограничений, как его оставляет FillRecordsetWithOrders.
+            _dbhelper.DS.EnforceConstraints = false;
             _dbhelper.FillOrderResults(ORDER_ID);
             _dbhelper.FillRecordsetForOrderResult(OR_ID);
 

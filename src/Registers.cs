@@ -270,8 +270,13 @@ namespace GarveVel
                     {
                         ds.FillDSWithPlans(fo);
                         List<string> shown = ds.PlanIdsNotShow(fo);
-                        var pick = new RegisterForm("Выбор планов", () => topoplanDBHelper.GetPlanSelect(string.Empty,
-                            shown.Count == 0 ? string.Empty : "Main.TOPO_PLAN.TP_ID not in (" + string.Join(",", shown) + ")", true));
+                        var pick = new RegisterForm("Выбор планов", () =>
+                        {
+                            DataTable offer = topoplanDBHelper.GetPlanSelect(string.Empty, string.Empty, true);
+                            foreach (DataRow tp in offer.Rows.Cast<DataRow>().Where(plan => shown.Contains(plan["TP_ID"].ToString())).ToList())
+                                offer.Rows.Remove(tp);
+                            return offer;
+                        });
                         pick.AddAction("Выбрать", s => { foreach (DataRow tp in pick.SelectedRows) ds.AddPlanToList(Id(tp, "TP_ID"), fo); pick.Close(); });
                         pick.ShowDialog(plans);
                     }, false)

@@ -47,8 +47,9 @@ namespace GarveVel.TopoPlan
                 OrderId = _orderRow.ORDER_ID;
                 // The stored executor is offered even when it is not among the listed organisations.
                 if (!_orderRow.IsCLT_ID_EXECUTORNull() && !_orgTabls.Rows.Contains(_orderRow.CLT_ID_EXECUTOR))
-                    foreach (DataRow org in DRARARO_ClassifiersCore.Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, true, "CLT_ID=" + _orderRow.CLT_ID_EXECUTOR).Rows)
-                        _orgTabls.ImportRow(org);
+                    foreach (DataRow org in DRARARO_ClassifiersCore.Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, true).Rows)
+                        if (Convert.ToInt32(org["CLT_ID"]) == _orderRow.CLT_ID_EXECUTOR)
+                            _orgTabls.ImportRow(org);
                 CommonUtils.GetDataToControls(pnlData, _orderRow);
                 DSPlanOrders.ADDRESSRow[] addresses = _orderRow.GetADDRESSRows();
                 if (addresses.Length > 0)

@@ -28,31 +28,33 @@ namespace DRARARO_Utils.DBAccess
         {
             FillClassifiersIfEmpty();
             string links = "SELECT OSB_ID FROM Main.ORDER_RESULT_BOREHOLL WHERE BH_ID = @BH_ID";
+            int linkOr = 0;
             if (!allLinks)
             {
-                int linkOr = OR_ID;
+                linkOr = OR_ID;
                 if (OR_ID <= 0 || DbSql.ScalarInt("SELECT COUNT(*) FROM Main.ORDER_RESULT_BOREHOLL WHERE BH_ID = @BH_ID AND OR_ID = @OR_ID",
                         0, "BH_ID", BH_ID, "OR_ID", OR_ID) == 0)
                     linkOr = GetMainOR_ID(BH_ID);
-                links += " AND OR_ID = " + linkOr;
+                links += " AND OR_ID = @LINK_OR";
             }
-            foreach (DataRow r in DbSql.Table("SELECT DISTINCT OR_ID FROM Main.ORDER_RESULT_BOREHOLL WHERE OSB_ID IN (" + links + ")", "BH_ID", BH_ID).Rows)
+            object[] pairs = { "BH_ID", BH_ID, "LINK_OR", linkOr };
+            foreach (DataRow r in DbSql.Table("SELECT DISTINCT OR_ID FROM Main.ORDER_RESULT_BOREHOLL WHERE OSB_ID IN (" + links + ")", pairs).Rows)
                 if (_ds.Tables["ORDER_RESULT"].Rows.Find(r[0]) == null)
                     LoadOrderResult(Convert.ToInt32(r[0]));
             if (OR_ID > 0 && _ds.Tables["ORDER_RESULT"].Rows.Find(OR_ID) == null)
                 LoadOrderResult(OR_ID);
             LoadRows("BOREHOLL", "SELECT * FROM Main.BOREHOLL WHERE BH_ID = @BH_ID", "BH_ID", BH_ID);
-            LoadRows("ORDER_RESULT_BOREHOLL", "SELECT * FROM Main.ORDER_RESULT_BOREHOLL WHERE OSB_ID IN (" + links + ")", "BH_ID", BH_ID);
+            LoadRows("ORDER_RESULT_BOREHOLL", "SELECT * FROM Main.ORDER_RESULT_BOREHOLL WHERE OSB_ID IN (" + links + ")", pairs);
             if (OR_ID > 0)
                 LoadGeotechs(OR_ID);
 
-            LoadSoilDescriptions("SELECT SD_ID FROM Main.BOREHOLL_STRATUM WHERE OSB_ID IN (" + links + ")", "BH_ID", BH_ID);
+            LoadSoilDescriptions("SELECT SD_ID FROM Main.BOREHOLL_STRATUM WHERE OSB_ID IN (" + links + ")", pairs);
             LoadRows("BOREHOLL_STRATUM", @"SELECT bs.*, gi.GI_CODE as GI_CODE, sd.SD_TEXT as SD_TEXT
                 FROM Main.BOREHOLL_STRATUM bs
                 LEFT OUTER JOIN Main.SOIL_DESCRIPTION sd ON sd.SD_ID = bs.SD_ID
                 LEFT OUTER JOIN Classif.CL_GEO_INDEX gi ON gi.GI_ID = sd.GI_ID
-                WHERE bs.OSB_ID IN (" + links + ")", "BH_ID", BH_ID);
-            LoadRows("BOREHOLL_DIRECTIVE", "SELECT * FROM Main.BOREHOLL_DIRECTIVE WHERE OSB_ID IN (" + links + ")", "BH_ID", BH_ID);
+                WHERE bs.OSB_ID IN (" + links + ")", pairs);
+            LoadRows("BOREHOLL_DIRECTIVE", "SELECT * FROM Main.BOREHOLL_DIRECTIVE WHERE OSB_ID IN (" + links + ")", pairs);
             LoadRows("BOREHOLL_LINK", "SELECT * FROM Main.BOREHOLL_LINK WHERE BH_ID_PARENT = @BH_ID OR BH_ID_CHILD = @BH_ID", "BH_ID", BH_ID);
             foreach (string t in new[] { "GROUNDWATER", "BOREHOLL_PROBING_STATIC", "BOREHOLL_PROBING_DYNAMIC",
                                          "BOREHOLL_PROBING_PRESS", "BOREHOLL_PROBING_GIDRO", "BOREHOLL_PROBING_STAMP" })
