@@ -62,10 +62,18 @@ namespace GarveVel
             Chains.ucOR_ID = OR_ID;
             AddTab("Цепочки выработок", Chains);
             Chains.ucInitControl(_dbhelper);
+            // Сохраненный профиль перечитывается из БД.
+            Chains.NeedRefresh += (s, e) =>
+            {
+                _dbhelper.FillRecordsetForOrderResult(OR_ID);
+                Chains.ucInitControl(_dbhelper);
+            };
             Groups = new ucGroupBH();
             Groups.OR_ID = OR_ID;
             AddTab("Группы выработок", Groups);
             Groups.ucInitControl(_dbhelper);
+            // Список скважин для групп перечитывается при переходе на вкладку: в нем и скважины, добавленные в карточке.
+            tabs.SelectedPageChanged += (s, e) => { if (tabs.SelectedTabPage == Groups.Parent) Groups.ucInitControl(_dbhelper); };
             Geotech = new ucGeotech();
             AddTab("ИГЭ", Geotech);
             Geotech.ucInitComponent(_dbhelper);
@@ -76,6 +84,11 @@ namespace GarveVel
             Reports.DbHelper = _dbhelper;
             Reports.OR_ID = OR_ID;
 
+            Action("Печать списка выработок", () =>
+            {
+                foreach (ucBoreholls shown in Boreholls.Where(uc => uc.Parent == tabs.SelectedTabPage))
+                    shown.Print_Boreholl_Table();
+            });
             Action("Файлы", () =>
             {
                 var files = new OrderResultFiles();

@@ -862,16 +862,20 @@ Reading          Depth            Cone          Friction      CorrCone
                 int id = Add(wells, "V1");
                 Focus(wells, id);
                 var captions = new List<string>();
+                bool landscape = false;
                 Ui.Answer(f =>
                 {
                     if (f.GetType().Name == "MessageBoxForm" || f is OrderResultCard || !f.Text.Contains("просмотр")) return false;
                     captions.Add(f.Text);
+                    if (f.GetType().Name == "GridPrintPreviewForm")
+                        landscape = TC.Field<List<System.Drawing.Bitmap>>(f, "pages").All(p => p.Width > p.Height);
                     f.BeginInvoke((Action)f.Close);
                     return true;
                 });
                 ClickMenu(wells, "компрессионное сжатие");
-                wells.Print_Boreholl_Table();
+                TC.Action(card, "Печать списка выработок");
                 Assert.Equal(2, captions.Count);
+                Assert.True(landscape);
             });
         }
 

@@ -30,10 +30,13 @@ namespace GarveVel.Tests
         {
             TB.Run(() =>
             {
-                int bh1, bh2;
-                OrderResultCard card = CardWithWells(out bh1, out bh2);
+                // the well is added in the same card: the group tab offers it without reopening the card
+                OrderResultCard card = TB.Card("ГРП");
+                int bh1 = TB.Well(card, "1", BorehollKind.BoreHollWell, 5);
                 ucGroupBH groups = card.Groups;
                 TB.Tab(groups);
+                var offered = (DataTable)TC.Field<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(groups, "repBHs").DataSource;
+                Assert.Equal(new[] { bh1 }, offered.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BH_ID"])));
                 var gridGroups = TB.F<GridControl>(groups, "gridGroups");
                 var viewGroups = TB.F<GridView>(groups, "viewGroups");
                 var gridBHs = TB.F<GridControl>(groups, "gridBHs");
@@ -204,6 +207,7 @@ namespace GarveVel.Tests
                 ButtonOf(profile, "Сохранить").PerformClick();
                 Assert.Equal(1, refreshed);
                 Assert.NotEqual(DBNull.Value, TB.Sql("select BC_XML from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows[0][0]);
+                Assert.NotEqual(DBNull.Value, card.DBHelper.DS.BOREHOLL_CHAIN.FindByBC_ID(bcId)["BC_XML"]);
 
                 string opened = null;
                 Ui.Answer(f =>
