@@ -94,7 +94,16 @@ order by r.OR_ID desc";
             Item(m, "Заказы геодезии", () => Show(Registers.GeodesyOrders()));
             Item(m, "Реестр геопунктов", () => Show(Registers.GeoItems()));
             Item(m, "Заявки на выдачу геопунктов", () => Show(Registers.GeodesyFundOut()));
-            Item(m, "Геодезическая задача...", () => Show(new GeoCoordTransform()));
+            Item(m, "Геодезическая задача...", () =>
+            {
+                // Первый пункт задачи выбирается, как второй (btnSecondGeoSelect).
+                var pick = new GeoItemSelect(string.Empty, false);
+                if (pick.ShowDialog(this) != DialogResult.OK || pick.ListId.Count == 0)
+                    return;
+                var task = new GeoCoordTransform();
+                task.LoadData(pick.ListId[0]);
+                Show(task);
+            });
             Item(m, "Импорт геопунктов (TAB)...", () => Show(new GeoMainDataImport()));
             Item(m, "Импорт справочников (TAB)...", () => Show(new GeoClassifDataImport()));
             Item(m, "Импорт ФОД геопунктов...", () => Show(new GeoItemFODImport()));

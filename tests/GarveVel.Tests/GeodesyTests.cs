@@ -240,16 +240,19 @@ namespace GarveVel.Tests
             {
                 int a = ActivePoint(App.Unique("П"), 6000, 9000);
                 int b = ActivePoint(App.Unique("П"), 5997, 9004);
+                // the menu's task asks for its first point
+                AnswerPick(a);
+                TC.Menu(App.Main, "Геодезическая задача...");
+                GeoCoordTransform task = Application.OpenForms.OfType<GeoCoordTransform>().Single();
+                TC.Ctl<SpinEdit>(task, "seAngle").Value = 90;
+                TC.Ctl<SpinEdit>(task, "seDistance").Value = 10;
+                TC.Ctl<SimpleButton>(task, "btnCalc").PerformClick();
+                string direct = TC.Ctl<TextEdit>(task, "txtCoordXB").EditValue + ";" + TC.Ctl<TextEdit>(task, "txtCoordYB").EditValue, inverse = null;
+                task.Close();
                 RegisterForm reg = Register("Реестр геопунктов");
                 FocusRow(reg, "ID", a);
-                string direct = null, inverse = null;
                 AnswerWith<GeoCoordTransform>(w =>
                 {
-                    Ctl<SpinEdit>(w, "seAngle").Value = 90;
-                    Ctl<SpinEdit>(w, "seDistance").Value = 10;
-                    Ctl<SimpleButton>(w, "btnCalc").PerformClick();
-                    direct = Ctl<TextEdit>(w, "txtCoordXB").EditValue + ";" + Ctl<TextEdit>(w, "txtCoordYB").EditValue;
-
                     Ctl<RadioGroup>(w, "rgTask").SelectedIndex = 1;
                     AnswerPick(b);
                     Ctl<SimpleButton>(w, "btnSecondGeoSelect").PerformClick();

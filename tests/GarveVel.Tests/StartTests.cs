@@ -39,6 +39,8 @@ namespace GarveVel.Tests
                 MainForm main = App.Main;
                 main.Show();
                 var opened = new List<string>();
+                // the geodetic task opens on the point picked for it
+                GeodesyTests.AnswerPick(System.Convert.ToInt32(TC.Scalar("insert into Main.GBASE_MARK (GNM_NUM, STATUS) values (@p0, 'A'); select SCOPE_IDENTITY()", App.Unique("П"))));
                 foreach (ToolStripMenuItem top in main.MainMenuStrip.Items)
                     foreach (ToolStripItem item in top.DropDownItems)
                     {
