@@ -33,19 +33,72 @@ namespace GarveVel
             return f.AddAction("Создать", r => edit(new FundOut()), false)
                 .AddAction("Изменить", r => edit(load(r)))
                 .AddAction("Удалить", r => load(r).DeleteFundOut())
-                .AddAction("Выработки", r => RegisterForm.ShowTable(f, "Выработки заявки", load(r).GetBoreholls()))
+                .AddAction("Выработки", r =>
+                {
+                    FundOut fo = load(r);
+                    var bhs = new RegisterForm("Выработки заявки", fo.GetBoreholls);
+                    // DeleteBHFundOut исключает выработки списка, когда у заявки задана выработка (BH_ID).
+                    bhs.AddAction("Исключить", b =>
+                    {
+                        fo.BH_ID = Id(b, "BH_ID");
+                        fo.DeleteBHFundOut(string.Join(",", bhs.SelectedRows.Select(s => s["BH_ID"])));
+                    }).ShowDialog(f);
+                })
                 .AddAction("Добавить выработку", r =>
                 {
                     string bh = RegisterForm.Ask("Идентификатор выработки (BH_ID)", "");
                     if (!string.IsNullOrEmpty(bh)) load(r).AddBorehollToFundOut(Convert.ToInt32(bh));
                 })
+                .AddAction("Экспорт выработок", r =>
+                {
+                    // По таблице на вид выработок, в порядке планшетов и номеров.
+                    FundOut fo = load(r);
+                    var data = new DataSet("FUND_OUT");
+                    foreach (Consts.BorehollKind kind in Enum.GetValues(typeof(Consts.BorehollKind)))
+                    {
+                        DataTable t = fo.GetBorehollsForExportOrdered(kind);
+                        t.TableName = kind.ToString();
+                        data.Tables.Add(t);
+                    }
+                    var dlg = new SaveFileDialog { Filter = "XML (*.xml)|*.xml", FileName = "fo_" + fo.FO_REQ_NMB + ".xml" };
+                    if (dlg.ShowDialog(f) == DialogResult.OK)
+                        data.WriteXml(dlg.FileName, XmlWriteMode.WriteSchema);
+                })
                 .AddAction("Стоимость", r =>
                 {
                     FundOut fo = load(r);
-                    ShowMessage.ShowOK("Стоимость: " + fo.GetOrderCost(fo.FO_MAP_COUNT ?? 0, fo.FO_DOC_COUNT ?? 0), "Заявка " + fo.FO_REQ_NMB);
+                    fo.FO_PAY_SUMM = fo.GetOrderCost(fo.FO_MAP_COUNT ?? 0, fo.FO_DOC_COUNT ?? 0);
+                    fo.SaveFundOut();
+                    ShowMessage.ShowOK("Стоимость: " + fo.FO_PAY_SUMM, "Заявка " + fo.FO_REQ_NMB);
                 })
-                .AddAction("Отчет за год", r => RegisterForm.ShowTable(f, "Выданные заявки",
-                    new FundOut().GetFundOutsForReport(new DateTime(DateTime.Today.Year, 1, 1), DateTime.Today, true, true)), false);
+                .AddAction("Направление на счет", r =>
+                {
+                    // Предлагается следующий номер года заявки (пусто, если пользователь не ведет выдачу).
+                    FundOut fo = load(r);
+                    string next = fo.GetNextBillRefNmb(fo.FO_REQ_DATE.Year);
+                    string nmb = RegisterForm.Ask("Номер направления на счет", next == string.Empty ? next : "И/" + next);
+                    if (string.IsNullOrEmpty(nmb))
+                        return;
+                    fo.FO_BILL_REF_NMB = nmb;
+                    fo.SaveFundOut();
+                })
+                .AddAction("Отчет за период", r =>
+                {
+                    // Принятые заявки отбираются по дате заявки, выданные - по дате выдачи; итоги - по выданным.
+                    DateTime start, end;
+                    if (!DateTime.TryParse(RegisterForm.Ask("Начало периода", new DateTime(DateTime.Today.Year, 1, 1).ToShortDateString()), out start)
+                        || !DateTime.TryParse(RegisterForm.Ask("Конец периода", DateTime.Today.ToShortDateString()), out end))
+                        return;
+                    bool received = ShowMessage.ShowYesNo("Отчет по принятым заявкам? (Нет - по выданным)", "Отчет за период") == DialogResult.Yes;
+                    int all, docs, maps, inPeriod;
+                    FundOut.GetReportParams(start, end, true, out all, out docs, out maps, out inPeriod);
+                    DataTable groups = FundOut.GetReportParams2(start, end, true, out all, out inPeriod);
+                    string period = " за " + start.ToShortDateString() + " - " + end.ToShortDateString();
+                    RegisterForm.ShowTable(f, (received ? "Принятые" : "Выданные") + " заявки" + period + ". Подписи: "
+                        + FundOut.GetIGSDir() + ", " + FundOut.GetGGOKGADir(), new FundOut().GetFundOutsForReport(start, end, true, received));
+                    RegisterForm.ShowTable(f, "Выдано" + period + ": заявок " + all + ", из них поступивших в периоде " + inPeriod
+                        + ", документов " + docs + ", карт " + maps, groups);
+                }, false);
         }
 
         /// <summary>Акты списания (выбытия) отчетов.</summary>
@@ -53,35 +106,45 @@ namespace GarveVel
         {
             var f = new RegisterForm("Акты списания", () => ActRetirementDB.GetRetirementActs(string.Empty));
             Func<DataRow, List<int>> actORs = r => ActRetirementDB.GetOrdersInRetAct(Id(r, "RET_ID")).Rows.Cast<DataRow>().Select(o => Id(o, "OR_ID")).ToList();
+            // Акт в истории не изменяется.
+            Func<Action<DataRow>, Action<DataRow>> notHist = edit => r =>
+            {
+                if (ActRetirementDB.IsRetirementActHist(Id(r, "RET_ID"))) ShowMessage.ShowWarning("Акт в истории не изменяется.");
+                else edit(r);
+            };
             return f.AddAction("Создать", r =>
                 {
                     string reg = RegisterForm.Ask("Регистрационный номер акта", "");
                     if (reg != null) ActRetirementDB.InsertRetirementAct(DateTime.Today, reg);
                 }, false)
-                .AddAction("Изменить номер", r =>
+                .AddAction("Изменить номер", notHist(r =>
                 {
                     string reg = RegisterForm.Ask("Регистрационный номер акта", r["RET_ACT_REG_NUM"].ToString());
                     if (reg != null) ActRetirementDB.UpdateRetirementAct(Id(r, "RET_ID"), Convert.ToDateTime(r["RET_ACT_DATE"]), reg);
-                })
-                .AddAction("Удалить", r => ActRetirementDB.DeleteRetirementAct(Id(r, "RET_ID")))
+                }))
+                .AddAction("Удалить", notHist(r => ActRetirementDB.DeleteRetirementAct(Id(r, "RET_ID"))))
                 .AddAction("В историю", r => ActRetirementDB.HistorizeRetirementAct(Id(r, "RET_ID")))
                 .AddAction("Отчеты акта", r =>
                 {
                     int ret = Id(r, "RET_ID");
-                    var acts = new RegisterForm("Отчеты акта " + r["RET_ACT_NMB"], () => ActRetirementDB.GetOrdersInRetAct(ret));
-                    acts.View.OptionsBehavior.Editable = true;
-                    acts.AddAction("Сохранить сведения", o => ActRetirementDB.UpdateORInActValues(o, ret))
-                        .AddAction("Исключить", o => ActRetirementDB.DeleteORFromRetAct(acts.SelectedRows.Select(s => Id(s, "OR_ID")).ToList(), ret))
-                        .ShowDialog(f);
+                    string dir, ggoDir, mainSpec, leadSpec;
+                    ActRetirementDB.GetDRARAROStaffNames(out dir, out ggoDir, out mainSpec, out leadSpec);
+                    var acts = new RegisterForm("Отчеты акта " + r["RET_ACT_NMB"] + ". Утверждает: " + dir + ". Подписи: " + ggoDir + ", " + mainSpec + ", " + leadSpec,
+                        () => ActRetirementDB.GetOrdersInRetAct(ret));
+                    acts.View.OptionsBehavior.Editable = !ActRetirementDB.IsRetirementActHist(ret);
+                    if (acts.View.OptionsBehavior.Editable)
+                        acts.AddAction("Сохранить сведения", o => ActRetirementDB.UpdateORInActValues(o, ret))
+                            .AddAction("Исключить", o => ActRetirementDB.DeleteORFromRetAct(acts.SelectedRows.Select(s => Id(s, "OR_ID")).ToList(), ret));
+                    acts.ShowDialog(f);
                 })
-                .AddAction("Добавить отчеты", r =>
+                .AddAction("Добавить отчеты", notHist(r =>
                 {
                     int ret = Id(r, "RET_ID");
                     var pick = new RegisterForm("Инвентаризованные отчеты", () => ActRetirementDB.GetOrderResultsSelectionData(string.Empty));
                     pick.AddAction("Добавить выбранные", o => ActRetirementDB.AddORsToRetirementAct(pick.SelectedRows.Select(s => Id(s, "OR_ID")).ToList(), ret))
                         .ShowDialog(f);
-                })
-                .AddAction("Активировать", r => ActRetirementDB.ActivateRetAct(actORs(r), Id(r, "RET_ID")));
+                }))
+                .AddAction("Активировать", notHist(r => ActRetirementDB.ActivateRetAct(actORs(r), Id(r, "RET_ID"))));
         }
 
         /// <summary>Обзоры работ (выборки выработок, слоев и образцов) и их статистика.</summary>
@@ -113,9 +176,15 @@ namespace GarveVel
                 .AddAction("Состав", r =>
                 {
                     DataReviewDB dr = load(r);
-                    RegisterForm.ShowTable(f, "Выработки", dr.GetBoreholls());
-                    RegisterForm.ShowTable(f, "Слои", dr.GetStratums());
-                    RegisterForm.ShowTable(f, "Образцы", dr.GetSamples());
+                    // Окно части состава исключает из обзора выбранные строки.
+                    Action<string, Func<DataTable>, string, Func<string, int>> part = (caption, rows, id, delete) =>
+                    {
+                        var t = new RegisterForm(caption, rows);
+                        t.AddAction("Исключить", o => delete(string.Join(",", t.SelectedRows.Select(s => s[id])))).ShowDialog(f);
+                    };
+                    part("Выработки", dr.GetBoreholls, "BH_ID", dr.DeleteBorehollsFromDataReview);
+                    part("Слои", dr.GetStratums, "BS_ID", dr.DeleteStratumsFromDataReview);
+                    part("Образцы", dr.GetSamples, "SS_ID", dr.DeleteSamplesFromDataReview);
                 })
                 .AddAction("Статистика", r =>
                 {

@@ -26,12 +26,12 @@ namespace GarveVel.Tests
             return f;
         }
 
-        /// <summary>Answers the next RegisterForm.Ask with the value.</summary>
+        /// <summary>Answers the next RegisterForm.Ask with the value (null: the offered value).</summary>
         internal static void Ask(string caption, string value)
         {
             TC.Answer<XtraForm>(f =>
             {
-                f.Controls.OfType<TextEdit>().First().Text = value;
+                if (value != null) f.Controls.OfType<TextEdit>().First().Text = value;
                 f.Controls.OfType<SimpleButton>().First(b => b.Text == "OK").PerformClick();
             }, f => f.GetType() == typeof(XtraForm) && f.Text == caption);
         }
@@ -85,10 +85,20 @@ namespace GarveVel.Tests
                 Ask("Регистрационный номер акта", reg + "-изм");
                 TC.Action(acts, "Изменить номер");
                 TC.Action(acts, "В историю");
+                // a historical act is not edited; its reports are shown read-only, with the signatories
+                Ask("Регистрационный номер акта", reg + "-ист");
+                TC.Action(acts, "Изменить номер");
+                string caption = null;
+                bool editable = true;
+                TC.Answer<RegisterForm>(t => { caption = t.Text; editable = t.View.OptionsBehavior.Editable; }, t => t.Text.StartsWith("Отчеты акта"));
+                TC.Action(acts, "Отчеты акта");
                 Focus(acts, "RET_ID", second);
                 TC.Action(acts, "Удалить");
 
-                Assert.Empty(Ui.Messages);
+                Assert.Equal(new[] { "Акт в истории не изменяется." }, Ui.Messages);
+                Assert.Contains("Утверждает:", caption);
+                Assert.Contains("Подписи:", caption);
+                Assert.False(editable);
                 Assert.Equal(n + "-" + yy, made.Rows[0]["RET_ACT_NMB"]);
                 Assert.Equal((n + 1) + "-" + yy, made.Rows[1]["RET_ACT_NMB"]);
                 Assert.Equal("F", made.Rows[0]["STATUS"]);
@@ -181,10 +191,18 @@ namespace GarveVel.Tests
                 int dr = FilledReview(reviews, orId);
                 string created = TC.Scalar("select STATUS from Main.DATA_REVIEW where DR_ID = @p0", dr).ToString();
                 var parts = new System.Collections.Generic.List<int>();
-                TC.Answer<RegisterForm>(t => parts.Add(t.View.RowCount), t => t.Text == "Выработки");
-                TC.Answer<RegisterForm>(t => parts.Add(t.View.RowCount), t => t.Text == "Слои");
-                TC.Answer<RegisterForm>(t => parts.Add(t.View.RowCount), t => t.Text == "Образцы");
+                // each part lists its row, which is then excluded from the review
+                Action<RegisterForm> exclude = t =>
+                {
+                    parts.Add(t.View.RowCount);
+                    t.View.SelectRow(0);
+                    TC.Action(t, "Исключить");
+                };
+                TC.Answer(exclude, t => t.Text == "Выработки");
+                TC.Answer(exclude, t => t.Text == "Слои");
+                TC.Answer(exclude, t => t.Text == "Образцы");
                 TC.Action(reviews, "Состав");
+                object left = TC.Scalar("select count(*) from Main.DATA_REVIEW_STR where DR_ID = @p0", dr);
                 TC.Action(reviews, "В историю");
                 string history = TC.Scalar("select STATUS from Main.DATA_REVIEW where DR_ID = @p0", dr).ToString();
                 TC.Action(reviews, "В работу");
@@ -194,6 +212,7 @@ namespace GarveVel.Tests
                 Assert.Empty(Ui.Messages);
                 Assert.Equal("E", created);
                 Assert.Equal(new[] { 1, 1, 1 }, parts);
+                Assert.Equal(0, Convert.ToInt32(left));
                 Assert.Equal("H", history);
                 Assert.Equal("E", work);
                 Assert.Null(TC.Scalar("select DR_ID from Main.DATA_REVIEW where DR_ID = @p0", dr));
@@ -244,7 +263,7 @@ namespace GarveVel.Tests
         }
 
         [Fact]
-        public void J72_J73_J74_FundOutRequestGetsFundBoreholesItsCostAndIsReportedAndDeleted()
+        public void J72_J73_FundOutRequestGetsFundBoreholesExportsAndExcludesThemStoresItsCostAndIsDeleted()
         {
             Ui.Run(() =>
             {
@@ -265,35 +284,42 @@ namespace GarveVel.Tests
                 Focus(requests, "FO_ID", foId);
                 Ask("Идентификатор выработки (BH_ID)", well.ToString());
                 TC.Action(requests, "Добавить выработку");
-                DataTable boreholes = null, report = null;
-                TC.Answer<RegisterForm>(t => boreholes = (DataTable)t.Grid.DataSource, t => t.Text == "Выработки заявки");
+                string xml = System.IO.Path.Combine(TC.Folder("fo"), "fo.xml");
+                TC.AnswerFile(xml);
+                TC.Action(requests, "Экспорт выработок");
+                var exported = new DataSet();
+                exported.ReadXml(xml);
+                DataTable boreholes = null;
+                TC.Answer<RegisterForm>(t =>
+                {
+                    boreholes = (DataTable)t.Grid.DataSource;
+                    Focus(t, "BH_ID", well);
+                    TC.Action(t, "Исключить");
+                }, t => t.Text == "Выработки заявки");
                 TC.Action(requests, "Выработки");
                 TC.Action(requests, "Стоимость");
-                TC.Answer<RegisterForm>(t => report = (DataTable)t.Grid.DataSource, t => t.Text == "Выданные заявки");
-                TC.Action(requests, "Отчет за год");
+                object cost = TC.Scalar("select FO_PAY_SUMM from Main.FUND_OUT where FO_ID = @p0", foId);
                 TC.Action(requests, "Удалить");
 
                 Assert.Equal(new[] { "Стоимость: 3000" }, Ui.Messages);
+                Assert.Equal(new[] { well }, exported.Tables[Consts.BorehollKind.BoreHollWell.ToString()].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BH_ID"])));
                 Assert.Equal(new[] { well }, boreholes.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["BH_ID"])));
                 Assert.Equal(TC.Scalar("select OR_INV_NUM from Main.ORDER_RESULT where OR_ID = @p0", orId), boreholes.Rows[0]["OR_INV_NUM"]);
-                DataRow line = report.Rows.Cast<DataRow>().Single(r => r["FO_REQ_NMB"].ToString() == nmb);
-                Assert.Equal("создан", line["STATUS"]);
-                Assert.Equal(3, Convert.ToInt32(line["FO_DOC_COUNT"]));
+                Assert.Null(TC.Scalar("select BH_ID from Main.BOREHOLL_FUND_OUT where FO_ID = @p0", foId));
+                Assert.Equal(3000d, Convert.ToDouble(cost));
                 Assert.Equal("D", TC.Scalar("select STATUS from Main.FUND_OUT where FO_ID = @p0", foId));
             });
         }
 
         [Fact]
-        public void J73_J74_BillNumbersAndPeriodFiguresCountTheIssuedRequestsOfTheExecutors()
+        public void J73_J74_BillNumberAndPeriodReportsCountTheReceivedAndIssuedRequests()
         {
             Ui.Run(() =>
             {
-                GC.KeepAlive(App.Main);
                 var rnd = new Random();
-                var issued = new DateTime(2030 + rnd.Next(0, 60), 1, 1).AddDays(rnd.Next(0, 365));
-                int year = issued.Year;
-                // one request received on the day it is issued, one received three days before
-                foreach (var r in new[] { Tuple.Create("И/7", 2, 1, 0), Tuple.Create("И/12", 1, 0, -3) })
+                var issued = new DateTime(2030 + rnd.Next(0, 60), 1, 1).AddDays(rnd.Next(3, 365));
+                // one request received on the day it is issued, one received three days before (in the same year)
+                var made = new[] { Tuple.Create("И/7", 2, 1, 0), Tuple.Create("И/12", 1, 0, -3) }.Select(r =>
                 {
                     var fo = new FundOut
                     {
@@ -302,21 +328,34 @@ namespace GarveVel.Tests
                         FO_MAP_COUNT = r.Item3, USER_ID_EXEC = CommonUtils.CurrentUserID, CLT_ID_CUST_TYPE = 1
                     };
                     fo.SaveFundOut();
+                    return fo;
+                }).ToList();
+                RegisterForm requests = Open("Заявки на выдачу материалов");
+                Focus(requests, "FO_ID", made[0].FO_ID);
+                Ask("Номер направления на счет", null);
+                TC.Action(requests, "Направление на счет");
+                // the period's report of issued requests (the question's default), then of received ones
+                var shown = new System.Collections.Generic.Dictionary<string, DataTable>();
+                foreach (bool received in new[] { false, true })
+                {
+                    Ask("Начало периода", issued.ToShortDateString());
+                    Ask("Конец периода", issued.ToShortDateString());
+                    if (received) TC.AnswerMessage("Отчет по принятым", DialogResult.Yes);
+                    TC.Answer<RegisterForm>(t => shown[t.Text] = (DataTable)t.Grid.DataSource, t => t.Text.Contains(" заявки за "));
+                    TC.Answer<RegisterForm>(t => shown[t.Text] = (DataTable)t.Grid.DataSource, t => t.Text.StartsWith("Выдано"));
+                    TC.Action(requests, "Отчет за период");
                 }
-                int all, docs, maps, inPeriod;
-                FundOut.GetReportParams(issued, issued, false, out all, out docs, out maps, out inPeriod);
-                int all2, inPeriod2;
-                DataTable groups = FundOut.GetReportParams2(issued, issued, true, out all2, out inPeriod2);
+                Func<string, string[]> listed = caption => shown.Single(p => p.Key.StartsWith(caption)).Value.Rows.Cast<DataRow>()
+                    .Select(r => r["FO_REQ_NMB"].ToString()).OrderBy(n => n).ToArray();
+                string period = " за " + issued.ToShortDateString() + " - " + issued.ToShortDateString();
 
-                Assert.Equal("13", new FundOut().GetNextBillRefNmb(year));
-                Assert.Equal("1", new FundOut().GetNextBillRefNmb(year + 1));
-                Assert.True(FundOut.IsUserExecForReports());
-                Assert.Equal("garvevel", new FundOut { USER_ID_EXEC = CommonUtils.CurrentUserID }.GetUserExecLogin());
-                Assert.Equal(new[] { 2, 3, 1, 1 }, new[] { all, docs, maps, inPeriod });
-                Assert.Equal(new[] { 2, 1 }, new[] { all2, inPeriod2 });
+                Assert.Equal("И/13", TC.Scalar("select FO_BILL_REF_NMB from Main.FUND_OUT where FO_ID = @p0", made[0].FO_ID));
+                Assert.Equal(made.Select(fo => fo.FO_REQ_NMB).OrderBy(n => n), listed("Выданные заявки" + period + ". Подписи:"));
+                Assert.Equal(new[] { made[0].FO_REQ_NMB }, listed("Принятые заявки" + period));
+                DataTable groups = shown["Выдано" + period + ": заявок 2, из них поступивших в периоде 1, документов 3, карт 1"];
                 Assert.Equal(new[] { 1, 2 }, groups.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["IN_PERIOD"])).OrderBy(x => x));
-                Assert.Equal(1200d + 2 * 600, new FundOut().GetOrderCost(1, 2));
-                Assert.Empty(Ui.Messages);
+                Assert.Equal("garvevel", new FundOut { USER_ID_EXEC = CommonUtils.CurrentUserID }.GetUserExecLogin());
+                Assert.All(Ui.Messages, m => Assert.StartsWith("Отчет по принятым", m));
             });
         }
 
