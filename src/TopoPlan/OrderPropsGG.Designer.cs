@@ -19,6 +19,12 @@ namespace GarveVel.TopoPlan
         private DevExpress.XtraEditors.ImageComboBoxEdit CLT_ID_WORK_KIND;
         private DevExpress.XtraEditors.LabelControl lblORDER_CUST;
         private DevExpress.XtraEditors.MemoEdit ORDER_CUST;
+        private DevExpress.XtraEditors.LabelControl lblORDER_PERM_DATE;
+        private DevExpress.XtraEditors.DateEdit ORDER_PERM_DATE;
+        private DevExpress.XtraEditors.LabelControl lblORDER_FIELD_NUM;
+        private DevExpress.XtraEditors.TextEdit ORDER_FIELD_NUM;
+        private DevExpress.XtraEditors.LabelControl lblORDER_OBJ_NUM;
+        private DevExpress.XtraEditors.TextEdit ORDER_OBJ_NUM;
         private ucAddress ucAddress1;
         private DevExpress.XtraEditors.SimpleButton btnOK;
         private DevExpress.XtraEditors.SimpleButton btnCancel;
@@ -54,6 +60,12 @@ namespace GarveVel.TopoPlan
             this.CLT_ID_WORK_KIND = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.lblORDER_CUST = new DevExpress.XtraEditors.LabelControl();
             this.ORDER_CUST = new DevExpress.XtraEditors.MemoEdit();
+            this.lblORDER_PERM_DATE = new DevExpress.XtraEditors.LabelControl();
+            this.ORDER_PERM_DATE = new DevExpress.XtraEditors.DateEdit();
+            this.lblORDER_FIELD_NUM = new DevExpress.XtraEditors.LabelControl();
+            this.ORDER_FIELD_NUM = new DevExpress.XtraEditors.TextEdit();
+            this.lblORDER_OBJ_NUM = new DevExpress.XtraEditors.LabelControl();
+            this.ORDER_OBJ_NUM = new DevExpress.XtraEditors.TextEdit();
             this.ucAddress1 = new ucAddress();
             this.btnOK = new DevExpress.XtraEditors.SimpleButton();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
@@ -66,6 +78,9 @@ namespace GarveVel.TopoPlan
             ((System.ComponentModel.ISupportInitialize)(this.CLT_ID_OBJ_PURP.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CLT_ID_WORK_KIND.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ORDER_CUST.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_PERM_DATE.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_FIELD_NUM.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_OBJ_NUM.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -83,9 +98,15 @@ namespace GarveVel.TopoPlan
             this.pnlData.Controls.Add(this.CLT_ID_WORK_KIND);
             this.pnlData.Controls.Add(this.lblORDER_CUST);
             this.pnlData.Controls.Add(this.ORDER_CUST);
+            this.pnlData.Controls.Add(this.lblORDER_PERM_DATE);
+            this.pnlData.Controls.Add(this.ORDER_PERM_DATE);
+            this.pnlData.Controls.Add(this.lblORDER_FIELD_NUM);
+            this.pnlData.Controls.Add(this.ORDER_FIELD_NUM);
+            this.pnlData.Controls.Add(this.lblORDER_OBJ_NUM);
+            this.pnlData.Controls.Add(this.ORDER_OBJ_NUM);
             this.pnlData.Location = new System.Drawing.Point(12, 12);
             this.pnlData.Name = "pnlData";
-            this.pnlData.Size = new System.Drawing.Size(530, 190);
+            this.pnlData.Size = new System.Drawing.Size(530, 268);
             this.pnlData.TabIndex = 0;
             // 
             // lblORDER_PERM_NUM
@@ -189,9 +210,58 @@ namespace GarveVel.TopoPlan
             this.ORDER_CUST.Size = new System.Drawing.Size(350, 40);
             this.ORDER_CUST.TabIndex = 11;
             // 
+            // lblORDER_PERM_DATE
+            // 
+            this.lblORDER_PERM_DATE.Location = new System.Drawing.Point(10, 189);
+            this.lblORDER_PERM_DATE.Name = "lblORDER_PERM_DATE";
+            this.lblORDER_PERM_DATE.Size = new System.Drawing.Size(150, 13);
+            this.lblORDER_PERM_DATE.TabIndex = 12;
+            this.lblORDER_PERM_DATE.Text = "Дата уведомления";
+            // 
+            // ORDER_PERM_DATE
+            // 
+            this.ORDER_PERM_DATE.EditValue = null;
+            this.ORDER_PERM_DATE.Location = new System.Drawing.Point(170, 186);
+            this.ORDER_PERM_DATE.Name = "ORDER_PERM_DATE";
+            this.ORDER_PERM_DATE.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+            this.ORDER_PERM_DATE.Size = new System.Drawing.Size(350, 20);
+            this.ORDER_PERM_DATE.TabIndex = 13;
+            // 
+            // lblORDER_FIELD_NUM
+            // 
+            this.lblORDER_FIELD_NUM.Location = new System.Drawing.Point(10, 215);
+            this.lblORDER_FIELD_NUM.Name = "lblORDER_FIELD_NUM";
+            this.lblORDER_FIELD_NUM.Size = new System.Drawing.Size(150, 13);
+            this.lblORDER_FIELD_NUM.TabIndex = 14;
+            this.lblORDER_FIELD_NUM.Text = "Полевой номер";
+            // 
+            // ORDER_FIELD_NUM
+            // 
+            this.ORDER_FIELD_NUM.Location = new System.Drawing.Point(170, 212);
+            this.ORDER_FIELD_NUM.Name = "ORDER_FIELD_NUM";
+            this.ORDER_FIELD_NUM.Properties.MaxLength = 50;
+            this.ORDER_FIELD_NUM.Size = new System.Drawing.Size(350, 20);
+            this.ORDER_FIELD_NUM.TabIndex = 15;
+            // 
+            // lblORDER_OBJ_NUM
+            // 
+            this.lblORDER_OBJ_NUM.Location = new System.Drawing.Point(10, 241);
+            this.lblORDER_OBJ_NUM.Name = "lblORDER_OBJ_NUM";
+            this.lblORDER_OBJ_NUM.Size = new System.Drawing.Size(150, 13);
+            this.lblORDER_OBJ_NUM.TabIndex = 16;
+            this.lblORDER_OBJ_NUM.Text = "Номер объекта";
+            // 
+            // ORDER_OBJ_NUM
+            // 
+            this.ORDER_OBJ_NUM.Location = new System.Drawing.Point(170, 238);
+            this.ORDER_OBJ_NUM.Name = "ORDER_OBJ_NUM";
+            this.ORDER_OBJ_NUM.Properties.MaxLength = 50;
+            this.ORDER_OBJ_NUM.Size = new System.Drawing.Size(350, 20);
+            this.ORDER_OBJ_NUM.TabIndex = 17;
+            // 
             // ucAddress1
             // 
-            this.ucAddress1.Location = new System.Drawing.Point(12, 208);
+            this.ucAddress1.Location = new System.Drawing.Point(12, 286);
             this.ucAddress1.MinimumSize = new System.Drawing.Size(390, 255);
             this.ucAddress1.Name = "ucAddress1";
             this.ucAddress1.Size = new System.Drawing.Size(530, 283);
@@ -203,7 +273,7 @@ namespace GarveVel.TopoPlan
             // btnOK
             // 
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(380, 499);
+            this.btnOK.Location = new System.Drawing.Point(380, 577);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 2;
@@ -213,7 +283,7 @@ namespace GarveVel.TopoPlan
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(467, 499);
+            this.btnCancel.Location = new System.Drawing.Point(467, 577);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 3;
@@ -228,7 +298,7 @@ namespace GarveVel.TopoPlan
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(554, 534);
+            this.ClientSize = new System.Drawing.Size(554, 612);
             this.Controls.Add(this.pnlData);
             this.Controls.Add(this.ucAddress1);
             this.Controls.Add(this.btnOK);
@@ -249,6 +319,9 @@ namespace GarveVel.TopoPlan
             ((System.ComponentModel.ISupportInitialize)(this.CLT_ID_OBJ_PURP.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CLT_ID_WORK_KIND.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ORDER_CUST.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_PERM_DATE.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_FIELD_NUM.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ORDER_OBJ_NUM.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
             this.ResumeLayout(false);
         }

@@ -252,11 +252,17 @@ namespace GarveVel.Tests
                 AnswerWith<OrderPropsGG>(w =>
                 {
                     Ctl<MemoEdit>(w, "ORDER_CUST").Text = "АО Новый заказчик";
+                    TC.Ctl<DateEdit>(w, "ORDER_PERM_DATE").DateTime = new DateTime(2024, 4, 2);
+                    TC.Ctl<TextEdit>(w, "ORDER_FIELD_NUM").Text = "П-" + perm;
+                    TC.Ctl<TextEdit>(w, "ORDER_OBJ_NUM").Text = "О-" + perm;
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
                 Click(Menu(f, "orderRowMenu"), "редактировать");
                 Ui.Pump();
-                Assert.Equal("АО Новый заказчик", Row("select ORDER_CUST from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                DataRow saved = TC.Sql("select ORDER_CUST, ORDER_PERM_DATE, ORDER_FIELD_NUM, ORDER_OBJ_NUM from Main.ORDERS where ORDER_PERM_NUM = @p0", perm).Rows[0];
+                Assert.Equal(new object[] { "АО Новый заказчик", new DateTime(2024, 4, 2), "П-" + perm, "О-" + perm }, saved.ItemArray);
+                GridView orders = View(f, "viewOrders");
+                Assert.Equal("О-" + perm, orders.GetRowCellValue(orders.FocusedRowHandle, "ORDER_OBJ_NUM"));
 
                 Ui.AnswerMessages(DialogResult.Yes);
                 Click(Menu(f, "orderRowMenu"), "удалить");
