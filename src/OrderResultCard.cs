@@ -37,7 +37,8 @@ namespace GarveVel
             this.OR_ID = OR_ID;
             ORDER_ID = Convert.ToInt32(DBEngine.GetDataTable(CommandType.Text,
                 "select ORDER_ID from Main.ORDER_RESULT where OR_ID = @OR_ID", new[] { "OR_ID" }, new object[] { OR_ID }).Rows[0][0]);
-            _dbhelper.FillRecordsetWithOrders("Main.ORDERS.ORDER_ID = " + ORDER_ID);
+            // Набор данных без проверки ограничений, как его оставляет FillRecordsetWithOrders.
+            _dbhelper.DS.EnforceConstraints = false;
             _dbhelper.FillOrderResults(ORDER_ID);
             _dbhelper.FillRecordsetForOrderResult(OR_ID);
 
@@ -61,10 +62,18 @@ namespace GarveVel
             Chains.ucOR_ID = OR_ID;
             AddTab("Цепочки выработок", Chains);
             Chains.ucInitControl(_dbhelper);
+            // Сохраненный профиль перечитывается из БД.
+            Chains.NeedRefresh += (s, e) =>
+            {
+                _dbhelper.FillRecordsetForOrderResult(OR_ID);
+                Chains.ucInitControl(_dbhelper);
+            };
             Groups = new ucGroupBH();
             Groups.OR_ID = OR_ID;
             AddTab("Группы выработок", Groups);
             Groups.ucInitControl(_dbhelper);
+            // Список скважин для групп перечитывается при переходе на вкладку: в нем и скважины, добавленные в карточке.
+            tabs.SelectedPageChanged += (s, e) => { if (tabs.SelectedTabPage == Groups.Parent) Groups.ucInitControl(_dbhelper); };
             Geotech = new ucGeotech();
             AddTab("ИГЭ", Geotech);
             Geotech.ucInitComponent(_dbhelper);
@@ -75,6 +84,11 @@ namespace GarveVel
             Reports.DbHelper = _dbhelper;
             Reports.OR_ID = OR_ID;
 
+            Action("Печать списка выработок", () =>
+            {
+                foreach (ucBoreholls shown in Boreholls.Where(uc => uc.Parent == tabs.SelectedTabPage))
+                    shown.Print_Boreholl_Table();
+            });
             Action("Файлы", () =>
             {
                 var files = new OrderResultFiles();

@@ -865,24 +865,29 @@ Reading          Depth            Cone          Friction      CorrCone
             Ui.Run(() =>
             {
                 int orId = TcData.ImportOr(App.Unique("КОМПР"));
-                ucBoreholls wells = Tab(App.Main.OpenCard(orId), Kind.BoreHollWell);
+                OrderResultCard card = App.Main.OpenCard(orId);
+                ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 Focus(wells, TcData.Bh(orId, "1"));
                 var captions = new List<string>();
                 DRARARO_Reporting.ReportBase report = null;
+                bool landscape = false;
                 Ui.Answer(f =>
                 {
                     if (f.GetType().Name == "MessageBoxForm" || f is OrderResultCard || !f.Text.Contains("просмотр")) return false;
                     captions.Add(f.Text);
                     report = report ?? TC.Field<DRARARO_Reporting.ReportBase>(f, "report");
+                    if (f.GetType().Name == "GridPrintPreviewForm")
+                        landscape = TC.Field<List<System.Drawing.Bitmap>>(f, "pages").All(p => p.Width > p.Height);
                     f.BeginInvoke((Action)f.Close);
                     return true;
                 });
                 ClickMenu(wells, "компрессионное сжатие");
-                wells.Print_Boreholl_Table();
+                TC.Action(card, "Печать списка выработок");
                 Assert.Equal(2, captions.Count);
                 // the load steps of the test at 3 m only
                 Assert.Equal(new[] { "0.025", "0.05", "0.075", "0.1", "0.125" },
                     report.Data.Tables[1].Rows.Cast<DataRow>().Select(r => r["TV_VALUE"].ToString().Replace(',', '.')));
+                Assert.True(landscape);
             });
         }
 
