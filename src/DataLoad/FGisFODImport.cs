@@ -770,7 +770,7 @@ namespace GarveVel.DataLoad
         /// </summary>
         /// <param name="sFileName"></param>
         /// <param name="dsOut"></param>
-        public bool LoadDataFromFOD(string sFileName, out dsFGisFOD dsOut)
+        public virtual bool LoadDataFromFOD(string sFileName, out dsFGisFOD dsOut)
         {
             // HDR=No makes the columns come back as F1, F2, …, and IMEX=1 reads mixed-type columns
             // as text. That is why every numeric field below is parsed from a string.

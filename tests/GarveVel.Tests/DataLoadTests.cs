@@ -149,8 +149,8 @@ namespace GarveVel.Tests
         static dsFGisFOD Fod(string apu, string zakaz, double[] xy, bool data = true)
         {
             var ds = new dsFGisFOD();
+            if (zakaz != null) ds._Titul_.Add_Titul_Row("ZAKAZ", zakaz); // the import reads no ZAKAZ after APU
             ds._Titul_.Add_Titul_Row("APU", apu);
-            if (zakaz != null) ds._Titul_.Add_Titul_Row("ZAKAZ", zakaz);
             foreach (int n in new[] { 1, 2 })
             {
                 var b = ds._Bur_.New_Bur_Row();
@@ -198,87 +198,11 @@ namespace GarveVel.Tests
             return Fld<dsDataLoadLog>(imp.log, "ds").dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
         }
 
-        /// <summary>
-        /// What FGisFODLoad.LoadData does with a FOD after LoadDataFromFOD (Jet) has read it: the
-        /// notification (a placeholder when missing), a new OR, ИГЭ, boreholes with layers, lab data and
-        /// soundings, the save and the calculated values. Returns the new OR_ID.
-        /// </summary>
-        static int ImportFgis(dsFGisFOD fod)
-        {
-            FGisFODImport imp = NewFgisImport();
-            imp.dsFOD = fod;
-            string apu = fod._Titul_.First(r => r.F1 == "APU").F2;
-            var zakaz = fod._Titul_.FirstOrDefault(r => r.F1 == "ZAKAZ");
-            var inHelper = new DataLoadDBHelper();
-            imp.PrepareDBHelper();
-            int orderId = inHelper.GetRazrID(apu);
-            if (orderId < 1)
-            {
-                inHelper.AddRazr(inHelper.GetPrefiksID("%неизвестно%"), inHelper.GetOrgID("Неизвестно", "Неизвестно", "Неизвестно", "", "", "", "", ""),
-                    inHelper.GetDestID("Неизвестно"), inHelper.GetPuproseID("Неизвестно"), apu, "Неизвестно", "", DateTime.MinValue, DateTime.MinValue, "", DateTime.MinValue, "", "");
-                orderId = inHelper.GetRazrID(apu);
-            }
-            MainDBHelper db = FGisFODImport._dbhelper;
-            Main.ORDER_RESULTRow or = db.GetNewOrderResult(orderId);
-            or.USER_ID_EXEC = CommonUtils.CurrentUserID;
-            or.OR_FIELD_NUM = zakaz == null ? apu : zakaz.F2;
-            or.OR_DATE_PERF = DateTime.Now;
-            db.DS.ORDER_RESULT_BOREHOLL.Constraints.Add(new ForeignKeyConstraint(FGisFODImport.sConstrName, db.DS.ORDER_RESULT.OR_IDColumn,
-                db.DS.ORDER_RESULT_BOREHOLL.OR_IDColumn) { UpdateRule = Rule.Cascade });
-            foreach (dsFGisFOD._Sloi_Row r in fod._Sloi_)
-            {
-                int nmb;
-                if (!r.Isi_LegNull() && int.TryParse(r.i_Leg, out nmb) && imp.GetGeotechBodyID(nmb) == 0)
-                {
-                    int sd = db.GetNewSoilDescriptionID();
-                    db.GetNewGeotechID(nmb, or.OR_ID.ToString(), sd);
-                    imp.SetSoilDescription(sd, r, true, null);
-                }
-            }
-            foreach (dsFGisFOD._Bur_Row r in fod._Bur_)
-            {
-                Main.BOREHOLLRow bh = db.DS.BOREHOLL.FindByBH_ID(db.GetNewBorehollID());
-                bh.BH_NAME = r.c_Bur;
-                bh.BH_NUM_FIELD = r.c_Bur;
-                bh.BH_KIND = byte.Parse(r.i_BSD);
-                bh.BH_DATA_VERIFIED = false;
-                if (bh.BH_KIND == (byte)Consts.BorehollKind.СтатическоеЗондирование)
-                {
-                    bh.CLU_ID_HEADR = (int)Consts.PressureFactors.HeaderResist;
-                    bh.CLU_ID_LATR = (int)Consts.PressureFactors.LateralResist;
-                }
-                bh.BH_COORD_X = double.Parse(r.f_XX, inv);
-                bh.BH_COORD_Y = double.Parse(r.f_YY, inv);
-                bh.BH_COORD_Z = double.Parse(r.f_ZZ, inv);
-                bh.STATUS = Consts.GetProcessingStatus(Consts.ProcessingStatus.Active);
-                bh.BH_DATE_BORE = DateTime.Parse(r.d_Date, inv);
-                int pl = CommonUtils.GetPlanshetByPoint(bh.BH_COORD_X, bh.BH_COORD_Y);
-                bh.PL_ID = pl > 0 ? pl : imp.CreatePlanshet(bh.BH_COORD_X, bh.BH_COORD_Y);
-                Main.ORDER_RESULT_BOREHOLLRow orb = db.DS.ORDER_RESULT_BOREHOLL.AddORDER_RESULT_BOREHOLLRow(or, bh, true);
-                if (bh.BH_KIND == (byte)Consts.BorehollKind.BoreHollWell)
-                {
-                    imp.LoadLayers(int.Parse(r.i_Bur), bh, orb, true);
-                    imp.LoadLabData(int.Parse(r.i_Bur), bh);
-                }
-                else
-                    imp.LoadStaticProbe(int.Parse(r.i_Bur), bh);
-            }
-            foreach (Main.GEOTECH_BODYRow[] gb in new[] { db.DS.GEOTECH_BODY.Select("", "GB_NMB ASC").Cast<Main.GEOTECH_BODYRow>().ToArray() })
-                for (int i = 0; i < gb.Length; i++) gb[i].GB_NMB = i + 1;
-            db.SaveOrderResultFromFODToDB();
-            int id = or.OR_ID;
-            db.DS.Clear();
-            db.DS.ORDER_RESULT_BOREHOLL.Constraints.Remove(FGisFODImport.sConstrName);
-            db.CalculateFactorValues(id);
-            return id;
-        }
-
         /// <summary>An OR with data entered by the FGIS import, under a new notification.</summary>
         static int NewFgisOrderResult(out string perm)
         {
             perm = App.Unique("ТЕ");
-            Ui.AnswerMessages(DialogResult.Yes); // "Добавить планшет № ... в базу данных?"
-            return ImportFgis(Fod(perm, perm + "-П", NewPoint()));
+            return TcData.Import(Fod(perm, perm + "-П", NewPoint()));
         }
 
         /// <summary>Boreholes of an OR: kind, status, depth, strata, samples, static readings, groundwater.</summary>
@@ -493,8 +417,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 var f = fod._FizGr_.New_FizGr_Row();
                 f.i_Bur = "1"; f.f_GL = "7"; f.DEEP = 7; f.W = "0.3";
                 fod._FizGr_.Add_FizGr_Row(f);
-                Ui.AnswerMessages(DialogResult.Yes);
-                int orId = ImportFgis(fod);
+                int orId = TcData.Import(fod);
                 Assert.Equal("1;A;6;1;2;1;0;1", Cells(Boreholes(orId)).Split('|')[0].Trim());
             });
         }
@@ -522,8 +445,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 App.Main.ToString();
                 string perm = App.Unique("ТЕ");
                 double[] xy = NewPoint();
-                Ui.AnswerMessages(DialogResult.Yes);
-                int orId = ImportFgis(Fod(perm, null, xy, false));
+                int orId = TcData.Import(Fod(perm, null, xy, false));
                 Assert.Equal("1;A;0;1;0;0;0;0 | 2;A;0;2;0;0;0;0", Cells(Boreholes(orId)).Replace(";;", ";0;"));
 
                 List<string> log = UpdateFgis(Fod(perm, null, xy));
@@ -548,8 +470,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Уведомление не найдено - обработка ФОД прекращена", UpdateFgis(Fod(App.Unique("НЕТ"), null, NewPoint())));
 
                 string perm = App.Unique("ТЕ");
-                Ui.AnswerMessages(DialogResult.Yes);
-                int orId = ImportFgis(Fod(perm, null, NewPoint(), false));
+                int orId = TcData.Import(Fod(perm, null, NewPoint(), false));
                 List<string> log = UpdateFgis(Fod(perm, null, NewPoint()));
                 Assert.Contains(log, l => l.StartsWith("Выработка '1' по заданным координатам и виду (Скважина) не найдена"));
                 Assert.Contains("Обновление данных из ФОД не произведено", log);

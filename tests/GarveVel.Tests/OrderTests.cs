@@ -30,6 +30,11 @@ namespace GarveVel.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        public static void Set(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(owner, value);
+        }
+
         public static object Call(object owner, string method, params object[] args)
         {
             try
@@ -193,10 +198,7 @@ namespace GarveVel.Tests
         }
     }
 
-    /// <summary>
-    /// Order results with boreholes, layers, ИГЭ and lab data, entered as the FGIS FOD import enters
-    /// them (FGisFODLoad.LoadData with the FOD already read, since Jet can't read it here).
-    /// </summary>
+    /// <summary>Order results with boreholes, layers, ИГЭ and lab data, imported from a FGIS FOD by the FGIS import window.</summary>
     internal static class TcData
     {
         private static readonly Random rnd = new Random();
@@ -242,71 +244,45 @@ namespace GarveVel.Tests
             return Import(Fod(perm, 100000 + rnd.Next(0, 400) * 250, 100000 + rnd.Next(0, 400) * 250));
         }
 
+        /// <summary>The FGIS import's read of the file gives the FOD that the test hands it (Jet can't read it here).</summary>
+        private class Read : GarveVel.DataLoad.FGisFODImport
+        {
+            public GarveVel.DataLoad.dsFGisFOD Fod;
+
+            public override bool LoadDataFromFOD(string file, out GarveVel.DataLoad.dsFGisFOD ds)
+            {
+                ds = dsFOD = Fod;
+                return true;
+            }
+        }
+
+        /// <summary>Imports the FOD with the FGIS import window of the main menu ("Загрузить"); returns the new OR_ID.</summary>
         /// <param name="lab">more lab values of well 1, put in as the lab grids put them (MainDBHelper)</param>
         public static int Import(GarveVel.DataLoad.dsFGisFOD fod, Action<MainDBHelper, Main.BOREHOLLRow> lab = null)
         {
-            GC.KeepAlive(App.Main);
             TC.AnswerMessage("Добавить планшет", DialogResult.Yes);
-            var imp = new GarveVel.DataLoad.FGisFODImport();
-            imp.dsFOD = fod;
-            string apu = fod._Titul_.First(r => r.F1 == "APU").F2;
-            var inHelper = new GarveVel.DataLoad.DataLoadDBHelper();
-            imp.PrepareDBHelper();
-            const string undef = "Неизвестно";
-            inHelper.AddRazr(inHelper.GetPrefiksID("%неизвестно%"), inHelper.GetOrgID(undef, undef, undef, "", "", "", "", ""),
-                inHelper.GetDestID(undef), inHelper.GetPuproseID(undef), apu, undef, "", DateTime.MinValue, DateTime.MinValue, "", DateTime.MinValue, "", "");
-            MainDBHelper db = GarveVel.DataLoad.FGisFODImport._dbhelper;
-            Main.ORDER_RESULTRow or = db.GetNewOrderResult(inHelper.GetRazrID(apu));
-            or.USER_ID_EXEC = CommonUtils.CurrentUserID;
-            or.OR_FIELD_NUM = apu;
-            or.OR_DATE_PERF = DateTime.Now;
-            if (db.DS.ORDER_RESULT_BOREHOLL.Constraints[GarveVel.DataLoad.FGisFODImport.sConstrName] == null)
-                db.DS.ORDER_RESULT_BOREHOLL.Constraints.Add(new ForeignKeyConstraint(GarveVel.DataLoad.FGisFODImport.sConstrName,
-                    db.DS.ORDER_RESULT.OR_IDColumn, db.DS.ORDER_RESULT_BOREHOLL.OR_IDColumn) { UpdateRule = Rule.Cascade });
-            foreach (GarveVel.DataLoad.dsFGisFOD._Sloi_Row r in fod._Sloi_)
-            {
-                int nmb = int.Parse(r.i_Leg);
-                if (imp.GetGeotechBodyID(nmb) != 0) continue;
-                int sd = db.GetNewSoilDescriptionID();
-                db.GetNewGeotechID(nmb, or.OR_ID.ToString(), sd);
-                imp.SetSoilDescription(sd, r, true, null);
-            }
-            foreach (GarveVel.DataLoad.dsFGisFOD._Bur_Row r in fod._Bur_)
-            {
-                Main.BOREHOLLRow bh = db.DS.BOREHOLL.FindByBH_ID(db.GetNewBorehollID());
-                bh.BH_NAME = r.c_Bur;
-                bh.BH_NUM_FIELD = r.c_Bur;
-                bh.BH_KIND = byte.Parse(r.i_BSD);
-                bh.BH_DATA_VERIFIED = false;
-                if (bh.BH_KIND == 2)
-                {
-                    bh.CLU_ID_HEADR = (int)Consts.PressureFactors.HeaderResist;
-                    bh.CLU_ID_LATR = (int)Consts.PressureFactors.LateralResist;
-                }
-                bh.BH_COORD_X = double.Parse(r.f_XX, inv);
-                bh.BH_COORD_Y = double.Parse(r.f_YY, inv);
-                bh.BH_COORD_Z = double.Parse(r.f_ZZ, inv);
-                bh.BH_DEPTH = bh.BH_KIND == 1 ? 8 : 1.5;
-                bh.STATUS = Consts.GetProcessingStatus(Consts.ProcessingStatus.Active);
-                bh.BH_DATE_BORE = DateTime.Parse(r.d_Date, inv);
-                int pl = CommonUtils.GetPlanshetByPoint(bh.BH_COORD_X, bh.BH_COORD_Y);
-                bh.PL_ID = pl > 0 ? pl : imp.CreatePlanshet(bh.BH_COORD_X, bh.BH_COORD_Y);
-                Main.ORDER_RESULT_BOREHOLLRow orb = db.DS.ORDER_RESULT_BOREHOLL.AddORDER_RESULT_BOREHOLLRow(or, bh, true);
-                if (bh.BH_KIND == 1)
-                {
-                    imp.LoadLayers(int.Parse(r.i_Bur), bh, orb, true);
-                    imp.LoadLabData(int.Parse(r.i_Bur), bh);
-                    if (lab != null) lab(db, bh);
-                }
-                else
-                    imp.LoadStaticProbe(int.Parse(r.i_Bur), bh);
-            }
-            db.SaveOrderResultFromFODToDB();
-            int id = or.OR_ID;
-            db.DS.Clear();
-            db.DS.ORDER_RESULT_BOREHOLL.Constraints.Remove(GarveVel.DataLoad.FGisFODImport.sConstrName);
-            db.CalculateFactorValues(id);
+            TC.Menu(App.Main, "Импорт ФОД ФГИС ГФ...");
+            var form = Application.OpenForms.OfType<GarveVel.DataLoad.FGisFODLoad>().Last();
+            TC.Set(form, "oFODImport", new Read { Fod = fod, log = TC.Field<GarveVel.DataLoad.FGisFODImport>(form, "oFODImport").log });
+            TC.Set(form, "sFiles", new[] { "fod.xls" });
+            TC.Ctl<ImageComboBoxEdit>(form, "cbeAxes").SelectedIndex = 0; // "Запад-Восток": X and Y as the FOD gives them
+            TC.Click(form, "btnLoadData_Click");
+            var log = TC.Field<DRARARO_Utils.Logging.dsDataLoadLog>(form, "dsLog").dtDataLoadLog.Select(r => r.Name).ToList();
+            form.Close();
+            Assert.True(log.Contains("Обработка ФОД 'fod.xls' закончена"), string.Join("\n", log));
             Ui.Messages.RemoveAll(m => m.StartsWith("Добавить планшет"));
+            int id = Convert.ToInt32(TC.Scalar("select max(r.OR_ID) from Main.ORDER_RESULT r join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where o.ORDER_PERM_NUM = @p0",
+                fod._Titul_.First(r => r.F1 == "APU").F2));
+            if (lab != null)
+            {
+                var db = new MainDBHelper(new Main());
+                int bh = Bh(id, "1");
+                db.FillRecordsetForOrderResult(id);
+                db.LoadLabsData(bh, false);
+                lab(db, db.DS.BOREHOLL.FindByBH_ID(bh));
+                db.SaveOrderResultFromFODToDB();
+                db.CalculateFactorValues(id);
+            }
             return id;
         }
 
@@ -562,7 +538,7 @@ namespace GarveVel.Tests
                 string inv = or.Rows[0]["OR_INV_NUM"].ToString();
                 Assert.NotEqual("", inv);
                 Assert.Contains(log, l => l.EndsWith("присвоен инвентарный номер '" + inv + "'"));
-                Assert.Contains(log, l => l.EndsWith("1. Скважина 1"));
+                Assert.Contains(log, l => l.EndsWith("геотехническая 1")); // a well with samples, as the import types it
                 Assert.Equal("H", or.Rows[0]["OR_STATUS"]);
                 Assert.Equal("R", TC.Scalar("select STATUS from Main.BOREHOLL where BH_ID = @p0", TcData.Bh(orId, "1")));
                 Assert.Equal(inv, TC.Scalar("select ORDER_INV_NUM from Main.ORDERS o join Main.ORDER_RESULT r on r.ORDER_ID = o.ORDER_ID where r.OR_ID = @p0", orId));
