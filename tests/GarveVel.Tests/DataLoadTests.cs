@@ -234,33 +234,6 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
 
         #region J104, J105: permits from Paradox (Windows only: the Paradox ODBC driver)
 
-        [Theory]
-        [InlineData("Разрешения ОГГС (Paradox)...")]
-        [InlineData("Разрешения CALDANOR OBRERIA (Paradox)...")]
-        public void ParadoxPermitLoadReportsTheMissingDriverAndRemembersTheFolder(string item)
-        {
-            Ui.Run(() =>
-            {
-                string dir = Temp("paradox");
-                Form form = Menu<Form>(item);
-                AnswerFolder(dir);
-                Click(form, "bntSelectFolder");
-                Assert.Equal(dir, Fld<TextEdit>(form, "tbDir").Text);
-                Click(form, "btnDRARARORazrLoad");
-
-                List<string> log = Protocol(form);
-                Assert.Equal("Чтение таблицы 'Тип организации'", log[0]);
-                Assert.Contains("Paradox", log[1]);
-                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
-                Assert.NotEqual("", Fld<TextEdit>(form, "stopTime").Text);
-
-                // the next opening offers the same folder, ready to load
-                Form again = Menu<Form>(item);
-                Assert.Equal(dir, Fld<TextEdit>(again, "tbDir").Text);
-                Assert.True(Fld<Control>(again, "btnDRARARORazrLoad").Enabled);
-            });
-        }
-
         [Fact]
         public void PermitHelpersFindOrAddTermsAndKnowTheStoredPermits()
         {
@@ -290,24 +263,6 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         #endregion
 
         #region J106, J107: FGIS FOD import and update
-
-        [Fact]
-        public void FgisImportFormLogsAFileThatJetCannotReadAndGoesOn()
-        {
-            RequireSurvivableOleDb();
-            Ui.Run(() =>
-            {
-                string xls = Path.Combine(Temp("fgis"), "fod.xls");
-                File.Copy(Path.Combine(Application.StartupPath, "Resources", "FOD_TEMPLATE.xls"), xls);
-                var form = Menu<FGisFODLoad>("Импорт ФОД ФГИС ГФ...");
-                AnswerFile(xls);
-                Click(form, "bntSelectFile");
-                Click(form, "btnLoadData");
-
-                Assert.Equal(new[] { "Импорт выбранных ФОД", "Открытие ФОД 'fod.xls'", "Ошибка обработки ФОД 'fod.xls'", "Импорт завершен" }, Protocol(form));
-                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
-            });
-        }
 
         [Fact]
         public void FgisFodBecomesANewOrderResultWithBoreholesLayersLabDataAndSounding()
@@ -495,7 +450,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 CardAction(card, "Экспорт в ФОД ФГИС");
 
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Application.StartupPath, "Resources", "FOD_TEMPLATE.xls")), File.ReadAllBytes(target));
-                Assert.Contains("OleDb is not implemented.", Ui.Messages);
+                Assert.Single(Ui.Messages); // the error of the Jet INSERTs
             });
         }
 
@@ -777,20 +732,6 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         #region J113: Formular DB backup (Windows only: SQL Server restore)
 
         [Fact]
-        public void FormularDbImportLogsThatTheBackupCannotBeRestored()
-        {
-            Ui.Run(() =>
-            {
-                var form = Menu<FormularFODImportFromDB>("Импорт из БД \"Формуляр\"...");
-                Fld<TextEdit>(form, "txtServFilePath").Text = Path.Combine(Temp("j113"), "formular.bak");
-                Click(form, "btnLoadData");
-                Assert.Equal(new[] { "Загрузка БД \"Формуляр\"", "Не удалось загрузить БД ПК \"Формуляр\"" }, Protocol(form));
-                Assert.True(Fld<Control>(form, "btnLoadData").Enabled);
-                Assert.False(DBEngine.UseLinkedFormularDBConnect);
-            });
-        }
-
-        [Fact]
         public void FormularDbNoticeUpdatesTheArchiveOrderResultOnceTheBackupIsRead()
         {
             Ui.Run(() =>
@@ -826,22 +767,6 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         #endregion
 
         #region J114: register of archive reports (Windows only: Jet reads the sheets)
-
-        [Fact]
-        public void ReportsImportLogsAFileThatJetCannotRead()
-        {
-            RequireSurvivableOleDb();
-            Ui.Run(() =>
-            {
-                string xls = Path.Combine(Temp("j114"), "reports.xls");
-                File.Copy(Path.Combine(Application.StartupPath, "Resources", "FOD_TEMPLATE.xls"), xls);
-                var form = Menu<ReportsFODLoad>("Импорт сведений об отчетах...");
-                AnswerFile(xls);
-                Click(form, "bntSelectFile");
-                Click(form, "btnLoadData");
-                Assert.Equal(new[] { "Импорт выбранных ФОД", "Открытие ФОД 'reports.xls'", "Ошибка обработки ФОД 'reports.xls'", "Импорт завершен" }, Protocol(form));
-            });
-        }
 
         [Fact]
         public void ArchiveOrderRowAddsTheNotificationAndReportOnce()

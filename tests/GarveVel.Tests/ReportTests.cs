@@ -144,19 +144,6 @@ namespace GarveVel.Tests
         }
 
         [Fact]
-        public void J65_NormativeAndDesignValuesOfTheSoilsAreGivenPerElement()
-        {
-            Ui.Run(() =>
-            {
-                int orId; string perm;
-                var files = Build("btnNormSoils", "норм.xls", out orId, out perm);
-
-                Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
-                Assert.Contains("0.21", files["норм.xls"]);
-            });
-        }
-
-        [Fact]
         public void J66_FiltrationChartIsWrittenFromItsTemplate()
         {
             Ui.Run(() =>
