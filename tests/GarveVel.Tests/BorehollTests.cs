@@ -21,29 +21,7 @@ namespace GarveVel.Tests
     {
         #region helpers
 
-        internal static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        /// <summary>Calls a (private) method of the program the way its handler does.</summary>
-        internal static object Call(object o, string name, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException ex)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-                return null;
-            }
-        }
-
-        internal static void Click(object form, string button) { F<SimpleButton>(form, button).PerformClick(); }
+        internal static void Click(object form, string button) { TC.Field<SimpleButton>(form, button).PerformClick(); }
 
         /// <summary>
         /// Answers the first modal window of type T: the action runs from the message loop (not from
@@ -72,11 +50,11 @@ namespace GarveVel.Tests
             {
                 if (done || f.GetType().Name != "DialogForm") return false;
                 done = true;
-                var dlg = F<FileDialog>(f, "owner");
+                var dlg = TC.Field<FileDialog>(f, "owner");
                 f.BeginInvoke((Action)(() =>
                 {
-                    F<ComboBox>(dlg, "fileNameComboBox").Text = path;
-                    F<Button>(dlg, "openSaveButton").PerformClick();
+                    TC.Field<ComboBox>(dlg, "fileNameComboBox").Text = path;
+                    TC.Field<Button>(dlg, "openSaveButton").PerformClick();
                 }));
                 return true;
             });
@@ -120,24 +98,18 @@ namespace GarveVel.Tests
         {
             Once<BorehollProps>(f =>
             {
-                F<TextEdit>(f, "BH_NUM_FIELD").Text = field;
-                F<DateEdit>(f, "BH_DATE_BORE").EditValue = new DateTime(2020, 5, 1);
-                F<SpinEdit>(f, "BH_COORD_X").EditValue = (decimal)x;
-                F<SpinEdit>(f, "BH_COORD_Y").EditValue = (decimal)y;
-                F<SpinEdit>(f, "BH_COORD_Z").EditValue = 150m;
-                F<SpinEdit>(f, "BH_DEPTH").EditValue = 10m;
+                TC.Field<TextEdit>(f, "BH_NUM_FIELD").Text = field;
+                TC.Field<DateEdit>(f, "BH_DATE_BORE").EditValue = new DateTime(2020, 5, 1);
+                TC.Field<SpinEdit>(f, "BH_COORD_X").EditValue = (decimal)x;
+                TC.Field<SpinEdit>(f, "BH_COORD_Y").EditValue = (decimal)y;
+                TC.Field<SpinEdit>(f, "BH_COORD_Z").EditValue = 150m;
+                TC.Field<SpinEdit>(f, "BH_DEPTH").EditValue = 10m;
                 if (more != null) more(f);
                 Click(f, "btnOK");
             });
-            Call(uc, "BorehollAdd");
+            TC.Call(uc, "BorehollAdd");
             Assert.Empty(Errors);
             return uc.BH_ID;
-        }
-
-        internal static DataRow Row(string sql, params object[] pairs)
-        {
-            DataTable t = DbSql.Table(sql, pairs);
-            return t.Rows.Count == 0 ? null : t.Rows[0];
         }
 
         /// <summary>Puts the card's OR into correction status ("E"), as the correction workflow leaves it.</summary>
@@ -157,15 +129,15 @@ namespace GarveVel.Tests
                 body(f);
                 if (save) Click(f, "btnOK"); else f.Close();
             });
-            Call(uc, "BorehollEdit");
+            TC.Call(uc, "BorehollEdit");
             Assert.Empty(Errors);
         }
 
         /// <summary>Adds a layer in the strata grid as the user does: navigator "+", depth, row posted.</summary>
         internal static void AddLayer(BorehollProps f, decimal depth)
         {
-            var grid = F<DevExpress.XtraGrid.GridControl>(f, "gridStratum");
-            var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewStratum");
+            var grid = TC.Field<DevExpress.XtraGrid.GridControl>(f, "gridStratum");
+            var view = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewStratum");
             grid.EmbeddedNavigator.Buttons.DoClick(grid.EmbeddedNavigator.Buttons.Append);
             TypeCell(f, view, "BS_DEPTH", depth);
             Assert.True(view.UpdateCurrentRow());
@@ -175,17 +147,17 @@ namespace GarveVel.Tests
         internal static void TypeCell(Form f, DevExpress.XtraGrid.Views.Grid.GridView view, string column, object value)
         {
             view.FocusedColumn = view.Columns[column];
-            Call(view, "ShowEditor");
+            TC.Call(view, "ShowEditor");
             view.ActiveEditor.EditValue = value;
-            F<Control>(f, "btnApply").Focus();
+            TC.Field<Control>(f, "btnApply").Focus();
             Ui.Pump();
         }
 
         /// <summary>Adds a row to a grid of the card through its navigator and posts it; false when validation refused it.</summary>
         internal static bool AddGridRow(BorehollProps f, string grid, string view, params object[] pairs)
         {
-            var g = F<DevExpress.XtraGrid.GridControl>(f, grid);
-            var v = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, view);
+            var g = TC.Field<DevExpress.XtraGrid.GridControl>(f, grid);
+            var v = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, view);
             g.EmbeddedNavigator.Buttons.DoClick(g.EmbeddedNavigator.Buttons.Append);
             for (int i = 0; i < pairs.Length; i += 2)
                 v.SetFocusedRowCellValue((string)pairs[i], pairs[i + 1]);
@@ -205,8 +177,8 @@ namespace GarveVel.Tests
         /// <summary>The grid's row menu item with the caption, as the right-click builds it for the focused row.</summary>
         internal static DevExpress.Utils.Menu.DXMenuItem Menu(ucBoreholls uc, string caption)
         {
-            Call(uc, "BorehollGridRowMenu");
-            return F<DevExpress.XtraGrid.Menu.GridViewMenu>(uc, "bhRowMenu").Items.Cast<DevExpress.Utils.Menu.DXMenuItem>()
+            TC.Call(uc, "BorehollGridRowMenu");
+            return TC.Field<DevExpress.XtraGrid.Menu.GridViewMenu>(uc, "bhRowMenu").Items.Cast<DevExpress.Utils.Menu.DXMenuItem>()
                 .FirstOrDefault(i => i.Caption == caption && i.Visible);
         }
 
@@ -254,12 +226,12 @@ namespace GarveVel.Tests
         /// <summary>The font the grid gives the row of the borehole (RowStyle).</summary>
         internal static System.Drawing.FontStyle RowFont(ucBoreholls uc, int id)
         {
-            var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(uc, "viewBoreholls");
+            var view = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(uc, "viewBoreholls");
             Focus(uc, id);
             var appearance = new DevExpress.Utils.AppearanceObject();
             var args = (DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs)Activator.CreateInstance(typeof(DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs),
                 BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { view.FocusedRowHandle, appearance }, null);
-            Call(view, "RaiseRowStyle", args);
+            TC.Call(view, "RaiseRowStyle", args);
             return appearance.Font.Style;
         }
 
@@ -279,10 +251,10 @@ namespace GarveVel.Tests
                 Assert.Equal(new[] { "A1", "B2" }, wells.DataSource.Rows.Cast<DataRow>().Select(r => r["BH_NUM_FIELD"].ToString()).OrderBy(s => s));
                 Assert.Single(Tab(card, Kind.СтатическоеЗондирование).DataSource.Rows);
                 Assert.Empty(Tab(card, Kind.ДинамическоеЗондирование).DataSource.Rows);
-                Assert.True(wells.Enabled && F<Control>(wells, "gridBoreholls").Enabled);
+                Assert.True(wells.Enabled && TC.Field<Control>(wells, "gridBoreholls").Enabled);
                 // Wells (and field tests) show the lab date, sounding points the equipment; the type only wells.
-                var wellView = F<DevExpress.XtraGrid.Views.Grid.GridView>(wells, "viewBoreholls");
-                var pointView = F<DevExpress.XtraGrid.Views.Grid.GridView>(Tab(card, Kind.СтатическоеЗондирование), "viewBoreholls");
+                var wellView = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(wells, "viewBoreholls");
+                var pointView = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(Tab(card, Kind.СтатическоеЗондирование), "viewBoreholls");
                 Assert.Equal(new[] { false, true, true }, new[] { "BH_EQUIOMENT", "BH_DATE_LAB", "BH_TYPE" }.Select(c => wellView.Columns[c].Visible));
                 Assert.Equal(new[] { true, false, false }, new[] { "BH_EQUIOMENT", "BH_DATE_LAB", "BH_TYPE" }.Select(c => pointView.Columns[c].Visible));
             });
@@ -296,7 +268,7 @@ namespace GarveVel.Tests
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 card.DBHelper.DS.ORDER_RESULT.FindByOR_ID(card.OR_ID).OR_STATUS = Consts.GetProcessingStatus(Consts.ProcessingStatus.CommitProcessing);
                 wells.FillData(card.DBHelper, card.OR_ID.ToString());
-                Assert.False(F<DevExpress.XtraGrid.GridControl>(wells, "gridBoreholls").EmbeddedNavigator.Enabled);
+                Assert.False(TC.Field<DevExpress.XtraGrid.GridControl>(wells, "gridBoreholls").EmbeddedNavigator.Enabled);
             });
         }
 
@@ -306,27 +278,27 @@ namespace GarveVel.Tests
             WithCard(card =>
             {
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
-                int id = Add(wells, "N1", 12150, 8150, f => F<MemoEdit>(f, "BH_NOTE").Text = "примечание");
-                DataRow bh = Row("select BH_NAME, BH_KIND, STATUS, BH_NOTE, PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id);
+                int id = Add(wells, "N1", 12150, 8150, f => TC.Field<MemoEdit>(f, "BH_NOTE").Text = "примечание");
+                DataRow bh = TC.Row("select BH_NAME, BH_KIND, STATUS, BH_NOTE, PL_ID from Main.BOREHOLL where BH_ID = @p0", id);
                 Assert.Equal("0403-13 (полевой N1)", bh["BH_NAME"]);
                 Assert.Equal(1, Convert.ToInt32(bh["BH_KIND"]));
                 Assert.Equal("A", bh["STATUS"]);
                 Assert.Equal("примечание", bh["BH_NOTE"]);
-                Assert.NotNull(Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID and OR_ID = @OR_ID", "BH_ID", id, "OR_ID", card.OR_ID));
+                Assert.NotNull(TC.Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0 and OR_ID = @p1", id, card.OR_ID));
 
                 // J04: "редактировать" opens the card in edit mode; the plate number typed gives the name.
                 string caption = null;
                 Once<BorehollProps>(f =>
                 {
                     caption = f.Text;
-                    F<SpinEdit>(f, "BH_NUM_PL").EditValue = 7m;
-                    F<TextEdit>(f, "BH_NUM_ALL").Text = "77";
-                    F<ImageComboBoxEdit>(f, "BH_TYPE").SelectedIndex = 2;   // "не определено", "простая", "геотехническая"
+                    TC.Field<SpinEdit>(f, "BH_NUM_PL").EditValue = 7m;
+                    TC.Field<TextEdit>(f, "BH_NUM_ALL").Text = "77";
+                    TC.Field<ImageComboBoxEdit>(f, "BH_TYPE").SelectedIndex = 2;   // "не определено", "простая", "геотехническая"
                     Click(f, "btnOK");
                 });
-                Call(wells, "BorehollEdit");
+                TC.Call(wells, "BorehollEdit");
                 Assert.Contains("(редактирование)", caption);
-                bh = Row("select BH_NAME, BH_NUM_PL, BH_NUM_ALL, BH_TYPE from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id);
+                bh = TC.Row("select BH_NAME, BH_NUM_PL, BH_NUM_ALL, BH_TYPE from Main.BOREHOLL where BH_ID = @p0", id);
                 Assert.Equal("0403-13 (7)", bh["BH_NAME"]);
                 Assert.Equal(2, Convert.ToInt32(bh["BH_TYPE"]));
                 Assert.Equal("77", bh["BH_NUM_ALL"]);
@@ -345,13 +317,13 @@ namespace GarveVel.Tests
                 Once<BorehollProps>(f =>
                 {
                     caption = f.Text;
-                    okVisible = F<SimpleButton>(f, "btnOK").Visible || F<SimpleButton>(f, "btnApply").Visible || !F<SimpleButton>(f, "btnShowGeoColumn").Enabled;
-                    cancelEnabled = F<SimpleButton>(f, "btnCancel").Enabled;
-                    text = F<SimpleButton>(f, "btnCancel").Text;
+                    okVisible = TC.Field<SimpleButton>(f, "btnOK").Visible || TC.Field<SimpleButton>(f, "btnApply").Visible || !TC.Field<SimpleButton>(f, "btnShowGeoColumn").Enabled;
+                    cancelEnabled = TC.Field<SimpleButton>(f, "btnCancel").Enabled;
+                    text = TC.Field<SimpleButton>(f, "btnCancel").Text;
                     Click(f, "btnCancel");
                     f.Close();
                 });
-                Call(wells, "BorehollShow");
+                TC.Call(wells, "BorehollShow");
                 Assert.Contains("(просмотр)", caption);
                 Assert.False(okVisible);
                 Assert.True(cancelEnabled);
@@ -379,9 +351,9 @@ namespace GarveVel.Tests
             {
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 int id = Add(wells, "D1");
-                Call(wells, "BorehollRemove");
+                TC.Call(wells, "BorehollRemove");
                 Assert.Empty(wells.DataSource.Rows);
-                Assert.Null(Row("select BH_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID", "BH_ID", id));
+                Assert.Null(TC.Row("select BH_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0", id));
             });
         }
 
@@ -399,7 +371,7 @@ namespace GarveVel.Tests
                     Click(f, "btnOK");
                 });
                 int id = Add(wells, "K1", 12300, 8300);
-                DataRow bh = Row("select BH_NAME, STATUS, BH_NUM_PL from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id);
+                DataRow bh = TC.Row("select BH_NAME, STATUS, BH_NUM_PL from Main.BOREHOLL where BH_ID = @p0", id);
                 Assert.Equal("Z", bh["STATUS"]);
                 Assert.Equal("0403-13 (" + plNum + ")", bh["BH_NAME"]);
 
@@ -414,7 +386,7 @@ namespace GarveVel.Tests
                     stillOpen = f.Visible;
                     Click(f, "btnCancel");
                 });
-                Call(wells, "BorehollAdd");
+                TC.Call(wells, "BorehollAdd");
                 Assert.Contains("c номером " + plNum, warning);
                 Assert.True(stillOpen);
                 Assert.Single(wells.DataSource.Rows);
@@ -431,11 +403,11 @@ namespace GarveVel.Tests
                 Once<BorehollProps>(f =>
                 {
                     Click(f, "btnOK");
-                    error = F<ErrorProvider>(f, "errorProvider1").GetError(F<TextEdit>(f, "BH_NUM_FIELD"));
+                    error = TC.Field<ErrorProvider>(f, "errorProvider1").GetError(TC.Field<TextEdit>(f, "BH_NUM_FIELD"));
                     Click(f, "btnCancel");
                     f.Close();
                 });
-                Call(wells, "BorehollAdd");
+                TC.Call(wells, "BorehollAdd");
                 Assert.Equal("Не введен полевой номер", error);
                 Assert.Empty(wells.DataSource.Rows);
             });
@@ -458,13 +430,13 @@ namespace GarveVel.Tests
                 Assert.Equal(3.5, Convert.ToDouble(layers.Rows[1]["BS_THICKNESS"]), 3);
                 Assert.NotEqual(DBNull.Value, layers.Rows[1]["SD_ID"]);
                 // The well's depth was offered from the last layer (answered "yes").
-                Assert.Equal(6.0, Convert.ToDouble(Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
+                Assert.Equal(6.0, Convert.ToDouble(TC.Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @p0", id)[0]), 3);
 
                 // Deleting the first layer renumbers the rest.
                 Edit(wells, f =>
                 {
-                    var grid = F<DevExpress.XtraGrid.GridControl>(f, "gridStratum");
-                    F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewStratum").FocusedRowHandle = 0;
+                    var grid = TC.Field<DevExpress.XtraGrid.GridControl>(f, "gridStratum");
+                    TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewStratum").FocusedRowHandle = 0;
                     grid.EmbeddedNavigator.Buttons.DoClick(grid.EmbeddedNavigator.Buttons.Remove);
                 });
                 layers = DbSql.Table(@"select s.BS_NMB, s.BS_DEPTH from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
@@ -489,9 +461,9 @@ namespace GarveVel.Tests
                     Click(f, "btnShowMainProps");
                     Click(f, "btnRecalcCoordZ");
                 });
-                Assert.Equal(151.0, Convert.ToDouble(Row("select BH_COORD_Z from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
-                Assert.Equal(5.0, Convert.ToDouble(Row(@"select s.BS_DEPTH from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
-                    where o.BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
+                Assert.Equal(151.0, Convert.ToDouble(TC.Row("select BH_COORD_Z from Main.BOREHOLL where BH_ID = @p0", id)[0]), 3);
+                Assert.Equal(5.0, Convert.ToDouble(TC.Row(@"select s.BS_DEPTH from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
+                    where o.BH_ID = @p0", id)[0]), 3);
 
                 Edit(wells, f =>
                 {
@@ -500,7 +472,7 @@ namespace GarveVel.Tests
                     Click(f, "btnRecalcCoordZ");
                 }, save: false);
                 Assert.True(Ui.Messages.Any(m => m.StartsWith("В результате пересчета получена отрицательная глубина.")), string.Join("|", Ui.Messages));
-                Assert.Equal(151.0, Convert.ToDouble(Row("select BH_COORD_Z from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
+                Assert.Equal(151.0, Convert.ToDouble(TC.Row("select BH_COORD_Z from Main.BOREHOLL where BH_ID = @p0", id)[0]), 3);
             });
         }
 
@@ -520,7 +492,7 @@ namespace GarveVel.Tests
                 Assert.False(Convert.ToBoolean(hand["BD_IS_AUTO"]));   // kept by the regeneration on save (J116)
                 Edit(wells, f =>
                 {
-                    var grid = F<DevExpress.XtraGrid.GridControl>(f, "gridDirectives");
+                    var grid = TC.Field<DevExpress.XtraGrid.GridControl>(f, "gridDirectives");
                     grid.EmbeddedNavigator.Buttons.DoClick(grid.EmbeddedNavigator.Buttons.Remove);
                 });
                 Assert.Contains("Удалить директиву?", Ui.Messages);
@@ -541,7 +513,7 @@ namespace GarveVel.Tests
                 bool refused = true;
                 Edit(uc, f =>
                 {
-                    var v = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, view);
+                    var v = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, view);
                     refused = !AddGridRow(f, grid, view, depth, 2.0);
                     v.CancelUpdateCurrentRow();
                     var pairs = new List<object> { depth, 3.0, value, 12.5 };
@@ -573,7 +545,7 @@ namespace GarveVel.Tests
                             : AddGridRow(f, grid, view, "PD_DEPTH", i * 0.5, "PD_DYN_RESIST", 3.0 * i));
                 });
                 Assert.Equal(3, DbSql.Table("select * from Main." + table + " where BH_ID = @BH_ID", "BH_ID", id).Rows.Count);
-                Assert.Equal(1.5, Convert.ToDouble(Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
+                Assert.Equal(1.5, Convert.ToDouble(TC.Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @p0", id)[0]), 3);
             });
         }
 
@@ -601,18 +573,18 @@ Reading          Depth            Cone          Friction      CorrCone
                 Edit(uc, f =>
                 {
                     AnswerFile(Path.Combine(dir, "in.A00"));
-                    Call(F<DevExpress.XtraBars.BarItem>(f, "submStaticLoadGEO"), "PerformClick", new object[] { null });
-                    var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewProbingStatic");
+                    TC.Call(TC.Field<DevExpress.XtraBars.BarItem>(f, "submStaticLoadGEO"), "PerformClick", new object[] { null });
+                    var view = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewProbingStatic");
                     Assert.Equal(3, view.RowCount);
                     view.FocusedRowHandle = 0;
-                    Assert.Same(F<DevExpress.XtraTab.XtraTabPage>(f, "pageProbing"), F<DevExpress.XtraTab.XtraTabControl>(f, "tabMainProps").SelectedTabPage);
+                    Assert.Same(TC.Field<DevExpress.XtraTab.XtraTabPage>(f, "pageProbing"), TC.Field<DevExpress.XtraTab.XtraTabControl>(f, "tabMainProps").SelectedTabPage);
                     Click(f, "btnShowProbingGraph");
                     graph = Drawer("График статического зондирования");
                 });
                 DataTable rows = DbSql.Table("select PS_DEPTH, PS_HEAD_RESIST, PS_HEAD_RESIST_C from Main.BOREHOLL_PROBING_STATIC where BH_ID = @BH_ID order by PS_DEPTH", "BH_ID", id);
                 Assert.Equal(new[] { 0.2, 0.4, 0.6 }, rows.Rows.Cast<DataRow>().Select(r => Math.Round(Convert.ToDouble(r[0]), 3)));
                 Assert.Equal(3.5, Convert.ToDouble(rows.Rows[2][1]), 3);
-                Assert.Equal(0.6, Convert.ToDouble(Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]), 3);
+                Assert.Equal(0.6, Convert.ToDouble(TC.Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @p0", id)[0]), 3);
                 Assert.NotNull(graph);
                 Assert.Equal(3, DrawerRows(graph));
 
@@ -670,12 +642,12 @@ Reading          Depth            Cone          Friction      CorrCone
                 int id = Add(wells, "R1");
                 Assert.Null(Menu(wells, "взять на корректировку"));   // the OR is not in correction status
                 TakeForCorrection(card, wells, id, false);
-                Assert.Equal("E", Row("select STATUS from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Equal("E", TC.Row("select STATUS from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 Assert.False(Menu(wells, "удалить").Enabled);          // J18: not while in correction
                 Focus(wells, id);
                 Once<OrdersArchiveGetBC_NOTE>(f => { f.BC_NOTE.Text = "в фонд"; f.Close(); });
                 ClickMenu(wells, "вернуть в Фонд");
-                Assert.Equal("R", Row("select STATUS from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Equal("R", TC.Row("select STATUS from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 DataTable notes = DbSql.Table("select BC_NOTE, BC_IS_RETURN from Main.BOREHOLL_CORRECTION where BH_ID = @BH_ID order by BC_ID", "BH_ID", id);
                 Assert.Equal(new object[] { "правка", false, "в фонд", true },
                     notes.Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], (object)Convert.ToBoolean(r[1]) }).ToArray());
@@ -690,11 +662,11 @@ Reading          Depth            Cone          Friction      CorrCone
                 int id = Add(Tab(card, Kind.BoreHollWell), "O1");
                 var form = new OrdersBackToFund(new KGA_Utils.DBAccess.MainDBHelper(card.DBHelper.DS)) { BH_ID = id };
                 string caption = null;
-                Once<OrdersBackToFund>(f => { caption = f.Text; F<MemoEdit>(f, "BC_NOTE").Text = "возврат"; Click(f, "btnSave"); f.Close(); });
+                Once<OrdersBackToFund>(f => { caption = f.Text; TC.Field<MemoEdit>(f, "BC_NOTE").Text = "возврат"; Click(f, "btnSave"); f.Close(); });
                 form.ShowDialog(card);
                 Assert.Equal("Вернуть в Фонд", caption);
-                Assert.Equal("R", Row("select STATUS from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
-                DataRow note = Row("select BC_NOTE, BC_IS_RETURN from Main.BOREHOLL_CORRECTION where BH_ID = @BH_ID", "BH_ID", id);
+                Assert.Equal("R", TC.Row("select STATUS from Main.BOREHOLL where BH_ID = @p0", id)[0]);
+                DataRow note = TC.Row("select BC_NOTE, BC_IS_RETURN from Main.BOREHOLL_CORRECTION where BH_ID = @p0", id);
                 Assert.Equal("возврат", note[0]);
                 Assert.True(Convert.ToBoolean(note[1]));
             });
@@ -716,21 +688,21 @@ Reading          Depth            Cone          Friction      CorrCone
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 Once<BorehollCollector>(f =>
                 {
-                    var view = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewBoreholls");
+                    var view = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewBoreholls");
                     view.ClearSelection();
                     int h = Enumerable.Range(0, view.RowCount).Single(i => Convert.ToInt32(view.GetDataRow(i)["BH_ID"]) == id);
                     view.SelectRow(h);
-                    F<CheckEdit>(f, "chkFullCopy").Checked = true;
+                    TC.Field<CheckEdit>(f, "chkFullCopy").Checked = true;
                     Click(f, "btnAdd");
                 });
-                Call(wells, "BorehollAddFromFund");
+                TC.Call(wells, "BorehollAddFromFund");
                 Assert.Empty(Errors);
                 Assert.Equal(id, Convert.ToInt32(wells.DataSource.Rows.Cast<DataRow>().Single()["BH_ID"]));
                 // J01: a Fund borehole whose main version is in another OR is bold italic.
                 Assert.Equal(System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic, RowFont(wells, id));
                 // "Скопировать слои выработки": the layer is copied into the new link.
-                Assert.NotNull(Row(@"select s.BS_ID from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
-                    where o.BH_ID = @BH_ID and o.OR_ID = @OR_ID and s.BS_DEPTH = 2", "BH_ID", id, "OR_ID", card.OR_ID));
+                Assert.NotNull(TC.Row(@"select s.BS_ID from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
+                    where o.BH_ID = @p0 and o.OR_ID = @p1 and s.BS_DEPTH = 2", id, card.OR_ID));
             });
         }
 
@@ -753,17 +725,17 @@ Reading          Depth            Cone          Friction      CorrCone
                 wells.BorehollMovedToAnotherOR += () => moved = true;
                 // An unknown inventory number: the server's answer is shown, nothing moves.
                 Focus(wells, id);
-                Once<BorehollMove>(f => { F<TextEdit>(f, "txtInvNum").Text = inv + "-нет"; Click(f, "btnOK"); });
+                Once<BorehollMove>(f => { TC.Field<TextEdit>(f, "txtInvNum").Text = inv + "-нет"; Click(f, "btnOK"); });
                 ClickMenu(wells, "перенести в отчет...");
                 Assert.Contains("Отчет с инвентарным номером '" + inv + "-нет' не найден.", Ui.Messages);
-                Assert.NotNull(Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID and OR_ID = @OR_ID", "BH_ID", id, "OR_ID", card.OR_ID));
+                Assert.NotNull(TC.Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0 and OR_ID = @p1", id, card.OR_ID));
                 moved = false;
                 Focus(wells, id);
-                Once<BorehollMove>(f => { F<TextEdit>(f, "txtInvNum").Text = inv; Click(f, "btnOK"); });
+                Once<BorehollMove>(f => { TC.Field<TextEdit>(f, "txtInvNum").Text = inv; Click(f, "btnOK"); });
                 ClickMenu(wells, "перенести в отчет...");
                 Assert.True(moved);
                 Assert.Empty(wells.DataSource.Rows);
-                Assert.NotNull(Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID and OR_ID = @OR_ID", "BH_ID", id, "OR_ID", target));
+                Assert.NotNull(TC.Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0 and OR_ID = @p1", id, target));
             });
         }
 
@@ -776,7 +748,7 @@ Reading          Depth            Cone          Friction      CorrCone
                 SetOrStatus(card, Consts.ProcessingStatus.EditProcessing);
                 Once<BorehollNew>(f => { f.BH_COORD_X.EditValue = 12400m; f.BH_COORD_Y.EditValue = 8400m; Click(f, "btnOK"); });
                 int id = Add(wells, "G1", 12400, 8400);
-                Assert.Equal("Z", Row("select STATUS from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Equal("Z", TC.Row("select STATUS from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 Assert.Null(Menu(wells, "отметить как Фонд"));
                 var ctx = DRARARO_Utils.CommonServices.AppContext.Current;
                 ctx.AppType = Consts.AppType.Admin;
@@ -787,7 +759,7 @@ Reading          Depth            Cone          Friction      CorrCone
                     ClickMenu(wells, "отметить как Фонд");
                 }
                 finally { ctx.AppType = Consts.AppType.Main; }
-                Assert.Equal("R", Row("select STATUS from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Equal("R", TC.Row("select STATUS from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 Assert.Equal("R", wells.DataSource.Rows.Cast<DataRow>().Single()["STATUS"]);
                 Assert.Equal(System.Drawing.FontStyle.Bold, RowFont(wells, id));   // J01: Fund, main version
             });
@@ -820,11 +792,11 @@ Reading          Depth            Cone          Friction      CorrCone
                 {
                     Once<CalcPileCapacity>(c =>
                     {
-                        F<SpinEdit>(c, "spinCalcStep").EditValue = 1m;
-                        F<SpinEdit>(c, "spinPileStartLength").EditValue = 3m;
-                        F<SpinEdit>(c, "spinCoSafety").EditValue = 1.25m;
+                        TC.Field<SpinEdit>(c, "spinCalcStep").EditValue = 1m;
+                        TC.Field<SpinEdit>(c, "spinPileStartLength").EditValue = 3m;
+                        TC.Field<SpinEdit>(c, "spinCoSafety").EditValue = 1.25m;
                         Click(c, "btnCalc");
-                        result = F<DevExpress.XtraGrid.GridControl>(c, "gridResult").DataSource as DataTable;
+                        result = TC.Field<DevExpress.XtraGrid.GridControl>(c, "gridResult").DataSource as DataTable;
                         c.Close();
                     });
                     Click(f, "btnCalcPiles");
@@ -848,7 +820,7 @@ Reading          Depth            Cone          Friction      CorrCone
                 Reply = DialogResult.No;   // "Вы хотите открыть сформированный файл?"
                 ClickMenu(wells, "печать паспорта");
                 byte[] body = File.ReadAllBytes(path);
-                string name = Convert.ToString(Row("select BH_NAME from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                string name = Convert.ToString(TC.Row("select BH_NAME from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 Assert.True(Contains(body, System.Text.Encoding.Unicode.GetBytes(name)), name);
             });
         }
@@ -889,8 +861,8 @@ Reading          Depth            Cone          Friction      CorrCone
                 // Choosing the borehole on the map opens its card read-only (J02 by id).
                 string caption = null;
                 Once<BorehollProps>(f => { caption = f.Text; f.Close(); });
-                F<ListView>(map, "_list").Items[0].Selected = true;
-                Call(map, "PickSelected");
+                TC.Field<ListView>(map, "_list").Items[0].Selected = true;
+                TC.Call(map, "PickSelected");
                 Assert.Contains("(просмотр)", caption);
             });
         }
@@ -906,17 +878,17 @@ Reading          Depth            Cone          Friction      CorrCone
                 File.WriteAllText(file, "содержимое");
                 Edit(wells, f =>
                 {
-                    var tabs = F<DevExpress.XtraTab.XtraTabControl>(f, "tabMainProps");
-                    tabs.SelectedTabPage = F<DevExpress.XtraTab.XtraTabPage>(f, "pageFiles");
-                    var files = F<ucFiles>(f, "ucFiles1");
-                    var groups = F<DevExpress.XtraGrid.GridControl>(files, "gridGroups");
+                    var tabs = TC.Field<DevExpress.XtraTab.XtraTabControl>(f, "tabMainProps");
+                    tabs.SelectedTabPage = TC.Field<DevExpress.XtraTab.XtraTabPage>(f, "pageFiles");
+                    var files = TC.Field<ucFiles>(f, "ucFiles1");
+                    var groups = TC.Field<DevExpress.XtraGrid.GridControl>(files, "gridGroups");
                     groups.EmbeddedNavigator.Buttons.DoClick(groups.EmbeddedNavigator.Buttons.Append);
-                    Assert.True(F<DevExpress.XtraGrid.Views.Grid.GridView>(files, "viewGroups").UpdateCurrentRow());
+                    Assert.True(TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(files, "viewGroups").UpdateCurrentRow());
                     AnswerFile(file);
                     Click(files, "btnAddFiles");
-                    Assert.Equal(1, F<DevExpress.XtraGrid.Views.Grid.GridView>(files, "viewFiles").RowCount);
+                    Assert.Equal(1, TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(files, "viewFiles").RowCount);
                 }, save: false);
-                int osb = Convert.ToInt32(Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                int osb = Convert.ToInt32(TC.Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0", id)[0]);
                 var data = new CoreClasses.BorehollFiles(osb);
                 DataTable groupsDb = data.GetOrbFileGroups();
                 Assert.Single(groupsDb.Rows);
@@ -947,13 +919,13 @@ Reading          Depth            Cone          Friction      CorrCone
                 Edit(uc, f =>
                 {
                     AnswerFile(file);
-                    Call(F<DevExpress.XtraBars.BarItem>(f, "submStaticLoadGEO"), "PerformClick", new object[] { null });
+                    TC.Call(TC.Field<DevExpress.XtraBars.BarItem>(f, "submStaticLoadGEO"), "PerformClick", new object[] { null });
                 });
                 DataTable rows = DbSql.Table("select PD_DEPTH, PD_COUNT, PD_DYN_RESIST from Main.BOREHOLL_PROBING_DYNAMIC where BH_ID = @BH_ID order by PD_DEPTH", "BH_ID", to);
                 Assert.Equal(new[] { 0.25, 0.5, 0.75, 1.0 }, rows.Rows.Cast<DataRow>().Select(r => Math.Round(Convert.ToDouble(r[0]), 2)));
                 Assert.Equal(40.0, Convert.ToDouble(rows.Rows[3][1]), 2);
                 Assert.Equal(6.0, Convert.ToDouble(rows.Rows[3][2]), 2);
-                Assert.Equal(1.0, Convert.ToDouble(Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", to)[0]), 3);
+                Assert.Equal(1.0, Convert.ToDouble(TC.Row("select BH_DEPTH from Main.BOREHOLL where BH_ID = @p0", to)[0]), 3);
             });
         }
 
@@ -964,17 +936,17 @@ Reading          Depth            Cone          Friction      CorrCone
             {
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 int id = Add(wells, "P1", 12100, 8100);
-                object sheet = Row("select PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0];
+                object sheet = TC.Row("select PL_ID from Main.BOREHOLL where BH_ID = @p0", id)[0];
                 // Confirmed (the new sheet is added too): the sheet of the point and the name from it.
-                Edit(wells, f => F<SpinEdit>(f, "BH_COORD_X").EditValue = 13100m);
-                DataRow bh = Row("select b.PL_ID, b.BH_NAME, p.PL_NUM from Main.BOREHOLL b join geo.PLANSHET p on p.PL_ID = b.PL_ID where b.BH_ID = @BH_ID", "BH_ID", id);
+                Edit(wells, f => TC.Field<SpinEdit>(f, "BH_COORD_X").EditValue = 13100m);
+                DataRow bh = TC.Row("select b.PL_ID, b.BH_NAME, p.PL_NUM from Main.BOREHOLL b join geo.PLANSHET p on p.PL_ID = b.PL_ID where b.BH_ID = @p0", id);
                 Assert.NotEqual(sheet, bh["PL_ID"]);
                 Assert.Equal(bh["PL_NUM"] + " (полевой P1)", bh["BH_NAME"]);
                 // Declined: back on the first sheet's ground, the well keeps its sheet and its name.
                 Reply = DialogResult.No;
-                Edit(wells, f => F<SpinEdit>(f, "BH_COORD_X").EditValue = 12100m);
+                Edit(wells, f => TC.Field<SpinEdit>(f, "BH_COORD_X").EditValue = 12100m);
                 Reply = DialogResult.Yes;
-                Assert.Equal(bh["PL_ID"], Row("select PL_ID from Main.BOREHOLL where BH_ID = @BH_ID", "BH_ID", id)[0]);
+                Assert.Equal(bh["PL_ID"], TC.Row("select PL_ID from Main.BOREHOLL where BH_ID = @p0", id)[0]);
                 Assert.Contains(Ui.Messages, m => m.StartsWith("Автоматически определенный планшет не совпадает"));
             });
         }

@@ -32,7 +32,7 @@ namespace GarveVel.Tests
                 TB.Click(lab, "btnSumCorrect");
                 TB.Click(props, "btnOK");
 
-                DataTable saved = TB.Sql(@"select v.FT_ID, v.FV_VALUE from Main.SOIL_SAMPLE s
+                DataTable saved = TC.Sql(@"select v.FT_ID, v.FV_VALUE from Main.SOIL_SAMPLE s
   join Main.SOIL_FACTOR_PHYSICAL p on p.SS_ID = s.SS_ID join Main.SOIL_FACTOR_VALUE v on v.FP_ID = p.FP_ID
  where s.BH_ID = @p0 and v.FT_ID in (50, 105, 106, 107, 108, 170, 171, 172, 173) order by v.FT_ID", bh);
                 // 10, 20, 30, 35 (Σ 95) scaled to 100; e = ρs(1 + W)/ρ − 1, IL = (W − Wp)/Ip, Ip = WL − Wp, Sr = W·ρs/e

@@ -34,10 +34,10 @@ namespace GarveVel.Tests
                 OrderResultCard card = CardWithWells(out bh1, out bh2);
                 ucGroupBH groups = card.Groups;
                 TB.Tab(groups);
-                var gridGroups = TB.F<GridControl>(groups, "gridGroups");
-                var viewGroups = TB.F<GridView>(groups, "viewGroups");
-                var gridBHs = TB.F<GridControl>(groups, "gridBHs");
-                var viewBHs = TB.F<GridView>(groups, "viewBHs");
+                var gridGroups = TC.Field<GridControl>(groups, "gridGroups");
+                var viewGroups = TC.Field<GridView>(groups, "viewGroups");
+                var gridBHs = TC.Field<GridControl>(groups, "gridBHs");
+                var viewBHs = TC.Field<GridView>(groups, "viewBHs");
                 Ui.AnswerMessages(DialogResult.Yes);
 
                 TB.Nav(gridGroups, NavigatorButtonType.Append);
@@ -59,31 +59,31 @@ namespace GarveVel.Tests
                 Assert.Contains("Данная выработка уже есть в группе.", Ui.Messages.Single());
                 viewBHs.CancelUpdateCurrentRow();
 
-                DataTable stored = TB.Sql("select G_NAME, G_NOTE from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId);
+                DataTable stored = TC.Sql("select G_NAME, G_NOTE from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId);
                 Assert.Equal("Северная", stored.Rows[0]["G_NAME"]);
-                Assert.Equal(new[] { bh1 }, TB.Sql("select BH_ID from Main.ORDER_RESULT_BHGROUP_LINK where G_ID = @p0", gId).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+                Assert.Equal(new[] { bh1 }, TC.Sql("select BH_ID from Main.ORDER_RESULT_BHGROUP_LINK where G_ID = @p0", gId).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
                 Ui.Messages.Clear();
                 TB.Nav(gridGroups, NavigatorButtonType.Remove);
                 Assert.Contains("Нельзя удалить группу.", Ui.Messages.Single());
-                Assert.Equal(1, TB.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
+                Assert.Equal(1, TC.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
 
                 TB.Nav(gridBHs, NavigatorButtonType.Remove);
                 TB.Nav(gridGroups, NavigatorButtonType.Remove);
-                Assert.Equal(0, TB.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
+                Assert.Equal(0, TC.Sql("select G_ID from Main.ORDER_RESULT_BHGROUP where G_ID = @p0", gId).Rows.Count);
             });
         }
 
         /// <summary>OSB_ID of a borehole as the chain's borehole lookup offers it.</summary>
         private static int Osb(ucBorehollChains chains, int bh)
         {
-            var lookup = TB.F<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(chains, "repGridSelectBHforChainLink");
+            var lookup = TC.Field<DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit>(chains, "repGridSelectBHforChainLink");
             return ((DataTable)lookup.DataSource).Rows.Cast<DataRow>().Where(r => Convert.ToInt32(r["BH_ID"]) == bh).Select(r => Convert.ToInt32(r["OSB_ID"])).Single();
         }
 
         private static int[] LinkOrder(int bcId)
         {
-            return TB.Sql(@"select o.BH_ID from Main.BOREHOLL_CHAIN_LINK l join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = l.OSB_ID
+            return TC.Sql(@"select o.BH_ID from Main.BOREHOLL_CHAIN_LINK l join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = l.OSB_ID
  where l.BC_ID = @p0 order by l.BCL_NMB", bcId).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
         }
 
@@ -96,10 +96,10 @@ namespace GarveVel.Tests
                 OrderResultCard card = CardWithWells(out bh1, out bh2);
                 ucBorehollChains chains = card.Chains;
                 TB.Tab(chains);
-                var gridChain = TB.F<GridControl>(chains, "gridBhChain");
-                var viewChain = TB.F<GridView>(chains, "viewBhChain");
-                var gridLink = TB.F<GridControl>(chains, "gridBHChainLink");
-                var viewLink = TB.F<GridView>(chains, "viewBHChainLink");
+                var gridChain = TC.Field<GridControl>(chains, "gridBhChain");
+                var viewChain = TC.Field<GridView>(chains, "viewBhChain");
+                var gridLink = TC.Field<GridControl>(chains, "gridBHChainLink");
+                var viewLink = TC.Field<GridView>(chains, "viewBHChainLink");
                 Ui.AnswerMessages(DialogResult.Yes);
 
                 TB.Nav(gridChain, NavigatorButtonType.Append);
@@ -129,7 +129,7 @@ namespace GarveVel.Tests
                 TB.Nav(gridLink, NavigatorButtonType.Remove);
                 Assert.Empty(LinkOrder(bcId));
                 TB.Nav(gridChain, NavigatorButtonType.Remove);
-                Assert.Equal(0, TB.Sql("select BC_ID from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows.Count);
+                Assert.Equal(0, TC.Sql("select BC_ID from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows.Count);
             });
         }
 
@@ -164,12 +164,12 @@ namespace GarveVel.Tests
                     ButtonOf(f, "Создать профиль").PerformClick();
                     return true;
                 });
-                TB.Call(card.Chains, "CreateProfileClick", card.Chains, EventArgs.Empty);
+                TC.Call(card.Chains, "CreateProfileClick", card.Chains, EventArgs.Empty);
 
-                DataTable chain = TB.Sql("select BC_ID, BC_NMB, BC_NAME from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID);
+                DataTable chain = TC.Sql("select BC_ID, BC_NMB, BC_NAME from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID);
                 Assert.Equal("I-I", chain.Rows.Cast<DataRow>().Single()["BC_NAME"]);
                 Assert.Equal(new[] { bh2, bh1 }, LinkOrder(Convert.ToInt32(chain.Rows[0]["BC_ID"])));
-                Assert.Equal(2, TB.F<GridView>(card.Chains, "viewBHChainLink").RowCount);
+                Assert.Equal(2, TC.Field<GridView>(card.Chains, "viewBHChainLink").RowCount);
             });
         }
 
@@ -187,13 +187,13 @@ namespace GarveVel.Tests
                     ButtonOf(f, "Создать профиль").PerformClick();
                     return true;
                 });
-                TB.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
+                TC.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
                 first.Close();
                 OrderResultCard card = App.Main.OpenCard(first.OR_ID);
                 Ui.Pump();
                 ucBorehollChains chains = card.Chains;
                 TB.Tab(chains);
-                int bcId = Convert.ToInt32(TB.Sql("select BC_ID from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID).Rows[0][0]);
+                int bcId = Convert.ToInt32(TC.Sql("select BC_ID from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID).Rows[0][0]);
                 int refreshed = 0;
                 chains.NeedRefresh += (s, e) => refreshed++;
 
@@ -203,7 +203,7 @@ namespace GarveVel.Tests
                 if (layers != null) Assert.Equal(2, layers.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Count());
                 ButtonOf(profile, "Сохранить").PerformClick();
                 Assert.Equal(1, refreshed);
-                Assert.NotEqual(DBNull.Value, TB.Sql("select BC_XML from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows[0][0]);
+                Assert.NotEqual(DBNull.Value, TC.Sql("select BC_XML from Main.BOREHOLL_CHAIN where BC_ID = @p0", bcId).Rows[0][0]);
 
                 string opened = null;
                 Ui.Answer(f =>
@@ -213,7 +213,7 @@ namespace GarveVel.Tests
                     f.Close();
                     return true;
                 });
-                TB.Call(chains, "ShowOnMapClick", chains, EventArgs.Empty);
+                TC.Call(chains, "ShowOnMapClick", chains, EventArgs.Empty);
                 Form map = Application.OpenForms.Cast<Form>().Single(f => f.Text.StartsWith("Карта — профиль"));
                 ListView items = AllControls(map).OfType<ListView>().Single();
                 Assert.Equal(2, items.Items.Count);
@@ -237,11 +237,11 @@ namespace GarveVel.Tests
                 db.SaveOrderResultFromFODToDB();
                 OrderResultCard card = App.Main.OpenCard(or.OR_ID);
                 Ui.Pump();
-                Assert.Equal(editable, TB.F<GridControl>(card.Groups, "gridGroups").EmbeddedNavigator.Enabled);
-                Assert.Equal(editable, TB.F<GridControl>(card.Chains, "gridBhChain").EmbeddedNavigator.Enabled);
-                Assert.Equal(editable, TB.F<GridControl>(card.Geotech, "gridGeotech").EmbeddedNavigator.Enabled);
-                Assert.Equal(editable, TB.F<GridView>(card.Geotech, "viewGeotech").OptionsBehavior.Editable);
-                Assert.True(TB.F<SimpleButton>(card.Geotech, "btnPrintGeotech").Enabled);
+                Assert.Equal(editable, TC.Field<GridControl>(card.Groups, "gridGroups").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TC.Field<GridControl>(card.Chains, "gridBhChain").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TC.Field<GridControl>(card.Geotech, "gridGeotech").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TC.Field<GridView>(card.Geotech, "viewGeotech").OptionsBehavior.Editable);
+                Assert.True(TC.Field<SimpleButton>(card.Geotech, "btnPrintGeotech").Enabled);
             });
         }
     }

@@ -27,48 +27,15 @@ namespace GarveVel.Tests
 
         #region helpers
 
-        internal static T Fld<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        static void SetFld(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
-        }
-
-        static DataTable Sql(string sql, params object[] values)
-        {
-            return DBEngine.GetDataTable(CommandType.Text, sql, values.Select((v, i) => "p" + i).ToArray(), values);
-        }
-
-        static object Scalar(string sql, params object[] values)
-        {
-            DataTable t = Sql(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0][0];
-        }
-
         static void Click(Form f, string button)
         {
-            Fld<IButtonControl>(f, button).PerformClick();
+            TC.Field<IButtonControl>(f, button).PerformClick();
         }
 
         /// <summary>The protocol lines of a loader form.</summary>
         static List<string> Protocol(Form f, string ds = "dsLog")
         {
-            return Fld<dsDataLoadLog>(f, ds).dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
+            return TC.Field<dsDataLoadLog>(f, ds).dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
         }
 
         /// <summary>Answers the next file dialog: types the path and presses its Open/Save button.</summary>
@@ -78,8 +45,8 @@ namespace GarveVel.Tests
             {
                 var dlg = Owner(f) as FileDialog;
                 if (dlg == null) return false;
-                Fld<ComboBox>(dlg, "fileNameComboBox").Text = path;
-                Fld<Button>(dlg, "openSaveButton").PerformClick();
+                TC.Field<ComboBox>(dlg, "fileNameComboBox").Text = path;
+                TC.Field<Button>(dlg, "openSaveButton").PerformClick();
                 return true;
             });
         }
@@ -106,7 +73,7 @@ namespace GarveVel.Tests
         /// <summary>Opens a window from the main menu and returns it.</summary>
         static T Menu<T>(string text) where T : Form
         {
-            Fld<MenuStrip>(App.Main, "menuMain").Items.Cast<ToolStripMenuItem>()
+            TC.Field<MenuStrip>(App.Main, "menuMain").Items.Cast<ToolStripMenuItem>()
                 .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Text == text).PerformClick();
             Ui.Pump();
             return Application.OpenForms.OfType<T>().Last();
@@ -114,7 +81,7 @@ namespace GarveVel.Tests
 
         static void CardAction(OrderResultCard card, string text)
         {
-            Fld<ToolStrip>(card, "tools").Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+            TC.Field<ToolStrip>(card, "tools").Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
         }
 
         static string Temp(string name)
@@ -195,7 +162,7 @@ namespace GarveVel.Tests
 
         static List<string> Protocol(FGisFODImport imp)
         {
-            return Fld<dsDataLoadLog>(imp.log, "ds").dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
+            return TC.Field<dsDataLoadLog>(imp.log, "ds").dtDataLoadLog.OrderBy(r => r.NMB).Select(r => r.Name).ToList();
         }
 
         /// <summary>An OR with data entered by the FGIS import, under a new notification.</summary>
@@ -208,7 +175,7 @@ namespace GarveVel.Tests
         /// <summary>Boreholes of an OR: kind, status, depth, strata, samples, static readings, groundwater.</summary>
         static DataTable Boreholes(int orId)
         {
-            return Sql(@"select b.BH_ID, b.BH_KIND, b.STATUS, b.BH_DEPTH, b.BH_NUM_FIELD,
+            return TC.Sql(@"select b.BH_ID, b.BH_KIND, b.STATUS, b.BH_DEPTH, b.BH_NUM_FIELD,
   (select count(*) from Main.BOREHOLL_STRATUM s where s.OSB_ID = o.OSB_ID) as STRATA,
   (select count(*) from Main.SOIL_SAMPLE ss where ss.BH_ID = b.BH_ID) as SAMPLES,
   (select count(*) from Main.BOREHOLL_PROBING_STATIC p where p.BH_ID = b.BH_ID) as READINGS,
@@ -253,7 +220,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 h.AddRazr(h.GetPrefiksID("%неизвестно%"), orgId, h.GetDestID("Неизвестно"), id, perm, "Заказчик", "З-1",
                     new DateTime(2024, 3, 1), new DateTime(2024, 9, 1), "", DateTime.MinValue, "5", "Центральный");
                 Assert.True(h.RazrExists(perm));
-                DataRow order = Sql("select ORDER_CUST, CLT_ID_EXECUTOR, CLT_ID_WORK_KIND from Main.ORDERS where ORDER_ID = @p0", h.GetRazrID(perm)).Rows[0];
+                DataRow order = TC.Sql("select ORDER_CUST, CLT_ID_EXECUTOR, CLT_ID_WORK_KIND from Main.ORDERS where ORDER_ID = @p0", h.GetRazrID(perm)).Rows[0];
                 Assert.Equal("Заказчик", order["ORDER_CUST"].ToString());
                 Assert.Equal(orgId, Convert.ToInt32(order["CLT_ID_EXECUTOR"]));
                 Assert.Equal(id, Convert.ToInt32(order["CLT_ID_WORK_KIND"]));
@@ -273,7 +240,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
 
-                DataRow or = Sql(@"select r.OR_FIELD_NUM, r.USER_ID_EXEC, o.ORDER_CUST from Main.ORDER_RESULT r
+                DataRow or = TC.Sql(@"select r.OR_FIELD_NUM, r.USER_ID_EXEC, o.ORDER_CUST from Main.ORDER_RESULT r
                     inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where r.OR_ID = @p0", orId).Rows[0];
                 Assert.Equal(perm + "-П", or["OR_FIELD_NUM"]);
                 Assert.Equal("Неизвестно", or["ORDER_CUST"]);
@@ -281,7 +248,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 // well: depth of the last layer, 2 strata, 1 sample, water; sounding: depth of the last reading
                 Assert.Equal("1;A;6;1;2;1;0;1 | 2;A;1.5;2;0;0;3;0", Cells(Boreholes(orId)));
 
-                DataTable strata = Sql(@"select s.BS_DEPTH, s.BS_MARK, g.GB_NMB, d.SD_TEXT from Main.BOREHOLL_STRATUM s
+                DataTable strata = TC.Sql(@"select s.BS_DEPTH, s.BS_MARK, g.GB_NMB, d.SD_TEXT from Main.BOREHOLL_STRATUM s
                     inner join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
                     inner join Main.GEOTECH_BODY g on g.GB_ID = s.GB_ID
                     inner join Main.SOIL_DESCRIPTION d on d.SD_ID = s.SD_ID where o.OR_ID = @p0 order by s.BS_NMB", orId);
@@ -289,7 +256,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                     string.Join(" | ", strata.Rows.Cast<DataRow>().Select(r => string.Join(";", r.ItemArray))));
 
                 // W, ρ, ρs as read, and the porosity worked out by uspCalculateFactorValues
-                DataTable values = Sql(@"select v.FT_ID, v.FV_VALUE from Main.SOIL_FACTOR_VALUE v
+                DataTable values = TC.Sql(@"select v.FT_ID, v.FV_VALUE from Main.SOIL_FACTOR_VALUE v
                     inner join Main.SOIL_FACTOR_PHYSICAL p on p.FP_ID = v.FP_ID inner join Main.SOIL_SAMPLE s on s.SS_ID = p.SS_ID
                     inner join Main.ORDER_RESULT_BOREHOLL o on o.BH_ID = s.BH_ID where o.OR_ID = @p0 order by v.FT_ID", orId);
                 var byId = values.Rows.Cast<DataRow>().ToDictionary(r => Convert.ToInt32(r[0]), r => Convert.ToDouble(r[1]));
@@ -343,13 +310,13 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
                 DataRow well = Boreholes(orId).Rows[0];
-                var xy = Sql("select BH_COORD_X, BH_COORD_Y from Main.BOREHOLL where BH_ID = @p0", well["BH_ID"]).Rows[0];
+                var xy = TC.Sql("select BH_COORD_X, BH_COORD_Y from Main.BOREHOLL where BH_ID = @p0", well["BH_ID"]).Rows[0];
                 double[] point = { Convert.ToDouble(xy[0]) + 0.3, Convert.ToDouble(xy[1]) };
                 FGisFODImport imp = NewFgisImport();
                 imp.dsFOD = Fod("x", null, point);
                 Assert.Equal(0, imp.CheckDataSet(1));   // an OR borehole in work is not the Fund
 
-                Sql("update Main.BOREHOLL set STATUS = @p0 where BH_ID = @p1; select 1",
+                TC.Sql("update Main.BOREHOLL set STATUS = @p0 where BH_ID = @p1; select 1",
                     Consts.GetProcessingStatus(Consts.ProcessingStatus.CommitProcessing), well["BH_ID"]);
                 imp = NewFgisImport();
                 imp.dsFOD = Fod("x", null, point);
@@ -381,14 +348,14 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         static List<string> UpdateFgis(dsFGisFOD fod)
         {
             var form = Menu<FGisFODLoadForUpdate>("Обновление из ФОД ФГИС ГФ...");
-            FGisFODImport imp = Fld<FGisFODImport>(form, "oFODImport");
+            FGisFODImport imp = TC.Field<FGisFODImport>(form, "oFODImport");
             imp.dsFOD = fod;
             imp.LogRecordAdd("Обновление данных Фонда из выбранных ФОД", true); // as btnLoadData_Click starts
-            SetFld(form, "iFirstStep", imp.iStep);
-            SetFld(form, "ds", fod);
-            SetFld(form, "sFiles", new[] { "fod.xls" });
-            SetFld(form, "sFilesCurIndex", 0);
-            Call(form, "LoadDataProcess");
+            TC.Set(form, "iFirstStep", imp.iStep);
+            TC.Set(form, "ds", fod);
+            TC.Set(form, "sFiles", new[] { "fod.xls" });
+            TC.Set(form, "sFilesCurIndex", 0);
+            TC.Call(form, "LoadDataProcess");
             return Protocol(form);
         }
 
@@ -407,7 +374,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Данные по выработке '1' (Скважина) обновлены", log);
                 Assert.Contains("Сохранение данных в БД", log);
                 Assert.Equal("1;A;6;1;2;1;0;1 | 2;A;1.5;2;0;0;3;0", Cells(Boreholes(orId)));
-                Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from Main.GEOTECH_BODY where OR_ID = @p0", orId)));
+                Assert.Equal(2L, Convert.ToInt64(TC.Scalar("select count(*) from Main.GEOTECH_BODY where OR_ID = @p0", orId)));
 
                 log = UpdateFgis(Fod(perm, null, xy));
                 Assert.Contains("Выработка '1' содержит данные - обработка выработки прекращена", log);
@@ -461,7 +428,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             {
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
-                int sd = Convert.ToInt32(Scalar(@"select s.SD_ID from Main.BOREHOLL_STRATUM s inner join Main.ORDER_RESULT_BOREHOLL o
+                int sd = Convert.ToInt32(TC.Scalar(@"select s.SD_ID from Main.BOREHOLL_STRATUM s inner join Main.ORDER_RESULT_BOREHOLL o
                     on o.OSB_ID = s.OSB_ID where o.OR_ID = @p0 and s.BS_NMB = 1", orId));
                 var ta = new GarveVel.DataLoad.dsFGisClassDecodeTableAdapters.uspFoxGisEncodeTableAdapter();
                 ta.Connection.ConnectionString = DBEngine.connectionString;
@@ -518,9 +485,9 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
                 var form = Menu<FormularFODMassExport>("Экспорт в ФОД Формуляр...");
-                var grid = Fld<DevExpress.XtraGrid.GridControl>(form, "grdOrderResults");
+                var grid = TC.Field<DevExpress.XtraGrid.GridControl>(form, "grdOrderResults");
                 var rows = (DataTable)grid.DataSource;
-                var radio = Fld<RadioGroup>(form, "radioSelect");
+                var radio = TC.Field<RadioGroup>(form, "radioSelect");
                 radio.SelectedIndex = 0;
                 Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(1, Convert.ToInt32(r["SEL"])));
                 radio.SelectedIndex = 1;
@@ -546,7 +513,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
         {
             var form = Menu<FormularFODLoad>("Импорт ФОД Формуляр...");
             AnswerFile(string.Join(" ", files.Select(f => "\"" + f + "\"")));
-            Fld<OpenFileDialog>(form, "ofSelectFile").Multiselect = files.Length > 1;
+            TC.Field<OpenFileDialog>(form, "ofSelectFile").Multiselect = files.Length > 1;
             Click(form, "bntSelectFile");
             Click(form, "btnLoadData");
             return form;
@@ -559,7 +526,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             {
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
-                Sql("insert into Main.ORDER_RESULT_TEST_TYPE (OR_ID, CLT_ID) values (@p0, @p1); select 1",
+                TC.Sql("insert into Main.ORDER_RESULT_TEST_TYPE (OR_ID, CLT_ID) values (@p0, @p1); select 1",
                     orId, new MainDBHelper().GetTestTypes().Rows[0]["clt_id"]);
                 string file = ExportXml(orId, Temp("j111"));
 
@@ -568,8 +535,8 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 List<string> log = Protocol(form);
                 Assert.Contains("Номер уведомления: " + perm, log);
                 Assert.Equal("Обработка ФОД '" + Path.GetFileName(file) + "' закончена", log[log.Count - 2]);
-                Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)));
-                DataRow[] ors = Sql(@"select r.OR_ID, r.OR_STATUS, r.OR_INV_NUM from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
+                Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)));
+                DataRow[] ors = TC.Sql(@"select r.OR_ID, r.OR_STATUS, r.OR_INV_NUM from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
                     where o.ORDER_PERM_NUM = @p0 order by r.OR_ID", perm).Rows.Cast<DataRow>().ToArray();
                 Assert.Equal(2, ors.Length);
                 int newId = Convert.ToInt32(ors[1]["OR_ID"]);
@@ -578,8 +545,8 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string canceled = Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled);
                 Assert.Equal(string.Format("1;{0};6;1;2;1;0;1 | 2;{0};1.5;2;0;0;3;0", canceled), Cells(Boreholes(newId)));
                 Assert.Empty(Boreholes(newId).Rows.Cast<DataRow>().Select(r => r["BH_ID"]).Intersect(Boreholes(orId).Rows.Cast<DataRow>().Select(r => r["BH_ID"])));
-                Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from Main.GEOTECH_BODY where OR_ID = @p0", newId)));
-                Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", newId)));
+                Assert.Equal(2L, Convert.ToInt64(TC.Scalar("select count(*) from Main.GEOTECH_BODY where OR_ID = @p0", newId)));
+                Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", newId)));
             });
         }
 
@@ -601,18 +568,18 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                     "(<BOREHOLL>\\s*<BH_ID>" + wellId + "</BH_ID>.*?<STATUS>)A(</STATUS>)", "${1}Z$2", System.Text.RegularExpressions.RegexOptions.Singleline));
 
                 var form = Menu<FormularFODLoad>("Импорт ФОД Формуляр...");
-                Fld<CheckBox>(form, "chkFundAsFictive").Checked = fictive;
+                TC.Field<CheckBox>(form, "chkFundAsFictive").Checked = fictive;
                 AnswerFile(file);
                 Click(form, "bntSelectFile");
                 Click(form, "btnLoadData");
                 Assert.Contains("Сохранение данных в БД", Protocol(form));
 
-                int newId = Convert.ToInt32(Scalar("select max(r.OR_ID) from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where o.ORDER_PERM_NUM = @p0", perm));
-                DataRow well = Sql("select BH_ID, OSB_IS_MAIN from Main.ORDER_RESULT_BOREHOLL o where OR_ID = @p0 and BH_ID in (select BH_ID from Main.BOREHOLL where BH_KIND = 1)", newId).Rows[0];
+                int newId = Convert.ToInt32(TC.Scalar("select max(r.OR_ID) from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where o.ORDER_PERM_NUM = @p0", perm));
+                DataRow well = TC.Sql("select BH_ID, OSB_IS_MAIN from Main.ORDER_RESULT_BOREHOLL o where OR_ID = @p0 and BH_ID in (select BH_ID from Main.BOREHOLL where BH_KIND = 1)", newId).Rows[0];
                 Assert.Equal(!fictive, Convert.ToInt32(well["BH_ID"]) == wellId);
                 Assert.Equal(fictive, Convert.ToBoolean(well["OSB_IS_MAIN"]));
                 if (fictive)
-                    Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled), Scalar("select STATUS from Main.BOREHOLL where BH_ID = @p0", well["BH_ID"]));
+                    Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled), TC.Scalar("select STATUS from Main.BOREHOLL where BH_ID = @p0", well["BH_ID"]));
             });
         }
 
@@ -628,10 +595,10 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<ORDER_PERM_NUM>" + perm + "<", "<ORDER_PERM_NUM>" + other + "<"));
 
                 Assert.Contains("Уведомление не найдено. Создано новое", Protocol(ImportFormular(file)));
-                DataRow order = Sql("select ORDER_ID, ORDER_CUST, STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", other).Rows[0];
+                DataRow order = TC.Sql("select ORDER_ID, ORDER_CUST, STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", other).Rows[0];
                 Assert.Equal("Неизвестно", order["ORDER_CUST"]);
-                Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from Main.ORDER_RESULT where ORDER_ID = @p0", order["ORDER_ID"])));
-                Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from Main.ADDRESS where ORDER_ID = @p0", order["ORDER_ID"])));
+                Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ORDER_RESULT where ORDER_ID = @p0", order["ORDER_ID"])));
+                Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ADDRESS where ORDER_ID = @p0", order["ORDER_ID"])));
             });
         }
 
@@ -658,17 +625,17 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             var form = Menu<FormularFODLoadForUpdate>("Обновление из ФОД Формуляр...");
             AnswerFile(file);
             Click(form, "bntSelectFile");
-            Fld<CheckEdit>(form, "ceBoreDataUpdate").Checked = replace;
-            Fld<CheckEdit>(form, "chkErrorNotCrit").Checked = true;
+            TC.Field<CheckEdit>(form, "ceBoreDataUpdate").Checked = replace;
+            TC.Field<CheckEdit>(form, "chkErrorNotCrit").Checked = true;
             Click(form, button);
             return form;
         }
 
         static string StrataAndWater(int orId)
         {
-            return Convert.ToString(Scalar(@"select string_agg(cast(s.BS_DEPTH as varchar(10)), ',' order by s.BS_DEPTH) from Main.BOREHOLL_STRATUM s
+            return Convert.ToString(TC.Scalar(@"select string_agg(cast(s.BS_DEPTH as varchar(10)), ',' order by s.BS_DEPTH) from Main.BOREHOLL_STRATUM s
                 inner join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID where o.OR_ID = @p0", orId))
-                + "/" + Convert.ToString(Scalar(@"select max(v.FV_VALUE) from Main.SOIL_FACTOR_VALUE v inner join Main.SOIL_FACTOR_PHYSICAL p on p.FP_ID = v.FP_ID
+                + "/" + Convert.ToString(TC.Scalar(@"select max(v.FV_VALUE) from Main.SOIL_FACTOR_VALUE v inner join Main.SOIL_FACTOR_PHYSICAL p on p.FP_ID = v.FP_ID
                 inner join Main.SOIL_SAMPLE s on s.SS_ID = p.SS_ID inner join Main.ORDER_RESULT_BOREHOLL o on o.BH_ID = s.BH_ID
                 where o.OR_ID = @p0 and v.FT_ID = @p1", orId, (int)Consts.LabTypePhysical.Natural_Humidity), inv);
         }
@@ -710,7 +677,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Открытие ФОД '" + Path.GetFileName(file) + "'", log);
                 Assert.DoesNotContain("Сохранение данных в БД", log);
                 Assert.Equal("2.5,6/0.21", StrataAndWater(orId));
-                Assert.True(Fld<Control>(form, "printProtocolButton").Enabled);
+                Assert.True(TC.Field<Control>(form, "printProtocolButton").Enabled);
             });
         }
 
@@ -738,7 +705,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             {
                 string perm;
                 int orId = NewFgisOrderResult(out perm);
-                int orderId = Convert.ToInt32(Scalar("select ORDER_ID from Main.ORDER_RESULT where OR_ID = @p0", orId));
+                int orderId = Convert.ToInt32(TC.Scalar("select ORDER_ID from Main.ORDER_RESULT where OR_ID = @p0", orId));
                 var form = Menu<FormularFODImportFromDB>("Импорт из БД \"Формуляр\"...");
                 // what AttachFormularDB reads after the restore, through the linked FORMULAR catalog
                 DBEngine.UseLinkedFormularDBConnect = true;
@@ -746,21 +713,21 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 try { new FormularFODExport().GetFullDatasetForOrderResult(orderId, orId, helper); }
                 finally { DBEngine.UseLinkedFormularDBConnect = false; }
                 helper.DS.BOREHOLL_STRATUM.Select("BS_DEPTH = 6")[0]["BS_DEPTH"] = 7.0; // the Formular DB has newer data
-                SetFld(form, "sourceDS", helper.DS);
-                Fld<CheckEdit>(form, "ceBoreDataUpdate").Checked = true;
-                Fld<CheckEdit>(form, "chkErrorNotCrit").Checked = true;
-                FormularFODImport imp = Fld<FormularFODImport>(form, "oFODImport");
+                TC.Set(form, "sourceDS", helper.DS);
+                TC.Field<CheckEdit>(form, "ceBoreDataUpdate").Checked = true;
+                TC.Field<CheckEdit>(form, "chkErrorNotCrit").Checked = true;
+                FormularFODImport imp = TC.Field<FormularFODImport>(form, "oFODImport");
                 imp.LogRecordAdd("Импорт уведомлений из БД \"Формуляр\"", true); // as btnLoadData_Click goes on
-                SetFld(form, "iFirstStep", imp.iStep);
+                TC.Set(form, "iFirstStep", imp.iStep);
 
-                Assert.NotEqual(-1, (int)Call(form, "CheckSourceOrderInfo", orderId, perm));
-                Call(form, "LoadDataProcess");
+                Assert.NotEqual(-1, (int)TC.Call(form, "CheckSourceOrderInfo", orderId, perm));
+                TC.Call(form, "LoadDataProcess");
 
                 List<string> log = Protocol(form);
                 Assert.Contains("Номер уведомления: " + perm, log);
                 Assert.Contains("Сохранение данных в БД", log);
                 Assert.Equal("2.5,7/0.21", StrataAndWater(orId));
-                Assert.True(Fld<Control>(form, "btnLoadData").Enabled);
+                Assert.True(TC.Field<Control>(form, "btnLoadData").Enabled);
             });
         }
 
@@ -789,7 +756,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 DataRow second = add().Rows[0];
                 Assert.Equal(new object[] { "уже есть в базе данных", 0, "уже есть в базе данных", 0 },
                     new object[] { second["order_txt"].ToString(), Convert.ToInt32(second["order_step"]), second["order_result_txt"].ToString(), Convert.ToInt32(second["order_result_step"]) });
-                DataRow or = Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, o.ORDER_CUST from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
+                DataRow or = TC.Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, o.ORDER_CUST from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
                     where o.ORDER_PERM_NUM = @p0", perm).Rows[0];
                 Assert.Equal(inv, or["OR_INV_NUM"].ToString().Trim());
                 Assert.Equal(new DateTime(2019, 3, 12), Convert.ToDateTime(or["OR_DATE_PERF"]));
@@ -822,7 +789,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string sheet = App.Unique("П");
                 int num = rnd.Next(100, 999);
                 string name = Utils.MakeBorehollName(sheet, num.ToString(), false);
-                Sql("update Main.BOREHOLL set BH_NAME = @p0 where BH_ID = @p1; select 1", name, well["BH_ID"]);
+                TC.Sql("update Main.BOREHOLL set BH_NAME = @p0 where BH_ID = @p1; select 1", name, well["BH_ID"]);
 
                 string root = Temp("j115");
                 string dir = Path.Combine(root, "П", sheet.Substring(0, 4), sheet);
@@ -842,7 +809,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Contains("Скважина " + name + ". Обновлен файл '" + num + "_паспорт.pdf'", Protocol(LoadPassports(root)));
 
                 // what the borehole card's "Файлы" tab lists: the auto group of its main link
-                var files = new CoreClasses.BorehollFiles(Convert.ToInt32(Scalar(
+                var files = new CoreClasses.BorehollFiles(Convert.ToInt32(TC.Scalar(
                     "select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0 and OSB_IS_MAIN = 1", well["BH_ID"])));
                 files.FG_ID = Convert.ToInt32(files.GetOrbFileGroups().Rows.Cast<DataRow>().Single()["FG_ID"]);
                 DataRow stored = files.GetOrbFiles().Rows.Cast<DataRow>().Single();

@@ -32,12 +32,12 @@ namespace GarveVel.Tests
 
         internal static int Osb(int bh, int or)
         {
-            return Convert.ToInt32(Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @BH_ID and OR_ID = @OR_ID", "BH_ID", bh, "OR_ID", or)[0]);
+            return Convert.ToInt32(TC.Row("select OSB_ID from Main.ORDER_RESULT_BOREHOLL where BH_ID = @p0 and OR_ID = @p1", bh, or)[0]);
         }
 
         static int Subkind(string name)
         {
-            return Convert.ToInt32(Row("select min(SS_ID) from Classif.CL_SOIL_SUBKIND where SS_NAME = @N", "N", name)[0]);
+            return Convert.ToInt32(TC.Row("select min(SS_ID) from Classif.CL_SOIL_SUBKIND where SS_NAME = @p0", name)[0]);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace GarveVel.Tests
                 Assert.Equal(Expected, AutoDirectives(Osb(bh, card.OR_ID)));
                 // The card shows them after the save (ReloadDirectives).
                 int shown = 0;
-                Edit(Tab(card, Kind.BoreHollWell), f => shown = F<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewDirectives").RowCount, save: false);
+                Edit(Tab(card, Kind.BoreHollWell), f => shown = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "viewDirectives").RowCount, save: false);
                 Assert.Equal(Expected.Length, shown);
             });
         }
@@ -113,7 +113,7 @@ namespace GarveVel.Tests
             {
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 int bh = Add(wells, "B1");
-                Edit(wells, f => F<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "STATUS").EditValue = Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled));
+                Edit(wells, f => TC.Field<DevExpress.XtraEditors.ImageComboBoxEdit>(f, "STATUS").EditValue = Consts.GetProcessingStatus(Consts.ProcessingStatus.Canceled));
                 int osb = Osb(bh, card.OR_ID);
                 Assert.Equal(new[] { "4013 - -" }, AutoDirectives(osb));
                 var closure = new Dir_13(card.DBHelper);

@@ -26,7 +26,7 @@ namespace GarveVel.Tests
         /// <summary>Presses a command of the register's tool bar.</summary>
         internal static void Act(RegisterForm f, string caption)
         {
-            var tools = (ToolStrip)Field(f, "tools");
+            var tools = TC.Field<ToolStrip>(f, "tools");
             tools.Items.Cast<ToolStripItem>().First(i => i.Text == caption).PerformClick();
             Ui.Pump();
         }
@@ -52,7 +52,7 @@ namespace GarveVel.Tests
                 Ctl<SimpleButton>(w, "btnOK").PerformClick();
             });
             Act(orders, "Создать");
-            return Convert.ToInt32(Row("select ORDER_ID from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+            return Convert.ToInt32(TC.Row("select ORDER_ID from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
         }
 
         /// <summary>Fills the point card (frmGeoItemEditor) with number, network and coordinates and saves it.</summary>
@@ -67,7 +67,7 @@ namespace GarveVel.Tests
             Ctl<TextEdit>(w, "txtGNM_NUM").Text = num;
             Ctl<TextEdit>(w, "txtGNM_NAME").Text = "Пункт " + num;
             Ctl<GridLookUpEdit>(w, "NetWorkCombo").EditValue = 2;
-            Click((DevExpress.Utils.Menu.DXPopupMenu)Call(w, "SetCoordRowMenu"), "добавить");
+            Click((DevExpress.Utils.Menu.DXPopupMenu)TC.Call(w, "SetCoordRowMenu"), "добавить");
             Ctl<SimpleButton>(w, "btnOK").PerformClick();
         }
 
@@ -97,7 +97,7 @@ namespace GarveVel.Tests
             }, r => r.Text == "Результаты выполнения геодезии");
             Act(orders, "Результаты выполнения");
             orders.Close();
-            return Convert.ToInt32(Row("select ID from Main.GBASE_MARK where GNM_NUM = @p0", num)[0]);
+            return Convert.ToInt32(TC.Row("select ID from Main.GBASE_MARK where GNM_NUM = @p0", num)[0]);
         }
 
         #endregion
@@ -110,7 +110,7 @@ namespace GarveVel.Tests
                 RegisterForm orders = Register("Заказы геодезии");
                 string perm = App.Unique("ГЕО");
                 int id = NewOrder(orders, perm);
-                DataRow o = Row("select * from Main.ORDERS where ORDER_ID = @p0", id);
+                DataRow o = TC.Row("select * from Main.ORDERS where ORDER_ID = @p0", id);
                 Assert.Equal(130, Convert.ToInt32(o["CLT_ID_EXECUTOR"]));
                 Assert.Equal(new DateTime(2024, 3, 1), o["ORDER_PERM_DATE"]);
                 Assert.Equal("Р-" + perm, o["ORDER_FIELD_NUM"]);
@@ -122,7 +122,7 @@ namespace GarveVel.Tests
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
                 Act(orders, "Изменить");
-                Assert.Equal("Р-2", Row("select ORDER_FIELD_NUM from Main.ORDERS where ORDER_ID = @p0", id)[0]);
+                Assert.Equal("Р-2", TC.Row("select ORDER_FIELD_NUM from Main.ORDERS where ORDER_ID = @p0", id)[0]);
             });
         }
 
@@ -133,10 +133,10 @@ namespace GarveVel.Tests
             {
                 string num = App.Unique("П");
                 int mark = ActivePoint(num, 6300, 9100);
-                DataRow m = Row("select * from Main.GBASE_MARK where ID = @p0", mark);
+                DataRow m = TC.Row("select * from Main.GBASE_MARK where ID = @p0", mark);
                 Assert.Equal("A", m["STATUS"]);
                 Assert.Equal("Пункт " + num, m["GNM_NAME"]);
-                DataRow or = Row("select r.* from Main.ORDER_RESULT_GEODESY r inner join Main.ORDER_RESULT_GEODESY_WORK w on w.OR_ID = r.OR_ID where w.ID = @p0", mark);
+                DataRow or = TC.Row("select r.* from Main.ORDER_RESULT_GEODESY r inner join Main.ORDER_RESULT_GEODESY_WORK w on w.OR_ID = r.OR_ID where w.ID = @p0", mark);
                 Assert.Equal("H", or["OR_STATUS"]);
             });
         }
@@ -162,7 +162,7 @@ namespace GarveVel.Tests
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
                 Act(reg, "Изменить");
-                Assert.Equal("Переименован", Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
+                Assert.Equal("Переименован", TC.Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
             });
         }
 
@@ -184,7 +184,7 @@ namespace GarveVel.Tests
                 FocusRow(reg, "ID", mark);
                 Act(reg, "Примечание");
                 Assert.True(nameLocked);
-                Assert.Equal("примечание", Row("select GNM_NOTE from Main.GBASE_MARK where ID = @p0", mark)[0]);
+                Assert.Equal("примечание", TC.Row("select GNM_NOTE from Main.GBASE_MARK where ID = @p0", mark)[0]);
             });
         }
 
@@ -193,7 +193,7 @@ namespace GarveVel.Tests
         {
             AnswerWith<GeoItemSelect>(w =>
             {
-                var v = (GridView)Field(w, "viewGeoItems");
+                var v = TC.Field<GridView>(w, "viewGeoItems");
                 v.ClearSelection();
                 for (int i = 0; i < v.RowCount; i++)
                     if (ids.Contains(Convert.ToInt32(v.GetRowCellValue(i, "ID")))) { v.FocusedRowHandle = i; v.SelectRow(i); }
@@ -213,18 +213,18 @@ namespace GarveVel.Tests
                 AnswerWith<frmGeoItemEditor>(w =>
                 {
                     AnswerPick(b);
-                    ((DevExpress.XtraLayout.TabbedControlGroup)Field(w, "tabbedControlGroup1")).SelectedTabPageIndex = 1;
+                    (TC.Field<DevExpress.XtraLayout.TabbedControlGroup>(w, "tabbedControlGroup1")).SelectedTabPageIndex = 1;
                     Ctl<SimpleButton>(w, "btnAddRelate").PerformClick();
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
                 Act(reg, "Изменить");
-                Func<DataRow> relate = () => Row("select * from Main.GBASE_MARK_RELATE where GB_MARK_ID = @p0 and GB_MARK_RELATE_ID = @p1", a, b);
+                Func<DataRow> relate = () => TC.Row("select * from Main.GBASE_MARK_RELATE where GB_MARK_ID = @p0 and GB_MARK_RELATE_ID = @p1", a, b);
                 Assert.NotNull(relate());
 
                 FocusRow(reg, "ID", a);
                 AnswerWith<frmGeoItemEditor>(w =>
                 {
-                    var menu = (DevExpress.Utils.Menu.DXPopupMenu)Call(w, "SetMarkRelateRowMenu");
+                    var menu = (DevExpress.Utils.Menu.DXPopupMenu)TC.Call(w, "SetMarkRelateRowMenu");
                     Click(menu, "удалить");
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
@@ -278,7 +278,7 @@ namespace GarveVel.Tests
                 Ctl<SimpleButton>(w, "btnSave").PerformClick();
             });
             Act(reg, "Создать");
-            return Convert.ToInt32(Row("select FO_ID from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]);
+            return Convert.ToInt32(TC.Row("select FO_ID from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]);
         }
 
         [Fact]
@@ -297,7 +297,7 @@ namespace GarveVel.Tests
                     });
                     Ctl<SimpleButton>(w, "btnAddOrg").PerformClick();
                 });
-                DataRow r = Row("select f.*, t.CLT_NAME from Main.FUND_OUT f left join Classif.CL_TERMIN t on t.CLT_ID = f.CLT_ID_OUT_REC where f.FO_ID = @p0", fo);
+                DataRow r = TC.Row("select f.*, t.CLT_NAME from Main.FUND_OUT f left join Classif.CL_TERMIN t on t.CLT_ID = f.CLT_ID_OUT_REC where f.FO_ID = @p0", fo);
                 Assert.Equal(org, r["CLT_NAME"]);
                 Assert.Equal(2 * 350.0 + 1 * 150.0, Convert.ToDouble(r["FO_PAY_SUMM"]));
                 Assert.Equal(2, Convert.ToInt32(r["FO_TYPE"]));
@@ -312,7 +312,7 @@ namespace GarveVel.Tests
                     Ctl<SimpleButton>(w, "btnSave").PerformClick();
                 });
                 Act(reg, "Изменить");
-                r = Row("select * from Main.FUND_OUT where FO_ID = @p0", fo);
+                r = TC.Row("select * from Main.FUND_OUT where FO_ID = @p0", fo);
                 Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.HISTORY), r["STATUS"]);
                 Assert.Equal(DateTime.Today, r["FO_DATE_OUT"]);
             });
@@ -333,10 +333,10 @@ namespace GarveVel.Tests
                     open = w.Visible && !w.IsDisposed;
                     Ctl<SimpleButton>(w, "btnCancel").PerformClick();
                 });
-                int before = Convert.ToInt32(Row("select count(*) from Main.FUND_OUT")[0]);
+                int before = Convert.ToInt32(TC.Row("select count(*) from Main.FUND_OUT")[0]);
                 Act(reg, "Создать");
                 Assert.True(open);
-                Assert.Equal(before, Convert.ToInt32(Row("select count(*) from Main.FUND_OUT")[0]));
+                Assert.Equal(before, Convert.ToInt32(TC.Row("select count(*) from Main.FUND_OUT")[0]));
             });
         }
 
@@ -422,8 +422,8 @@ namespace GarveVel.Tests
         /// <summary>Waits while a loader's background work runs (its print button is enabled at the end).</summary>
         internal static List<string> WaitLog(Form f, int seconds = 60)
         {
-            var log = (DRARARO_Utils.Logging.dsDataLoadLog)Field(f, "dsLog");
-            var print = (Control)Field(f, "printProtocolButton");
+            var log = TC.Field<DRARARO_Utils.Logging.dsDataLoadLog>(f, "dsLog");
+            var print = TC.Field<Control>(f, "printProtocolButton");
             DateTime until = DateTime.Now.AddSeconds(seconds);
             while (!print.Enabled && DateTime.Now < until && !log.dtDataLoadLog.Any(r => r.Name.StartsWith("Описание ошибки")))
             {
@@ -467,10 +467,10 @@ namespace GarveVel.Tests
             Ui.Run(() =>
             {
                 int b = ImportWork();
-                DataRow type = Row("select * from Classif.CL_TERMIN where CL_ID = 15 and CLT_NAME = @p0", "Сеть " + b);
-                DataRow cls = Row("select CLT_ID, dbo.xml_value(CLT_DATA, '(type_center)[1]') as TC from Classif.CL_TERMIN where CL_ID = 12 and CLT_NAME = @p0", "Класс " + b);
+                DataRow type = TC.Row("select * from Classif.CL_TERMIN where CL_ID = 15 and CLT_NAME = @p0", "Сеть " + b);
+                DataRow cls = TC.Row("select CLT_ID, dbo.xml_value(CLT_DATA, '(type_center)[1]') as TC from Classif.CL_TERMIN where CL_ID = 12 and CLT_NAME = @p0", "Класс " + b);
                 Assert.Equal(type["CLT_ID"].ToString(), cls["TC"].ToString());
-                DataRow work = Row(@"select o.ORDER_GOSGEO_NUM, o.STATUS, r.OR_NAME, r.OR_DATE_EXEC, n.GN_TYPE, n.GN_CLASS, n.GN_NAME
+                DataRow work = TC.Row(@"select o.ORDER_GOSGEO_NUM, o.STATUS, r.OR_NAME, r.OR_DATE_EXEC, n.GN_TYPE, n.GN_CLASS, n.GN_NAME
                     from Main.ORDERS o inner join Main.ORDER_RESULT_GEODESY r on r.ORDER_ID = o.ORDER_ID inner join Main.GBASE_NETWORK n on n.ID = r.GB_NETWORK_ID
                     where o.ORDER_PERM_NUM = @p0", "W" + b);
                 Assert.Equal("ГГН-1", work["ORDER_GOSGEO_NUM"]);
@@ -504,18 +504,18 @@ namespace GarveVel.Tests
                 };
                 List<string> first = import();
                 Assert.Contains("Импорт завершен", first);
-                DataRow g = Row(@"select m.*, r.OR_ID, o.ORDER_PERM_NUM from Main.GBASE_MARK m left join Main.ORDER_RESULT_GEODESY_WORK w on w.ID = m.ID
+                DataRow g = TC.Row(@"select m.*, r.OR_ID, o.ORDER_PERM_NUM from Main.GBASE_MARK m left join Main.ORDER_RESULT_GEODESY_WORK w on w.ID = m.ID
                     left join Main.ORDER_RESULT_GEODESY r on r.OR_ID = w.OR_ID left join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID where m.GNM_NUM = @p0", (b + 7).ToString());
                 Assert.Equal("A", g["STATUS"]);
                 Assert.Equal(6300.123, Convert.ToDouble(g["COORD_1"]), 6);
                 Assert.Equal(9100.456, Convert.ToDouble(g["COORD_2"]), 6);
                 Assert.Equal("W" + b, g["ORDER_PERM_NUM"]);
-                DataRow h = Row("select * from Main.GBASE_MARK where GNM_NUM = @p0", (b + 8).ToString());
+                DataRow h = TC.Row("select * from Main.GBASE_MARK where GNM_NUM = @p0", (b + 8).ToString());
                 Assert.Equal(2, Convert.ToInt32(h["GB_NETWORK_ID"]));
 
                 List<string> again = import();
                 Assert.Contains("Число пропущенных записей ГеоПунктов: 2", again);
-                Assert.Equal(1, Convert.ToInt32(Row("select count(*) from Main.GBASE_MARK where GNM_NUM = @p0", (b + 7).ToString())[0]));
+                Assert.Equal(1, Convert.ToInt32(TC.Row("select count(*) from Main.GBASE_MARK where GNM_NUM = @p0", (b + 7).ToString())[0]));
             });
         }
 
@@ -544,7 +544,7 @@ namespace GarveVel.Tests
                 Assert.Contains("Уведомление найдено", log);
                 Assert.Contains("ГеоПункт " + num + " найден, данные будут обновлены", log);
                 Assert.Contains("Обработка ФОД '" + Path.GetFileName(file) + "' закончена", log);
-                Assert.Equal("Пункт из ФОД", Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
+                Assert.Equal("Пункт из ФОД", TC.Row("select GNM_NAME from Main.GBASE_MARK where ID = @p0", mark)[0]);
             });
         }
 
@@ -574,13 +574,13 @@ namespace GarveVel.Tests
                     new[] { "p0" }, new object[] { nmb }).Rows.Cast<DataRow>().ToArray();
                 Assert.Equal(2, copies.Length);
                 Assert.Equal(850.0, Convert.ToDouble(copies[1]["FO_PAY_SUMM"]));
-                Assert.Equal(a, Convert.ToInt32(Row("select GB_MARK_ID from Main.GBASE_MARK_FUND_OUT where FO_ID = @p0", copies[1]["FO_ID"])[0]));
+                Assert.Equal(a, Convert.ToInt32(TC.Row("select GB_MARK_ID from Main.GBASE_MARK_FUND_OUT where FO_ID = @p0", copies[1]["FO_ID"])[0]));
 
                 // a request whose point is not in this database is not loaded
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<ID>" + a + "</ID>", "<ID>999999</ID>").Replace("<GB_MARK_ID>" + a + "<", "<GB_MARK_ID>999999<"));
                 log = ImportFod<GeoFundOutFODImport>("Импорт заявки на выдачу...", file);
                 Assert.Contains(log, l => l.StartsWith("Загрузка прервана: найдены не все ГеоПункты."));
-                Assert.Equal(2, Convert.ToInt32(Row("select count(*) from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]));
+                Assert.Equal(2, Convert.ToInt32(TC.Row("select count(*) from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb)[0]));
             });
         }
     }

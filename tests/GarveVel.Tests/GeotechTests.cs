@@ -29,15 +29,15 @@ namespace GarveVel.Tests
                 TB.Geotech(geo, "1", "Песок", 2);
                 TB.Geotech(geo, "2а", "Суглинок");
 
-                DataTable rows = TB.Sql(Stored, card.OR_ID);
+                DataTable rows = TC.Sql(Stored, card.OR_ID);
                 Assert.Equal(new[] { "1:1:Песок", "2:2а:Суглинок" },
                     rows.Rows.Cast<DataRow>().Select(r => r["GB_NMB"] + ":" + r["GB_NAME"] + ":" + r["SD_TEXT"].ToString().Split(' ', '.')[0]));
                 Assert.NotEqual(DBNull.Value, rows.Rows[0]["CLT_ID_COLOR"]);
 
-                var view = TB.F<GridView>(geo, "viewGeotech");
+                var view = TC.Field<GridView>(geo, "viewGeotech");
                 view.FocusedRowHandle = 1;
                 TB.Click(geo, "btnUp");
-                Assert.Equal(new[] { "2а", "1" }, TB.Sql(Stored, card.OR_ID).Rows.Cast<DataRow>().Select(r => (string)r["GB_NAME"]));
+                Assert.Equal(new[] { "2а", "1" }, TC.Sql(Stored, card.OR_ID).Rows.Cast<DataRow>().Select(r => (string)r["GB_NAME"]));
                 Assert.Equal("2а", view.GetFocusedRowCellValue("GB_NAME"));
             });
         }
@@ -52,8 +52,8 @@ namespace GarveVel.Tests
                 ucGeotech geo = card.Geotech;
                 TB.Tab(geo);
                 Ui.AnswerMessages(DialogResult.Yes);
-                var grid = TB.F<GridControl>(geo, "gridGeotech");
-                var view = TB.F<GridView>(geo, "viewGeotech");
+                var grid = TC.Field<GridControl>(geo, "gridGeotech");
+                var view = TC.Field<GridView>(geo, "viewGeotech");
                 TB.Nav(grid, NavigatorButtonType.Append);
                 Assert.False(view.UpdateCurrentRow());
                 Assert.Contains("Не введено описание грунта.", Ui.Messages.Last());
@@ -62,8 +62,8 @@ namespace GarveVel.Tests
                 int used = TB.Geotech(geo, "1", "Глина");
                 int free = TB.Geotech(geo, "2", "Песок");
                 BorehollProps f = TB.Open(card, bh);
-                TB.F<GridView>(f, "viewStratum").FocusedRowHandle = 0;
-                TB.Call(f, "ChangeGeotech", (object)used.ToString());
+                TC.Field<GridView>(f, "viewStratum").FocusedRowHandle = 0;
+                TC.Call(f, "ChangeGeotech", (object)used.ToString());
                 TB.Click(f, "btnOK");
 
                 Ui.Messages.Clear();
@@ -72,7 +72,7 @@ namespace GarveVel.Tests
                 Assert.Contains("Нельзя удалить строку. ИГЭ используется в слоях скважин", Ui.Messages.Last());
                 view.FocusedRowHandle = 1;
                 TB.Nav(grid, NavigatorButtonType.Remove);
-                Assert.Equal(new[] { used }, TB.Sql("select GB_ID from Main.GEOTECH_BODY where OR_ID = @p0", card.OR_ID)
+                Assert.Equal(new[] { used }, TC.Sql("select GB_ID from Main.GEOTECH_BODY where OR_ID = @p0", card.OR_ID)
                     .Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
                 Assert.NotEqual(used, free);
             });
@@ -81,9 +81,9 @@ namespace GarveVel.Tests
         /// <summary>Changes the soil kind of the ИГЭ in the given grid row through its description popup.</summary>
         private static void Redescribe(ucGeotech geo, int rowHandle, string soilKind)
         {
-            var view = TB.F<GridView>(geo, "viewGeotech");
+            var view = TC.Field<GridView>(geo, "viewGeotech");
             view.FocusedRowHandle = rowHandle;
-            ucSoilDescription sd = TB.F<ucSoilDescription>(geo, "ucSoilDescription1");
+            ucSoilDescription sd = TC.Field<ucSoilDescription>(geo, "ucSoilDescription1");
             TB.SoilKind(sd, soilKind);
             TB.Click(sd, "btnOK");
             Assert.True(view.UpdateCurrentRow());
@@ -91,7 +91,7 @@ namespace GarveVel.Tests
 
         private static string[] LayerKinds(int bh)
         {
-            return TB.Sql(@"select d.SD_TEXT from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
+            return TC.Sql(@"select d.SD_TEXT from Main.BOREHOLL_STRATUM s join Main.ORDER_RESULT_BOREHOLL o on o.OSB_ID = s.OSB_ID
   join Main.SOIL_DESCRIPTION d on d.SD_ID = s.SD_ID where o.BH_ID = @p0 order by s.BS_NMB", bh)
                 .Rows.Cast<DataRow>().Select(r => r[0].ToString().Split(' ', '.')[0]).ToArray();
         }
@@ -108,11 +108,11 @@ namespace GarveVel.Tests
                 int gb1 = TB.Geotech(first.Geotech, "1", "Суглинок");
                 int gb2 = TB.Geotech(first.Geotech, "2", "Глина");
                 BorehollProps f = TB.Open(first, bh);
-                var strata = TB.F<GridView>(f, "viewStratum");
+                var strata = TC.Field<GridView>(f, "viewStratum");
                 strata.FocusedRowHandle = 0;
-                TB.Call(f, "ChangeGeotech", (object)gb1.ToString());
+                TC.Call(f, "ChangeGeotech", (object)gb1.ToString());
                 strata.FocusedRowHandle = 1;
-                TB.Call(f, "ChangeGeotech", (object)gb2.ToString());
+                TC.Call(f, "ChangeGeotech", (object)gb2.ToString());
                 TB.Click(f, "btnOK");
                 Assert.Equal(new[] { "Суглинок", "Глина" }, LayerKinds(bh));
                 first.Close();
@@ -143,8 +143,8 @@ namespace GarveVel.Tests
                 TB.Tab(geo);
                 int gb = TB.Geotech(geo, "1", "Глина");
                 BorehollProps f = TB.Open(card, bh2);
-                TB.F<GridView>(f, "viewStratum").FocusedRowHandle = 0;
-                TB.Call(f, "ChangeGeotech", (object)gb.ToString());
+                TC.Field<GridView>(f, "viewStratum").FocusedRowHandle = 0;
+                TC.Call(f, "ChangeGeotech", (object)gb.ToString());
                 TB.Click(f, "btnOK");
 
                 string caption = null;
@@ -190,7 +190,7 @@ namespace GarveVel.Tests
                     OrderResultCard card = TB.Card("ОТЧ");
                     TB.Tab(card.Geotech);
                     TB.Geotech(card.Geotech, "1", "Глина");
-                    Assert.Equal(offered, TB.F<SimpleButton>(card.Geotech, "btnReports").Visible);
+                    Assert.Equal(offered, TC.Field<SimpleButton>(card.Geotech, "btnReports").Visible);
                     if (!offered) return;
                     Reporting shown = null;
                     Ui.Answer(w =>
@@ -201,7 +201,7 @@ namespace GarveVel.Tests
                         return true;
                     });
                     TB.Click(card.Geotech, "btnReports");
-                    Assert.Equal(card.OR_ID, TB.F<ucOrderResultReports>(shown, "ucOrderResultReports1").OR_ID);
+                    Assert.Equal(card.OR_ID, TC.Field<ucOrderResultReports>(shown, "ucOrderResultReports1").OR_ID);
                 }
                 finally { AppContext.Current.AppType = was; }
             });

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -40,40 +39,16 @@ namespace GarveVel.Tests
             });
         }
 
-        public static T F<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        public static object Call(object owner, string name, params object[] args)
-        {
-            MethodInfo m = owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance,
-                null, args.Select(a => a == null ? typeof(object) : a.GetType()).ToArray(), null)
-                ?? owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            try { return m.Invoke(owner, args); }
-            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
-        }
-
         /// <summary>Clicks a button as its Click handler "&lt;name&gt;_Click" does (also inside popups that are not shown).</summary>
         public static void Click(object owner, string button)
         {
-            Call(owner, button + "_Click", F<object>(owner, button), EventArgs.Empty);
+            TC.Call(owner, button + "_Click", TC.Field<object>(owner, button), EventArgs.Empty);
         }
 
         /// <summary>Clicks a button of a grid's embedded navigator (ButtonClick, then its action).</summary>
         public static void Nav(GridControl grid, NavigatorButtonType type)
         {
             grid.EmbeddedNavigator.Buttons.DoClick(grid.EmbeddedNavigator.Buttons.ButtonByButtonType(type));
-        }
-
-        public static DataTable Sql(string sql, params object[] values)
-        {
-            return DBEngine.GetDataTable(CommandType.Text, sql, values.Select((v, i) => "p" + i).ToArray(), values);
         }
 
         /// <summary>A new OR (as the FGIS import enters it) opened in its card from the main window.</summary>
@@ -95,8 +70,8 @@ namespace GarveVel.Tests
             var f = new BorehollProps(card.DBHelper, null, FormMode.Create, card.OR_ID.ToString(), kind);
             f.Show(card);
             Ui.Pump();
-            F<TextEdit>(f, "BH_NUM_FIELD").Text = num;
-            F<DateEdit>(f, "BH_DATE_BORE").EditValue = new DateTime(2020, 5, 1);
+            TC.Field<TextEdit>(f, "BH_NUM_FIELD").Text = num;
+            TC.Field<DateEdit>(f, "BH_DATE_BORE").EditValue = new DateTime(2020, 5, 1);
             decimal x = 12000m + card.OR_ID % 1000, y = 8000m + num.Length;
             string sheet;
             // the sheet of the point exists, as after the card's "Добавить планшет" has been answered Yes
@@ -105,19 +80,19 @@ namespace GarveVel.Tests
                 DataRow pl = card.DBHelper.GetPlanshetInfoByPoint((double)x, (double)y);
                 card.DBHelper.CreatePlanshet(pl["PlNUM"].ToString(), Convert.ToDouble(pl["XLowerLeft"]), Convert.ToDouble(pl["YLowerLeft"]), 2000);
             }
-            F<SpinEdit>(f, "BH_COORD_X").EditValue = x;
-            F<SpinEdit>(f, "BH_COORD_Y").EditValue = y;
-            F<SpinEdit>(f, "BH_COORD_Z").EditValue = 150m;
-            F<SpinEdit>(f, "BH_DEPTH").EditValue = layers.Length == 0 ? 10m : (decimal)layers.Last();
-            var grid = F<GridControl>(f, "gridStratum");
-            var view = F<GridView>(f, "viewStratum");
+            TC.Field<SpinEdit>(f, "BH_COORD_X").EditValue = x;
+            TC.Field<SpinEdit>(f, "BH_COORD_Y").EditValue = y;
+            TC.Field<SpinEdit>(f, "BH_COORD_Z").EditValue = 150m;
+            TC.Field<SpinEdit>(f, "BH_DEPTH").EditValue = layers.Length == 0 ? 10m : (decimal)layers.Last();
+            var grid = TC.Field<GridControl>(f, "gridStratum");
+            var view = TC.Field<GridView>(f, "viewStratum");
             Tab(grid);
             foreach (double depth in layers)
             {
                 Nav(grid, NavigatorButtonType.Append);
                 // the depth is typed into the cell's spin editor; leaving it works out the mark and thickness
                 view.FocusedColumn = view.Columns["BS_DEPTH"];
-                Call(f, "repBS_DEPTH_Leave", new SpinEdit { EditValue = (decimal)depth }, EventArgs.Empty);
+                TC.Call(f, "repBS_DEPTH_Leave", new SpinEdit { EditValue = (decimal)depth }, EventArgs.Empty);
                 Assert.True(view.UpdateCurrentRow());
             }
             Click(f, "btnOK");
@@ -137,15 +112,15 @@ namespace GarveVel.Tests
         /// <summary>Enters the tab "Лабораторные показатели" of a borehole card and returns its ucLabData.</summary>
         public static ucLabData Labs(BorehollProps f)
         {
-            F<XtraTabControl>(f, "tabMainProps").SelectedTabPage = F<XtraTabPage>(f, "pageLabs");
+            TC.Field<XtraTabControl>(f, "tabMainProps").SelectedTabPage = TC.Field<XtraTabPage>(f, "pageLabs");
             Ui.Pump();
-            return F<ucLabData>(f, "ucLabData1");
+            return TC.Field<ucLabData>(f, "ucLabData1");
         }
 
         /// <summary>Adds a row to a lab grid as the user does: "+", the depth, the values, leaving the row.</summary>
         public static bool AddLabRow(ucLabData lab, string grid, double? depth, params object[] colValues)
         {
-            var g = F<GridControl>(lab, grid);
+            var g = TC.Field<GridControl>(lab, grid);
             var v = (GridView)g.MainView;
             Nav(g, NavigatorButtonType.Append);
             if (depth.HasValue) v.SetFocusedRowCellValue("SS_DEEP", depth.Value);
@@ -171,22 +146,22 @@ namespace GarveVel.Tests
         /// </summary>
         public static int Geotech(ucGeotech geo, string name, string soilKind, int colorItem = 0)
         {
-            var view = F<GridView>(geo, "viewGeotech");
-            Nav(F<GridControl>(geo, "gridGeotech"), NavigatorButtonType.Append);
-            ucSoilDescription sd = F<ucSoilDescription>(geo, "ucSoilDescription1");
+            var view = TC.Field<GridView>(geo, "viewGeotech");
+            Nav(TC.Field<GridControl>(geo, "gridGeotech"), NavigatorButtonType.Append);
+            ucSoilDescription sd = TC.Field<ucSoilDescription>(geo, "ucSoilDescription1");
             SoilKind(sd, soilKind);
-            if (colorItem > 0) F<ImageComboBoxEdit>(sd, "cmbSoilColor").SelectedIndex = colorItem;
+            if (colorItem > 0) TC.Field<ImageComboBoxEdit>(sd, "cmbSoilColor").SelectedIndex = colorItem;
             Click(sd, "btnOK");
             view.SetFocusedRowCellValue("GB_NAME", name);
             Assert.True(view.UpdateCurrentRow());
-            return Convert.ToInt32(Sql("select GB_ID from Main.GEOTECH_BODY where OR_ID = @p0 and GB_NAME = @p1",
+            return Convert.ToInt32(TC.Sql("select GB_ID from Main.GEOTECH_BODY where OR_ID = @p0 and GB_NAME = @p1",
                 view.GetFocusedRowCellValue("OR_ID"), name).Rows[0][0]);
         }
 
         /// <summary>Picks the soil kind (вид грунта) of a soil description by its name.</summary>
         public static void SoilKind(ucSoilDescription sd, string kind)
         {
-            var edit = F<GridLookUpEdit>(sd, "cmbBaseKind");
+            var edit = TC.Field<GridLookUpEdit>(sd, "cmbBaseKind");
             edit.EditValue = ((DataTable)edit.Properties.DataSource).Rows.Cast<DataRow>().First(r => (string)r["SK_KIND"] == kind)["SK_ID"];
         }
 
@@ -211,7 +186,7 @@ namespace GarveVel.Tests
                 int bh = TB.Well(card, "1", BorehollKind.BoreHollWell, 4, 10);
                 ucBoreholls wells = card.Boreholls[0];
                 wells.FillData(card.DBHelper, card.OR_ID.ToString());
-                TB.Call(wells, "LocateFocusRowByID", bh);
+                TC.Call(wells, "LocateFocusRowByID", bh);
                 Exception inDialog = null;
                 Ui.Answer(f =>
                 {
@@ -225,20 +200,20 @@ namespace GarveVel.Tests
                     catch (Exception ex) { inDialog = ex; f.Close(); }
                     return true;
                 });
-                TB.Call(wells, "BorehollEdit");
+                TC.Call(wells, "BorehollEdit");
                 if (inDialog != null) throw inDialog;
 
-                DataTable saved = TB.Sql(PhysicalValues, bh);
+                DataTable saved = TC.Sql(PhysicalValues, bh);
                 // IL and Ip are calculated by the grid and saved with the values entered
                 Assert.Equal(new[] { "21:0.25", "22:0.28", "23:0.17", "24:1.95", "171:0.73", "172:0.11" }, saved.Rows.Cast<DataRow>().Select(r => r["FT_ID"] + ":" + r["FV_VALUE"]));
                 Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(3.5, Convert.ToDouble(r["SS_DEEP"])));
 
                 ucLabData again = TB.Labs(TB.Open(card, bh));
-                DataRow row = TB.Rows(TB.F<GridView>(again, "viewPhysical")).Single();
+                DataRow row = TB.Rows(TC.Field<GridView>(again, "viewPhysical")).Single();
                 Assert.Equal(1, row["BS_NMB"]);
                 Assert.Equal(0.25, row["col21"]);
                 // the sample's soil name is computed from the calculated Ip as soon as the tab is shown
-                Assert.StartsWith("Вид грунта: Суглинок", TB.F<TextEdit>(again, "txtSampleSDText").Text);
+                Assert.StartsWith("Вид грунта: Суглинок", TC.Field<TextEdit>(again, "txtSampleSDText").Text);
             });
         }
 
@@ -266,7 +241,7 @@ namespace GarveVel.Tests
                 Assert.True(TB.AddLabRow(lab, "gridPhysical", 2.0, "col21", 0.2));
                 Ui.AnswerMessages(DialogResult.Yes);
                 bool saved = TB.AddLabRow(lab, "gridPhysical", depth, "col112", 10.0, column, 0.3);
-                TB.F<GridView>(lab, "viewPhysical").CancelUpdateCurrentRow();
+                TC.Field<GridView>(lab, "viewPhysical").CancelUpdateCurrentRow();
                 Assert.False(saved);
                 Assert.Contains(error, Ui.Messages.Single());
             });
@@ -288,13 +263,13 @@ namespace GarveVel.Tests
                 TB.Click(props, "btnOK");
                 props = TB.Open(card, bh);
                 lab = TB.Labs(props);
-                var view = TB.F<GridView>(lab, "viewPhysical");
+                var view = TC.Field<GridView>(lab, "viewPhysical");
                 view.FocusedRowHandle = 1;
                 Ui.AnswerMessages(answer);
-                TB.Nav(TB.F<GridControl>(lab, "gridPhysical"), NavigatorButtonType.Remove);
+                TB.Nav(TC.Field<GridControl>(lab, "gridPhysical"), NavigatorButtonType.Remove);
                 Assert.Contains("Удалить выбранную строку?", Ui.Messages.Single());
                 TB.Click(props, "btnOK");
-                Assert.Equal(left, TB.Sql(PhysicalValues, bh).Rows.Count);
+                Assert.Equal(left, TC.Sql(PhysicalValues, bh).Rows.Count);
             });
         }
 
@@ -307,7 +282,7 @@ namespace GarveVel.Tests
                 BorehollProps props;
                 int bh;
                 ucLabData lab = WellLabs(out card, out props, out bh);
-                var view = TB.F<GridView>(lab, "viewPhysical");
+                var view = TC.Field<GridView>(lab, "viewPhysical");
                 List<string> shown = view.VisibleColumns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.FieldName).ToList();
                 var cells = new string[shown.Count];
                 cells[shown.IndexOf("SS_DEEP")] = "1.5";
@@ -317,7 +292,7 @@ namespace GarveVel.Tests
                 TB.Click(lab, "btnPasteRow");
                 Assert.Equal(0.22, TB.Rows(view).Single()["col21"]);
                 TB.Click(props, "btnOK");
-                Assert.Equal(new[] { "1.5:21:0.22", "1.5:22:0.31" }, TB.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
+                Assert.Equal(new[] { "1.5:21:0.22", "1.5:22:0.31" }, TC.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
                     .Select(r => r["SS_DEEP"] + ":" + r["FT_ID"] + ":" + r["FV_VALUE"]));
             });
         }
@@ -336,11 +311,11 @@ namespace GarveVel.Tests
                 f.Show(card);
                 Ui.Pump();
                 ucLabData lab = TB.Labs(f);
-                Assert.Equal(physical, TB.F<XtraTabPage>(lab, "pagePhysical").Text);
-                Assert.Equal(afterTest, TB.F<XtraTabPage>(lab, "pagePhysicalAfterExperiment").PageVisible);
+                Assert.Equal(physical, TC.Field<XtraTabPage>(lab, "pagePhysical").Text);
+                Assert.Equal(afterTest, TC.Field<XtraTabPage>(lab, "pagePhysicalAfterExperiment").PageVisible);
                 foreach (string page in new[] { "pageCorrosive", "pageCompressive", "pageShearing", "pageMoisture" })
-                    Assert.Equal(tests, TB.F<XtraTabPage>(lab, page).PageVisible);
-                Assert.True(TB.F<XtraTabPage>(lab, "pageChemicalWater").PageVisible);
+                    Assert.Equal(tests, TC.Field<XtraTabPage>(lab, page).PageVisible);
+                Assert.True(TC.Field<XtraTabPage>(lab, "pageChemicalWater").PageVisible);
             });
         }
 
@@ -358,8 +333,8 @@ namespace GarveVel.Tests
                 TB.Click(props, "btnOK");
 
                 lab = TB.Labs(TB.Open(card, bh));
-                Assert.Equal(0.20, TB.Rows(TB.F<GridView>(lab, "viewPhysical")).Single()["col21"]);
-                Assert.Equal(0.27, TB.Rows(TB.F<GridView>(lab, "viewPhysicalExp")).Single()["col21"]);
+                Assert.Equal(0.20, TB.Rows(TC.Field<GridView>(lab, "viewPhysical")).Single()["col21"]);
+                Assert.Equal(0.27, TB.Rows(TC.Field<GridView>(lab, "viewPhysicalExp")).Single()["col21"]);
             });
         }
 
@@ -373,14 +348,14 @@ namespace GarveVel.Tests
                 OrderResultCard card = TB.Card("ЛАБ");
                 int bh = TB.Well(card, "1", BorehollKind.BoreHollWell, 4);
                 ucLabData lab = TB.Labs(TB.Open(card, bh, mode));
-                Assert.Equal(editable, TB.F<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
-                Assert.Equal(editable, TB.F<GridControl>(lab, "gridPhysical").EmbeddedNavigator.Enabled);
+                Assert.Equal(editable, TC.Field<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
+                Assert.Equal(editable, TC.Field<GridControl>(lab, "gridPhysical").EmbeddedNavigator.Enabled);
             });
         }
 
         private static double Mean(ucLabData lab, string column)
         {
-            GridView stat = TB.F<GridView>(lab, "viewPhysicalAnalytic");
+            GridView stat = TC.Field<GridView>(lab, "viewPhysicalAnalytic");
             return Convert.ToDouble(stat.GetRowCellValue(0, column));
         }
 
@@ -401,7 +376,7 @@ namespace GarveVel.Tests
                 Assert.Equal(0.25, Mean(lab, "col21"), 3);
                 Assert.Equal(1.95, Mean(lab, "col24"), 3);
 
-                var view = TB.F<GridView>(lab, "viewPhysical");
+                var view = TC.Field<GridView>(lab, "viewPhysical");
                 view.FocusedRowHandle = 1;
                 TB.Click(lab, "btnPhysicRowIgnore");
                 Assert.Equal(0.20, Mean(lab, "col21"), 3);
@@ -414,7 +389,7 @@ namespace GarveVel.Tests
                 Assert.Equal(2.00, Mean(lab, "col24"), 3);
                 TB.Click(props, "btnOK");
 
-                Assert.Equal(new[] { "1:24" }, TB.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
+                Assert.Equal(new[] { "1:24" }, TC.Sql(PhysicalValues, bh).Rows.Cast<DataRow>()
                     .Where(r => r["CALC_USE"] is bool && !(bool)r["CALC_USE"]).Select(r => r["SS_DEEP"] + ":" + r["FT_ID"]));
                 lab = TB.Labs(TB.Open(card, bh));
                 Assert.Equal(2.00, Mean(lab, "col24"), 3);
@@ -443,7 +418,7 @@ namespace GarveVel.Tests
                     w.Close();
                     return true;
                 });
-                TB.Call(lab, handler, TB.F<SimpleButton>(lab, button), EventArgs.Empty);
+                TC.Call(lab, handler, TC.Field<SimpleButton>(lab, button), EventArgs.Empty);
                 Assert.True(previewed);
             });
         }
@@ -457,7 +432,7 @@ namespace GarveVel.Tests
                 BorehollProps props;
                 int bh;
                 ucLabData lab = WellLabs(out card, out props, out bh);
-                var view = TB.F<GridView>(lab, "viewPhysical");
+                var view = TC.Field<GridView>(lab, "viewPhysical");
                 string key = "GridLayout_" + props.Name + "_" + view.Name;
                 object before = CommonUtils.getUserAppDataRegistryValue(key);
                 try
@@ -465,7 +440,7 @@ namespace GarveVel.Tests
                     view.Columns["col30"].Visible = false;
                     view.Columns["col21"].Width = 77;
                     TB.Click(lab, "btnLayoutSave");
-                    GridView again = TB.F<GridView>(TB.Labs(TB.Open(card, bh)), "viewPhysical");
+                    GridView again = TC.Field<GridView>(TB.Labs(TB.Open(card, bh)), "viewPhysical");
                     Assert.False(again.Columns["col30"].Visible);
                     Assert.Equal(77, again.Columns["col21"].Width);
                     Assert.True(again.Columns["col22"].Visible);
@@ -486,27 +461,27 @@ namespace GarveVel.Tests
                 {
                     int bh = TB.Well(first, num, BorehollKind.BoreHollWell, 4);
                     BorehollProps f = TB.Open(first, bh);
-                    TB.F<GridView>(f, "viewStratum").FocusedRowHandle = 0;
-                    TB.Call(f, "ChangeGeotech", (object)gb.ToString());
+                    TC.Field<GridView>(f, "viewStratum").FocusedRowHandle = 0;
+                    TC.Call(f, "ChangeGeotech", (object)gb.ToString());
                     Assert.True(TB.AddLabRow(TB.Labs(f), "gridPhysical", 2.0, "col21", num == "1" ? 0.20 : 0.30));
                     TB.Click(f, "btnOK");
                     wells.Add(bh);
                 }
                 ucGroupBH groups = first.Groups;
                 TB.Tab(groups);
-                TB.Nav(TB.F<GridControl>(groups, "gridGroups"), NavigatorButtonType.Append);
-                TB.F<GridView>(groups, "viewGroups").SetFocusedRowCellValue("G_NAME", "Первая");
-                Assert.True(TB.F<GridView>(groups, "viewGroups").UpdateCurrentRow());
-                int gId = Convert.ToInt32(TB.F<GridView>(groups, "viewGroups").GetFocusedRowCellValue("G_ID"));
-                TB.Nav(TB.F<GridControl>(groups, "gridBHs"), NavigatorButtonType.Append);
-                TB.F<GridView>(groups, "viewBHs").SetFocusedRowCellValue("BH_ID", wells[0]);
-                Assert.True(TB.F<GridView>(groups, "viewBHs").UpdateCurrentRow());
+                TB.Nav(TC.Field<GridControl>(groups, "gridGroups"), NavigatorButtonType.Append);
+                TC.Field<GridView>(groups, "viewGroups").SetFocusedRowCellValue("G_NAME", "Первая");
+                Assert.True(TC.Field<GridView>(groups, "viewGroups").UpdateCurrentRow());
+                int gId = Convert.ToInt32(TC.Field<GridView>(groups, "viewGroups").GetFocusedRowCellValue("G_ID"));
+                TB.Nav(TC.Field<GridControl>(groups, "gridBHs"), NavigatorButtonType.Append);
+                TC.Field<GridView>(groups, "viewBHs").SetFocusedRowCellValue("BH_ID", wells[0]);
+                Assert.True(TC.Field<GridView>(groups, "viewBHs").UpdateCurrentRow());
                 first.Close();
 
                 OrderResultCard card = App.Main.OpenCard(first.OR_ID);
                 Ui.Pump();
                 TB.Tab(card.Geotech);
-                Assert.True(TB.F<SimpleButton>(card.Geotech, "btnShowGeoLabs").Enabled);
+                Assert.True(TC.Field<SimpleButton>(card.Geotech, "btnShowGeoLabs").Enabled);
                 int all = -1, grouped = -1;
                 double meanAll = 0, meanGroup = 0;
                 string[] offered = null;
@@ -517,14 +492,14 @@ namespace GarveVel.Tests
                     try
                     {
                         ucLabData lab = ((GeotechLabData)w).ucLabData1;
-                        var selector = TB.F<LookUpEdit>(lab, "ludGroupSelector");
+                        var selector = TC.Field<LookUpEdit>(lab, "ludGroupSelector");
                         offered = ((DataTable)selector.Properties.DataSource).Rows.Cast<DataRow>().Select(r => r["G_NAME"].ToString()).ToArray();
-                        all = TB.F<GridView>(lab, "viewPhysical").RowCount;
+                        all = TC.Field<GridView>(lab, "viewPhysical").RowCount;
                         meanAll = Mean(lab, "col21");
                         selector.EditValue = gId;
-                        grouped = TB.F<GridView>(lab, "viewPhysical").RowCount;
+                        grouped = TC.Field<GridView>(lab, "viewPhysical").RowCount;
                         meanGroup = Mean(lab, "col21");
-                        Assert.False(TB.F<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
+                        Assert.False(TC.Field<GridView>(lab, "viewPhysical").OptionsBehavior.Editable);
                     }
                     catch (Exception ex) { inDialog = ex; }
                     w.Close();
@@ -554,16 +529,16 @@ namespace GarveVel.Tests
                     var import = w as GarveVel.DataLoad.LabDataImportForOR;
                     if (import == null) return false;
                     import.OrderDataUpdated += () => updated++;
-                    var list = TB.F<ListBoxControl>(import, "lbFileFormatTypes");
+                    var list = TC.Field<ListBoxControl>(import, "lbFileFormatTypes");
                     formats = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     list.SelectedIndex = 0;
                     TB.Click(import, "btnLoad");
-                    log = TB.F<DRARARO_Utils.Logging.dsDataLoadLog>(import, "dsLog").dtDataLoadLog.Rows.Cast<DataRow>()
+                    log = TC.Field<DRARARO_Utils.Logging.dsDataLoadLog>(import, "dsLog").dtDataLoadLog.Rows.Cast<DataRow>()
                         .Select(r => r["Name"].ToString()).ToArray();
                     w.Close();
                     return true;
                 });
-                ToolStrip tools = TB.F<ToolStrip>(card, "tools");
+                ToolStrip tools = TC.Field<ToolStrip>(card, "tools");
                 tools.Items.Cast<ToolStripItem>().Single(i => i.Text == "Импорт лаб. данных").PerformClick();
                 Assert.Equal(new[] { "Морион", "Геостатика", "ТрестГРИИ_Физ", "ТрестГРИИ_Хим" }, formats);
                 Assert.Contains("Не удалось загрузить лабораторные данные", log);
@@ -577,21 +552,21 @@ namespace GarveVel.Tests
             TB.Run(() =>
             {
                 OrderResultCard card = TB.Card("ИСП");
-                ToolStripItem action = TB.F<ToolStrip>(card, "tools").Items.Cast<ToolStripItem>().Single(i => i.Text == "Типы испытаний");
+                ToolStripItem action = TC.Field<ToolStrip>(card, "tools").Items.Cast<ToolStripItem>().Single(i => i.Text == "Типы испытаний");
                 var offered = new List<int>();
                 Ui.Answer(w =>
                 {
                     var dlg = w as OrderResultPropsTestType;
                     if (dlg == null) return false;
-                    offered.Add(TB.F<ImageComboBoxEdit>(dlg, "cmbTestType").Properties.Items.Count);
+                    offered.Add(TC.Field<ImageComboBoxEdit>(dlg, "cmbTestType").Properties.Items.Count);
                     TB.Click(dlg, "btnOK");
                     dlg.DialogResult = DialogResult.OK;
                     return true;
                 });
-                int types = TB.Sql("select CLT_ID from Classif.CL_TERMIN where CL_ID = 24 and STATUS = 'A'").Rows.Count;
+                int types = TC.Sql("select CLT_ID from Classif.CL_TERMIN where CL_ID = 24 and STATUS = 'A'").Rows.Count;
                 for (int i = 0; i < types; i++) action.PerformClick();
                 Assert.Equal(Enumerable.Range(1, types).Reverse(), offered);
-                Assert.Equal(types, TB.Sql("select distinct CLT_ID from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", card.OR_ID).Rows.Count);
+                Assert.Equal(types, TC.Sql("select distinct CLT_ID from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", card.OR_ID).Rows.Count);
                 action.PerformClick();
                 Assert.Equal(types, offered.Count);
                 Assert.Contains("Все возможные значения типов испытаний уже добавлены!", Ui.Messages.Single());

@@ -37,10 +37,13 @@ namespace GarveVel.Tests
 
         public static object Call(object owner, string method, params object[] args)
         {
+            MethodInfo[] all = owner.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static)
+                .Where(m => m.Name == method && m.GetParameters().Length == args.Length).ToArray();
+            // of overloads, the one whose parameters take the arguments
+            MethodInfo call = all.FirstOrDefault(m => m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok)) ?? all.First();
             try
             {
-                return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static)
-                    .Invoke(owner, args);
+                return call.Invoke(owner, args);
             }
             catch (TargetInvocationException ex)
             {
@@ -191,10 +194,17 @@ namespace GarveVel.Tests
             return DBEngine.GetDataTable(CommandType.Text, sql, names, values);
         }
 
-        public static object Scalar(string sql, params object[] values)
+        /// <summary>The first row of the query, or null.</summary>
+        public static DataRow Row(string sql, params object[] values)
         {
             DataTable t = Sql(sql, values);
-            return t.Rows.Count == 0 ? null : t.Rows[0][0];
+            return t.Rows.Count == 0 ? null : t.Rows[0];
+        }
+
+        public static object Scalar(string sql, params object[] values)
+        {
+            DataRow r = Row(sql, values);
+            return r == null ? null : r[0];
         }
     }
 

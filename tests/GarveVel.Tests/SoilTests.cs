@@ -27,27 +27,27 @@ namespace GarveVel.Tests
             OrderResultCard or = TB.Card("ГРУНТ");
             bh = TB.Well(or, "1", BorehollKind.BoreHollWell, 4);
             card = TB.Open(or, bh);
-            TB.F<GridView>(card, "viewStratum").FocusedRowHandle = 0;
+            TC.Field<GridView>(card, "viewStratum").FocusedRowHandle = 0;
             // the description cell's popup editor opens the soil description
-            var popup = (PopupContainerEdit)TB.F<RepositoryItemPopupContainerEdit>(card, "repSDpopup").CreateEditor();
+            var popup = (PopupContainerEdit)TC.Field<RepositoryItemPopupContainerEdit>(card, "repSDpopup").CreateEditor();
             card.Controls.Add(popup);
             popup.ShowPopup();
             Ui.Pump();
-            return TB.F<ucSoilDescription>(card, "ucSoilDescription1");
+            return TC.Field<ucSoilDescription>(card, "ucSoilDescription1");
         }
 
         /// <summary>Ticks a subkind (разновидность) of the open kind in the subkind popup.</summary>
         private static void Subkind(ucSoilDescription sd, string name)
         {
-            var view = (GridView)TB.F<GridControl>(sd, "gridFillSubkind").MainView;
+            var view = (GridView)TC.Field<GridControl>(sd, "gridFillSubkind").MainView;
             view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => (string)view.GetRowCellValue(h, "SS_NAME") == name);
-            TB.Call(sd, "repSelectSubkindCheckEdit_EditValueChanged", new CheckEdit { EditValue = 1 }, EventArgs.Empty);
+            TC.Call(sd, "repSelectSubkindCheckEdit_EditValueChanged", new CheckEdit { EditValue = 1 }, EventArgs.Empty);
         }
 
         /// <summary>Ticks qualifiers (уточнения) in the given order in the base qualifier list and closes it.</summary>
         private static void Qualifiers(ucSoilDescription sd, params string[] names)
         {
-            var combo = TB.F<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
+            var combo = TC.Field<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
             combo.ShowPopup();
             Ui.Pump();
             Control popup = ((DevExpress.Utils.Win.IPopupControl)combo).PopupWindow;
@@ -76,29 +76,29 @@ namespace GarveVel.Tests
                 int bh;
                 ucSoilDescription sd = OpenLayer(out card, out bh);
                 TB.SoilKind(sd, "Гравийный грунт");
-                TB.F<ImageComboBoxEdit>(sd, "cmbSoilColor").SelectedIndex = 3;
-                TB.F<CheckEdit>(sd, "chkDefineFiller").Checked = true;
-                var filler = TB.F<GridLookUpEdit>(sd, "cmbFillKind");
+                TC.Field<ImageComboBoxEdit>(sd, "cmbSoilColor").SelectedIndex = 3;
+                TC.Field<CheckEdit>(sd, "chkDefineFiller").Checked = true;
+                var filler = TC.Field<GridLookUpEdit>(sd, "cmbFillKind");
                 filler.EditValue = ((DataTable)filler.Properties.DataSource).Rows.Cast<DataRow>().First(r => (string)r["SK_KIND"] == "Песок")["SK_ID"];
                 Subkind(sd, "мелкий");
-                TB.F<DevExpress.XtraTab.XtraTabControl>(sd, "tabSoilSelect").SelectedTabPageIndex = 0;
+                TC.Field<DevExpress.XtraTab.XtraTabControl>(sd, "tabSoilSelect").SelectedTabPageIndex = 0;
                 Qualifiers(sd, "с валунами");
                 string text = sd.ucTextUser;
                 Assert.Equal(text, sd.ucTextAuto);
                 TB.Click(sd, "btnOK");
-                Assert.Equal(text, TB.F<GridView>(card, "viewStratum").GetFocusedRowCellValue("SD_TEXT"));
+                Assert.Equal(text, TC.Field<GridView>(card, "viewStratum").GetFocusedRowCellValue("SD_TEXT"));
                 TB.Click(card, "btnOK");
 
-                DataRow d = TB.Sql(LayerDescription, bh).Rows.Cast<DataRow>().Single();
+                DataRow d = TC.Sql(LayerDescription, bh).Rows.Cast<DataRow>().Single();
                 Assert.Equal(text, d["SD_TEXT"]);
                 Assert.StartsWith("ОСНОВА: Гравийный грунт", text);
                 Assert.Contains("с валунами", text);
                 Assert.Equal(5, Convert.ToInt32(d["SK_ID_BASE"]));
                 Assert.Equal(1, Convert.ToInt32(d["SK_ID_FILLER"]));
                 Assert.NotEqual(DBNull.Value, d["CLT_ID_COLOR"]);
-                Assert.Equal(new[] { "мелкий" }, TB.Sql(@"select k.SS_NAME from Main.SOIL_DESCR_SUBKIND_FILLER f
+                Assert.Equal(new[] { "мелкий" }, TC.Sql(@"select k.SS_NAME from Main.SOIL_DESCR_SUBKIND_FILLER f
   join Classif.CL_SOIL_SUBKIND k on k.SS_ID = f.SS_ID where f.SD_ID = @p0", d["SD_ID"]).Rows.Cast<DataRow>().Select(r => (string)r[0]));
-                Assert.Equal(1, TB.Sql("select SSA_ID from Main.SOIL_DESCRIPTION_SUBKIND_ADJ where SD_ID = @p0", d["SD_ID"]).Rows.Count);
+                Assert.Equal(1, TC.Sql("select SSA_ID from Main.SOIL_DESCRIPTION_SUBKIND_ADJ where SD_ID = @p0", d["SD_ID"]).Rows.Count);
             });
         }
 
@@ -133,11 +133,11 @@ namespace GarveVel.Tests
                 ucSoilDescription sd = OpenLayer(out card, out bh);
                 TB.SoilKind(sd, "Суглинок");
                 Ui.AnswerMessages(answer);
-                TB.F<CheckEdit>(sd, "chkDefineFiller").Checked = true;
+                TC.Field<CheckEdit>(sd, "chkDefineFiller").Checked = true;
                 Assert.Contains("Текущий грунт не может являтся основой.", Ui.Messages.Single());
-                var kind = TB.F<GridLookUpEdit>(sd, "cmbBaseKind");
+                var kind = TC.Field<GridLookUpEdit>(sd, "cmbBaseKind");
                 Assert.Equal(kindKept, kind.EditValue != null && kind.EditValue.ToString() == "3");
-                Assert.Equal(!kindKept, TB.F<CheckEdit>(sd, "chkDefineFiller").Checked);
+                Assert.Equal(!kindKept, TC.Field<CheckEdit>(sd, "chkDefineFiller").Checked);
             });
         }
 
@@ -157,7 +157,7 @@ namespace GarveVel.Tests
                     int bh;
                     ucSoilDescription sd = OpenLayer(out card, out bh);
                     TB.SoilKind(sd, "Песок");
-                    var combo = TB.F<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
+                    var combo = TC.Field<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
                     Assert.Equal(allowed, combo.Properties.Buttons[1].Enabled);
                     if (!allowed) return;
                     string name = App.Unique("с прослоями");
@@ -168,17 +168,17 @@ namespace GarveVel.Tests
                         // the text is typed into the lookup and the editor is left: a new value
                         TextBox box = All(note.cmbNotes).OfType<TextBox>().First();
                         box.Text = name;
-                        TB.Call(box, "OnLeave", EventArgs.Empty);
+                        TC.Call(box, "OnLeave", EventArgs.Empty);
                         TB.Click(note, "btnPopNoteOK");
                         return true;
                     });
-                    TB.Call(sd, "cmbADJChecked_ButtonClick", combo, new ButtonPressedEventArgs(combo.Properties.Buttons[1]));
+                    TC.Call(sd, "cmbADJChecked_ButtonClick", combo, new ButtonPressedEventArgs(combo.Properties.Buttons[1]));
                     Assert.Contains(name, sd.ucTextUser);
                     TB.Click(sd, "btnOK");
                     TB.Click(card, "btnOK");
-                    DataRow d = TB.Sql(LayerDescription, bh).Rows.Cast<DataRow>().Single();
+                    DataRow d = TC.Sql(LayerDescription, bh).Rows.Cast<DataRow>().Single();
                     Assert.Contains(name, (string)d["SD_TEXT"]);
-                    Assert.Equal(name, TB.Sql(@"select a.SSA_NAME from Main.SOIL_DESCRIPTION_SUBKIND_ADJ s
+                    Assert.Equal(name, TC.Sql(@"select a.SSA_NAME from Main.SOIL_DESCRIPTION_SUBKIND_ADJ s
   join Classif.CL_SOIL_SUBKIND_ADJ a on a.SSA_ID = s.SSA_ID where s.SD_ID = @p0", d["SD_ID"]).Rows[0][0]);
                 }
                 finally { AppContext.Current.AppType = was; }
@@ -200,7 +200,7 @@ namespace GarveVel.Tests
                 Ui.Answer(w =>
                 {
                     if (!(w is SubkindAdjOrderSelection)) return false;
-                    var list = TB.F<ListBoxControl>(w, "lbSubkindAdj");
+                    var list = TC.Field<ListBoxControl>(w, "lbSubkindAdj");
                     offered = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     list.SelectedIndex = 1;
                     TB.Click(w, "btnUp");
@@ -208,14 +208,14 @@ namespace GarveVel.Tests
                     w.DialogResult = DialogResult.OK;
                     return true;
                 });
-                var combo = TB.F<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
-                TB.Call(sd, "cmbADJChecked_ButtonClick", combo, new ButtonPressedEventArgs(combo.Properties.Buttons[2]));
+                var combo = TC.Field<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
+                TC.Call(sd, "cmbADJChecked_ButtonClick", combo, new ButtonPressedEventArgs(combo.Properties.Buttons[2]));
                 Assert.Equal(new[] { "известковистый", "с валунами" }, offered);
                 Assert.Contains("с валунами, известковистый", sd.ucTextUser);
                 TB.Click(sd, "btnOK");
                 TB.Click(card, "btnOK");
-                object sdId = TB.Sql(LayerDescription, bh).Rows[0]["SD_ID"];
-                Assert.Equal(new[] { "с валунами", "известковистый" }, TB.Sql(@"select a.SSA_NAME from Main.SOIL_DESCRIPTION_SUBKIND_ADJ s
+                object sdId = TC.Sql(LayerDescription, bh).Rows[0]["SD_ID"];
+                Assert.Equal(new[] { "с валунами", "известковистый" }, TC.Sql(@"select a.SSA_NAME from Main.SOIL_DESCRIPTION_SUBKIND_ADJ s
   join Classif.CL_SOIL_SUBKIND_ADJ a on a.SSA_ID = s.SSA_ID where s.SD_ID = @p0 order by s.SA_ORDER", sdId).Rows.Cast<DataRow>().Select(r => (string)r[0]));
             });
         }
@@ -234,20 +234,20 @@ namespace GarveVel.Tests
                 TB.Click(labs, "btnOK");
 
                 BorehollProps card = TB.Open(or, bh);
-                TB.F<GridView>(card, "viewStratum").FocusedRowHandle = 0;
-                var popup = (PopupContainerEdit)TB.F<RepositoryItemPopupContainerEdit>(card, "repSDpopup").CreateEditor();
+                TC.Field<GridView>(card, "viewStratum").FocusedRowHandle = 0;
+                var popup = (PopupContainerEdit)TC.Field<RepositoryItemPopupContainerEdit>(card, "repSDpopup").CreateEditor();
                 card.Controls.Add(popup);
                 popup.ShowPopup();
-                ucSoilDescription sd = TB.F<ucSoilDescription>(card, "ucSoilDescription1");
+                ucSoilDescription sd = TC.Field<ucSoilDescription>(card, "ucSoilDescription1");
                 TB.SoilKind(sd, "Песок");
-                Assert.True(TB.F<SimpleButton>(sd, "btnSuperButton").Enabled);
-                Assert.Contains("Суглинок", TB.F<MemoEdit>(sd, "memoLabText").Text);
+                Assert.True(TC.Field<SimpleButton>(sd, "btnSuperButton").Enabled);
+                Assert.Contains("Суглинок", TC.Field<MemoEdit>(sd, "memoLabText").Text);
                 Ui.AnswerMessages(answer);
                 TB.Click(sd, "btnSuperButton");
                 Assert.Contains("Заменить вид и разновидности грунта?", Ui.Messages.Single());
                 TB.Click(sd, "btnOK");
                 TB.Click(card, "btnOK");
-                Assert.Equal(kind, Convert.ToInt32(TB.Sql(LayerDescription, bh).Rows[0]["SK_ID_BASE"]));
+                Assert.Equal(kind, Convert.ToInt32(TC.Sql(LayerDescription, bh).Rows[0]["SK_ID_BASE"]));
             });
         }
     }

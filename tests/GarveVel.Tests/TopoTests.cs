@@ -22,24 +22,6 @@ namespace GarveVel.Tests
 
         #region helpers (also used by GeodesyTests)
 
-        internal static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        /// <summary>Calls a (private) handler of the form, as its button or menu item does.</summary>
-        internal static object Call(object o, string name, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length);
-            try { return m.Invoke(o, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
-        }
-
         internal static T Ctl<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
@@ -96,13 +78,6 @@ namespace GarveVel.Tests
             return menu.Items.Cast<DXMenuItem>().Where(i => i.Visible).Select(i => i.Caption).ToList();
         }
 
-        internal static DataRow Row(string sql, params object[] values)
-        {
-            string[] names = values.Select((v, i) => "p" + i).ToArray();
-            DataTable dt = DBEngine.GetDataTable(CommandType.Text, sql, names, values);
-            return dt.Rows.Count == 0 ? null : dt.Rows[0];
-        }
-
         internal static bool IsMap(Form f)
         {
             return f.GetType().Name == "MapWindow";
@@ -139,13 +114,13 @@ namespace GarveVel.Tests
 
         static GridView View(PlanOrders f, string name)
         {
-            return (GridView)Field(f, name);
+            return TC.Field<GridView>(f, name);
         }
 
         static DXPopupMenu Menu(PlanOrders f, string menuFieldOrBuilder)
         {
             FieldInfo fi = typeof(PlanOrders).GetField(menuFieldOrBuilder, Any);
-            return fi != null ? (DXPopupMenu)fi.GetValue(f) : (DXPopupMenu)Call(f, menuFieldOrBuilder);
+            return fi != null ? (DXPopupMenu)fi.GetValue(f) : (DXPopupMenu)TC.Call(f, menuFieldOrBuilder);
         }
 
         /// <summary>A topo order entered with "добавить" in the order dialog (OrderPropsGG).</summary>
@@ -194,7 +169,7 @@ namespace GarveVel.Tests
             {
                 Ctl<TextEdit>(w, "txtGNM_NUM").Text = num;
                 Ctl<TextEdit>(w, "txtGNM_NAME").Text = "Пункт " + num;
-                Click((DXPopupMenu)Call(w, "SetCoordRowMenu"), "добавить");
+                Click((DXPopupMenu)TC.Call(w, "SetCoordRowMenu"), "добавить");
                 Ctl<SimpleButton>(w, "btnOK").PerformClick();
             });
             Click(Menu(f, "GeoRowMenu"), "добавить");
@@ -223,7 +198,7 @@ namespace GarveVel.Tests
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
                 string noResult = AddOrder(f);
 
-                Assert.Equal("[USER_ID_EXEC] = " + CommonUtils.CurrentUserID, ((FilterControl)Field(f, "filterPre")).FilterString);
+                Assert.Equal("[USER_ID_EXEC] = " + CommonUtils.CurrentUserID, (TC.Field<FilterControl>(f, "filterPre")).FilterString);
                 Ctl<SimpleButton>(f, "btnFilterApply").PerformClick();
                 Ui.Pump();
 
@@ -245,9 +220,9 @@ namespace GarveVel.Tests
             {
                 PlanOrders f = Open();
                 string perm = AddOrder(f);
-                DataRow order = Row("select * from Main.ORDERS where ORDER_PERM_NUM = @p0", perm);
+                DataRow order = TC.Row("select * from Main.ORDERS where ORDER_PERM_NUM = @p0", perm);
                 Assert.Equal(130, Convert.ToInt32(order["CLT_ID_EXECUTOR"]));
-                Assert.NotNull(Row("select * from Main.ADDRESS where ORDER_ID = @p0", order["ORDER_ID"]));
+                Assert.NotNull(TC.Row("select * from Main.ADDRESS where ORDER_ID = @p0", order["ORDER_ID"]));
 
                 AnswerWith<OrderPropsGG>(w =>
                 {
@@ -256,12 +231,12 @@ namespace GarveVel.Tests
                 });
                 Click(Menu(f, "orderRowMenu"), "редактировать");
                 Ui.Pump();
-                Assert.Equal("АО Новый заказчик", Row("select ORDER_CUST from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                Assert.Equal("АО Новый заказчик", TC.Row("select ORDER_CUST from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
 
                 Ui.AnswerMessages(DialogResult.Yes);
                 Click(Menu(f, "orderRowMenu"), "удалить");
                 Ui.Pump();
-                Assert.Equal("H", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                Assert.Equal("H", TC.Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
             });
         }
 
@@ -276,7 +251,7 @@ namespace GarveVel.Tests
                 Click(Menu(f, "orderRowMenu"), "удалить");
                 Ui.Pump();
                 Assert.Contains(Ui.Messages, m => m.StartsWith("Нельзя удалить запись."));
-                Assert.Equal("A", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                Assert.Equal("A", TC.Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
             });
         }
 
@@ -302,7 +277,7 @@ namespace GarveVel.Tests
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                     Ui.Pump();
                     stayedOpen = w.Visible;
-                    shownError = ((ErrorProvider)Field(w, "errorProvider1")).GetError(Ctl<TextEdit>(w, "ORDER_PERM_NUM"));
+                    shownError = (TC.Field<ErrorProvider>(w, "errorProvider1")).GetError(Ctl<TextEdit>(w, "ORDER_PERM_NUM"));
                     w.DialogResult = DialogResult.Cancel;
                 });
                 Click(Menu(f, "orderRowMenu"), "добавить");
@@ -319,8 +294,8 @@ namespace GarveVel.Tests
             {
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                Assert.Equal("A", Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
-                Assert.Equal(CommonUtils.CurrentUserID, Convert.ToInt32(Row("select USER_ID_EXEC from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]));
+                Assert.Equal("A", TC.Row("select STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", perm)[0]);
+                Assert.Equal(CommonUtils.CurrentUserID, Convert.ToInt32(TC.Row("select USER_ID_EXEC from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]));
 
                 AnswerWith<PlanOrderResultProps>(w =>
                 {
@@ -329,7 +304,7 @@ namespace GarveVel.Tests
                 });
                 Click(Menu(f, "orResRowMenu"), "редактировать");
                 Ui.Pump();
-                Assert.Equal("проверено", Row("select OR_NOTE from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+                Assert.Equal("проверено", TC.Row("select OR_NOTE from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
 
                 int mark = AddGeoPoint(f, perm + "-1", 5300, 9100);
                 Ui.Messages.Clear();
@@ -337,8 +312,8 @@ namespace GarveVel.Tests
                 Click(Menu(f, "orResRowMenu"), "удалить");
                 Ui.Pump();
                 Assert.Contains(Ui.Messages, m => m.EndsWith("результат выполнения со всеми геопунктами?"));
-                Assert.Null(Row("select * from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId));
-                Assert.Null(Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0", orId));
+                Assert.Null(TC.Row("select * from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId));
+                Assert.Null(TC.Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0", orId));
                 Assert.Equal(0, View(f, "viewOrderResults").RowCount);
             });
         }
@@ -356,8 +331,8 @@ namespace GarveVel.Tests
                 Ui.AnswerMessages(DialogResult.Yes);
                 Click(Menu(f, "orResRowMenu"), "инвентаризировать");
                 Ui.Pump();
-                Assert.Equal("H", Row("select OR_STATUS from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
-                Assert.Equal("A", Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+                Assert.Equal("H", TC.Row("select OR_STATUS from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+                Assert.Equal("A", TC.Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
                 // An issued result offers no more adding of points or surveys.
                 Assert.DoesNotContain("добавить", Captions(Menu(f, "GeoRowMenu")));
                 Assert.DoesNotContain("добавить", Captions(Menu(f, "gridPlanRowMenu")));
@@ -366,7 +341,7 @@ namespace GarveVel.Tests
 
         static int AddSurvey(PlanOrders f, string sheet)
         {
-            int plId = Convert.ToInt32(Row("select PL_ID from geo.PLANSHET where PL_NUM = @p0 and STATUS = 'A'", sheet)[0]);
+            int plId = Convert.ToInt32(TC.Row("select PL_ID from geo.PLANSHET where PL_NUM = @p0 and STATUS = 'A'", sheet)[0]);
             AnswerWith<PlanReestrEdit>(w =>
             {
                 Ctl<GridLookUpEdit>(w, "PL_NUM").EditValue = plId;
@@ -389,10 +364,10 @@ namespace GarveVel.Tests
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
                 AddGeoPoint(f, perm + "-1", 5300, 9100);
                 int tp = AddSurvey(f, "0302-10");
-                DataRow row = Row("select * from Main.TOPO_PLAN where TP_ID = @p0", tp);
+                DataRow row = TC.Row("select * from Main.TOPO_PLAN where TP_ID = @p0", tp);
                 Assert.Equal("F", row["STATUS"]);
                 Assert.Equal("Иванов", row["TP_EXECUTOR"]);
-                Assert.NotNull(Row("select * from Main.ORDER_RESULT_TOPO where OR_ID = @p0 and TP_ID = @p1", orId, tp));
+                Assert.NotNull(TC.Row("select * from Main.ORDER_RESULT_TOPO where OR_ID = @p0 and TP_ID = @p1", orId, tp));
                 Assert.False(string.IsNullOrEmpty(row["TP_STORAGE_PATH"].ToString()));
 
                 AnswerWith<PlanReestrEdit>(w =>
@@ -402,12 +377,12 @@ namespace GarveVel.Tests
                 });
                 Click(Menu(f, "gridPlanRowMenu"), "редактировать");
                 Ui.Pump();
-                Assert.Equal("Петров", Row("select TP_CHECKER from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+                Assert.Equal("Петров", TC.Row("select TP_CHECKER from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
 
                 Ui.AnswerMessages(DialogResult.Yes);
                 Click(Menu(f, "gridPlanRowMenu"), "удалить");
                 Ui.Pump();
-                Assert.Equal("H", Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+                Assert.Equal("H", TC.Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
             });
         }
 
@@ -419,14 +394,14 @@ namespace GarveVel.Tests
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
                 int mark = AddGeoPoint(f, perm + "-1", 5300, 9100);
-                DataRow m = Row("select * from Main.GBASE_MARK where ID = @p0", mark);
+                DataRow m = TC.Row("select * from Main.GBASE_MARK where ID = @p0", mark);
                 Assert.Equal("F", m["STATUS"]);
                 Assert.Equal(2, Convert.ToInt32(m["GB_NETWORK_ID"]));
                 Assert.Equal(9100.0, Convert.ToDouble(m["COORD_1"]));
                 Assert.Equal(5300.0, Convert.ToDouble(m["COORD_2"]));
-                DataRow st = Row("select s.*, p.PL_NUM from Main.GBASE_STATION s left join geo.PLANSHET p on p.PL_ID = s.PL_2000_ID where s.ID = @p0", m["GB_ST_ID"]);
+                DataRow st = TC.Row("select s.*, p.PL_NUM from Main.GBASE_STATION s left join geo.PLANSHET p on p.PL_ID = s.PL_2000_ID where s.ID = @p0", m["GB_ST_ID"]);
                 Assert.Equal("0302-10", st["PL_NUM"]);
-                Assert.NotNull(Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0 and ID = @p1", orId, mark));
+                Assert.NotNull(TC.Row("select * from Main.ORDER_RESULT_GEODESY_WORK where OR_ID = @p0 and ID = @p1", orId, mark));
 
                 AnswerWith<frmGeoItemEditortp>(w =>
                 {
@@ -435,12 +410,12 @@ namespace GarveVel.Tests
                 });
                 Click(Menu(f, "GeoRowMenu"), "редактировать");
                 Ui.Pump();
-                Assert.Equal("осмотрен", Row("select GNM_NOTE from Main.GBASE_MARK where ID = @p0", mark)[0]);
+                Assert.Equal("осмотрен", TC.Row("select GNM_NOTE from Main.GBASE_MARK where ID = @p0", mark)[0]);
 
                 Ui.AnswerMessages(DialogResult.Yes);
                 Click(Menu(f, "GeoRowMenu"), "удалить");
                 Ui.Pump();
-                Assert.Null(Row("select * from Main.GBASE_MARK where ID = @p0", mark));
+                Assert.Null(TC.Row("select * from Main.GBASE_MARK where ID = @p0", mark));
             });
         }
 
@@ -469,7 +444,7 @@ namespace GarveVel.Tests
                 Click(Menu(f, "orderRowMenu"), "показать на карте");
                 Form map = MapWindow();
                 Assert.Equal(new[] { perm + "-1" }, MapNames(map));
-                Assert.Equal(true, Row("select SHOW_ON_MAP from Main.GBASE_MARK where ID = @p0", mark)[0]);
+                Assert.Equal(true, TC.Row("select SHOW_ON_MAP from Main.GBASE_MARK where ID = @p0", mark)[0]);
 
                 string card = null;
                 AnswerWith<frmGeoItemEditor>(w => { card = w.Text + "|" + Ctl<TextEdit>(w, "txtGNM_NUM").Text; w.Close(); });
@@ -493,7 +468,7 @@ namespace GarveVel.Tests
                     PressButton(map, "Сохранить контур");
                 }, IsMap);
                 Click(Menu(f, "orResRowMenu"), "контур работы");
-                DataRow or = Row("select OR_GML, ST_AsText(OR_GEOMETRY) as WKT from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId);
+                DataRow or = TC.Row("select OR_GML, ST_AsText(OR_GEOMETRY) as WKT from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId);
                 Assert.Contains("MultiPolygon", or["OR_GML"].ToString());
                 Assert.Equal("MULTIPOLYGON(((5000 9000,5000 9200,5400 9200,5400 9000,5000 9000)))", or["WKT"]);
             });
@@ -507,15 +482,15 @@ namespace GarveVel.Tests
                 string perm; int orId;
                 PlanOrders f = OpenWithOrderResult(out perm, out orId);
                 const string ns = "xmlns=\"http://www.opengis.net/gml\"";
-                Call(f, "SaveORInfo", orId,
+                TC.Call(f, "SaveORInfo", orId,
                     "<MultiPolygon " + ns + "><polygonMember><Polygon><exterior><LinearRing><coordinates>0,0 0,1 1,1 0,0</coordinates></LinearRing></exterior></Polygon></polygonMember></MultiPolygon>"
                     + "<MultiCurve " + ns + "><curveMembers><Curve><segments><LineStringSegment><coordinates>0,0 5,5</coordinates></LineStringSegment></segments></Curve></curveMembers></MultiCurve>");
                 Assert.Contains("Невозможно сохранить объект, содержащий одновременно контуры и линии", Ui.Messages);
-                Assert.Equal(DBNull.Value, Row("select OR_GML from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+                Assert.Equal(DBNull.Value, TC.Row("select OR_GML from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
 
-                Call(f, "SaveORInfo", orId,
+                TC.Call(f, "SaveORInfo", orId,
                     "<MultiCurve " + ns + "><curveMembers><Curve><segments><LineStringSegment><coordinates>0,0 5,5</coordinates></LineStringSegment></segments></Curve></curveMembers></MultiCurve>");
-                Assert.Equal("MULTILINESTRING((0 0,5 5))", Row("select ST_AsText(OR_GEOMETRY) from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
+                Assert.Equal("MULTILINESTRING((0 0,5 5))", TC.Row("select ST_AsText(OR_GEOMETRY) from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
             });
         }
 
@@ -553,7 +528,7 @@ namespace GarveVel.Tests
                 System.IO.File.WriteAllText(path, "кроки");
                 AnswerWith<OrderResultFiles>(w =>
                 {
-                    var groups = (GridView)Field(w, "viewFileGroups");
+                    var groups = TC.Field<GridView>(w, "viewFileGroups");
                     groups.AddNewRow();
                     groups.SetFocusedRowCellValue("CLT_ID", 1401);
                     groups.UpdateCurrentRow();
@@ -562,9 +537,9 @@ namespace GarveVel.Tests
                     w.Close();
                 });
                 Click(Menu(f, "orResRowMenu"), "файлы");
-                DataRow fg = Row("select * from Main.ORDER_RESULT_GEOD_FILE_GROUP where OR_ID = @p0", orId);
+                DataRow fg = TC.Row("select * from Main.ORDER_RESULT_GEOD_FILE_GROUP where OR_ID = @p0", orId);
                 Assert.Equal(1401, Convert.ToInt32(fg["CLT_ID"]));
-                DataRow file = Row("select NAME, EXT, BODY from Main.ORDER_RESULT_GEOD_FILE where FG_ID = @p0", fg["FG_ID"]);
+                DataRow file = TC.Row("select NAME, EXT, BODY from Main.ORDER_RESULT_GEOD_FILE where FG_ID = @p0", fg["FG_ID"]);
                 Assert.Equal("krok-" + orId, file["NAME"]);
                 Assert.Equal("кроки", System.Text.Encoding.UTF8.GetString((byte[])file["BODY"]));
             });
@@ -626,7 +601,7 @@ namespace GarveVel.Tests
                 Assert.Contains("Число созданных уведомлений: 1", log);
                 Assert.Contains(log, l => l.StartsWith("Ошибочные записи: всего 1") && l.Contains("неверный номер уведомления"));
 
-                DataRow o = Row(@"select o.STATUS, t.CLT_NAME, r.OR_DATE_CHECK, r.OR_DATE_EXEC, ST_AsText(r.OR_GEOMETRY) as WKT, r.OR_ID
+                DataRow o = TC.Row(@"select o.STATUS, t.CLT_NAME, r.OR_DATE_CHECK, r.OR_DATE_EXEC, ST_AsText(r.OR_GEOMETRY) as WKT, r.OR_ID
                     from Main.ORDERS o inner join Main.ORDER_RESULT_GEODESY r on r.ORDER_ID = o.ORDER_ID
                     left join Classif.CL_TERMIN t on t.CLT_ID = o.CLT_ID_EXECUTOR where o.ORDER_PERM_NUM = @p0", permit);
                 Assert.Equal("H", o["STATUS"]);
@@ -690,11 +665,11 @@ namespace GarveVel.Tests
                 Assert.Contains("Найдено исходных файлов: 7", first);
                 Assert.Contains("Число добавленных файлов: 7", first);
                 Assert.Contains("Планшеты не найдены, созданы новые: " + s500 + ";" + s2000, first);
-                DataRow passport = Row(@"select f.BODY from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
+                DataRow passport = TC.Row(@"select f.BODY from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
                     inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
                     where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = @p2", s2000, "Паспорт планшета (dwg)", s2000 + "_passport");
                 Assert.Equal(s2000 + "_passport.dwg", System.Text.Encoding.UTF8.GetString((byte[])passport[0]));
-                Assert.NotNull(Row(@"select 1 from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
+                Assert.NotNull(TC.Row(@"select 1 from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
                     inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
                     where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", s10000 + "-10-12", "Экспликация (скан)"));
 
@@ -721,7 +696,7 @@ namespace GarveVel.Tests
                     Ctl<SimpleButton>(w, "btnOK").PerformClick();
                 });
                 GeodesyTests.Act(reg, "Изменить");
-                DataRow row = Row("select TP_MANAGER, MODIFIER from Main.TOPO_PLAN where TP_ID = @p0", tp);
+                DataRow row = TC.Row("select TP_MANAGER, MODIFIER from Main.TOPO_PLAN where TP_ID = @p0", tp);
                 Assert.Equal("Сидоров", row["TP_MANAGER"]);
                 Assert.Equal(CommonUtils.CurrentUserLogin, row["MODIFIER"]);
             });
@@ -757,7 +732,7 @@ namespace GarveVel.Tests
                 }, w => w.Text.StartsWith("Планы заявки"));
                 GeodesyTests.Act(reg, "Планы");
                 GeodesyTests.Act(reg, "Стоимость");
-                DataRow fo = Row("select FO_TYPE, FO_RASTER_2000, FO_SET_2000, FO_RASTER_500, FO_PAY_SUMM from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb);
+                DataRow fo = TC.Row("select FO_TYPE, FO_RASTER_2000, FO_SET_2000, FO_RASTER_500, FO_PAY_SUMM from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb);
                 Assert.Equal("3|2|1|0|4200", string.Join("|", fo.ItemArray.Select(v => Convert.ToDouble(v))));
                 Assert.Contains("Стоимость: 4200", Ui.Messages);
             });
