@@ -1,5 +1,4 @@
 using System;
-using DRARARO_Utils;
 using DRARARO_Utils.DBAccess;
 using GarveVel.DataLoad;
 
@@ -30,24 +29,14 @@ namespace GarveVel.Tests
             return prefix + "-" + DateTime.Now.ToString("HHmmss") + "-" + (++counter);
         }
 
-        /// <summary>
-        /// A new order (permit) with one order result, entered as the FGIS FOD import enters them:
-        /// DataLoadDBHelper.AddRazr, then MainDBHelper.GetNewOrderResult and the FOD save.
-        /// </summary>
+        /// <summary>A new order (permit) with one empty order result, imported by the FGIS import window; the result is read into db.</summary>
         public static Main.ORDER_RESULTRow NewOrderResult(MainDBHelper db, string permNum)
         {
-            if (Main == null) return null; // the program is started first: DBEngine, user
-            var inHelper = new DataLoadDBHelper();
-            const string undef = "Неизвестно";
-            inHelper.AddRazr(inHelper.GetPrefiksID("%неизвестно%"), inHelper.GetOrgID(undef, undef, undef, "", "", "", "", ""),
-                inHelper.GetDestID(undef), inHelper.GetPuproseID(undef), permNum, undef,
-                "", DateTime.MinValue, DateTime.MinValue, "", DateTime.MinValue, "", "");
-            Main.ORDER_RESULTRow or = db.GetNewOrderResult(inHelper.GetRazrID(permNum));
-            or.USER_ID_EXEC = CommonUtils.CurrentUserID;
-            or.OR_FIELD_NUM = permNum;
-            or.OR_DATE_PERF = DateTime.Now;
-            db.SaveOrderResultFromFODToDB();
-            return or;
+            var fod = new dsFGisFOD();
+            fod._Titul_.Add_Titul_Row("APU", permNum);
+            int id = TcData.Import(fod);
+            db.FillRecordsetForOrderResult(id);
+            return db.DS.ORDER_RESULT.FindByOR_ID(id);
         }
     }
 }
