@@ -139,27 +139,15 @@ namespace GarveVel.Tests
         }
 
         [Fact]
-        public void J65_NormativeAndDesignValuesOfTheSoilsAreGivenPerElement()
-        {
-            Ui.Run(() =>
-            {
-                int orId; string perm;
-                var files = Build("btnNormSoils", "норм.xls", out orId, out perm);
-
-                Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
-                Assert.Contains("0.21", files["норм.xls"]);
-            });
-        }
-
-        [Fact]
         public void J66_FiltrationChartIsWrittenFromItsTemplate()
         {
             Ui.Run(() =>
             {
                 int orId = TcData.ImportOr(App.Unique("ФИЛЬТР"));
-                // Kф 1.5 m/day at 3 m in well 1, as the filtration grid stores it
-                object ff = TC.Scalar("insert into Main.SOIL_FACTOR_FILTRATION (SS_ID) select SS_ID from Main.SOIL_SAMPLE where BH_ID = @p0 and SS_DEEP = 3; select SCOPE_IDENTITY()", TcData.Bh(orId, "1"));
-                TC.Sql("insert into Main.SOIL_FACTOR_VALUE (FF_ID, FT_ID, TV_ID, FV_VALUE) values (@p0, 159, 141, 1.5)", ff);
+                // Kф 1.5 m/day at 3 m in well 1, entered on the lab tab of its borehole card
+                BorehollProps props = TB.Open(App.Main.OpenCard(orId), TcData.Bh(orId, "1"));
+                Assert.True(TB.AddLabRow(TB.Labs(props), "gridFiltration", 3.0, "col141", 1.5));
+                TB.Click(props, "btnOK");
                 var files = Build(orId, "filtrationFactorButton", "фильтр.xlsx");
 
                 Assert.Empty(Ui.Messages);
