@@ -8,7 +8,6 @@
 //   GARVEVEL_TDS_TRACE=1  log every statement (T-SQL and PostgreSQL) to stderr
 using System;
 using System.Collections.Concurrent;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -56,34 +55,10 @@ namespace GarveVel.SqlServer
             return b.ConnectionString;
         }
 
-        static void PrintStmt(Sql.Stmt st, string indent)
-        {
-            switch (st)
-            {
-                case Sql.PgStmt p: Console.WriteLine(indent + p.Sql + ";"); break;
-                case Sql.IfStmt i:
-                    Console.WriteLine(indent + "IF " + i.Cond); PrintStmt(i.Then, indent + "  ");
-                    if (i.Else != null) { Console.WriteLine(indent + "ELSE"); PrintStmt(i.Else, indent + "  "); }
-                    break;
-                case Sql.BlockStmt b: foreach (var x in b.Body) PrintStmt(x, indent); break;
-                case Sql.ProcCallStmt c:
-                    Console.WriteLine(indent + "PROC " + (c.Schema ?? "") + "." + c.Name + "(" + string.Join(", ", c.Args.Select(a => (a.Name ?? "") + "=" + a.Literal)) + ")");
-                    break;
-                default: Console.WriteLine(indent + "-- " + st.GetType().Name); break;
-            }
-        }
-
         public static int Main(string[] args)
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Trace = Env("GARVEVEL_TDS_TRACE", "") == "1";
-            if (args.Length > 0 && args[0] == "--translate")
-            {
-                // prints the PostgreSQL text for the T-SQL on stdin (a look at the translation)
-                foreach (var st in new Sql.Translator(null) { KeepUnknownParams = true }.TranslateBatch(Console.In.ReadToEnd()))
-                    PrintStmt(st, "");
-                return 0;
-            }
             int port = int.Parse(Env("GARVEVEL_TDS_PORT", "14330"));
             _pgHost = Env("GARVEVEL_PG_HOST", "127.0.0.1");
             _pgPort = int.Parse(Env("GARVEVEL_PG_PORT", "54330"));
@@ -103,7 +78,7 @@ namespace GarveVel.SqlServer
         }
     }
 
-    /// <summary>Types that are not built into PostgreSQL (citext, geometry, domains, enums): resolved once by OID.</summary>
+    /// <summary>Types that are not built into PostgreSQL (citext, geometry): resolved once by OID.</summary>
     public sealed class PgTypes
     {
         readonly ConcurrentDictionary<uint, PgKind> _cache = new ConcurrentDictionary<uint, PgKind>();
@@ -111,27 +86,9 @@ namespace GarveVel.SqlServer
         public PgKind Resolve(NpgsqlConnection conn, uint oid)
         {
             if (_cache.TryGetValue(oid, out var k)) return k;
-            k = PgKind.Text;
-            uint cur = oid;
-            for (int depth = 0; depth < 5; depth++)
-            {
-                using var cmd = new NpgsqlCommand("SELECT typname, typtype, typbasetype FROM pg_type WHERE oid = @o", conn);
-                cmd.Parameters.AddWithValue("o", NpgsqlTypes.NpgsqlDbType.Oid, cur);
-                using var rd = cmd.ExecuteReader();
-                if (!rd.Read()) break;
-                string name = rd.GetString(0);
-                char typtype = rd.GetChar(1);
-                uint baseType = rd.GetFieldValue<uint>(2);
-                if (name == "geometry" || name == "geography") { k = PgKind.Geometry; break; }
-                if (typtype == 'd' && baseType != 0)
-                {
-                    var bk = ResultSet.KindOfOid(baseType);
-                    if (bk != PgKind.Text) { k = bk; break; }
-                    cur = baseType;
-                    continue;
-                }
-                break;
-            }
+            using var cmd = new NpgsqlCommand("SELECT typname FROM pg_type WHERE oid = @o", conn);
+            cmd.Parameters.AddWithValue("o", NpgsqlTypes.NpgsqlDbType.Oid, oid);
+            k = cmd.ExecuteScalar() as string == "geometry" ? PgKind.Geometry : PgKind.Text;
             _cache[oid] = k;
             return k;
         }

@@ -28,12 +28,9 @@ namespace GarveVel.SqlServer
         TdsTransport _io;
         NpgsqlConnection _pg;
         string _login = "", _database = "", _app = "";
-        bool _noCount;
         bool _inTx;
         long _txDesc;
         bool _hasSavepoint;
-        readonly Dictionary<int, string> _prepared = new Dictionary<int, string>();
-        int _nextHandle = 1;
         TdsWriter _out;
 
         public Session(TcpClient client)
@@ -88,8 +85,6 @@ namespace GarveVel.SqlServer
         {
             if (!msg.ResetConnection) return;
             if (_inTx) { try { Exec("ROLLBACK"); } catch { } _inTx = false; _hasSavepoint = false; }
-            _noCount = false;
-            _prepared.Clear();
         }
 
         // ------------------------------------------------------------------ tokens
@@ -228,7 +223,7 @@ namespace GarveVel.SqlServer
         {
             if (Program.Trace) Log("T-SQL: " + sql + (pars.Count > 0 ? "  params: " + string.Join(", ", pars.Select(kv => kv.Key + "=" + kv.Value)) : ""));
             List<Stmt> stmts;
-            var tr = new Translator(pars, () => _inTx ? 1 : 0);
+            var tr = new Translator(pars);
             try { stmts = tr.TranslateBatch(sql); }
             catch (TSqlException ex)
             {
@@ -241,7 +236,7 @@ namespace GarveVel.SqlServer
             return ExecList(stmts, ctx) != Flow.Error;
         }
 
-        enum Flow { Next, Return, Error }
+        enum Flow { Next, Error }
 
         sealed class ExecCtx { public byte DoneToken; public string Source; }
 
@@ -269,18 +264,8 @@ namespace GarveVel.SqlServer
                             var branch = cond ? i.Then : i.Else;
                             return branch == null ? Flow.Next : ExecStmt(branch, ctx);
                         }
-                    case NoCountStmt n:
-                        _noCount = n.On;
-                        Done(ctx.DoneToken, DoneMore, 0xB9, 0);
-                        return Flow.Next;
                     case NopStmt _:
                         Done(ctx.DoneToken, DoneMore, 0xB9, 0);
-                        return Flow.Next;
-                    case ReturnStmt _:
-                        return Flow.Return;
-                    case TxStmt t:
-                        TextTransaction(t);
-                        Done(ctx.DoneToken, DoneMore, 0, 0);
                         return Flow.Next;
                     case ProcCallStmt c:
                         return RunProc(c, ctx, null) ? Flow.Next : Flow.Error;
@@ -387,9 +372,7 @@ namespace GarveVel.SqlServer
                 foreach (var row in rs.Rows) rs.WriteRow(_out, row);
                 affected = rs.Rows.Count;
             }
-            int status = DoneMore;
-            if (!_noCount) status |= DoneCount;
-            Done(ctx.DoneToken, status, curCmd, affected < 0 ? 0 : affected);
+            Done(ctx.DoneToken, DoneMore | DoneCount, curCmd, affected < 0 ? 0 : affected);
             return true;
         }
 
@@ -481,7 +464,6 @@ namespace GarveVel.SqlServer
                 }
                 int idx = pi.Inputs.FindIndex(x => string.Equals(x.name, argName, StringComparison.OrdinalIgnoreCase));
                 if (idx < 0) continue; // the function does not declare it
-                if (a.Literal == null) continue; // DEFAULT
                 args.Add(Translator.QuoteIdent(pi.Inputs[idx].name) + " => (" + a.Literal + ")::" + pi.Inputs[idx].type);
             }
             string fn = Translator.QuoteIdent(pi.Schema) + "." + Translator.QuoteIdent(pi.Name) + "(" + string.Join(", ", args) + ")";
@@ -526,74 +508,26 @@ namespace GarveVel.SqlServer
                 {
                     string ln = procName.Trim().ToLowerInvariant().Replace("[", "").Replace("]", "");
                     if (ln.EndsWith("sp_executesql")) procId = 10;
-                    else if (ln.EndsWith("sp_prepexec")) procId = 13;
-                    else if (ln.EndsWith("sp_execute")) procId = 12;
-                    else if (ln.EndsWith("sp_prepare")) procId = 11;
-                    else if (ln.EndsWith("sp_unprepare")) procId = 15;
                 }
                 bool ok = true;
                 var ctx = new ExecCtx { DoneToken = DONEINPROC, Source = procName ?? ("proc id " + procId) };
-                var outputs = new List<RpcParam>();
                 switch (procId)
                 {
                     case 10: // sp_executesql @stmt, @params, values...
                         {
                             string stmt = pars.Count > 0 ? (string)pars[0].Value.Value ?? "" : "";
                             ok = RunText(stmt, ValuesOf(pars.Skip(2)), DONEINPROC);
-                            outputs.AddRange(pars.Skip(2).Where(p => p.IsOutput));
                             break;
                         }
-                    case 13: // sp_prepexec @handle OUT, @params, @stmt, values...
-                        {
-                            string stmt = pars.Count > 2 ? (string)pars[2].Value.Value ?? "" : "";
-                            int h = _nextHandle++;
-                            _prepared[h] = stmt;
-                            ok = RunText(stmt, ValuesOf(pars.Skip(3)), DONEINPROC);
-                            ReturnStatus(0);
-                            if (pars.Count > 0) ReturnValueInt(0, pars[0].Name, h);
-                            outputs.AddRange(pars.Skip(3).Where(p => p.IsOutput));
-                            foreach (var o in outputs) ReturnValueEcho(o);
-                            Done(DONEPROC, ok ? 0 : DoneError, 0, 0);
-                            continue;
-                        }
-                    case 11: // sp_prepare @handle OUT, @params, @stmt, @options
-                        {
-                            string stmt = pars.Count > 2 ? (string)pars[2].Value.Value ?? "" : "";
-                            int h = _nextHandle++;
-                            _prepared[h] = stmt;
-                            ReturnStatus(0);
-                            if (pars.Count > 0) ReturnValueInt(0, pars[0].Name, h);
-                            Done(DONEPROC, 0, 0, 0);
-                            continue;
-                        }
-                    case 12: // sp_execute @handle, values...
-                        {
-                            int h = pars.Count > 0 ? Convert.ToInt32(pars[0].Value.Value) : 0;
-                            if (!_prepared.TryGetValue(h, out var stmt))
-                            {
-                                Error(8179, 16, "Could not find prepared statement with handle " + h + ".");
-                                ok = false;
-                                break;
-                            }
-                            ok = RunText(stmt, ValuesOf(pars.Skip(1)), DONEINPROC);
-                            outputs.AddRange(pars.Skip(1).Where(p => p.IsOutput));
-                            break;
-                        }
-                    case 15:
-                        if (pars.Count > 0) _prepared.Remove(Convert.ToInt32(pars[0].Value.Value));
-                        break;
                     case 0:
                         {
                             var call = ParseProcName(procName);
-                            var values = ValuesOf(pars);
                             foreach (var p in pars)
                             {
                                 call.Args.Add(new ProcArg
                                 {
                                     Name = string.IsNullOrEmpty(p.Name) ? null : p.Name.TrimStart('@').ToLowerInvariant(),
-                                    Value = p.Value,
-                                    Literal = p.Value.ToLiteral(),
-                                    Output = p.IsOutput
+                                    Literal = p.Value.ToLiteral()
                                 });
                             }
                             if (Program.Trace) Log("RPC " + procName + "(" + string.Join(", ", pars.Select(p => p.Name + "=" + p.Value)) + ")");
@@ -601,7 +535,6 @@ namespace GarveVel.SqlServer
                             catch (PostgresException ex) { Fail(ex.MessageText, 50000, null, ctx, ex); ok = false; }
                             catch (TSqlException ex) { Fail(ex.Message, ex.Number, null, ctx, ex); ok = false; }
                             catch (NpgsqlException ex) { Fail(ex.Message, 50000, null, ctx, ex); ok = false; }
-                            outputs.AddRange(pars.Where(p => p.IsOutput));
                             break;
                         }
                     default:
@@ -610,7 +543,6 @@ namespace GarveVel.SqlServer
                         break;
                 }
                 ReturnStatus(0);
-                foreach (var o in outputs) ReturnValueEcho(o);
                 Done(DONEPROC, ok ? 0 : DoneError, 0, 0);
             }
         }
@@ -638,30 +570,6 @@ namespace GarveVel.SqlServer
 
         void ReturnStatus(int v) { _out.Byte(0x79); _out.Int(v); }
 
-        void ReturnValueInt(int ordinal, string name, int value)
-        {
-            _out.Byte(0xAC);
-            _out.UShort(ordinal);
-            _out.BVarChar(name);
-            _out.Byte(0x01);
-            _out.UInt(0);
-            _out.UShort(0);
-            _out.Byte(0x26); _out.Byte(4);
-            _out.Byte(4); _out.Int(value);
-        }
-
-        void ReturnValueEcho(RpcParam p)
-        {
-            _out.Byte(0xAC);
-            _out.UShort(0);
-            _out.BVarChar(p.Name);
-            _out.Byte(0x01);
-            _out.UInt(0);
-            _out.UShort(0);
-            _out.Bytes(p.TypeInfo);
-            _out.Bytes(p.RawValue);
-        }
-
         // ------------------------------------------------------------------ transactions
 
         void TransactionManager(TdsMessage msg)
@@ -684,26 +592,11 @@ namespace GarveVel.SqlServer
                             break;
                         }
                     case 7: // commit
-                        {
-                            string name = r.Remaining > 0 ? r.BVarChar() : "";
-                            EndTx("COMMIT", 9);
-                            break;
-                        }
-                    case 8: // rollback [to savepoint]
-                        {
-                            string name = r.Remaining > 0 ? r.BVarChar() : "";
-                            if (!string.IsNullOrEmpty(name) && _inTx)
-                                Exec("ROLLBACK TO SAVEPOINT " + Translator.QuoteIdent(name));
-                            else EndTx("ROLLBACK", 10);
-                            break;
-                        }
-                    case 9: // save
-                        {
-                            string name = r.BVarChar();
-                            if (!_inTx) throw new TSqlException("No transaction is active.", 628);
-                            Exec("SAVEPOINT " + Translator.QuoteIdent(name));
-                            break;
-                        }
+                        EndTx("COMMIT", 9);
+                        break;
+                    case 8: // rollback
+                        EndTx("ROLLBACK", 10);
+                        break;
                     default:
                         throw new TSqlException("Distributed transactions are not supported by the SQL Server stand-in.", 8501);
                 }
@@ -726,33 +619,6 @@ namespace GarveVel.SqlServer
             {
                 _inTx = false; _hasSavepoint = false;
                 EnvChangeBytes(envType, Array.Empty<byte>(), BitConverter.GetBytes(_txDesc));
-            }
-        }
-
-        void TextTransaction(TxStmt t)
-        {
-            switch (t.Op)
-            {
-                case "begin":
-                    if (!_inTx) { Exec("BEGIN"); _inTx = true; _hasSavepoint = false; }
-                    break;
-                case "commit":
-                    if (_inTx) { _inTx = false; _hasSavepoint = false; Exec("COMMIT"); }
-                    break;
-                case "rollback":
-                    if (_inTx)
-                    {
-                        if (!string.IsNullOrEmpty(t.Name) && !t.Name.Equals("tran", StringComparison.OrdinalIgnoreCase))
-                        {
-                            try { Exec("ROLLBACK TO SAVEPOINT " + Translator.QuoteIdent(t.Name)); break; }
-                            catch (PostgresException) { }
-                        }
-                        _inTx = false; _hasSavepoint = false; Exec("ROLLBACK");
-                    }
-                    break;
-                case "save":
-                    if (_inTx && t.Name != null) Exec("SAVEPOINT " + Translator.QuoteIdent(t.Name));
-                    break;
             }
         }
     }

@@ -6,12 +6,12 @@ using System.Text;
 
 namespace GarveVel.SqlServer.Sql
 {
-    public enum ValKind { Null, String, Int, Bit, Float, Decimal, DateTime, Date, Time, DateTimeOffset, Guid, Binary, Xml }
+    public enum ValKind { Null, String, Int, Bit, Float, Decimal, DateTime, Binary, Xml }
 
     public sealed class SqlValue
     {
         public ValKind Kind;
-        public object Value;      // string, long, bool, double, decimal, DateTime, TimeSpan, DateTimeOffset, Guid, byte[]
+        public object Value;      // string, long, bool, double, decimal, DateTime, byte[]
 
         public SqlValue(ValKind kind, object value) { Kind = value == null ? ValKind.Null : kind; Value = value; }
         public static readonly SqlValue Null = new SqlValue(ValKind.Null, null);
@@ -28,7 +28,6 @@ namespace GarveVel.SqlServer.Sql
                 case ValKind.Null: return "NULL";
                 case ValKind.String:
                 case ValKind.Xml: return Quote((string)Value);
-                case ValKind.Guid: return Quote(((Guid)Value).ToString());
                 case ValKind.Int:
                     {
                         long v = Convert.ToInt64(Value, ci);
@@ -49,9 +48,6 @@ namespace GarveVel.SqlServer.Sql
                         return m < 0 ? "(" + s + ")" : s;
                     }
                 case ValKind.DateTime: return "'" + ((DateTime)Value).ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", ci).TrimEnd('.') + "'::timestamp";
-                case ValKind.Date: return "'" + ((DateTime)Value).ToString("yyyy-MM-dd", ci) + "'::date";
-                case ValKind.Time: return "'" + ((TimeSpan)Value).ToString("c", ci) + "'::time";
-                case ValKind.DateTimeOffset: return "'" + ((DateTimeOffset)Value).ToString("yyyy-MM-dd HH:mm:ss.FFFFFFFzzz", ci) + "'::timestamptz";
                 case ValKind.Binary:
                     {
                         var b = (byte[])Value;

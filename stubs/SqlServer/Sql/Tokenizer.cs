@@ -28,9 +28,6 @@ namespace GarveVel.SqlServer.Sql
         public bool IsWord(string w) => Kind == TokKind.Word && string.Equals(Text, w, StringComparison.OrdinalIgnoreCase);
         public bool IsOp(string o) => Kind == TokKind.Op && Text == o;
         public bool IsParam => Kind == TokKind.Word && Text.StartsWith("@", StringComparison.Ordinal);
-        public string Lower => Text.ToLowerInvariant();
-
-        public override string ToString() => Kind + ":" + Text;
     }
 
     public static class Tokenizer
@@ -146,12 +143,6 @@ namespace GarveVel.SqlServer.Sql
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(s[i + 1])))
                 {
                     int st = i;
-                    if (c == '0' && i + 1 < n && (s[i + 1] == 'x' || s[i + 1] == 'X'))
-                    {
-                        i += 2; while (i < n && Uri.IsHexDigit(s[i])) i++;
-                        r.Add(new Tok(TokKind.Raw, "'\\x" + s.Substring(st + 2, i - st - 2) + "'::bytea"));
-                        continue;
-                    }
                     while (i < n && (char.IsDigit(s[i]) || s[i] == '.')) i++;
                     if (i < n && (s[i] == 'e' || s[i] == 'E') && i + 1 < n &&
                         (char.IsDigit(s[i + 1]) || ((s[i + 1] == '+' || s[i + 1] == '-') && i + 2 < n && char.IsDigit(s[i + 2]))))

@@ -22,12 +22,9 @@ namespace GarveVel.SqlServer.Sql
 
     public sealed class IfStmt : Stmt { public string Cond; public Stmt Then, Else; }
     public sealed class BlockStmt : Stmt { public List<Stmt> Body = new List<Stmt>(); }
-    public sealed class NoCountStmt : Stmt { public bool On; }
     public sealed class NopStmt : Stmt { }
-    public sealed class ReturnStmt : Stmt { }
-    public sealed class TxStmt : Stmt { public string Op; public string Name; } // begin, commit, rollback, save
 
-    public sealed class ProcArg { public string Name; public string Literal; public SqlValue Value; public bool Output; }
+    public sealed class ProcArg { public string Name; public string Literal; }
     public sealed class ProcCallStmt : Stmt
     {
         public string Schema, Name;
@@ -55,8 +52,7 @@ namespace GarveVel.SqlServer.Sql
 
         static readonly HashSet<string> StmtStart = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
-            "select","insert","update","delete","if","else","begin","end","exec","execute","set","declare","use",
-            "print","return","commit","rollback","save","truncate","merge","while","raiserror","throw","with"
+            "select","insert","update","delete","if","else","begin","end"
         };
 
         // Words that end an expression, so a following word is not an alias of it.
@@ -64,15 +60,11 @@ namespace GarveVel.SqlServer.Sql
         { "end", "null", "true", "false", "current_timestamp", "distinct", "all", "as" };
 
         readonly Dictionary<string, SqlValue> _params;
-        readonly Func<int> _tranCount;
         Dictionary<string, string> _names;
-        /// <summary>Leaves @names without a value in the text (for --translate).</summary>
-        public bool KeepUnknownParams;
 
-        public Translator(Dictionary<string, SqlValue> parameters, Func<int> tranCount = null)
+        public Translator(Dictionary<string, SqlValue> parameters)
         {
-            _params = parameters ?? new Dictionary<string, SqlValue>(StringComparer.OrdinalIgnoreCase);
-            _tranCount = tranCount ?? (() => 0);
+            _params = parameters;
         }
 
         // ------------------------------------------------------------------ batch → statements
@@ -122,7 +114,7 @@ namespace GarveVel.SqlServer.Sql
                 while (pos < t.Count)
                 {
                     var c = t[pos];
-                    if (c.Kind == TokKind.Word && StmtStart.Contains(c.Text) && !c.IsWord("with")) break;
+                    if (c.Kind == TokKind.Word && StmtStart.Contains(c.Text)) break;
                     cond.Add(c); pos++;
                 }
                 var st = new IfStmt { Cond = RewriteExpr(cond) };
@@ -142,17 +134,12 @@ namespace GarveVel.SqlServer.Sql
             }
             if (tok.IsWord("begin"))
             {
-                int n = NextSig(t, pos + 1);
-                bool tran = n < t.Count && (t[n].IsWord("tran") || t[n].IsWord("transaction"));
-                if (!tran && !(n < t.Count && (t[n].IsWord("try") || t[n].IsWord("catch"))))
-                {
-                    pos++;
-                    var block = new BlockStmt();
-                    block.Body = ParseList(t, ref pos, true);
-                    if (pos >= t.Count) throw new TSqlException("Incorrect syntax: BEGIN without END.", 102);
-                    pos++; // END
-                    return block;
-                }
+                pos++;
+                var block = new BlockStmt();
+                block.Body = ParseList(t, ref pos, true);
+                if (pos >= t.Count) throw new TSqlException("Incorrect syntax: BEGIN without END.", 102);
+                pos++; // END
+                return block;
             }
             // a simple statement
             var toks = new List<Tok>();
@@ -193,21 +180,6 @@ namespace GarveVel.SqlServer.Sql
                     if (prevSig != null && (prevSig.IsWord("union") || prevSig.IsWord("all") || prevSig.IsWord("except") || prevSig.IsWord("intersect")))
                         return false;
                     if (first.IsWord("insert") && !insertHasSource) { insertHasSource = true; return false; }
-                    if (first.IsWord("with")) return false;
-                    return true;
-                case "set":
-                    return !first.IsWord("update");
-                case "with":
-                    return false; // WITH (NOLOCK) hints, WITH TIES ...
-                case "exec":
-                case "execute":
-                    if (first.IsWord("insert") && !insertHasSource) { insertHasSource = true; return false; }
-                    return true;
-                case "delete":
-                case "update":
-                case "insert":
-                    // ON DELETE / ON UPDATE (DDL) and FOR UPDATE are not statement starts
-                    if (prevSig != null && (prevSig.IsWord("on") || prevSig.IsWord("for"))) return false;
                     return true;
                 default:
                     return true;
@@ -222,67 +194,28 @@ namespace GarveVel.SqlServer.Sql
             string kw = w.Kind == TokKind.Word ? w.Text.ToLowerInvariant() : "";
             var sig = toks.Where(x => x.Kind != TokKind.Ws).ToList();
 
-            switch (kw)
-            {
-                case "set":
-                    {
-                        string opt = sig.Count > 1 ? sig[1].Text.ToLowerInvariant() : "";
-                        if (opt == "nocount") return new NoCountStmt { On = sig.Count > 2 && sig[2].IsWord("on") };
-                        if (opt.StartsWith("@")) throw new TSqlException("Variables are not supported by the SQL Server stand-in.", 137);
-                        return new NopStmt(); // DATEFORMAT, ANSI_*, QUOTED_IDENTIFIER, TRANSACTION ISOLATION LEVEL, IDENTITY_INSERT, ...
-                    }
-                case "use":
-                case "print":
-                    return new NopStmt();
-                case "return":
-                    return new ReturnStmt();
-                case "declare":
-                    throw new TSqlException("DECLARE is not supported by the SQL Server stand-in.", 137);
-                case "begin":
-                    return new TxStmt { Op = "begin", Name = sig.Count > 2 ? sig[2].Text : null };
-                case "commit":
-                    return new TxStmt { Op = "commit" };
-                case "rollback":
-                    {
-                        string name = sig.Count > 1 && !sig[1].IsWord("tran") && !sig[1].IsWord("transaction") && !sig[1].IsWord("work") ? sig[1].Text
-                                    : sig.Count > 2 ? sig[2].Text : null;
-                        return new TxStmt { Op = "rollback", Name = name };
-                    }
-                case "save":
-                    return new TxStmt { Op = "save", Name = sig.Count > 2 ? sig[2].Text : null };
-                case "exec":
-                case "execute":
-                    return ParseProcCall(sig.Skip(1).ToList());
-            }
-            if (firstInBatch && (w.Kind == TokKind.Word || w.Kind == TokKind.QIdent) && !w.IsParam && !StmtStart.Contains(w.Text)
-                && !IsDmlWord(kw))
+            if (firstInBatch && (w.Kind == TokKind.Word || w.Kind == TokKind.QIdent) && !w.IsParam && !StmtStart.Contains(w.Text))
                 return ParseProcCall(sig);
 
             var list = Rewrite(toks, true);
             if (kw == "insert") FixInsertInto(list);
             if (kw == "delete") FixDeleteFrom(list);
             string sql = Render(list).Trim();
-            byte cmd = kw switch { "select" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, "with" => 0xC1, _ => 0xFD };
+            byte cmd = kw switch { "select" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0xFD };
             return new PgStmt { Sql = sql, CurCmd = cmd, Names = _names };
         }
-
-        static bool IsDmlWord(string kw) => kw == "select" || kw == "insert" || kw == "update" || kw == "delete" || kw == "with"
-                                            || kw == "truncate" || kw == "merge" || kw == "create" || kw == "drop" || kw == "alter"
-                                            || kw == "grant" || kw == "values";
 
         // ------------------------------------------------------------------ procedure calls
 
         ProcCallStmt ParseProcCall(List<Tok> sig)
         {
             int i = 0;
-            // EXEC @rc = proc ...
-            if (sig.Count > 2 && sig[0].IsParam && sig[1].IsOp("=")) i = 2;
             var parts = new List<string>();
             while (i < sig.Count)
             {
                 var t = sig[i];
                 if (t.Kind == TokKind.Word || t.Kind == TokKind.QIdent) { parts.Add(t.Text); i++; }
-                else if (t.IsOp(".")) { if (i > 0 && sig[i - 1].IsOp(".")) parts.Add("dbo"); i++; continue; }
+                else if (t.IsOp(".")) { i++; continue; }
                 else break;
                 if (i < sig.Count && sig[i].IsOp(".")) continue;
                 break;
@@ -311,30 +244,9 @@ namespace GarveVel.SqlServer.Sql
 
         ProcArg MakeArg(List<Tok> a)
         {
-            var arg = new ProcArg();
-            if (a.Count >= 2 && a[0].IsParam && a[1].IsOp("="))
-            {
-                arg.Name = a[0].Text.Substring(1).ToLowerInvariant();
-                a = a.Skip(2).ToList();
-            }
-            if (a.Count > 0 && (a[a.Count - 1].IsWord("output") || a[a.Count - 1].IsWord("out")))
-            {
-                arg.Output = true;
-                a = a.Take(a.Count - 1).ToList();
-            }
-            if (a.Count == 1 && a[0].IsWord("default")) return arg; // leave to the function's default
-            if (a.Count == 1 && a[0].IsParam && _params.TryGetValue(a[0].Text, out var pv))
-            {
-                arg.Value = pv;
-                arg.Literal = pv.ToLiteral();
-            }
-            else
-            {
-                var spaced = new List<Tok>();
-                foreach (var t in a) { if (spaced.Count > 0) spaced.Add(Tok.Ws()); spaced.Add(t); }
-                arg.Literal = Render(Rewrite(spaced, false));
-            }
-            return arg;
+            var spaced = new List<Tok>();
+            foreach (var t in a) { if (spaced.Count > 0) spaced.Add(Tok.Ws()); spaced.Add(t); }
+            return new ProcArg { Literal = Render(Rewrite(spaced, false)) };
         }
 
         // ------------------------------------------------------------------ expression / statement rewrites
@@ -351,7 +263,7 @@ namespace GarveVel.SqlServer.Sql
                 {
                     var g = t[i].Items;
                     int f = NextSig(g, 0);
-                    bool isSelect = f < g.Count && (g[f].IsWord("select") || g[f].IsWord("with"));
+                    bool isSelect = f < g.Count && g[f].IsWord("select");
                     t[i] = Tok.Group(Rewrite(g, false));
                     if (isSelect) t[i] = Tok.Group(RewriteSelectLevel(t[i].Items, false));
                 }
@@ -372,14 +284,12 @@ namespace GarveVel.SqlServer.Sql
                     && i + 1 < t.Count && t[i + 1].IsOp(".") && (i == 0 || !t[i - 1].IsOp(".")))
                 {
                     t.RemoveAt(i); t.RemoveAt(i);
-                    if (i < t.Count && t[i].IsOp("."))
-                        t.Insert(i, Tok.Word("dbo"));
                     i--;
                 }
             }
         }
 
-        // NEXT VALUE FOR seq, geometry::Static(...), @@globals
+        // NEXT VALUE FOR seq, geometry::STGeomFromText(...) / geometry::Point(...)
         void RewriteSpecialForms(List<Tok> t)
         {
             for (int i = 0; i < t.Count; i++)
@@ -396,7 +306,7 @@ namespace GarveVel.SqlServer.Sql
                         t.Insert(i, Tok.Raw("nextval(" + SqlValue.Quote(name) + ")"));
                     }
                 }
-                else if ((x.IsWord("geometry") || x.IsWord("geography")) && i + 2 < t.Count && t[i + 1].IsOp("::"))
+                else if (x.IsWord("geometry") && i + 2 < t.Count && t[i + 1].IsOp("::"))
                 {
                     int m = NextSig(t, i + 2);
                     int g = m < t.Count ? NextSig(t, m + 1) : t.Count;
@@ -407,31 +317,13 @@ namespace GarveVel.SqlServer.Sql
                         string srid = args.Count > 1 ? args[1] : "0";
                         string r = meth switch
                         {
-                            "stgeomfromtext" or "parse" or "stpolyfromtext" or "stlinefromtext" or "stpointfromtext"
-                                or "stmpolyfromtext" or "stmlinefromtext" or "stmpointfromtext" or "stgeomcollfromtext"
-                                => "ST_GeomFromText(" + args[0] + ", " + srid + ")",
-                            "stgeomfromwkb" or "stpolyfromwkb" or "stlinefromwkb" or "stpointfromwkb" => "ST_GeomFromWKB(" + args[0] + ", " + srid + ")",
+                            "stgeomfromtext" => "ST_GeomFromText(" + args[0] + ", " + srid + ")",
                             "point" => "ST_SetSRID(ST_MakePoint(" + args[0] + ", " + args[1] + "), " + (args.Count > 2 ? args[2] : "0") + ")",
-                            _ => "ST_" + t[m].Text.Substring(t[m].Text.StartsWith("ST", StringComparison.OrdinalIgnoreCase) ? 2 : 0) + "(" + string.Join(", ", args) + ")"
+                            _ => throw new TSqlException("geometry::" + t[m].Text + " is not supported by the SQL Server stand-in.", 137)
                         };
                         t.RemoveRange(i, g - i + 1);
                         t.Insert(i, Tok.Raw(r, true));
                     }
-                }
-                else if (x.Kind == TokKind.Word && x.Text.StartsWith("@@", StringComparison.Ordinal))
-                {
-                    string g = x.Text.ToLowerInvariant();
-                    string r = g switch
-                    {
-                        "@@identity" => "scope_identity()",
-                        "@@spid" => "pg_backend_pid()",
-                        "@@trancount" => _tranCount().ToString(CultureInfo.InvariantCulture),
-                        "@@version" => "'Microsoft SQL Server stand-in on ' || version()",
-                        "@@servername" => "'GARVEVEL'",
-                        "@@error" => "0",
-                        _ => throw new TSqlException("The global variable " + x.Text + " is not supported by the SQL Server stand-in.", 137)
-                    };
-                    t[i] = Tok.Raw(r);
                 }
             }
         }
@@ -486,17 +378,7 @@ namespace GarveVel.SqlServer.Sql
 
         static readonly Dictionary<string, string> DateUnits = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
-            ["year"] = "year", ["yy"] = "year", ["yyyy"] = "year",
-            ["quarter"] = "quarter", ["qq"] = "quarter", ["q"] = "quarter",
-            ["month"] = "month", ["mm"] = "month", ["m"] = "month",
-            ["dayofyear"] = "dayofyear", ["dy"] = "dayofyear", ["y"] = "dayofyear",
-            ["day"] = "day", ["dd"] = "day", ["d"] = "day",
-            ["week"] = "week", ["wk"] = "week", ["ww"] = "week",
-            ["weekday"] = "weekday", ["dw"] = "weekday", ["w"] = "weekday",
-            ["hour"] = "hour", ["hh"] = "hour",
-            ["minute"] = "minute", ["mi"] = "minute", ["n"] = "minute",
-            ["second"] = "second", ["ss"] = "second", ["s"] = "second",
-            ["millisecond"] = "millisecond", ["ms"] = "millisecond",
+            ["year"] = "year", ["yyyy"] = "year", ["mm"] = "month", ["dd"] = "day",
         };
 
         void RewriteFunctions(List<Tok> t)
@@ -515,7 +397,6 @@ namespace GarveVel.SqlServer.Sql
                 switch (name)
                 {
                     case "cast":
-                    case "try_cast":
                         {
                             int asIdx = -1;
                             for (int k = 0; k < items.Count; k++) if (items[k].IsWord("as")) asIdx = k;
@@ -526,7 +407,6 @@ namespace GarveVel.SqlServer.Sql
                             break;
                         }
                     case "convert":
-                    case "try_convert":
                         {
                             var args = SplitArgs(items);
                             if (args.Count < 2) break;
@@ -536,26 +416,12 @@ namespace GarveVel.SqlServer.Sql
                             break;
                         }
                     case "datepart":
-                    case "datediff":
-                    case "dateadd":
-                    case "datename":
                         {
                             var args = SplitArgs(items);
                             if (args.Count < 2) break;
                             var u = args[0].Where(k => k.Kind != TokKind.Ws).ToList();
                             if (u.Count == 1 && (u[0].Kind == TokKind.Word || u[0].Kind == TokKind.Str) && DateUnits.TryGetValue(u[0].Text, out var unit))
-                            {
-                                string fn = name == "datename" ? "datepart" : name;
-                                r = fn + "('" + unit + "', " + string.Join(", ", args.Skip(1).Select(a => Render(a).Trim())) + ")";
-                                if (name == "datename") r = "CAST(" + r + " AS text)";
-                            }
-                            break;
-                        }
-                    case "iif":
-                        {
-                            var args = SplitArgs(items);
-                            if (args.Count == 3)
-                                r = "CASE WHEN " + Render(args[0]).Trim() + " THEN " + Render(args[1]).Trim() + " ELSE " + Render(args[2]).Trim() + " END";
+                                r = "datepart('" + unit + "', " + string.Join(", ", args.Skip(1).Select(a => Render(a).Trim())) + ")";
                             break;
                         }
                     case "coalesce":
@@ -591,13 +457,6 @@ namespace GarveVel.SqlServer.Sql
                             r = "CAST(count(" + Render(items) + ") AS integer)";
                             break;
                         }
-                    case "newid": r = "gen_random_uuid()"; break;
-                    case "count_big": r = "count(" + Render(items) + ")"; break;
-                    case "datalength": r = "octet_length(" + Render(items) + ")"; break;
-                    case "replicate": r = "repeat(" + Render(items) + ")"; break;
-                    case "space": r = "repeat(' ', " + Render(items) + ")"; break;
-                    case "getutcdate": r = "(now() at time zone 'utc')::timestamp"; break;
-                    case "current_timestamp": break;
                 }
                 if (r != null)
                 {
@@ -618,40 +477,19 @@ namespace GarveVel.SqlServer.Sql
         {
             var sig = operand.Where(k => k.Kind != TokKind.Ws).ToList();
             string op = Render(operand).Trim();
-            bool toText = type.StartsWith("varchar") || type == "text" || type.StartsWith("char");
+            bool toText = type.StartsWith("varchar") || type == "text";
             if (toText && sig.Count == 1 && sig[0].Kind == TokKind.Raw && sig[0].Geometry)
                 return "ST_AsText(" + op + ")";
             return "CAST(" + op + " AS " + type + ")";
         }
 
-        static readonly Dictionary<string, string> Styles = new Dictionary<string, string>
-        {
-            ["1"] = "MM/DD/YY", ["101"] = "MM/DD/YYYY", ["2"] = "YY.MM.DD", ["102"] = "YYYY.MM.DD",
-            ["3"] = "DD/MM/YY", ["103"] = "DD/MM/YYYY", ["4"] = "DD.MM.YY", ["104"] = "DD.MM.YYYY",
-            ["5"] = "DD-MM-YY", ["105"] = "DD-MM-YYYY", ["8"] = "HH24:MI:SS", ["108"] = "HH24:MI:SS",
-            ["10"] = "MM-DD-YY", ["110"] = "MM-DD-YYYY", ["11"] = "YY/MM/DD", ["111"] = "YYYY/MM/DD",
-            ["12"] = "YYMMDD", ["112"] = "YYYYMMDD", ["20"] = "YYYY-MM-DD HH24:MI:SS", ["120"] = "YYYY-MM-DD HH24:MI:SS",
-            ["21"] = "YYYY-MM-DD HH24:MI:SS.MS", ["121"] = "YYYY-MM-DD HH24:MI:SS.MS", ["23"] = "YYYY-MM-DD",
-            ["126"] = "YYYY-MM-DD\"T\"HH24:MI:SS.MS", ["127"] = "YYYY-MM-DD\"T\"HH24:MI:SS.MS",
-        };
-
         string ConvertText(List<Tok> expr, string type, string style)
         {
-            string e = Render(expr).Trim();
-            if (style != null && Styles.TryGetValue(style, out var fmt))
+            if (style == "104" && (type.StartsWith("varchar") || type == "text"))
             {
-                bool toText = type.StartsWith("varchar") || type == "text" || type.StartsWith("char");
-                var sig = expr.Where(k => k.Kind != TokKind.Ws).ToList();
-                bool stringOperand = sig.Count == 1 && (sig[0].Kind == TokKind.Str ||
-                    (sig[0].IsParam && _params.TryGetValue(sig[0].Text, out var pv) && pv.Kind == ValKind.String));
-                if (toText && !stringOperand)
-                {
-                    // a date in the given style (104 = dd.MM.yyyy)
-                    string r = "to_char((" + e + ")::timestamp, '" + fmt + "')";
-                    return type == "text" ? r : "CAST(" + r + " AS " + type + ")";
-                }
-                if (type == "timestamp" || type == "date")
-                    return "CAST(to_timestamp((" + e + ")::text, '" + fmt + "') AS " + type + ")";
+                // a date in style 104 (dd.MM.yyyy)
+                string r = "to_char((" + Render(expr).Trim() + ")::timestamp, 'DD.MM.YYYY')";
+                return type == "text" ? r : "CAST(" + r + " AS " + type + ")";
             }
             return CastText(expr, type);
         }
@@ -665,7 +503,6 @@ namespace GarveVel.SqlServer.Sql
             string args = null;
             if (sig.Count > 1 && sig[1].Kind == TokKind.Group)
                 args = string.Concat(sig[1].Items.Where(k => k.Kind != TokKind.Ws).Select(k => k.Text)).ToLowerInvariant();
-            else if (sig.Count > 1 && name == "double") name = "float";
             return MapType(name, args);
         }
 
@@ -673,48 +510,23 @@ namespace GarveVel.SqlServer.Sql
         {
             switch (name)
             {
-                case "varchar": case "nvarchar": case "char": case "nchar": case "sysname":
-                    if (args == null || args == "max") return args == null && (name == "char" || name == "nchar") ? "varchar(1)" : "text";
+                case "varchar": case "nvarchar":
+                    if (args == null || args == "max") return "text";
                     return "varchar(" + args + ")";
-                case "text": case "ntext": case "sql_variant": return "text";
-                case "int": case "integer": return "integer";
-                case "smallint": case "tinyint": return "smallint";
-                case "bigint": return "bigint";
+                case "int": return "integer";
                 case "bit": return "boolean";
-                case "float":
-                    if (args != null && int.TryParse(args, out var fp) && fp <= 24) return "real";
-                    return "double precision";
-                case "real": return "real";
-                case "decimal": case "numeric": case "dec":
-                    return "numeric(" + (args ?? "18,0") + ")";
-                case "money": case "smallmoney": return "numeric(19,4)";
-                case "datetime": case "datetime2": case "smalldatetime": return "timestamp";
-                case "date": return "date";
-                case "time": return "time";
-                case "datetimeoffset": return "timestamptz";
-                case "uniqueidentifier": return "uuid";
-                case "xml": return "xml";
-                case "varbinary": case "binary": case "image": case "rowversion": case "timestamp": return "bytea";
-                case "geometry": case "geography": return "geometry";
+                case "float": return "double precision";
+                case "decimal": return "numeric(" + (args ?? "18,0") + ")";
+                case "money": return "numeric(19,4)";
+                case "datetime": return "timestamp";
                 default: return name + (args != null ? "(" + args + ")" : "");
             }
         }
 
-        static readonly HashSet<string> GeomResult = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-        {
-            "stpointn","stbuffer","stcentroid","stenvelope","stintersection","stunion","stdifference","stsymdifference",
-            "ststartpoint","stendpoint","stboundary","stexteriorring","stinteriorringn","stgeometryn","stconvexhull",
-            "makevalid","reduce","stpointonsurface","stcurvetoline"
-        };
-
-        static readonly HashSet<string> GeomProps = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "stx", "sty", "stsrid" };
+        static readonly HashSet<string> GeomProps = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "stx", "sty" };
         static readonly HashSet<string> GeomMethods = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
-            "stx","sty","stsrid","stastext","stisvalid","stpointn","stnumpoints","starea","stlength","stdistance","stintersects",
-            "stcontains","stwithin","stequals","sttouches","stoverlaps","stcrosses","stdisjoint","stbuffer","stcentroid",
-            "stenvelope","stunion","stintersection","stdifference","stsymdifference","ststartpoint","stendpoint","stboundary",
-            "stexteriorring","stinteriorringn","stnuminteriorring","stgeometryn","stnumgeometries","stgeometrytype","stisempty",
-            "stasbinary","stdimension","stconvexhull","stisclosed","stissimple","stpointonsurface","makevalid","tostring","reduce"
+            "stx","sty","stisvalid","stpointn","stintersects"
         };
 
         // X.value('p','t'), X.query('p'), X.STxxx(...), X.STX
@@ -725,7 +537,7 @@ namespace GarveVel.SqlServer.Sql
                 if (!t[i].IsOp(".") || i + 1 >= t.Count || t[i + 1].Kind != TokKind.Word) continue;
                 string meth = t[i + 1].Text;
                 string ml = meth.ToLowerInvariant();
-                bool xml = ml == "value" || ml == "query" || ml == "exist";
+                bool xml = ml == "value" || ml == "query";
                 bool geo = GeomMethods.Contains(ml);
                 if (!xml && !geo) continue;
                 int g = i + 2 < t.Count && t[i + 2].Kind == TokKind.Group ? i + 2 : -1;
@@ -742,23 +554,16 @@ namespace GarveVel.SqlServer.Sql
                     r = "CAST(xml_value(" + recv + ", " + args[0] + ") AS " + type + ")";
                 }
                 else if (ml == "query") r = "xml_query(" + recv + ", " + args[0] + ")";
-                else if (ml == "exist") r = "(CASE WHEN xml_value(" + recv + ", " + args[0] + ") IS NULL THEN 0 ELSE 1 END)";
                 else
                 {
-                    geom = GeomResult.Contains(ml);
+                    geom = ml == "stpointn";
                     switch (ml)
                     {
                         case "stx": r = "ST_X(" + recv + ")"; break;
                         case "sty": r = "ST_Y(" + recv + ")"; break;
-                        case "stsrid": r = "ST_SRID(" + recv + ")"; break;
-                        case "tostring": case "stastext": r = "ST_AsText(" + recv + ")"; break;
-                        case "stnumpoints": r = "ST_NPoints(" + recv + ")"; break;
-                        case "stgeometrytype": r = "replace(ST_GeometryType(" + recv + "), 'ST_', '')"; break;
                         case "stpointn":
                             r = "ST_PointN(CASE WHEN ST_GeometryType(" + recv + ") = 'ST_Polygon' THEN ST_ExteriorRing(" + recv + ") ELSE " + recv + " END, " + args[0] + ")";
                             break;
-                        case "makevalid": r = "ST_MakeValid(" + recv + ")"; break;
-                        case "reduce": r = "ST_Simplify(" + recv + ", " + args[0] + ")"; break;
                         default:
                             r = "ST_" + meth.Substring(2) + "(" + recv + (args.Count > 0 ? ", " + string.Join(", ", args) : "") + ")";
                             break;
@@ -784,20 +589,12 @@ namespace GarveVel.SqlServer.Sql
             catch (TSqlException) { return "text"; }
         }
 
-        /// <summary>Start index of the receiver that ends at index e (a chain a.b.c, f(..), a Raw or a group).</summary>
+        /// <summary>Start index of the receiver that ends at index e (a chain a.b.c or a Raw).</summary>
         static int ReceiverStart(List<Tok> t, int e)
         {
             if (e < 0) return -1;
             var x = t[e];
             if (x.Kind == TokKind.Raw) return e;
-            if (x.Kind == TokKind.Group)
-            {
-                int s = e;
-                if (e - 1 >= 0 && (t[e - 1].Kind == TokKind.Word || t[e - 1].Kind == TokKind.QIdent) && !t[e - 1].IsParam) s = e - 1;
-                else return e;
-                while (s - 2 >= 0 && t[s - 1].IsOp(".") && (t[s - 2].Kind == TokKind.Word || t[s - 2].Kind == TokKind.QIdent)) s -= 2;
-                return s;
-            }
             if (x.Kind == TokKind.Word || x.Kind == TokKind.QIdent)
             {
                 int s = e;
@@ -826,13 +623,8 @@ namespace GarveVel.SqlServer.Sql
                     {
                         int k = NextSig(t, j + 1);
                         string n = k < t.Count ? Render(new List<Tok> { t[k] }).Trim() : "1";
-                        int end = k + 1;
-                        int m = NextSig(t, end);
-                        bool percent = false;
-                        if (m < t.Count && t[m].IsWord("percent")) { percent = true; end = m + 1; m = NextSig(t, end); }
-                        if (m + 1 < t.Count && t[m].IsWord("with") && t[NextSig(t, m + 1)].IsWord("ties")) end = NextSig(t, m + 1) + 1;
-                        t.RemoveRange(j, end - j);
-                        if (!percent) limit = n;
+                        t.RemoveRange(j, k + 1 - j);
+                        limit = n;
                     }
                     // the select list: from j to the first clause word
                     int listEnd = j;
@@ -879,17 +671,6 @@ namespace GarveVel.SqlServer.Sql
                 var part = parts[p];
                 var sig = part.Where(k => k.Kind != TokKind.Ws).ToList();
                 if (sig.Count == 0) { result.AddRange(part); continue; }
-                // 'alias' = expr   /   alias = expr
-                if (sig.Count >= 3 && sig[1].IsOp("=") &&
-                    (sig[0].Kind == TokKind.Str || ((sig[0].Kind == TokKind.Word || sig[0].Kind == TokKind.QIdent) && !sig[0].IsParam)))
-                {
-                    var exprToks = sig.Skip(2).ToList();
-                    result.Add(Tok.Ws());
-                    result.AddRange(Spaced(exprToks));
-                    result.Add(Tok.Raw(" AS " + AliasText(sig[0])));
-                    result.Add(Tok.Ws());
-                    continue;
-                }
                 var last = sig[sig.Count - 1];
                 if (last.Kind == TokKind.Str && sig.Count >= 2)
                 {
@@ -910,19 +691,6 @@ namespace GarveVel.SqlServer.Sql
                 result.AddRange(part);
             }
             return result;
-        }
-
-        static List<Tok> Spaced(List<Tok> toks)
-        {
-            var r = new List<Tok>();
-            foreach (var x in toks) { if (r.Count > 0) r.Add(Tok.Ws()); r.Add(x); }
-            return r;
-        }
-
-        string AliasText(Tok t)
-        {
-            if (t.Kind == TokKind.Str) return QuoteIdent(t.Text);
-            return RenderIdent(t);
         }
 
         static bool HasName(List<Tok> sig)
@@ -1008,10 +776,7 @@ namespace GarveVel.SqlServer.Sql
                         if (t.IsParam)
                         {
                             if (!_params.TryGetValue(t.Text, out var v))
-                            {
-                                if (KeepUnknownParams) { sb.Append(t.Text); break; }
                                 throw new TSqlException("Must declare the scalar variable \"" + t.Text + "\".", 137);
-                            }
                             sb.Append(v.ToLiteral());
                         }
                         else sb.Append(t.Text);

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace GarveVel.SqlServer.Tds
 {
-    public enum PgKind { Bool, Int2, Int4, Int8, Numeric, Float4, Float8, Timestamp, TimestampTz, Date, Time, Text, Bytea, Uuid, Xml, Geometry, Void }
+    public enum PgKind { Bool, Int2, Int4, Int8, Numeric, Float4, Float8, Timestamp, Date, Text, Bytea, Xml, Geometry, Void }
 
     public sealed class ResultColumn
     {
@@ -34,17 +34,12 @@ namespace GarveVel.SqlServer.Tds
             20 => PgKind.Int8,
             21 => PgKind.Int2,
             23 => PgKind.Int4,
-            26 => PgKind.Int8,
             1700 => PgKind.Numeric,
             700 => PgKind.Float4,
             701 => PgKind.Float8,
-            790 => PgKind.Numeric,
             1114 => PgKind.Timestamp,
-            1184 => PgKind.TimestampTz,
             1082 => PgKind.Date,
-            1083 => PgKind.Time,
             17 => PgKind.Bytea,
-            2950 => PgKind.Uuid,
             142 => PgKind.Xml,
             2278 => PgKind.Void,
             _ => PgKind.Text,
@@ -93,12 +88,8 @@ namespace GarveVel.SqlServer.Tds
                             break;
                         }
                     case PgKind.Timestamp:
-                    case PgKind.TimestampTz:
                     case PgKind.Date:
                         col.TdsType = 0x6F; col.MaxLen = 8; break;
-                    case PgKind.Time:
-                        col.TdsType = 0x29; col.Scale = 7; break;
-                    case PgKind.Uuid: col.TdsType = 0x24; col.MaxLen = 16; break;
                     case PgKind.Xml: col.TdsType = 0xF1; col.Max = true; break;
                     case PgKind.Bytea:
                         {
@@ -129,9 +120,8 @@ namespace GarveVel.SqlServer.Tds
                 w.Byte(col.TdsType);
                 switch (col.TdsType)
                 {
-                    case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x24: w.Byte(col.MaxLen); break;
+                    case 0x26: case 0x68: case 0x6D: case 0x6F: w.Byte(col.MaxLen); break;
                     case 0x6A: w.Byte(17); w.Byte(38); w.Byte(col.Scale); break;
-                    case 0x29: w.Byte(col.Scale); break;
                     case 0xF1: w.Byte(0); break;
                     case 0xA5: w.UShort(col.MaxLen); break;
                     case 0xE7: w.UShort(col.MaxLen); w.Bytes(TdsTypes.Collation); break;
@@ -187,18 +177,6 @@ namespace GarveVel.SqlServer.Tds
                         w.Byte(8); TdsTypes.WriteDateTime(w, dt);
                         return;
                     }
-                case 0x29:
-                    {
-                        if (s == null || !TimeSpan.TryParse(s, CI, out var ts)) { w.Byte(0); return; }
-                        w.Byte(5);
-                        long ticks = ts.Ticks;
-                        for (int i = 0; i < 5; i++) w.Byte((int)((ticks >> (8 * i)) & 0xFF));
-                        return;
-                    }
-                case 0x24:
-                    if (s == null) { w.Byte(0); return; }
-                    w.Byte(16); w.Bytes(Guid.Parse(s).ToByteArray());
-                    return;
                 case 0xF1:
                     w.Plp(s == null ? null : Encoding.Unicode.GetBytes(s));
                     return;
@@ -245,18 +223,7 @@ namespace GarveVel.SqlServer.Tds
                 CI, DateTimeStyles.None, out dt);
         }
 
-        static byte[] ParseBytea(string s)
-        {
-            if (s.StartsWith("\\x")) return Convert.FromHexString(s.AsSpan(2));
-            // escape format (bytea_output = escape)
-            var list = new List<byte>();
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] == '\\' && i + 1 < s.Length && s[i + 1] == '\\') { list.Add((byte)'\\'); i++; }
-                else if (s[i] == '\\' && i + 3 < s.Length) { list.Add(Convert.ToByte(s.Substring(i + 1, 3), 8)); i += 3; }
-                else list.Add((byte)s[i]);
-            }
-            return list.ToArray();
-        }
+        /// <summary>A bytea value in PostgreSQL's hex output format (\x...).</summary>
+        static byte[] ParseBytea(string s) => Convert.FromHexString(s.AsSpan(2));
     }
 }

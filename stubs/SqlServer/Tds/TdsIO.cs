@@ -93,7 +93,6 @@ namespace GarveVel.SqlServer.Tds
         readonly MemoryStream _ms = new MemoryStream();
         public long Length => _ms.Length;
         public byte[] ToArray() => _ms.ToArray();
-        public void Clear() => _ms.SetLength(0);
 
         public void Byte(int b) => _ms.WriteByte((byte)b);
         public void Bytes(byte[] b) => _ms.Write(b, 0, b.Length);

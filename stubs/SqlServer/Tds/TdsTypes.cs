@@ -12,11 +12,7 @@ namespace GarveVel.SqlServer.Tds
     public sealed class RpcParam
     {
         public string Name;         // with '@', may be empty
-        public byte Status;         // 0x01 = output (by reference)
         public SqlValue Value;
-        public byte[] TypeInfo;     // raw TYPE_INFO bytes, to echo output parameters back
-        public byte[] RawValue;     // raw value bytes
-        public bool IsOutput => (Status & 0x01) != 0;
     }
 
     public static class TdsTypes
@@ -26,61 +22,25 @@ namespace GarveVel.SqlServer.Tds
 
         static readonly DateTime Base1900 = new DateTime(1900, 1, 1);
 
-        static Encoding EncodingFor(byte[] collation)
-        {
-            try
-            {
-                int lcid = collation[0] | (collation[1] << 8) | ((collation[2] & 0x0F) << 16);
-                int sortId = collation[4];
-                int cp = 0;
-                if (sortId != 0)
-                {
-                    if (sortId >= 104 && sortId <= 110) cp = 1251;
-                    else if (sortId >= 51 && sortId <= 61) cp = 1252;
-                }
-                if (cp == 0)
-                {
-                    if (lcid == 0x0419 || lcid == 0x0422 || lcid == 0x0423 || lcid == 0x0402 || lcid == 0x0C1A) cp = 1251;
-                    else if (lcid != 0)
-                    {
-                        try { cp = new CultureInfo(lcid).TextInfo.ANSICodePage; } catch { cp = 1252; }
-                    }
-                    else cp = 1252;
-                }
-                return Encoding.GetEncoding(cp);
-            }
-            catch { return Encoding.GetEncoding(1252); }
-        }
-
+        /// <summary>Reads one RPC parameter of the types SqlClient sends for the program's values.</summary>
         public static RpcParam ReadParam(TdsReader r)
         {
             var p = new RpcParam();
             p.Name = r.BVarChar();
-            p.Status = r.Byte();
-            int typeStart = r.Pos;
+            r.Byte(); // status
             byte t = r.Byte();
-            int maxLen = 0; byte prec = 0, scale = 0; byte[] coll = null;
+            byte scale = 0;
             bool plp = false;
             switch (t)
             {
-                case 0x30: case 0x32: case 0x34: case 0x38: case 0x3A: case 0x3B: case 0x3C: case 0x3D: case 0x3E:
-                case 0x7A: case 0x7F: case 0x1F:
-                    break;
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
-                case 0x27: case 0x2F: case 0x25: case 0x2D:
-                    maxLen = r.Byte(); break;
-                case 0x6A: case 0x6C: case 0x37: case 0x3F:
-                    maxLen = r.Byte(); prec = r.Byte(); scale = r.Byte(); break;
-                case 0x28: break;
-                case 0x29: case 0x2A: case 0x2B: scale = r.Byte(); break;
+                case 0x26: case 0x68: case 0x6D: case 0x6F:
+                    r.Byte(); break;
+                case 0x6C:
+                    r.Byte(); r.Byte(); scale = r.Byte(); break;
                 case 0xA7: case 0xAF: case 0xE7: case 0xEF:
-                    maxLen = r.UShort(); coll = r.Bytes(5); plp = maxLen == 0xFFFF; break;
+                    plp = r.UShort() == 0xFFFF; r.Bytes(5); break; // the collation is the connection's (code page 1251)
                 case 0xA5: case 0xAD:
-                    maxLen = r.UShort(); plp = maxLen == 0xFFFF; break;
-                case 0x23: case 0x63:
-                    maxLen = r.Int(); coll = r.Bytes(5); break;
-                case 0x22:
-                    maxLen = r.Int(); break;
+                    plp = r.UShort() == 0xFFFF; break;
                 case 0xF1:
                     {
                         byte schema = r.Byte();
@@ -91,34 +51,13 @@ namespace GarveVel.SqlServer.Tds
                 default:
                     throw new TSqlException("Parameter type 0x" + t.ToString("X2") + " is not supported by the SQL Server stand-in.", 8016);
             }
-            int valueStart = r.Pos;
-            p.TypeInfo = Slice(r.Buffer, typeStart, valueStart - typeStart);
-            p.Value = ReadValue(r, t, maxLen, prec, scale, coll, plp);
-            p.RawValue = Slice(r.Buffer, valueStart, r.Pos - valueStart);
+            p.Value = ReadValue(r, t, scale, plp);
             return p;
         }
 
-        static byte[] Slice(byte[] b, int start, int len) { var x = new byte[len]; Array.Copy(b, start, x, 0, len); return x; }
-
-        static SqlValue ReadValue(TdsReader r, byte t, int maxLen, byte prec, byte scale, byte[] coll, bool plp)
+        static SqlValue ReadValue(TdsReader r, byte t, byte scale, bool plp)
         {
-            switch (t)
-            {
-                case 0x1F: return SqlValue.Null;
-                case 0x30: return new SqlValue(ValKind.Int, (long)r.Byte());
-                case 0x32: return new SqlValue(ValKind.Bit, r.Byte() != 0);
-                case 0x34: return new SqlValue(ValKind.Int, (long)r.Short());
-                case 0x38: return new SqlValue(ValKind.Int, (long)r.Int());
-                case 0x7F: return new SqlValue(ValKind.Int, r.Long());
-                case 0x3B: return new SqlValue(ValKind.Float, (double)BitConverter.ToSingle(r.Bytes(4), 0));
-                case 0x3E: return new SqlValue(ValKind.Float, BitConverter.ToDouble(r.Bytes(8), 0));
-                case 0x3D: return new SqlValue(ValKind.DateTime, DateTime8(r));
-                case 0x3A: return new SqlValue(ValKind.DateTime, DateTime4(r));
-                case 0x3C: return new SqlValue(ValKind.Decimal, Money8(r));
-                case 0x7A: return new SqlValue(ValKind.Decimal, (decimal)r.Int() / 10000m);
-            }
-            if (t == 0x26 || t == 0x68 || t == 0x6D || t == 0x6E || t == 0x6F || t == 0x24 || t == 0x28 ||
-                t == 0x29 || t == 0x2A || t == 0x2B || t == 0x6A || t == 0x6C || t == 0x37 || t == 0x3F)
+            if (t == 0x26 || t == 0x68 || t == 0x6D || t == 0x6F || t == 0x6C)
             {
                 int len = r.Byte();
                 if (len == 0) return SqlValue.Null;
@@ -128,26 +67,8 @@ namespace GarveVel.SqlServer.Tds
                         return new SqlValue(ValKind.Int, len switch { 1 => (long)r.Byte(), 2 => r.Short(), 4 => r.Int(), _ => r.Long() });
                     case 0x68: return new SqlValue(ValKind.Bit, r.Byte() != 0);
                     case 0x6D: return new SqlValue(ValKind.Float, len == 4 ? BitConverter.ToSingle(r.Bytes(4), 0) : BitConverter.ToDouble(r.Bytes(8), 0));
-                    case 0x6E: return new SqlValue(ValKind.Decimal, len == 4 ? (decimal)r.Int() / 10000m : Money8(r));
-                    case 0x6F: return new SqlValue(ValKind.DateTime, len == 4 ? DateTime4(r) : DateTime8(r));
-                    case 0x24: return new SqlValue(ValKind.Guid, new Guid(r.Bytes(16)));
-                    case 0x28: return new SqlValue(ValKind.Date, DateN(r));
-                    case 0x29: return new SqlValue(ValKind.Time, TimeN(r, len, scale));
-                    case 0x2A:
-                        {
-                            var time = TimeN(r, len - 3, scale);
-                            var date = DateN(r);
-                            return new SqlValue(ValKind.DateTime, date + time);
-                        }
-                    case 0x2B:
-                        {
-                            var time = TimeN(r, len - 5, scale);
-                            var date = DateN(r);
-                            short off = r.Short();
-                            var utc = DateTime.SpecifyKind(date + time, DateTimeKind.Unspecified);
-                            return new SqlValue(ValKind.DateTimeOffset, new DateTimeOffset(utc.AddMinutes(off), TimeSpan.FromMinutes(off)));
-                        }
-                    default: // decimal / numeric
+                    case 0x6F: return new SqlValue(ValKind.DateTime, DateTime8(r));
+                    default: // numeric
                         {
                             byte sign = r.Byte();
                             var mag = r.Bytes(len - 1);
@@ -159,20 +80,8 @@ namespace GarveVel.SqlServer.Tds
                         }
                 }
             }
-            if (t == 0x27 || t == 0x2F || t == 0x25 || t == 0x2D)
-            {
-                int len = r.Byte();
-                if (len == 0xFF) return SqlValue.Null;
-                var b = r.Bytes(len);
-                return (t == 0x25 || t == 0x2D) ? new SqlValue(ValKind.Binary, b) : new SqlValue(ValKind.String, Encoding.GetEncoding(1252).GetString(b));
-            }
             byte[] data;
             if (plp) data = r.Plp();
-            else if (t == 0x23 || t == 0x63 || t == 0x22)
-            {
-                int len = r.Int();
-                data = len < 0 ? null : r.Bytes(len);
-            }
             else
             {
                 int len = r.UShort();
@@ -181,10 +90,10 @@ namespace GarveVel.SqlServer.Tds
             if (data == null) return SqlValue.Null;
             switch (t)
             {
-                case 0xE7: case 0xEF: case 0x63:
+                case 0xE7: case 0xEF:
                     return new SqlValue(ValKind.String, Encoding.Unicode.GetString(data));
-                case 0xA7: case 0xAF: case 0x23:
-                    return new SqlValue(ValKind.String, EncodingFor(coll).GetString(data));
+                case 0xA7: case 0xAF:
+                    return new SqlValue(ValKind.String, Encoding.GetEncoding(1251).GetString(data));
                 case 0xF1:
                     {
                         string s = Encoding.Unicode.GetString(data);
@@ -201,35 +110,6 @@ namespace GarveVel.SqlServer.Tds
             int days = r.Int();
             uint ticks = r.UInt();
             return Base1900.AddDays(days).AddMilliseconds(Math.Round(ticks / 0.3));
-        }
-
-        static DateTime DateTime4(TdsReader r)
-        {
-            ushort days = r.UShort();
-            ushort mins = r.UShort();
-            return Base1900.AddDays(days).AddMinutes(mins);
-        }
-
-        static decimal Money8(TdsReader r)
-        {
-            int hi = r.Int();
-            uint lo = r.UInt();
-            long v = ((long)hi << 32) | lo;
-            return v / 10000m;
-        }
-
-        static DateTime DateN(TdsReader r)
-        {
-            int days = r.Byte() | (r.Byte() << 8) | (r.Byte() << 16);
-            return DateTime.MinValue.AddDays(days);
-        }
-
-        static TimeSpan TimeN(TdsReader r, int len, byte scale)
-        {
-            long v = 0;
-            for (int i = 0; i < len; i++) v |= (long)r.Byte() << (8 * i);
-            for (int i = scale; i < 7; i++) v *= 10;
-            return TimeSpan.FromTicks(v);
         }
 
         // ------------------------------------------------------------------ result columns
