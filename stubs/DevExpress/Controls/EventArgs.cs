@@ -7,12 +7,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue) : this(oldValue, newValue, false) { }
-        public ChangingEventArgs(object oldValue, object newValue, bool cancel) : base(cancel)
-        {
-            OldValue = oldValue; NewValue = newValue;
-        }
-        public object OldValue { get; private set; }
+        public ChangingEventArgs(object newValue) { NewValue = newValue; }
         public object NewValue { get; set; }
     }
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
@@ -34,7 +29,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CloseUpEventArgs : EventArgs
     {
-        public CloseUpEventArgs(bool acceptValue) : this(null, acceptValue) { }
         public CloseUpEventArgs(object value, bool acceptValue) { Value = value; AcceptValue = acceptValue; }
         public object Value { get; set; }
         public bool AcceptValue { get; set; }
@@ -45,7 +39,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ConvertEditValueEventArgs(object value) { Value = value; }
         public object Value { get; set; }
-        public bool Handled { get; set; }
     }
     public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
 
@@ -53,7 +46,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ProcessNewValueEventArgs(object displayValue) { DisplayValue = displayValue; }
         public object DisplayValue { get; set; }
-        public bool Handled { get; set; }
     }
     public delegate void ProcessNewValueEventHandler(object sender, ProcessNewValueEventArgs e);
 

@@ -39,8 +39,6 @@ namespace DevExpress.XtraEditors.Controls
         public void Remove(T item) { if (list.Remove(item)) OnChanged(); }
         public void RemoveAt(int index) { list.RemoveAt(index); OnChanged(); }
         public void Clear() { if (list.Count == 0) return; list.Clear(); OnChanged(); }
-        public bool Contains(T item) { return list.Contains(item); }
-        public int IndexOf(T item) { return list.IndexOf(item); }
         public IEnumerator<T> GetEnumerator() { return list.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
 
@@ -62,15 +60,14 @@ namespace DevExpress.XtraEditors.Controls
         bool enabled = true, visible = true;
 
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; Caption = ""; Width = -1; ToolTip = ""; Appearance = new SerializableAppearanceObject(); Shortcut = new KeyShortcut(); }
+        public EditorButton(ButtonPredefines kind) { Kind = kind; Caption = ""; Width = -1; ToolTip = ""; Appearance = new SerializableAppearanceObject(); }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip,
             object tag, object superTip, bool enableImageTransparency) : this(kind)
         {
-            Caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible; IsLeft = isLeft;
-            ImageLocation = imageLocation; Image = image; Shortcut = shortcut ?? new KeyShortcut();
+            Caption = caption ?? ""; Width = width; this.enabled = enabled; this.visible = visible; Image = image;
             if (appearance != null) Appearance.Assign(appearance);
-            ToolTip = toolTip ?? ""; Tag = tag;
+            ToolTip = toolTip ?? "";
         }
 
         internal event EventHandler Changed;
@@ -80,13 +77,9 @@ namespace DevExpress.XtraEditors.Controls
         public int Width { get; set; }
         public bool Enabled { get { return enabled; } set { enabled = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public bool Visible { get { return visible; } set { visible = value; Changed?.Invoke(this, EventArgs.Empty); } }
-        public bool IsLeft { get; set; }
-        public ImageLocation ImageLocation { get; set; }
         public Image Image { get; set; }
-        public KeyShortcut Shortcut { get; set; }
         public AppearanceObject Appearance { get; private set; }
         public string ToolTip { get; set; }
-        public object Tag { get; set; }
 
         /// <summary>The glyph a button of this kind shows.</summary>
         internal string Glyph
@@ -123,17 +116,10 @@ namespace DevExpress.XtraEditors.Controls
             foreach (EditorButton b in items) b.Changed += (s, e) => OnChanged();
             base.AddRange(items);
         }
-        public new void Insert(int index, EditorButton item)
-        {
-            item.Changed += (s, e) => OnChanged();
-            base.Insert(index, item);
-        }
-        public int VisibleCount { get { return list.FindAll(b => b.Visible).Count; } }
     }
 
     public class ComboBoxItem
     {
-        public ComboBoxItem() { }
         public ComboBoxItem(object value) { Value = value; }
         public virtual object Value { get; set; }
         public override string ToString() { return Value == null ? "" : Value.ToString(); }
@@ -146,7 +132,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
         public ImageComboBoxItem(string description, object value, int imageIndex) : base(value)
         {
-            this.description = description; ImageIndex = imageIndex;
+            this.description = description;
         }
 
         /// <summary>The text shown for the item; its Value's text when none was given.</summary>
@@ -155,14 +141,13 @@ namespace DevExpress.XtraEditors.Controls
             get { return description ?? (Value == null ? "" : Value.ToString()); }
             set { description = value; }
         }
-        public int ImageIndex { get; set; }
         public override string ToString() { return Description; }
     }
 
     /// <summary>Items of a combo box; the indexer returns object (code casts it to ComboBoxItem).</summary>
     public class ComboBoxItemCollection : EditorItemCollection<object>
     {
-        public new object this[int index] { get { return list[index]; } set { list[index] = value; OnChanged(); } }
+        public new object this[int index] { get { return list[index]; } }
 
         /// <summary>The index of the item whose value matches value (type-tolerant), or -1.</summary>
         internal int IndexOfValue(object value)
@@ -189,7 +174,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItemCollection : ComboBoxItemCollection
     {
-        public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)list[index]; } set { list[index] = value; OnChanged(); } }
+        public new ImageComboBoxItem this[int index] { get { return (ImageComboBoxItem)list[index]; } }
         public int Add(ImageComboBoxItem item) { return base.Add(item); }
         public void AddRange(ImageComboBoxItem[] items) { base.AddRange(items); }
         public void Insert(int index, ImageComboBoxItem item) { base.Insert(index, item); }
@@ -199,16 +184,14 @@ namespace DevExpress.XtraEditors.Controls
     public class CheckedListBoxItem
     {
         CheckState checkState;
-        public CheckedListBoxItem() { }
         public CheckedListBoxItem(object value) { Value = value; }
         public CheckedListBoxItem(object value, string description) : this(value) { Description = description; }
-        public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, description) { this.checkState = checkState; Enabled = enabled; }
+        public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, description) { this.checkState = checkState; }
 
         internal event EventHandler Changed;
 
         public object Value { get; set; }
         public string Description { get; set; }
-        public bool Enabled { get; set; } = true;
         public CheckState CheckState { get { return checkState; } set { checkState = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public override string ToString() { return Description ?? (Value == null ? "" : Value.ToString()); }
     }
@@ -221,16 +204,13 @@ namespace DevExpress.XtraEditors.Controls
             return base.Add(item);
         }
         public int Add(object value, string description, CheckState checkState, bool enabled) { return Add(new CheckedListBoxItem(value, description, checkState, enabled)); }
-        public new void AddRange(CheckedListBoxItem[] items) { foreach (var i in items) Add(i); }
     }
 
     public class RadioGroupItem
     {
-        public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public object Value { get; set; }
         public string Description { get; set; }
-        public bool Enabled { get; set; } = true;
         public override string ToString() { return Description ?? ""; }
     }
 
@@ -249,21 +229,18 @@ namespace DevExpress.XtraEditors.Controls
             this(fieldName, caption, 20, FormatType.None, "", true, HorzAlignment.Default) { }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
         {
-            FieldName = fieldName; Caption = caption; Width = width; Visible = visible; Alignment = alignment;
+            FieldName = fieldName; Caption = caption; Width = width; Visible = visible;
             FormatType = formatType; FormatString = formatString ?? "";
         }
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
         public bool Visible { get; set; }
-        public HorzAlignment Alignment { get; set; }
         public FormatType FormatType { get; set; }
         public string FormatString { get; set; }
     }
 
     public class LookUpColumnInfoCollection : EditorItemCollection<LookUpColumnInfo>
     {
-        public LookUpColumnInfo this[string fieldName] { get { return list.Find(c => c.FieldName == fieldName); } }
-        public new LookUpColumnInfo this[int index] { get { return list[index]; } }
     }
 }

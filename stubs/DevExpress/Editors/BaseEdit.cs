@@ -176,7 +176,7 @@ namespace DevExpress.XtraEditors
                 if (!fromUser) UpdateDisplay();
                 return true;
             }
-            var args = new ChangingEventArgs(editValue, value);
+            var args = new ChangingEventArgs(value);
             OnEditValueChanging(args);
             if (args.Cancel)
             {
@@ -214,15 +214,7 @@ namespace DevExpress.XtraEditors
         }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e) { Properties.RaiseEditValueChanging(this, e); }
-        protected virtual void OnEditValueChanged(EventArgs e)
-        {
-            Properties.RaiseEditValueChanged(this, e);
-            EditValueChangedOwn?.Invoke(this, e);
-        }
-
-        /// <summary>Raised after EditValueChanged for this editor only (not stored on a shared Properties);
-        /// the grid's in-place editing listens to it.</summary>
-        internal event EventHandler EditValueChangedOwn;
+        protected virtual void OnEditValueChanged(EventArgs e) { Properties.RaiseEditValueChanged(this, e); }
 
         [Browsable(false)]
         public virtual bool IsModified { get; set; }
@@ -308,12 +300,6 @@ namespace DevExpress.XtraEditors
             remove { Properties.CustomDisplayText -= value; }
         }
 
-        public event ConvertEditValueEventHandler ParseEditValue
-        {
-            add { Properties.ParseEditValue += value; }
-            remove { Properties.ParseEditValue -= value; }
-        }
-
         // Control events also raised on Properties with this editor as sender.
         protected override void OnKeyDown(KeyEventArgs e)
         {
@@ -358,18 +344,6 @@ namespace DevExpress.XtraEditors
         /// <summary>False while Enter belongs to the editor itself (a multi-line memo, an open popup).</summary>
         protected virtual bool AllowEnterMove() { return true; }
 
-        protected override void OnKeyPress(KeyPressEventArgs e)
-        {
-            base.OnKeyPress(e);
-            if (!e.Handled) Properties.RaiseKeyPress(this, e);
-        }
-
-        protected override void OnKeyUp(KeyEventArgs e)
-        {
-            base.OnKeyUp(e);
-            if (!e.Handled) Properties.RaiseKeyUp(this, e);
-        }
-
         bool entered;
 
         /// <summary>Enter once when the focus comes into the editor (itself or its inner control).</summary>
@@ -378,7 +352,6 @@ namespace DevExpress.XtraEditors
             if (entered) return;
             entered = true;
             base.OnEnter(e);
-            Properties.RaiseEnter(this, e);
         }
 
         /// <summary>Leave once when the focus goes out of the editor (not when it moves to the inner control).</summary>
@@ -404,18 +377,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnValidating(e);
             if (!e.Cancel) Properties.RaiseValidating(this, e);
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            base.OnClick(e);
-            Properties.RaiseClick(this, e);
-        }
-
-        protected override void OnDoubleClick(EventArgs e)
-        {
-            base.OnDoubleClick(e);
-            Properties.RaiseDoubleClick(this, e);
         }
 
         protected override void Dispose(bool disposing)

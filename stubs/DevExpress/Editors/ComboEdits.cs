@@ -49,7 +49,6 @@ namespace DevExpress.XtraEditors
         public object SelectedItem
         {
             get { int i = SelectedIndex; return i < 0 ? null : Properties.Items[i]; }
-            set { EditValue = ComboBoxItemCollection.ItemValue(value); }
         }
 
         int lastIndex = -1;
@@ -220,8 +219,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
 
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
-
-        public event QueryResultValueEventHandler QueryResultValue { add { Properties.QueryResultValue += value; } remove { Properties.QueryResultValue -= value; } }
 
         /// <summary>The PopupContainerControl is moved into the drop-down while it is open.</summary>
         protected override Control CreatePopupContent()

@@ -21,12 +21,5 @@ namespace DevExpress.XtraEditors.Mask
         public string EditMask { get; set; } = "";
         public bool UseMaskAsDisplayFormat { get; set; }
         public char PlaceHolder { get; set; } = '_';
-
-        public void Assign(MaskProperties src)
-        {
-            if (src == null) return;
-            MaskType = src.MaskType; EditMask = src.EditMask; UseMaskAsDisplayFormat = src.UseMaskAsDisplayFormat;
-            PlaceHolder = src.PlaceHolder;
-        }
     }
 }

@@ -29,8 +29,6 @@ namespace DevExpress.XtraEditors.Repository
             NullText = "[EditValue is null]";
         }
 
-        public override string EditorTypeName { get { return "GridLookUpEditBase"; } }
-
         /// <summary>The view that describes the drop-down's columns and keeps the chosen row focused.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridView View
@@ -53,7 +51,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemCollection RepositoryItems { get { return repositoryItems; } }
 
         public bool ShowFooter { get; set; } = true;
-        public bool AutoComplete { get; set; } = true;
 
         protected override void OnDataSourceChanged() { BindView(); }
 
@@ -104,26 +101,15 @@ namespace DevExpress.XtraEditors.Repository
 
         internal bool ShowAutoFilterRow { get { return view != null && view.OptionsView.ShowAutoFilterRow; } }
         internal bool ShowColumnHeaders { get { return view == null || view.OptionsView.ShowColumnHeaders; } }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemGridLookUpEditBase;
-            if (src == null) return;
-            ShowFooter = src.ShowFooter;
-            View = src.view;
-        }
     }
 
     public class RepositoryItemGridLookUpEdit : RepositoryItemGridLookUpEditBase
     {
-        public override string EditorTypeName { get { return "GridLookUpEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new GridLookUpEdit(); }
     }
 
     public class RepositoryItemSearchLookUpEdit : RepositoryItemGridLookUpEditBase
     {
-        public override string EditorTypeName { get { return "SearchLookUpEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new SearchLookUpEdit(); }
     }
 }

@@ -41,10 +41,6 @@ namespace DevExpress.XtraEditors
 
         public event ProcessNewValueEventHandler ProcessNewValue { add { Properties.ProcessNewValue += value; } remove { Properties.ProcessNewValue -= value; } }
 
-        /// <summary>The DataSource row of the current value (DataRowView for tables), or null.</summary>
-        [Browsable(false)]
-        public object GetSelectedDataRow() { return Properties.GetRowByKeyValue(EditValue); }
-
         protected override void OnUserTextChanged(string text)
         {
             textDirty = true;
@@ -138,7 +134,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreatePopupContent()
         {
-            popupGrid = new LookUpPopupGrid(this, GetPopupColumns(), PopupShowHeaders, PopupShowFilter);
+            popupGrid = new LookUpPopupGrid(GetPopupColumns(), PopupShowHeaders, PopupShowFilter);
             popupGrid.Bind(Properties.DataSource, Properties.ValueMemberOrDisplay, PopupGroupFields);
             popupGrid.SelectKey(EditValue);
             popupGrid.RowChosen += (s, e) => ClosePopup();
@@ -236,13 +232,11 @@ namespace DevExpress.XtraEditors
         readonly List<object> allRows = new List<object>();
         readonly List<object> shownRows = new List<object>();
         string keyField;
-        readonly LookUpEditBase owner;
 
         public event EventHandler RowChosen;
 
-        public LookUpPopupGrid(LookUpEditBase owner, List<Column> columns, bool showHeaders, bool showFilter)
+        public LookUpPopupGrid(List<Column> columns, bool showHeaders, bool showFilter)
         {
-            this.owner = owner;
             this.columns = columns;
             grid = new DataGridView
             {
@@ -358,7 +352,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Text typed in the editor or the filter box: rows containing it in any shown column.</summary>
         public string FilterText
         {
-            get { return filterBox != null ? filterBox.Text : currentFilter; }
             set
             {
                 if (filterBox != null) { filterBox.Text = value; filterBox.SelectionStart = filterBox.Text.Length; }

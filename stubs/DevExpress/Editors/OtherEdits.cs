@@ -242,7 +242,7 @@ namespace DevExpress.XtraEditors
                 for (int i = 0; i < Properties.Items.Count; i++)
                 {
                     RadioGroupItem item = Properties.Items[i];
-                    var rb = new RadioButton { Text = item.Description ?? "", Tag = i, AutoSize = false, Enabled = item.Enabled, AutoCheck = !Properties.ReadOnly };
+                    var rb = new RadioButton { Text = item.Description ?? "", Tag = i, AutoSize = false, AutoCheck = !Properties.ReadOnly };
                     rb.CheckedChanged += RadioCheckedChanged;
                     panel.Controls.Add(rb);
                 }
@@ -358,9 +358,6 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemRichTextEdit(); }
 
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public new RepositoryItemRichTextEdit Properties { get { return (RepositoryItemRichTextEdit)base.Properties; } }
-
         public override string EditorTypeName { get { return "RichTextEdit"; } }
 
         protected internal override void UpdateDisplay()
@@ -383,7 +380,6 @@ namespace DevExpress.XtraEditors
         public new object SelectedValue
         {
             get { return DataSource == null || string.IsNullOrEmpty(ValueMember) ? SelectedItem : base.SelectedValue; }
-            set { if (DataSource == null || string.IsNullOrEmpty(ValueMember)) SelectedItem = value; else base.SelectedValue = value; }
         }
 
         public void BeginInit() { }
@@ -393,12 +389,6 @@ namespace DevExpress.XtraEditors
     public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
         public CheckedListBoxControl() { IntegralHeight = false; CheckOnClick = true; }
-
-        public new object SelectedValue
-        {
-            get { return DataSource == null || string.IsNullOrEmpty(ValueMember) ? SelectedItem : base.SelectedValue; }
-            set { if (DataSource == null || string.IsNullOrEmpty(ValueMember)) SelectedItem = value; else base.SelectedValue = value; }
-        }
 
         public void BeginInit() { }
         public void EndInit() { }

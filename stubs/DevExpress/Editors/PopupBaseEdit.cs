@@ -32,8 +32,6 @@ namespace DevExpress.XtraEditors
         public override string EditorTypeName { get { return "PopupBaseEdit"; } }
 
         public event CancelEventHandler QueryPopUp { add { Properties.QueryPopUp += value; } remove { Properties.QueryPopUp -= value; } }
-        public event EventHandler Popup { add { Properties.Popup += value; } remove { Properties.Popup -= value; } }
-        public event CloseUpEventHandler CloseUp { add { Properties.CloseUp += value; } remove { Properties.CloseUp -= value; } }
 
         /// <summary>True while the drop-down is shown.</summary>
         [Browsable(false)]
@@ -120,8 +118,6 @@ namespace DevExpress.XtraEditors
             if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown)
             {
                 if (!Enabled || !button.Enabled) return;
-                var e = new ButtonPressedEventArgs(button);
-                Properties.RaiseButtonPressed(this, e);
                 TogglePopup();
                 return;
             }

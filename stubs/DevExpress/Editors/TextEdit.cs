@@ -109,13 +109,11 @@ namespace DevExpress.XtraEditors
             finally { userTyping = false; }
         }
 
-        /// <summary>The value typed text stands for: ParseEditValue may supply it; numeric masks give numbers
+        /// <summary>The value typed text stands for (ParseEditValue sees the text first): numeric masks give numbers
         /// (of the previous value's type, else decimal), empty text gives null where null is allowed.</summary>
         protected virtual object ParseEditText(string text)
         {
-            var args = new ConvertEditValueEventArgs(text);
-            Properties.RaiseParseEditValue(this, args);
-            if (args.Handled) return args.Value;
+            Properties.RaiseParseEditValue(this, new ConvertEditValueEventArgs(text));
             return ParseTextCore(text);
         }
 
@@ -227,7 +225,6 @@ namespace DevExpress.XtraEditors
             if (MaskBox != null)
             {
                 MaskBox.ScrollBars = Properties.ScrollBars;
-                MaskBox.WordWrap = Properties.WordWrap;
             }
             base.OnPropertiesChanged();
         }
@@ -265,12 +262,6 @@ namespace DevExpress.XtraEditors
         {
             add { Properties.ButtonClick += value; }
             remove { Properties.ButtonClick -= value; }
-        }
-
-        public event ButtonPressedEventHandler ButtonPressed
-        {
-            add { Properties.ButtonPressed += value; }
-            remove { Properties.ButtonPressed -= value; }
         }
 
         protected override bool AllowTyping { get { return Properties.TextEditStyle == TextEditStyles.Standard; } }
@@ -327,13 +318,11 @@ namespace DevExpress.XtraEditors
             return b;
         }
 
-        /// <summary>A button was clicked: ButtonPressed, then ButtonClick (sender: this editor).</summary>
+        /// <summary>A button was clicked: ButtonClick (sender: this editor).</summary>
         protected virtual void OnEditorButtonClick(EditorButton button)
         {
             if (!Enabled || !button.Enabled) return;
-            var e = new ButtonPressedEventArgs(button);
-            Properties.RaiseButtonPressed(this, e);
-            Properties.RaiseButtonClick(this, e);
+            Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(button));
         }
 
     }
@@ -415,13 +404,9 @@ namespace DevExpress.XtraEditors
         {
             if (ReadOnly || !Enabled) return;
             decimal v = Value + direction * Properties.Increment;
-            userSpin = true;
-            try { SetEditValueCore(Properties.Clamp(v), true); }
-            finally { userSpin = false; }
+            SetEditValueCore(Properties.Clamp(v), true);
             ShowEditTextIfFocused();
         }
-
-        bool userSpin;
 
         void ShowEditTextIfFocused() { UpdateDisplay(); }
 

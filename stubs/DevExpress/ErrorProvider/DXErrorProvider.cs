@@ -13,9 +13,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public class DXErrorProvider : ErrorProvider
     {
 
-        public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) : base(container) { }
-        public DXErrorProvider(ContainerControl parentControl) : base(parentControl) { }
 
         /// <summary>The kind of icon of control's error (Critical is the standard error icon).</summary>
         public void SetErrorType(Control control, ErrorType errorType)

@@ -27,14 +27,12 @@ namespace DevExpress.XtraGrid.FilterEditor
     {
         internal GridFilterColumn(GridColumn column)
         {
-            Column = column;
             FieldName = column.FieldName;
             ColumnCaption = column.HeaderText;
             ColumnEditor = column.ColumnEdit;
             ColumnType = column.View != null ? column.View.GetColumnType(column) : typeof(object);
         }
 
-        internal GridColumn Column { get; private set; }
         internal string FieldName { get; private set; }
         internal string ColumnCaption { get; private set; }
         internal Type ColumnType { get; private set; }
@@ -119,7 +117,6 @@ namespace DevExpress.XtraEditors
             {
                 if (rebuilding > 0) return;
                 groupType = groupCombo.SelectedIndex == 1 ? GroupOperatorType.Or : GroupOperatorType.And;
-                OnFilterEdited();
             };
             addButton = new Button { Text = "Добавить условие", Location = new Point(240, 2), Size = new Size(130, 24) };
             addButton.Click += (s, e) => AddCondition();
@@ -134,7 +131,6 @@ namespace DevExpress.XtraEditors
                 rawText = rawBox.Text;
                 try { CriteriaOperator.Parse(rawText); rawInvalid = false; rawBox.BackColor = SystemColors.Window; }
                 catch (Exception) { rawInvalid = true; rawBox.BackColor = Color.MistyRose; }
-                FilterChanged?.Invoke(this, EventArgs.Empty);
             };
             Controls.Add(body);
             Controls.Add(rawBox);
@@ -150,14 +146,8 @@ namespace DevExpress.XtraEditors
         public void SetFilterColumnsCollection(ViewFilterColumnCollection columns, IDXMenuManager manager)
         {
             filterColumns = columns;
-            MenuManager = manager;
             RebuildUI();
         }
-
-        internal IDXMenuManager MenuManager { get; set; }
-
-        /// <summary>Raised when the user changes the filter.</summary>
-        internal event EventHandler FilterChanged;
 
         /// <summary>The filter in the criteria language ("" when there is none).</summary>
         public string FilterString
@@ -306,8 +296,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        void OnFilterEdited() { FilterChanged?.Invoke(this, EventArgs.Empty); }
-
         // ---------- UI ----------
 
         GridFilterColumn ColumnOf(string field) { return filterColumns != null ? filterColumns[field] : null; }
@@ -318,7 +306,6 @@ namespace DevExpress.XtraEditors
             string field = filterColumns != null && filterColumns.Count > 0 ? filterColumns[0].FieldName : "";
             conditions.Add(new Condition { Field = field, Op = Op.Equal });
             RebuildUI();
-            OnFilterEdited();
         }
 
         void RebuildUI()
@@ -386,20 +373,17 @@ namespace DevExpress.XtraEditors
                 cond.Field = fc != null ? fc.FieldName : Convert.ToString(colCombo.SelectedItem);
                 cond.Value = null;
                 BeginInvoke(new Action(RebuildUI));
-                OnFilterEdited();
             };
             opCombo.SelectedIndexChanged += (s, e) =>
             {
                 if (rebuilding > 0) return;
                 cond.Op = (Op)opCombo.SelectedIndex;
                 valueEditor.Visible = cond.Op != Op.IsNull && cond.Op != Op.IsNotNull;
-                OnFilterEdited();
             };
             remove.Click += (s, e) =>
             {
                 conditions.Remove(cond);
                 BeginInvoke(new Action(RebuildUI));
-                OnFilterEdited();
             };
             row.Controls.AddRange(new[] { colCombo, opCombo, valueEditor, remove });
             return row;
@@ -428,7 +412,6 @@ namespace DevExpress.XtraEditors
                     if (rebuilding > 0) return;
                     var c = combo.SelectedItem as ValueChoice;
                     cond.Value = c != null ? c.Value : null;
-                    OnFilterEdited();
                 };
                 return combo;
             }
@@ -441,7 +424,6 @@ namespace DevExpress.XtraEditors
                 bool ok = TryParseValue(box.Text, cond.Op == Op.Equal || cond.Op == Op.NotEqual || cond.Op == Op.Greater || cond.Op == Op.GreaterOrEqual || cond.Op == Op.Less || cond.Op == Op.LessOrEqual ? type : typeof(string), out v);
                 box.BackColor = ok || box.Text.Length == 0 ? SystemColors.Window : Color.MistyRose;
                 cond.Value = ok ? v : null;
-                OnFilterEdited();
             };
             return box;
         }

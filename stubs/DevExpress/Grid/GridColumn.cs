@@ -239,7 +239,6 @@ namespace DevExpress.XtraGrid.Columns
         public int SortIndex
         {
             get { return sortOrder == ColumnSortOrder.None ? -1 : sortIndex; }
-            set { sortIndex = value; if (view != null) view.OnColumnSortChanged(); }
         }
 
         internal int RawSortIndex { get { return sortIndex; } set { sortIndex = value; } }
@@ -248,9 +247,6 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>True when the column's cells cannot be changed (OptionsColumn.ReadOnly).</summary>
         [Browsable(false)]
         public bool ReadOnly { get { return OptionsColumn.ReadOnly; } }
-
-        /// <summary>The type of the column's values (the data field's type, or the unbound type).</summary>
-        internal Type ColumnType { get { return view != null ? view.GetColumnType(this) : typeof(object); } }
 
         public override string ToString() { return HeaderText; }
 
@@ -323,8 +319,6 @@ namespace DevExpress.XtraGrid.Columns
             try { foreach (GridColumn c in list.ToArray()) Remove(c); }
             finally { view.EndColumnsChange(); }
         }
-
-        internal int IndexOf(GridColumn column) { return list.IndexOf(column); }
 
         public IEnumerator<GridColumn> GetEnumerator() { return list.ToList().GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }

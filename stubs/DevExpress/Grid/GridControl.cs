@@ -29,7 +29,6 @@ namespace DevExpress.XtraGrid
         public const int AutoFilterRowHandle = int.MinValue + 2;
 
         object dataSource;
-        string dataMember = "";
         BaseView mainView;
         readonly ViewRepositoryCollection viewCollection;
         readonly RepositoryItemCollection repositoryItems = new RepositoryItemCollection();
@@ -69,19 +68,8 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
-                if (mainView != null && !IsInitializing) mainView.SetDataSourceCore(dataSource, dataMember);
+                if (mainView != null && !IsInitializing) mainView.SetDataSourceCore(dataSource);
                 UpdateNavigator();
-            }
-        }
-
-        [DefaultValue("")]
-        public string DataMember
-        {
-            get { return dataMember; }
-            set
-            {
-                dataMember = value ?? "";
-                if (mainView != null && !IsInitializing) mainView.SetDataSourceCore(dataSource, dataMember);
             }
         }
 
@@ -102,7 +90,7 @@ namespace DevExpress.XtraGrid
                     if (value.GridControl != this) value.GridControl = this;
                     if (!viewCollection.Contains(value)) viewCollection.Add(value);
                     value.AttachToGrid(this);
-                    if (!IsInitializing) value.SetDataSourceCore(dataSource, dataMember);
+                    if (!IsInitializing) value.SetDataSourceCore(dataSource);
                 }
                 // a default view replaced by the designer's view is no longer needed
                 if (old != null && old.GridControl == this && autoCreated.Contains(old))
@@ -268,7 +256,7 @@ namespace DevExpress.XtraGrid
             if (initCount > 0 && --initCount == 0)
             {
                 foreach (BaseView v in viewCollection.ToList()) if (!v.IsInitializing) v.OnEndInit();
-                if (mainView != null && !mainView.IsInitializing) mainView.SetDataSourceCore(dataSource, dataMember);
+                if (mainView != null && !mainView.IsInitializing) mainView.SetDataSourceCore(dataSource);
                 UpdateNavigator();
             }
         }

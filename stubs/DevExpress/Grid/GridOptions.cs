@@ -60,7 +60,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsBehavior : ViewBaseOptions
     {
-        bool editable = true, readOnly, autoExpandAllGroups, autoPopulateColumns = true;
+        bool editable = true, readOnly, autoExpandAllGroups;
         DefaultBoolean allowAddRows = DefaultBoolean.Default, allowDeleteRows = DefaultBoolean.Default;
         EditorShowMode editorShowMode = EditorShowMode.Default;
 
@@ -73,8 +73,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get { return autoExpandAllGroups; } set { Set(ref autoExpandAllGroups, value); } }
         /// <summary>Click / MouseDownFocused: when a click opens the cell editor.</summary>
         public EditorShowMode EditorShowMode { get { return editorShowMode; } set { Set(ref editorShowMode, value); } }
-        /// <summary>A view without columns creates one per field when it gets data.</summary>
-        internal bool AutoPopulateColumns { get { return autoPopulateColumns; } }
     }
 
     public class GridOptionsCustomization : ViewBaseOptions

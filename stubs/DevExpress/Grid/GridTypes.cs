@@ -37,22 +37,18 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        internal FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        internal FocusedColumnChangedEventArgs(GridColumn focusedColumn)
         {
-            PrevFocusedColumn = prevFocusedColumn;
             FocusedColumn = focusedColumn;
         }
-        public GridColumn PrevFocusedColumn { get; private set; }
         public GridColumn FocusedColumn { get; private set; }
     }
     public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
@@ -82,63 +78,30 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class InvalidRowExceptionEventArgs : EventArgs
     {
-        internal InvalidRowExceptionEventArgs(int rowHandle, object row, string errorText, Exception exception)
-        {
-            RowHandle = rowHandle; Row = row; ErrorText = errorText;
-            WindowCaption = "Ошибка";
-            ShowMessage = true;
-        }
-        public int RowHandle { get; private set; }
-        public object Row { get; private set; }
+        internal InvalidRowExceptionEventArgs(string errorText) { ErrorText = errorText; }
         /// <summary>The text of the "correct the value?" prompt.</summary>
         public string ErrorText { get; set; }
-        internal string WindowCaption { get; set; }
-        /// <summary>False suppresses the default "correct the value?" prompt (the row stays in edit).</summary>
-        internal bool ShowMessage { get; set; }
     }
     public delegate void InvalidRowExceptionEventHandler(object sender, InvalidRowExceptionEventArgs e);
 
     public class CustomColumnDataEventArgs : EventArgs
     {
-        internal CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        internal CustomColumnDataEventArgs(GridColumn column, object row, object value)
         {
-            Column = column; Row = row; Value = value; IsGetData = isGetData;
+            Column = column; Row = row; Value = value;
         }
         public GridColumn Column { get; private set; }
         /// <summary>The row object (a DataRowView for tables).</summary>
         public object Row { get; private set; }
         /// <summary>Get: the handler sets the cell's value; set: the value posted to the cell.</summary>
         public object Value { get; set; }
-        public bool IsGetData { get; private set; }
     }
     public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
 
     public class CustomColumnSortEventArgs : EventArgs
     {
-        internal CustomColumnSortEventArgs(GridColumn column, object value1, object value2, DevExpress.Data.ColumnSortOrder sortOrder)
-        {
-            Column = column; Value1 = value1; Value2 = value2; SortOrder = sortOrder;
-        }
-        public GridColumn Column { get; private set; }
-        public object Value1 { get; private set; }
-        public object Value2 { get; private set; }
-        public DevExpress.Data.ColumnSortOrder SortOrder { get; private set; }
-        public int Result { get; set; }
-        public bool Handled { get; set; }
     }
     public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
-
-    public class CustomColumnDisplayTextEventArgs : EventArgs
-    {
-        internal CustomColumnDisplayTextEventArgs(GridColumn column, int rowHandle, object value, string displayText)
-        {
-            Column = column; Value = value; DisplayText = displayText;
-        }
-        public GridColumn Column { get; private set; }
-        public object Value { get; private set; }
-        public string DisplayText { get; set; }
-    }
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
@@ -152,18 +115,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; private set; }
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
-
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        internal CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
-        {
-            RowHandle = rowHandle; Column = column; Value = value;
-        }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public object Value { get; private set; }
-    }
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
 
     public class PrintInitializeEventArgs : EventArgs
     {
@@ -189,11 +140,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class CustomRowCellEditEventArgs : EventArgs
     {
-        internal CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        internal CustomRowCellEditEventArgs(GridColumn column, RepositoryItem repositoryItem)
         {
-            RowHandle = rowHandle; Column = column; RepositoryItem = repositoryItem;
+            Column = column; RepositoryItem = repositoryItem;
         }
-        public int RowHandle { get; private set; }
         public GridColumn Column { get; private set; }
         /// <summary>The item that shows/edits this cell; assign another to replace it for this cell only.</summary>
         public RepositoryItem RepositoryItem { get; set; }
@@ -211,18 +161,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Appearance { get; private set; }
     }
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
-
-    public class RowCellStyleEventArgs : EventArgs
-    {
-        internal RowCellStyleEventArgs(int rowHandle, GridColumn column, AppearanceObject appearance)
-        {
-            RowHandle = rowHandle; Column = column; Appearance = appearance;
-        }
-        public int RowHandle { get; private set; }
-        public GridColumn Column { get; private set; }
-        public AppearanceObject Appearance { get; private set; }
-    }
-    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
     {

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress (DevExpress.XtraGrid.Menu.GridViewMenu): a popup menu of a grid view. It is a
-// DXPopupMenu that knows its view; the code fills Items and shows it through the grid's MenuManager.
+// DXPopupMenu; the code fills Items and shows it through the grid's MenuManager.
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -9,10 +9,7 @@ namespace DevExpress.XtraGrid.Menu
     {
         public GridViewMenu(GridView view)
         {
-            View = view;
             if (view != null && view.GridControl != null) MenuManager = view.GridControl.MenuManager;
         }
-
-        internal GridView View { get; private set; }
     }
 }

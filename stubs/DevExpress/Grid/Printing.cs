@@ -8,7 +8,6 @@ namespace DevExpress.XtraPrinting
     public class XtraPageSettingsBase
     {
         public bool Landscape { get; set; }
-        internal PaperKind PaperKind { get { return PaperKind.A4; } }
         /// <summary>Margins in hundredths of an inch.</summary>
         internal Margins Margins { get; } = new Margins(50, 50, 50, 50);
     }

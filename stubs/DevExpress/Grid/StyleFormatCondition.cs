@@ -1,8 +1,7 @@
 // Stand-in for DevExpress (DevExpress.XtraGrid.StyleFormatCondition): a conditional-formatting rule of a
-// grid view. Expression rules evaluate a criteria-language expression against the row; value rules
-// (Equal, Between, NotBetween, Greater ...) compare a cell's value with Value1/Value2. A rule without a
-// Column tests every cell (value rules) or applies to every cell of a matching row (expression rules),
-// as DevExpress does. ApplyToRow paints the whole row when the rule matches.
+// grid view. Expression rules evaluate a criteria-language expression against the row and apply to every
+// cell of a matching row; value rules (Equal, Between, NotBetween, Greater ...) compare each cell's value
+// with Value1/Value2, as DevExpress does for a rule without a Column.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,11 +40,7 @@ namespace DevExpress.XtraGrid
         public object Value1 { get; set; }
         public object Value2 { get; set; }
 
-        /// <summary>The column whose values are tested; null tests every column.</summary>
-        public GridColumn Column { get; set; }
-
         public bool ApplyToRow { get; set; }
-        internal bool Enabled { get { return true; } }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
@@ -153,15 +148,6 @@ namespace DevExpress.XtraGrid
 
         internal int Count { get { return list.Count; } }
         internal StyleFormatCondition this[int index] { get { return list[index]; } }
-
-        internal int Add(StyleFormatCondition condition)
-        {
-            if (condition == null) return -1;
-            condition.owner = this;
-            list.Add(condition);
-            OnChanged();
-            return list.Count - 1;
-        }
 
         public void AddRange(StyleFormatCondition[] conditions)
         {

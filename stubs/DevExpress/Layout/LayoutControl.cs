@@ -19,8 +19,6 @@ namespace DevExpress.XtraLayout.Utils
 
     public class LayoutGroupEventArgs : EventArgs
     {
-        public LayoutGroupEventArgs(DevExpress.XtraLayout.LayoutGroup group) { Group = group; }
-        public DevExpress.XtraLayout.LayoutGroup Group { get; private set; }
     }
 
     public delegate void LayoutGroupEventHandler(object sender, LayoutGroupEventArgs e);
@@ -32,9 +30,6 @@ namespace DevExpress.XtraLayout
 
     public class LayoutTabPageChangedEventArgs : EventArgs
     {
-        public LayoutTabPageChangedEventArgs(LayoutGroup prevPage, LayoutGroup page) { PrevPage = prevPage; Page = page; }
-        public LayoutGroup PrevPage { get; private set; }
-        public LayoutGroup Page { get; private set; }
     }
 
     public delegate void LayoutTabPageChangedEventHandler(object sender, LayoutTabPageChangedEventArgs e);
@@ -177,9 +172,6 @@ namespace DevExpress.XtraLayout
         readonly LayoutGroup owner;
         internal LayoutGroupItemCollection(LayoutGroup owner) { this.owner = owner; }
 
-        public int Count { get { return items.Count; } }
-        public BaseLayoutItem this[int index] { get { return items[index]; } }
-        public BaseLayoutItem this[string name] { get { return items.Find(i => i.Name == name); } }
         public void Add(BaseLayoutItem item)
         {
             if (item == null || items.Contains(item)) return;
@@ -190,8 +182,6 @@ namespace DevExpress.XtraLayout
         }
         public void AddRange(BaseLayoutItem[] range) { foreach (BaseLayoutItem i in range) Add(i); }
         public void Remove(BaseLayoutItem item) { if (items.Remove(item)) { item.Parent = null; owner.OnItemsChanged(); } }
-        public bool Contains(BaseLayoutItem item) { return items.Contains(item); }
-        public int IndexOf(BaseLayoutItem item) { return items.IndexOf(item); }
         public IEnumerator<BaseLayoutItem> GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
@@ -199,7 +189,6 @@ namespace DevExpress.XtraLayout
     public abstract class LayoutGroup : BaseLayoutItem
     {
         readonly LayoutGroupItemCollection items;
-        bool expanded = true;
         bool groupBordersVisible = true;
 
         protected LayoutGroup() { items = new LayoutGroupItemCollection(this); }
@@ -208,28 +197,13 @@ namespace DevExpress.XtraLayout
 
         public bool GroupBordersVisible { get { return groupBordersVisible; } set { groupBordersVisible = value; Invalidate(); } }
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; } = DefaultBoolean.Default;
-        public bool ExpandButtonVisible { get; set; }
 
-        /// <summary>False collapses the group: its items' controls are hidden (GroupExpandChanged is raised).</summary>
-        public bool Expanded
-        {
-            get { return expanded; }
-            set
-            {
-                if (expanded == value) return;
-                expanded = value;
-                ApplyChildStates();
-                LayoutControl o = Owner;
-                if (o != null) { o.RaiseGroupExpandChanged(this); o.Invalidate(); }
-            }
-        }
-
-        /// <summary>Whether the group's items are shown (group visible, expanded, selected tab).</summary>
+        /// <summary>Whether the group's items are shown (group visible, selected tab).</summary>
         internal virtual bool ChildrenShown
         {
             get
             {
-                if (!Visible || !expanded) return false;
+                if (!Visible) return false;
                 var tabs = Parent as TabbedControlGroup;
                 return tabs == null || tabs.SelectedTabPage == this;
             }
@@ -290,7 +264,7 @@ namespace DevExpress.XtraLayout
                 selected = value;
                 ApplyChildStates();
                 Invalidate();
-                SelectedPageChanged?.Invoke(this, new LayoutTabPageChangedEventArgs(prev, value));
+                SelectedPageChanged?.Invoke(this, new LayoutTabPageChangedEventArgs());
             }
         }
 
@@ -300,7 +274,7 @@ namespace DevExpress.XtraLayout
             set { if (value >= 0 && value < pages.Count) SelectedTabPage = pages[value]; }
         }
 
-        internal override bool ChildrenShown { get { return Visible && Expanded; } }
+        internal override bool ChildrenShown { get { return Visible; } }
 
         /// <summary>Header rectangles, one per visible page, at the top of the group.</summary>
         internal List<KeyValuePair<LayoutGroup, Rectangle>> HeaderRects(Graphics g, Font font, Rectangle bounds)
@@ -330,7 +304,6 @@ namespace DevExpress.XtraLayout
         public void AddRange(LayoutGroup[] range) { foreach (LayoutGroup p in range) Add(p); }
         public bool Contains(LayoutGroup page) { return pages.Contains(page); }
         public int IndexOf(LayoutGroup page) { return pages.IndexOf(page); }
-        public void Remove(LayoutGroup page) { if (pages.Remove(page)) owner.Items.Remove(page); }
         public IEnumerator<LayoutGroup> GetEnumerator() { return pages.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return pages.GetEnumerator(); }
     }
@@ -341,8 +314,6 @@ namespace DevExpress.XtraLayout
         readonly LayoutControl owner;
         internal ReadOnlyItemCollection(LayoutControl owner) { this.owner = owner; }
         List<BaseLayoutItem> All { get { return owner.Root == null ? new List<BaseLayoutItem>() : new List<BaseLayoutItem>(owner.Root.Flatten()); } }
-        public int Count { get { return All.Count; } }
-        public BaseLayoutItem this[int index] { get { return All[index]; } }
         internal BaseLayoutItem FindByName(string name) { return All.Find(i => i.Name == name); }
         public IEnumerator<BaseLayoutItem> GetEnumerator() { return All.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return All.GetEnumerator(); }
@@ -379,7 +350,6 @@ namespace DevExpress.XtraLayout
 
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
         public event LayoutGroupEventHandler GroupExpandChanged;
-        internal void RaiseGroupExpandChanged(LayoutGroup g) { GroupExpandChanged?.Invoke(this, new LayoutGroupEventArgs(g)); }
 
         internal bool IsInitializing { get { return initCount > 0; } }
 
@@ -516,7 +486,7 @@ namespace DevExpress.XtraLayout
                 {
                     var cap = new Rectangle(r.X + 1, r.Y + 1, Math.Max(0, r.Width - 2), 20);
                     using (var br = new SolidBrush(SystemColors.ControlLight)) g.FillRectangle(br, cap);
-                    TextRenderer.DrawText(g, (grp.ExpandButtonVisible ? (grp.Expanded ? "▾ " : "▸ ") : "") + grp.Text, font, cap, fore, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                    TextRenderer.DrawText(g, grp.Text, font, cap, fore, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
                 }
             }
         }
@@ -535,12 +505,6 @@ namespace DevExpress.XtraLayout
                     {
                         foreach (var kv in tabs.HeaderRects(g, Font, Bounds(i)))
                             if (kv.Value.Contains(e.Location)) { tabs.SelectedTabPage = kv.Key; return; }
-                    }
-                    var grp = i as LayoutGroup;
-                    if (grp != null && grp.ExpandButtonVisible && grp.GroupBordersVisible)
-                    {
-                        Rectangle r = Bounds(i);
-                        if (new Rectangle(r.X, r.Y, r.Width, 21).Contains(e.Location)) { grp.Expanded = !grp.Expanded; return; }
                     }
                 }
             }

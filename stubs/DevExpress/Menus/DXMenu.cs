@@ -1,7 +1,7 @@
-// Stand-in for DevExpress (DevExpress.Utils.Menu): DXMenuItem, DXMenuCheckItem, DXSubMenuItem,
-// DXPopupMenu and the menu-manager interface that BarManager implements. A popup menu is shown as a
-// System.Windows.Forms ContextMenuStrip built from its items: BeginGroup puts a separator before the
-// item; Caption, Image, Enabled, Visible, Checked and Click carry over.
+// Stand-in for DevExpress (DevExpress.Utils.Menu): DXMenuItem, DXSubMenuItem, DXPopupMenu and the
+// menu-manager interface that BarManager implements. A popup menu is shown as a System.Windows.Forms
+// ContextMenuStrip built from its items: BeginGroup puts a separator before the item; Caption, Image,
+// Enabled, Visible and Click carry over.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,7 +22,6 @@ namespace DevExpress.Utils.Menu
 
         public DXMenuItem() { }
         public DXMenuItem(string caption) { Caption = caption; }
-        public DXMenuItem(string caption, EventHandler click) : this(caption) { if (click != null) Click += click; }
 
         public string Caption { get { return caption; } set { caption = value ?? ""; } }
         public bool BeginGroup { get; set; }
@@ -49,50 +48,14 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public class DXMenuCheckItem : DXMenuItem
-    {
-        bool check;
-        public DXMenuCheckItem() { }
-        public DXMenuCheckItem(string caption) : base(caption) { }
-
-        public bool Checked
-        {
-            get { return check; }
-            set { if (check == value) return; check = value; CheckedChanged?.Invoke(this, EventArgs.Empty); }
-        }
-
-        public event EventHandler CheckedChanged;
-
-        protected override void OnClick()
-        {
-            Checked = !Checked;
-            base.OnClick();
-        }
-
-        internal override ToolStripMenuItem CreateToolStripItem()
-        {
-            var mi = base.CreateToolStripItem();
-            mi.Checked = Checked;
-            return mi;
-        }
-    }
-
     public class DXMenuItemCollection : IEnumerable<DXMenuItem>, IEnumerable
     {
         readonly List<DXMenuItem> items = new List<DXMenuItem>();
 
         public int Count { get { return items.Count; } }
         public DXMenuItem this[int index] { get { return items[index]; } }
-        public DXMenuItem this[string caption] { get { return items.Find(i => i.Caption == caption); } }
 
         public int Add(DXMenuItem item) { items.Add(item); return items.Count - 1; }
-        public void AddRange(DXMenuItem[] range) { items.AddRange(range); }
-        public void Insert(int index, DXMenuItem item) { items.Insert(index, item); }
-        public void Remove(DXMenuItem item) { items.Remove(item); }
-        public void RemoveAt(int index) { items.RemoveAt(index); }
-        public void Clear() { items.Clear(); }
-        public bool Contains(DXMenuItem item) { return items.Contains(item); }
-        public int IndexOf(DXMenuItem item) { return items.IndexOf(item); }
 
         public IEnumerator<DXMenuItem> GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
@@ -103,7 +66,6 @@ namespace DevExpress.Utils.Menu
         readonly DXMenuItemCollection items = new DXMenuItemCollection();
 
         public DXSubMenuItem() { }
-        public DXSubMenuItem(string caption) : base(caption) { }
 
         public DXMenuItemCollection Items { get { return items; } }
 

@@ -19,14 +19,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCollection : IEnumerable<RepositoryItem>, IEnumerable
     {
         readonly List<RepositoryItem> items = new List<RepositoryItem>();
-        public int Count { get { return items.Count; } }
-        public RepositoryItem this[int index] { get { return items[index]; } }
-        public RepositoryItem this[string name] { get { return items.Find(i => i.Name == name); } }
         public int Add(RepositoryItem item) { if (!items.Contains(item)) items.Add(item); return items.IndexOf(item); }
         public void AddRange(RepositoryItem[] range) { foreach (RepositoryItem i in range) Add(i); }
-        public void Remove(RepositoryItem item) { items.Remove(item); }
-        public void Clear() { items.Clear(); }
-        public bool Contains(RepositoryItem item) { return items.Contains(item); }
         public IEnumerator<RepositoryItem> GetEnumerator() { return items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return items.GetEnumerator(); }
     }
@@ -38,7 +32,6 @@ namespace DevExpress.XtraEditors.Repository
         readonly MaskProperties mask = new MaskProperties();
         int maxLength;
 
-        public override string EditorTypeName { get { return "TextEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new TextEdit(); }
 
         public int MaxLength { get { return maxLength; } set { maxLength = value; OnPropertiesChanged(); } }
@@ -63,34 +56,15 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>True when typed text is a number (numeric mask).</summary>
         internal bool IsNumericMask { get { return mask.MaskType == MaskType.Numeric; } }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemTextEdit;
-            if (src == null) return;
-            maxLength = src.maxLength; mask.Assign(src.mask);
-        }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         ScrollBars scrollBars = ScrollBars.Vertical;
-        bool wordWrap = true;
 
-        public override string EditorTypeName { get { return "MemoEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new MemoEdit(); }
 
         public ScrollBars ScrollBars { get { return scrollBars; } set { scrollBars = value; OnPropertiesChanged(); } }
-        public bool WordWrap { get { return wordWrap; } set { wordWrap = value; OnPropertiesChanged(); } }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemMemoEdit;
-            if (src == null) return;
-            scrollBars = src.scrollBars; wordWrap = src.wordWrap;
-        }
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -98,7 +72,7 @@ namespace DevExpress.XtraEditors.Repository
         readonly EditorButtonCollection buttons = new EditorButtonCollection();
         TextEditStyles textEditStyle = TextEditStyles.Standard;
         bool onlyDefaultButtons;
-        static readonly object buttonClickKey = new object(), buttonPressedKey = new object();
+        static readonly object buttonClickKey = new object();
 
         public RepositoryItemButtonEdit()
         {
@@ -107,7 +81,6 @@ namespace DevExpress.XtraEditors.Repository
             buttons.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
 
-        public override string EditorTypeName { get { return "ButtonEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new ButtonEdit(); }
 
         /// <summary>Adds the button(s) an editor of this kind has from the start.</summary>
@@ -128,25 +101,13 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; OnPropertiesChanged(); } }
 
         public event ButtonPressedEventHandler ButtonClick { add { Events.AddHandler(buttonClickKey, value); } remove { Events.RemoveHandler(buttonClickKey, value); } }
-        public event ButtonPressedEventHandler ButtonPressed { add { Events.AddHandler(buttonPressedKey, value); } remove { Events.RemoveHandler(buttonPressedKey, value); } }
 
-        internal void RaiseButtonPressed(object sender, ButtonPressedEventArgs e) { ((ButtonPressedEventHandler)Events[buttonPressedKey])?.Invoke(sender, e); }
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ((ButtonPressedEventHandler)Events[buttonClickKey])?.Invoke(sender, e); }
 
         public override void EndInit()
         {
             onlyDefaultButtons = false;
             base.EndInit();
-        }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemButtonEdit;
-            if (src == null) return;
-            textEditStyle = src.textEditStyle;
-            buttons.Clear();
-            foreach (EditorButton b in src.buttons) buttons.Add(b);
         }
     }
 
@@ -160,7 +121,6 @@ namespace DevExpress.XtraEditors.Repository
             Mask.MaskType = MaskType.Numeric;
         }
 
-        public override string EditorTypeName { get { return "SpinEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new SpinEdit(); }
         protected override void CreateDefaultButtons() { ButtonsCore.Add(new EditorButton(ButtonPredefines.SpinUp)); }
 
@@ -199,14 +159,6 @@ namespace DevExpress.XtraEditors.Repository
                 return FormatWith(editValue, FormatType.Numeric, DefaultFormat);
             return base.GetDisplayTextCore(editValue);
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemSpinEdit;
-            if (src == null) return;
-            minValue = src.minValue; maxValue = src.maxValue; increment = src.increment; isFloatValue = src.isFloatValue;
-        }
     }
 
     // ---------------------------------------------------------------- popup family
@@ -215,7 +167,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         static readonly object queryPopUpKey = new object(), popupKey = new object(), closeUpKey = new object();
 
-        public override string EditorTypeName { get { return "PopupBaseEdit"; } }
         protected override void CreateDefaultButtons() { ButtonsCore.Add(new EditorButton(ButtonPredefines.Combo)); }
 
         public Size PopupFormSize { get; set; }
@@ -234,16 +185,6 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseQueryPopUp(object sender, CancelEventArgs e) { ((CancelEventHandler)Events[queryPopUpKey])?.Invoke(sender, e); }
         internal void RaisePopup(object sender, EventArgs e) { ((EventHandler)Events[popupKey])?.Invoke(sender, e); }
         internal void RaiseCloseUp(object sender, CloseUpEventArgs e) { ((CloseUpEventHandler)Events[closeUpKey])?.Invoke(sender, e); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemPopupBase;
-            if (src == null) return;
-            PopupFormSize = src.PopupFormSize; PopupFormMinSize = src.PopupFormMinSize; PopupSizeable = src.PopupSizeable;
-            ShowPopupCloseButton = src.ShowPopupCloseButton; CloseOnLostFocus = src.CloseOnLostFocus;
-            CloseOnOuterMouseClick = src.CloseOnOuterMouseClick; ImmediatePopup = src.ImmediatePopup; ShowDropDown = src.ShowDropDown;
-        }
     }
 
     public class RepositoryItemComboBox : RepositoryItemPopupBase
@@ -259,7 +200,6 @@ namespace DevExpress.XtraEditors.Repository
 
         protected virtual ComboBoxItemCollection CreateItemCollection() { return new ComboBoxItemCollection(); }
 
-        public override string EditorTypeName { get { return "ComboBoxEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new ComboBoxEdit(); }
 
         public ComboBoxItemCollection Items { get { return items; } }
@@ -270,23 +210,10 @@ namespace DevExpress.XtraEditors.Repository
 
         public override void BeginUpdate() { base.BeginUpdate(); items.BeginUpdate(); }
         public override void EndUpdate() { items.EndUpdate(); base.EndUpdate(); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemComboBox;
-            if (src == null) return;
-            DropDownRows = src.DropDownRows;
-            items.BeginUpdate();
-            items.Clear();
-            foreach (object o in src.items) items.Add(o);
-            items.EndUpdate();
-        }
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
-        public override string EditorTypeName { get { return "ImageComboBoxEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new ImageComboBoxEdit(); }
         protected override ComboBoxItemCollection CreateItemCollection() { return new ImageComboBoxItemCollection(); }
 
@@ -316,7 +243,6 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat.FormatString = "d";
         }
 
-        public override string EditorTypeName { get { return "DateEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new DateEdit(); }
 
         public RepositoryItemTimeEdit CalendarTimeProperties { get { return calendarTimeProperties; } }
@@ -359,29 +285,19 @@ namespace DevExpress.XtraEditors.Repository
             if (d == null) return "";
             return FormatWith(d.Value, FormatType.DateTime, EditPattern);
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemDateEdit;
-            if (src == null) return;
-            ShowToday = src.ShowToday;
-        }
     }
 
     /// <summary>The time part settings of a DateEdit (CalendarTimeProperties / VistaTimeProperties); kept, no effect.</summary>
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
-        public override string EditorTypeName { get { return "TimeEdit"; } }
         protected override void CreateDefaultButtons() { ButtonsCore.Add(new EditorButton(ButtonPredefines.SpinUp)); }
     }
 
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         PopupContainerControl popupControl;
-        static readonly object queryResultValueKey = new object(), queryDisplayTextKey = new object();
+        static readonly object queryResultValueKey = new object();
 
-        public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new PopupContainerEdit(); }
 
         /// <summary>The panel shown in the drop-down.</summary>
@@ -390,20 +306,11 @@ namespace DevExpress.XtraEditors.Repository
         public event QueryResultValueEventHandler QueryResultValue { add { Events.AddHandler(queryResultValueKey, value); } remove { Events.RemoveHandler(queryResultValueKey, value); } }
         internal bool HasQueryResultValue { get { return Events[queryResultValueKey] != null; } }
         internal void RaiseQueryResultValue(object sender, QueryResultValueEventArgs e) { ((QueryResultValueEventHandler)Events[queryResultValueKey])?.Invoke(sender, e); }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemPopupContainerEdit;
-            if (src != null) popupControl = src.popupControl;
-        }
     }
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItemPopupContainerEdit
     {
         readonly CheckedListBoxItemCollection items = new CheckedListBoxItemCollection();
-        object dataSource;
-        string displayMember = "", valueMember = "";
         char separatorChar = ',';
 
         public RepositoryItemCheckedComboBoxEdit()
@@ -411,7 +318,6 @@ namespace DevExpress.XtraEditors.Repository
             items.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
 
-        public override string EditorTypeName { get { return "CheckedComboBoxEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new CheckedComboBoxEdit(); }
 
         public CheckedListBoxItemCollection Items { get { return items; } }
@@ -420,30 +326,14 @@ namespace DevExpress.XtraEditors.Repository
         public bool IncrementalSearch { get; set; }
         public int DropDownRows { get; set; } = 7;
 
-        /// <summary>When set, the items are built from its rows (ValueMember → Value, DisplayMember → Description).</summary>
-        public object DataSource { get { return dataSource; } set { dataSource = value; OnPropertiesChanged(); } }
-        public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; OnPropertiesChanged(); } }
-        public string ValueMember { get { return valueMember; } set { valueMember = value ?? ""; OnPropertiesChanged(); } }
+        public string DisplayMember { get; set; } = "";
+        public string ValueMember { get; set; } = "";
 
         public override void BeginUpdate() { base.BeginUpdate(); items.BeginUpdate(); }
         public override void EndUpdate() { items.EndUpdate(); base.EndUpdate(); }
 
-        /// <summary>The items in effect: Items, or the rows of DataSource when it is set.</summary>
-        internal List<CheckedListBoxItem> EffectiveItems()
-        {
-            var result = new List<CheckedListBoxItem>();
-            if (dataSource != null)
-            {
-                foreach (object row in LookUpHelper.Rows(dataSource))
-                {
-                    object v = LookUpHelper.Field(row, valueMember);
-                    object d = LookUpHelper.Field(row, string.IsNullOrEmpty(displayMember) ? valueMember : displayMember);
-                    result.Add(new CheckedListBoxItem(v, d == null || d is DBNull ? "" : d.ToString()));
-                }
-            }
-            else result.AddRange(items);
-            return result;
-        }
+        /// <summary>The items in effect: a copy of Items.</summary>
+        internal List<CheckedListBoxItem> EffectiveItems() { return new List<CheckedListBoxItem>(items); }
 
         /// <summary>The checked values of editValue (a string joined by SeparatorChar).</summary>
         internal List<string> SplitValue(object editValue)
@@ -482,8 +372,6 @@ namespace DevExpress.XtraEditors.Repository
         string displayMember = "", valueMember = "";
         static readonly object processNewValueKey = new object();
 
-        public override string EditorTypeName { get { return "LookUpEditBase"; } }
-
         /// <summary>The rows to choose from (DataTable, DataView, BindingSource, list).</summary>
         public object DataSource { get { return dataSource; } set { dataSource = value; OnDataSourceChanged(); OnPropertiesChanged(); } }
         public string DisplayMember { get { return displayMember; } set { displayMember = value ?? ""; OnPropertiesChanged(); } }
@@ -493,7 +381,6 @@ namespace DevExpress.XtraEditors.Repository
         protected virtual void OnDataSourceChanged() { }
 
         public event ProcessNewValueEventHandler ProcessNewValue { add { Events.AddHandler(processNewValueKey, value); } remove { Events.RemoveHandler(processNewValueKey, value); } }
-        internal bool HasProcessNewValue { get { return Events[processNewValueKey] != null; } }
         internal void RaiseProcessNewValue(object sender, ProcessNewValueEventArgs e) { ((ProcessNewValueEventHandler)Events[processNewValueKey])?.Invoke(sender, e); }
 
         /// <summary>The row (DataRowView for tables) whose ValueMember equals keyValue, or null.</summary>
@@ -544,14 +431,6 @@ namespace DevExpress.XtraEditors.Repository
                 return ValueMatch.IsNull(editValue) ? NullText : "";
             return DisplayFormat.IsEmpty ? Convert.ToString(d, CultureInfo.CurrentCulture) : DisplayFormat.GetDisplayText(d);
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemLookUpEditBase;
-            if (src == null) return;
-            dataSource = src.dataSource; displayMember = src.displayMember; valueMember = src.valueMember;
-        }
     }
 
     public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
@@ -564,21 +443,9 @@ namespace DevExpress.XtraEditors.Repository
             columns.CollectionChanged += (s, e) => OnPropertiesChanged();
         }
 
-        public override string EditorTypeName { get { return "LookUpEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new LookUpEdit(); }
 
         public LookUpColumnInfoCollection Columns { get { return columns; } }
-        public bool ShowFooter { get; set; } = true;
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemLookUpEdit;
-            if (src == null) return;
-            columns.Clear();
-            foreach (LookUpColumnInfo c in src.columns) columns.Add(c);
-            ShowFooter = src.ShowFooter;
-        }
     }
 
     // ---------------------------------------------------------------- other editors
@@ -588,7 +455,6 @@ namespace DevExpress.XtraEditors.Repository
         object valueChecked = true, valueUnchecked = false;
         string caption = "";
 
-        public override string EditorTypeName { get { return "CheckEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new CheckEdit(); }
 
         public string Caption { get { return caption; } set { caption = value ?? ""; OnPropertiesChanged(); } }
@@ -615,20 +481,10 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>A check box shows no text in a cell.</summary>
         protected override string GetDisplayTextCore(object editValue) { return ""; }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemCheckEdit;
-            if (src == null) return;
-            caption = src.caption; GlyphAlignment = src.GlyphAlignment;
-            valueChecked = src.valueChecked; valueUnchecked = src.valueUnchecked;
-        }
     }
 
     public class RepositoryItemPictureEdit : RepositoryItem
     {
-        public override string EditorTypeName { get { return "PictureEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new PictureEdit(); }
 
         public PictureSizeMode SizeMode { get; set; } = PictureSizeMode.Clip;
@@ -653,19 +509,10 @@ namespace DevExpress.XtraEditors.Repository
             }
             catch (ArgumentException) { return null; }
         }
-
-        public override void Assign(RepositoryItem item)
-        {
-            base.Assign(item);
-            var src = item as RepositoryItemPictureEdit;
-            if (src == null) return;
-            SizeMode = src.SizeMode; ShowMenu = src.ShowMenu; Padding = src.Padding;
-        }
     }
 
     public class RepositoryItemColorEdit : RepositoryItemPopupBase
     {
-        public override string EditorTypeName { get { return "ColorEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new ColorEdit(); }
 
         /// <summary>When true the editor's value is the colour's ARGB int, else a Color.</summary>
@@ -690,7 +537,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemRichTextEdit : RepositoryItem
     {
-        public override string EditorTypeName { get { return "RichTextEdit"; } }
         protected override BaseEdit CreateEditorInstance() { return new RichTextEdit(); }
 
         public DevExpress.XtraRichEdit.DocumentFormat DocumentFormat { get; set; } = DevExpress.XtraRichEdit.DocumentFormat.Rtf;
@@ -711,7 +557,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public RepositoryItemRadioGroup() { items.CollectionChanged += (s, e) => OnPropertiesChanged(); }
 
-        public override string EditorTypeName { get { return "RadioGroup"; } }
         protected override BaseEdit CreateEditorInstance() { return new RadioGroup(); }
 
         public RadioGroupItemCollection Items { get { return items; } }
@@ -730,7 +575,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         int maximum = 100, step = 10;
 
-        public override string EditorTypeName { get { return "ProgressBarControl"; } }
         protected override BaseEdit CreateEditorInstance() { return new ProgressBarControl(); }
 
         public int Maximum { get { return maximum; } set { maximum = value; OnPropertiesChanged(); } }

@@ -48,8 +48,6 @@ namespace DevExpress.XtraEditors.Repository
         [Browsable(false)]
         public BaseEdit OwnerEdit { get; internal set; }
 
-        public virtual string EditorTypeName { get { return "BaseEdit"; } }
-
         public bool AutoHeight { get { return autoHeight; } set { autoHeight = value; } }
 
         public bool ReadOnly { get { return readOnly; } set { if (readOnly == value) return; readOnly = value; OnPropertiesChanged(); } }
@@ -140,56 +138,26 @@ namespace DevExpress.XtraEditors.Repository
             return e.DisplayText ?? "";
         }
 
-        /// <summary>Copies the settings (and the event handlers) of item into this one.</summary>
-        public virtual void Assign(RepositoryItem item)
-        {
-            if (item == null) return;
-            BeginUpdate();
-            try
-            {
-                Name = item.Name; autoHeight = item.autoHeight; readOnly = item.readOnly;
-                nullText = item.nullText; allowNullInput = item.allowNullInput; borderStyle = item.borderStyle;
-                appearance.Assign(item.appearance);
-                displayFormat.Assign(item.displayFormat);
-                editFormat.Assign(item.editFormat);
-                EditValueChangedFiringMode = item.EditValueChangedFiringMode;
-                Events.AddHandlers(item.Events);
-                changedWhileLocked = true;
-            }
-            finally { EndUpdate(); }
-        }
-
         // ---------- events (raised by the editor using this item, sender = that editor) ----------
 
         static readonly object editValueChangedKey = new object(), editValueChangingKey = new object(),
             customDisplayTextKey = new object(), parseEditValueKey = new object(), keyDownKey = new object(),
-            keyUpKey = new object(), keyPressKey = new object(), enterKey = new object(), leaveKey = new object(),
-            validatingKey = new object(), clickKey = new object(), doubleClickKey = new object();
+            leaveKey = new object(), validatingKey = new object();
 
         public event EventHandler EditValueChanged { add { Events.AddHandler(editValueChangedKey, value); } remove { Events.RemoveHandler(editValueChangedKey, value); } }
         public event ChangingEventHandler EditValueChanging { add { Events.AddHandler(editValueChangingKey, value); } remove { Events.RemoveHandler(editValueChangingKey, value); } }
         public event CustomDisplayTextEventHandler CustomDisplayText { add { Events.AddHandler(customDisplayTextKey, value); } remove { Events.RemoveHandler(customDisplayTextKey, value); } }
         public event ConvertEditValueEventHandler ParseEditValue { add { Events.AddHandler(parseEditValueKey, value); } remove { Events.RemoveHandler(parseEditValueKey, value); } }
         public event KeyEventHandler KeyDown { add { Events.AddHandler(keyDownKey, value); } remove { Events.RemoveHandler(keyDownKey, value); } }
-        public event KeyEventHandler KeyUp { add { Events.AddHandler(keyUpKey, value); } remove { Events.RemoveHandler(keyUpKey, value); } }
-        public event KeyPressEventHandler KeyPress { add { Events.AddHandler(keyPressKey, value); } remove { Events.RemoveHandler(keyPressKey, value); } }
-        public event EventHandler Enter { add { Events.AddHandler(enterKey, value); } remove { Events.RemoveHandler(enterKey, value); } }
         public event EventHandler Leave { add { Events.AddHandler(leaveKey, value); } remove { Events.RemoveHandler(leaveKey, value); } }
         public event CancelEventHandler Validating { add { Events.AddHandler(validatingKey, value); } remove { Events.RemoveHandler(validatingKey, value); } }
-        public event EventHandler Click { add { Events.AddHandler(clickKey, value); } remove { Events.RemoveHandler(clickKey, value); } }
-        public event EventHandler DoubleClick { add { Events.AddHandler(doubleClickKey, value); } remove { Events.RemoveHandler(doubleClickKey, value); } }
 
         internal void RaiseEditValueChanged(object sender, EventArgs e) { ((EventHandler)Events[editValueChangedKey])?.Invoke(sender, e); }
         internal void RaiseEditValueChanging(object sender, ChangingEventArgs e) { ((ChangingEventHandler)Events[editValueChangingKey])?.Invoke(sender, e); }
         internal void RaiseParseEditValue(object sender, ConvertEditValueEventArgs e) { ((ConvertEditValueEventHandler)Events[parseEditValueKey])?.Invoke(sender, e); }
         internal void RaiseKeyDown(object sender, KeyEventArgs e) { ((KeyEventHandler)Events[keyDownKey])?.Invoke(sender, e); }
-        internal void RaiseKeyUp(object sender, KeyEventArgs e) { ((KeyEventHandler)Events[keyUpKey])?.Invoke(sender, e); }
-        internal void RaiseKeyPress(object sender, KeyPressEventArgs e) { ((KeyPressEventHandler)Events[keyPressKey])?.Invoke(sender, e); }
-        internal void RaiseEnter(object sender, EventArgs e) { ((EventHandler)Events[enterKey])?.Invoke(sender, e); }
         internal void RaiseLeave(object sender, EventArgs e) { ((EventHandler)Events[leaveKey])?.Invoke(sender, e); }
         internal void RaiseValidating(object sender, CancelEventArgs e) { ((CancelEventHandler)Events[validatingKey])?.Invoke(sender, e); }
-        internal void RaiseClick(object sender, EventArgs e) { ((EventHandler)Events[clickKey])?.Invoke(sender, e); }
-        internal void RaiseDoubleClick(object sender, EventArgs e) { ((EventHandler)Events[doubleClickKey])?.Invoke(sender, e); }
 
         /// <summary>True when null may be entered (AllowNullInput True, or Default for editors that allow it).</summary>
         internal bool NullAllowed(bool byDefault)

@@ -1,8 +1,8 @@
 // Stand-in for DevExpress (DevExpress.XtraTab): XtraTabControl on TabControl, XtraTabPage on TabPage.
 // XtraTabControl.TabPages lists every page, shown or hidden; a page with PageVisible = false is taken
 // out of the underlying TabControl and put back at its own position when shown again. A page with
-// PageEnabled = false cannot be selected and its content is disabled. SelectedPageChanging (cancelable)
-// and SelectedPageChanged report the pages.
+// PageEnabled = false cannot be selected and its content is disabled. SelectedPageChanging and
+// SelectedPageChanged report the page.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,16 +20,14 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; private set; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; private set; }
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     public class TabPageChangingEventArgs : TabPageChangedEventArgs
     {
-        public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
-        public bool Cancel { get; set; }
+        public TabPageChangingEventArgs(XtraTabPage page) : base(page) { }
     }
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
@@ -89,7 +87,6 @@ namespace DevExpress.XtraTab
 
         public int Count { get { return pages.Count; } }
         public XtraTabPage this[int index] { get { return pages[index]; } }
-        public XtraTabPage this[string name] { get { return pages.Find(p => p.Name == name); } }
 
         public void Add(XtraTabPage page) { Insert(pages.Count, page); }
         public void AddRange(XtraTabPage[] range) { foreach (XtraTabPage p in range) Add(p); }
@@ -110,17 +107,6 @@ namespace DevExpress.XtraTab
             page.TabControl = null;
         }
 
-        public void RemoveAt(int index) { Remove(pages[index]); }
-
-        public void Clear()
-        {
-            List<XtraTabPage> all = new List<XtraTabPage>(pages);
-            pages.Clear();
-            owner.SyncPages();
-            foreach (XtraTabPage p in all) p.TabControl = null;
-        }
-
-        public bool Contains(XtraTabPage page) { return pages.Contains(page); }
         public int IndexOf(XtraTabPage page) { return pages.IndexOf(page); }
         public IEnumerator<XtraTabPage> GetEnumerator() { return pages.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return pages.GetEnumerator(); }
@@ -269,9 +255,7 @@ namespace DevExpress.XtraTab
             var page = e.TabPage as XtraTabPage;
             if (page != null && !page.PageEnabled) { e.Cancel = true; return; }
             if (syncing || initCount > 0) return;
-            var args = new TabPageChangingEventArgs(lastSelected, page);
-            SelectedPageChanging?.Invoke(this, args);
-            if (args.Cancel) e.Cancel = true;
+            SelectedPageChanging?.Invoke(this, new TabPageChangingEventArgs(page));
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
@@ -285,9 +269,8 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage now = SelectedTabPage;
             if (now == lastSelected) return;
-            XtraTabPage prev = lastSelected;
             lastSelected = now;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, now));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(now));
         }
 
         protected override void OnHandleCreated(EventArgs e)

@@ -111,14 +111,6 @@ namespace DevExpress.Utils
             textOptions.Assign(src.textOptions);
         }
 
-        public virtual void Reset()
-        {
-            backColor = backColor2 = foreColor = borderColor = Color.Empty;
-            font = null;
-            options.Assign(new AppearanceOptions());
-            textOptions.Assign(new TextOptions());
-        }
-
         /// <summary>Font set explicitly (and enabled), else null.</summary>
         internal Font FontOrNull { get { return options.UseFont ? font : null; } }
     }

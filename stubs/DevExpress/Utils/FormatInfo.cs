@@ -15,13 +15,6 @@ namespace DevExpress.Utils
         public FormatType FormatType { get { return formatType; } set { formatType = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public string FormatString { get { return formatString; } set { formatString = value ?? ""; Changed?.Invoke(this, EventArgs.Empty); } }
 
-        public void Assign(FormatInfo src)
-        {
-            if (src == null) return;
-            formatType = src.formatType; formatString = src.formatString;
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
         public bool IsEmpty { get { return formatType == FormatType.None && string.IsNullOrEmpty(formatString); } }
 
         /// <summary>The text of a value under this format: null/DBNull give "", numbers and dates use the

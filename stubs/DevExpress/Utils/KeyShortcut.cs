@@ -5,9 +5,6 @@ namespace DevExpress.Utils
 {
     public class KeyShortcut
     {
-        public KeyShortcut() : this(Keys.None) { }
-        public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; private set; }
-        public override string ToString() { return Key == Keys.None ? "" : Key.ToString(); }
+        public KeyShortcut(Keys key) { }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (the in-memory evaluator of DevExpress.Data.Filtering criteria): computes
 // a criteria tree against one row, whose field values come from a callback. Used by the grid for
-// its filter, find panel, format conditions and unbound-column expressions.
+// its filter, find panel, format conditions and unbound-column expressions. String comparisons ignore
+// case, as grid filtering does.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,9 +14,6 @@ namespace DevExpress.Data.Filtering
     internal sealed class CriteriaEvaluator
     {
         readonly Func<string, object> _getValue;
-
-        /// <summary>String comparisons ignore case unless this is set (grid filtering ignores case).</summary>
-        public bool CaseSensitive;
 
         public CriteriaEvaluator(Func<string, object> getValue)
         {
@@ -97,7 +95,7 @@ namespace DevExpress.Data.Filtering
                 case BinaryOperatorType.LessOrEqual: return l != null && r != null && Compare(l, r) <= 0;
                 case BinaryOperatorType.Like:
                     if (l == null || r == null) return false;
-                    return LikeRegex(ToText(r), CaseSensitive).IsMatch(ToText(l));
+                    return LikeRegex(ToText(r)).IsMatch(ToText(l));
                 default:
                     if (l == null || r == null) return null;
                     return Arithmetic(l, r, b.OperatorType);
@@ -135,7 +133,7 @@ namespace DevExpress.Data.Filtering
                         object s = arg(0), sub = arg(1);
                         if (s == null || sub == null) return false;
                         string text = ToText(s), part = ToText(sub);
-                        var cmp = CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase;
+                        var cmp = StringComparison.CurrentCultureIgnoreCase;
                         if (f.Name == "Contains") return text.IndexOf(part, cmp) >= 0;
                         if (f.Name == "StartsWith") return text.StartsWith(part, cmp);
                         return text.EndsWith(part, cmp);
@@ -269,7 +267,7 @@ namespace DevExpress.Data.Filtering
                 return Convert.ToDouble(l, CultureInfo.InvariantCulture).CompareTo(Convert.ToDouble(r, CultureInfo.InvariantCulture));
             }
             if (l is string && r is string)
-                return string.Compare((string)l, (string)r, CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase);
+                return string.Compare((string)l, (string)r, StringComparison.CurrentCultureIgnoreCase);
             if (l is DateTime || r is DateTime)
             {
                 DateTime a, b;
@@ -282,7 +280,7 @@ namespace DevExpress.Data.Filtering
                 if (TryNumber(l, out a) && TryNumber(r, out b)) return a.CompareTo(b);
             }
             if (l.GetType() == r.GetType() && l is IComparable) return ((IComparable)l).CompareTo(r);
-            return string.Compare(ToText(l), ToText(r), CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase);
+            return string.Compare(ToText(l), ToText(r), StringComparison.CurrentCultureIgnoreCase);
         }
 
         static bool TryDate(object v, out DateTime d)
@@ -349,13 +347,12 @@ namespace DevExpress.Data.Filtering
 
         static readonly Dictionary<string, Regex> LikeCache = new Dictionary<string, Regex>();
 
-        static Regex LikeRegex(string pattern, bool caseSensitive)
+        static Regex LikeRegex(string pattern)
         {
-            string key = (caseSensitive ? "1" : "0") + pattern;
             lock (LikeCache)
             {
                 Regex rx;
-                if (LikeCache.TryGetValue(key, out rx)) return rx;
+                if (LikeCache.TryGetValue(pattern, out rx)) return rx;
                 var sb = new StringBuilder("^");
                 for (int i = 0; i < pattern.Length; i++)
                 {
@@ -377,9 +374,9 @@ namespace DevExpress.Data.Filtering
                     else sb.Append(Regex.Escape(c.ToString()));
                 }
                 sb.Append('$');
-                rx = new Regex(sb.ToString(), RegexOptions.Singleline | (caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase | RegexOptions.CultureInvariant));
+                rx = new Regex(sb.ToString(), RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
                 if (LikeCache.Count > 500) LikeCache.Clear();
-                LikeCache[key] = rx;
+                LikeCache[pattern] = rx;
                 return rx;
             }
         }

@@ -112,8 +112,6 @@ namespace DevExpress.Data.Filtering
             Left = left; Right = right; OperatorType = type;
         }
 
-        internal bool IsArithmetic => OperatorType >= BinaryOperatorType.Plus;
-
         internal override int Precedence
         {
             get

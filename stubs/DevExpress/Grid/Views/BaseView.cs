@@ -29,8 +29,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        internal void SetGridControlSilently(GridControl grid) { gridControl = grid; }
-
         public string Name { get { return name; } set { name = value ?? ""; } }
 
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
@@ -65,11 +63,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Re-reads the data source and repaints.</summary>
         public virtual void RefreshData() { }
 
-        internal virtual void Invalidate() { }
-
         // ---------- hooks used by GridControl ----------
 
-        internal abstract void SetDataSourceCore(object dataSource, string dataMember);
+        internal abstract void SetDataSourceCore(object dataSource);
 
         /// <summary>Builds this view's display inside the grid control.</summary>
         internal virtual void AttachToGrid(GridControl grid) { }

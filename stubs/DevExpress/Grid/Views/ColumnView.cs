@@ -6,7 +6,7 @@
 //  * data access by handle (GetDataRow, GetRowCellValue, SetRowCellValue ...), unbound columns;
 //  * the editing cycle: AddNewRow → InitNewRow; leaving the row or UpdateCurrentRow → ValidateRow
 //    (Valid = false keeps the row in edit) → EndEdit → RowUpdated; CancelUpdateCurrentRow;
-//  * filtering (ActiveFilterString / auto-filter row / find panel) and sorting (SortInfo).
+//  * filtering (auto-filter row / find panel) and sorting (SortInfo).
 // The visible part (cells, editors, headers) is GridView's.
 using System;
 using System.Collections.Generic;
@@ -46,8 +46,6 @@ namespace DevExpress.XtraGrid.Views.Base
         int suppressListChanged, columnsChangeLock;
         int lastRowCount;
 
-        CriteriaOperator activeFilter;
-        bool activeFilterEnabled = true;
         readonly Dictionary<GridColumn, CriteriaOperator> columnFilters = new Dictionary<GridColumn, CriteriaOperator>();
         readonly Dictionary<GridColumn, string> autoFilterTexts = new Dictionary<GridColumn, string>();
         string findText = "";
@@ -103,9 +101,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The data the view shows (the grid control's DataSource).</summary>
         internal object DataSource { get { return controller.DataSource; } }
 
-        internal override void SetDataSourceCore(object dataSource, string dataMember)
+        internal override void SetDataSourceCore(object dataSource)
         {
-            bool changed = !ReferenceEquals(dataSource, controller.DataSource) || (dataMember ?? "") != controller.DataMember;
+            bool changed = !ReferenceEquals(dataSource, controller.DataSource);
             if (!changed && controller.IsBound) { RefreshData(); return; }
             CloseEditorCore(false);
             editingRow = null;
@@ -113,9 +111,9 @@ namespace DevExpress.XtraGrid.Views.Base
             unboundStore.Clear();
             selected.Clear();
             suppressListChanged++;
-            try { controller.SetDataSource(dataSource, dataMember); }
+            try { controller.SetDataSource(dataSource); }
             finally { suppressListChanged--; }
-            if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && controller.IsBound && !IsInitializing)
+            if (Columns.Count == 0 && controller.IsBound && !IsInitializing)
                 PopulateColumnsCore();
             OnDataSourceChanged();
             int prev = focusedHandle;
@@ -137,7 +135,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void SetLookUpDataSource(object dataSource, string keyField)
         {
             LookupKeyField = keyField;
-            SetDataSourceCore(dataSource, "");
+            SetDataSourceCore(dataSource);
         }
 
         /// <summary>For a lookup's popup view: the key field SetFocusedValue searches.</summary>
@@ -216,7 +214,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void RebuildRows()
         {
-            CriteriaOperator filter = activeFilterEnabled ? ActiveFilterCriteria : null;
+            CriteriaOperator filter = ActiveFilterCriteria;
             string[] words = findText.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             Func<object, bool> pass = null;
             if (!ReferenceEquals(filter, null) || words.Length > 0)
@@ -246,11 +244,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 };
             }
             controller.Rebuild(pass, HasSorting ? (Comparison<object>)CompareRows : null);
-            lastRebuiltCount = controller.Count;
             selected.RemoveWhere(k => controller.GetHandle(k) < 0);
         }
-
-        int lastRebuiltCount;
 
         List<GridColumn> FindColumns()
         {
@@ -423,7 +418,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void PopulateColumns(object dataSource)
         {
             var tmp = new GridDataController();
-            tmp.SetDataSource(dataSource, "");
+            tmp.SetDataSource(dataSource);
             PopulateFrom(tmp.Properties);
         }
 
@@ -450,14 +445,14 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (IsInitializing) return;
             ApplyRequestedColumnOrder();
-            if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && controller.IsBound) PopulateColumnsCore();
+            if (Columns.Count == 0 && controller.IsBound) PopulateColumnsCore();
             if (focusedColumn == null || !shownOrder.Contains(focusedColumn)) focusedColumn = FirstFocusableColumn();
             rowsDirty = true;
             OnColumnsLayoutChanged();
             if (GridControl != null && GridControl.MainView == this
                 && (!ReferenceEquals(controller.DataSource, GridControl.DataSource) || (!controller.IsBound && GridControl.DataSource != null)))
             {
-                SetDataSourceCore(GridControl.DataSource, GridControl.DataMember);
+                SetDataSourceCore(GridControl.DataSource);
                 return;
             }
             EnsureRows();
@@ -541,16 +536,10 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var k in keys)
             {
                 object va = GetRowCellValueCore(a, k.Key), vb = GetRowCellValueCore(b, k.Key);
-                int r;
                 var h = (CustomColumnSortEventHandler)Events[customColumnSortKey];
-                var args = new CustomColumnSortEventArgs(k.Key, va, vb, k.Value);
-                if (h != null) h(this, args);
-                if (args.Handled) r = args.Result;
-                else
-                {
-                    r = CompareValues(va, vb);
-                    if (k.Value == ColumnSortOrder.Descending) r = -r;
-                }
+                if (h != null) h(this, new CustomColumnSortEventArgs());
+                int r = CompareValues(va, vb);
+                if (k.Value == ColumnSortOrder.Descending) r = -r;
                 if (r != 0) return r;
             }
             return 0;
@@ -701,7 +690,6 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 SetUnboundValue(row, column, value);
                 OnRowValuesChanged(row);
-                RaiseCellValueChanged(rowHandle, column, value);
                 return;
             }
             if (!controller.HasField(column.FieldName)) return;
@@ -718,7 +706,6 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { suppressListChanged--; }
             if (!isFocused && NeedsReorderOnChange()) { rowsDirty = true; ScheduleRefresh(); }
             OnRowValuesChanged(row);
-            RaiseCellValueChanged(rowHandle, column ?? ColumnOf(field), value);
         }
 
         public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(FocusedRowHandle, fieldName, value); }
@@ -797,7 +784,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 var h = (CustomColumnDataEventHandler)Events[customUnboundColumnDataKey];
                 if (h != null)
                 {
-                    var e = new CustomColumnDataEventArgs(c, SourceIndexOf(row), row, value, true);
+                    var e = new CustomColumnDataEventArgs(c, row, value);
                     h(this, e);
                     value = e.Value;
                 }
@@ -825,14 +812,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!unboundStore.TryGetValue(key, out stored)) unboundStore[key] = stored = new Dictionary<GridColumn, object>();
             stored[c] = value;
             var h = (CustomColumnDataEventHandler)Events[customUnboundColumnDataKey];
-            if (h != null) h(this, new CustomColumnDataEventArgs(c, SourceIndexOf(row), row, value, false));
-        }
-
-        int SourceIndexOf(object row)
-        {
-            int h = controller.GetHandle(row);
-            if (h >= 0) return controller.GetSourceIndex(h);
-            return controller.List != null ? controller.List.IndexOf(row) : -1;
+            if (h != null) h(this, new CustomColumnDataEventArgs(c, row, value));
         }
 
         readonly Dictionary<string, CriteriaOperator> parseCache = new Dictionary<string, CriteriaOperator>();
@@ -875,7 +855,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
 
         /// <summary>A cell's text: the column's repository item (lookup text, combo description, formats), else
-        /// DisplayFormat, then CustomColumnDisplayText.</summary>
+        /// DisplayFormat.</summary>
         internal string GetDisplayTextCore(object row, int rowHandle, GridColumn column)
         {
             object value = GetRowCellValueCore(row, column);
@@ -898,13 +878,6 @@ namespace DevExpress.XtraGrid.Views.Base
             catch (Exception)
             {
                 text = value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
-            }
-            var h = (CustomColumnDisplayTextEventHandler)Events[customColumnDisplayTextKey];
-            if (h != null)
-            {
-                var e = new CustomColumnDisplayTextEventArgs(column, rowHandle, value, text);
-                h(this, e);
-                text = e.DisplayText;
             }
             return text ?? "";
         }
@@ -1027,7 +1000,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int handle = GetHandleOfRow(row);
             var e = new ValidateRowEventArgs(handle, row);
             RaiseValidateRow(e);
-            if (!e.Valid) return HandleInvalidRow(handle, row, e.ErrorText, null);
+            if (!e.Valid) return HandleInvalidRow(e.ErrorText);
             bool wasNew = controller.NewRow != null && GridDataController.SameRow(row, controller.NewRow);
             suppressListChanged++;
             try
@@ -1038,7 +1011,7 @@ namespace DevExpress.XtraGrid.Views.Base
             catch (Exception ex)
             {
                 suppressListChanged--;
-                return HandleInvalidRow(handle, row, ex.Message, ex);
+                return HandleInvalidRow(ex.Message);
             }
             suppressListChanged--;
             rowModified = false;
@@ -1059,15 +1032,15 @@ namespace DevExpress.XtraGrid.Views.Base
             return true;
         }
 
-        bool HandleInvalidRow(int handle, object row, string errorText, Exception ex)
+        bool HandleInvalidRow(string errorText)
         {
-            var a = new InvalidRowExceptionEventArgs(handle, row, errorText, ex);
+            var a = new InvalidRowExceptionEventArgs(errorText);
             RaiseInvalidRowException(a);
             Control ui = GridControl;
-            if (a.ShowMessage && ui != null && ui.IsHandleCreated && ui.Visible)
+            if (ui != null && ui.IsHandleCreated && ui.Visible)
             {
                 string text = string.IsNullOrEmpty(a.ErrorText) ? "Строка содержит ошибки." : a.ErrorText;
-                DialogResult r = MessageBox.Show(ui.FindForm(), text + "\r\n\r\nИсправить значение?", a.WindowCaption,
+                DialogResult r = MessageBox.Show(ui.FindForm(), text + "\r\n\r\nИсправить значение?", "Ошибка",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                 if (r == DialogResult.No)
                 {
@@ -1211,14 +1184,13 @@ namespace DevExpress.XtraGrid.Views.Base
         // Filtering
         // =====================================================================================
 
-        /// <summary>The whole filter in effect: ActiveFilterString and the auto-filter row's conditions.</summary>
+        /// <summary>The whole filter in effect: the auto-filter row's conditions.</summary>
         [Browsable(false)]
         public CriteriaOperator ActiveFilterCriteria
         {
             get
             {
                 var parts = new List<CriteriaOperator>();
-                if (!ReferenceEquals(activeFilter, null)) parts.Add(activeFilter);
                 foreach (GridColumn c in columns)
                 {
                     CriteriaOperator op;
@@ -1226,27 +1198,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 return GroupOperator.Combine(GroupOperatorType.And, parts);
             }
-            set
-            {
-                activeFilter = value;
-                columnFilters.Clear();
-                autoFilterTexts.Clear();
-                OnFilterChanged();
-            }
-        }
-
-        /// <summary>The filter as criteria text ("" when none); setting it replaces the filter.</summary>
-        public string ActiveFilterString
-        {
-            get { return CriteriaOperator.ToString(ActiveFilterCriteria); }
-            set { ActiveFilterCriteria = CriteriaOperator.Parse(value); }
         }
 
         /// <summary>Removes every column filter (the auto-filter row included).</summary>
         public void ClearColumnsFilter()
         {
-            if (ReferenceEquals(activeFilter, null) && columnFilters.Count == 0 && autoFilterTexts.Count == 0) return;
-            activeFilter = null;
+            if (columnFilters.Count == 0 && autoFilterTexts.Count == 0) return;
             columnFilters.Clear();
             autoFilterTexts.Clear();
             OnFilterChanged();
@@ -1388,15 +1345,14 @@ namespace DevExpress.XtraGrid.Views.Base
         // =====================================================================================
 
         static readonly object focusedRowChangedKey = new object(), focusedColumnChangedKey = new object(),
-            cellValueChangedKey = new object(), rowCountChangedKey = new object(), initNewRowKey = new object(),
+            rowCountChangedKey = new object(), initNewRowKey = new object(),
             validateRowKey = new object(), rowUpdatedKey = new object(), invalidRowExceptionKey = new object(),
-            validatingEditorKey = new object(), shownEditorKey = new object(), hiddenEditorKey = new object(),
+            validatingEditorKey = new object(), shownEditorKey = new object(),
             customUnboundColumnDataKey = new object(), customColumnSortKey = new object(),
-            customColumnDisplayTextKey = new object(), columnFilterChangedKey = new object();
+            columnFilterChangedKey = new object();
 
         public event FocusedRowChangedEventHandler FocusedRowChanged { add { Events.AddHandler(focusedRowChangedKey, value); } remove { Events.RemoveHandler(focusedRowChangedKey, value); } }
         public event FocusedColumnChangedEventHandler FocusedColumnChanged { add { Events.AddHandler(focusedColumnChangedKey, value); } remove { Events.RemoveHandler(focusedColumnChangedKey, value); } }
-        public event CellValueChangedEventHandler CellValueChanged { add { Events.AddHandler(cellValueChangedKey, value); } remove { Events.RemoveHandler(cellValueChangedKey, value); } }
         public event EventHandler RowCountChanged { add { Events.AddHandler(rowCountChangedKey, value); } remove { Events.RemoveHandler(rowCountChangedKey, value); } }
         public event InitNewRowEventHandler InitNewRow { add { Events.AddHandler(initNewRowKey, value); } remove { Events.RemoveHandler(initNewRowKey, value); } }
         public event ValidateRowEventHandler ValidateRow { add { Events.AddHandler(validateRowKey, value); } remove { Events.RemoveHandler(validateRowKey, value); } }
@@ -1406,7 +1362,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler ShownEditor { add { Events.AddHandler(shownEditorKey, value); } remove { Events.RemoveHandler(shownEditorKey, value); } }
         public event CustomColumnDataEventHandler CustomUnboundColumnData { add { Events.AddHandler(customUnboundColumnDataKey, value); } remove { Events.RemoveHandler(customUnboundColumnDataKey, value); } }
         public event CustomColumnSortEventHandler CustomColumnSort { add { Events.AddHandler(customColumnSortKey, value); } remove { Events.RemoveHandler(customColumnSortKey, value); } }
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText { add { Events.AddHandler(customColumnDisplayTextKey, value); } remove { Events.RemoveHandler(customColumnDisplayTextKey, value); } }
         public event EventHandler ColumnFilterChanged { add { Events.AddHandler(columnFilterChangedKey, value); } remove { Events.RemoveHandler(columnFilterChangedKey, value); } }
 
         internal void RaiseFocusedRowChanged(int prev, int focused)
@@ -1415,11 +1370,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         void RaiseFocusedColumnChanged(GridColumn prev, GridColumn focused)
         {
-            ((FocusedColumnChangedEventHandler)Events[focusedColumnChangedKey])?.Invoke(this, new FocusedColumnChangedEventArgs(prev, focused));
-        }
-        void RaiseCellValueChanged(int rowHandle, GridColumn column, object value)
-        {
-            ((CellValueChangedEventHandler)Events[cellValueChangedKey])?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            ((FocusedColumnChangedEventHandler)Events[focusedColumnChangedKey])?.Invoke(this, new FocusedColumnChangedEventArgs(focused));
         }
         void RaiseRowCountChanged()
         {
@@ -1462,7 +1413,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 for (int i = 0; i < formatConditions.Count; i++)
                 {
                     StyleFormatCondition f = formatConditions[i];
-                    if (!f.Enabled || !f.IsExpression) continue;
+                    if (!f.IsExpression) continue;
                     if (ev == null) ev = CreateEvaluator(row);
                     exprFits[i] = f.FitsRow(ev);
                 }
@@ -1472,22 +1423,8 @@ namespace DevExpress.XtraGrid.Views.Base
             for (int i = formatConditions.Count - 1; i >= 0; i--)
             {
                 StyleFormatCondition f = formatConditions[i];
-                if (!f.Enabled || i >= exprFits.Length) continue;
-                bool fits;
-                if (f.IsExpression)
-                {
-                    if (!exprFits[i]) continue;
-                    fits = f.ApplyToRow || f.Column == null || f.Column == column;
-                }
-                else
-                {
-                    if (f.Column != null)
-                    {
-                        if (!(f.ApplyToRow || f.Column == column)) continue;
-                        fits = f.FitsValue(GetRowCellValueCore(row, f.Column));
-                    }
-                    else fits = f.FitsValue(GetRowCellValueCore(row, column));
-                }
+                if (i >= exprFits.Length) continue;
+                bool fits = f.IsExpression ? exprFits[i] : f.FitsValue(GetRowCellValueCore(row, column));
                 if (!fits) continue;
                 if (result == null) result = new AppearanceObject();
                 Overlay(result, f.Appearance);
@@ -1518,7 +1455,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (disposing)
             {
                 CloseEditorCore(false);
-                controller.SetDataSource(null, null);
+                controller.SetDataSource(null);
             }
             base.Dispose(disposing);
         }

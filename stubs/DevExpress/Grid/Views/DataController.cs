@@ -1,5 +1,5 @@
 // Stand-in for DevExpress (the data controller behind DevExpress.XtraGrid views): it resolves a view's
-// data source (DataTable → its DefaultView, DataSet+DataMember, DataView, BindingSource, IList) to a
+// data source (DataTable → its DefaultView, DataSet → its first table's, DataView, BindingSource, IList) to a
 // list of row objects, reads and writes their fields through property descriptors, listens to the
 // list's changes, and keeps the rows the view shows in their current filtered and sorted order.
 // A row handle is an index into that order.
@@ -15,22 +15,19 @@ namespace DevExpress.XtraGrid.Views.Base
     internal sealed class GridDataController
     {
         object dataSource;
-        string dataMember = "";
         IList list;
         IBindingList bindingList;
         PropertyDescriptorCollection properties = PropertyDescriptorCollection.Empty;
         readonly Dictionary<string, PropertyDescriptor> propCache = new Dictionary<string, PropertyDescriptor>(StringComparer.Ordinal);
 
-        // The shown rows, in order, and their indexes in the source list.
+        // The shown rows, in order, and the handle of each.
         readonly List<object> rows = new List<object>();
-        readonly List<int> sourceIndexes = new List<int>();
         readonly Dictionary<object, int> handleOf = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
 
         /// <summary>Raised when the source list changes (rows added, removed, changed, reset).</summary>
         public event ListChangedEventHandler ListChanged;
 
         public object DataSource { get { return dataSource; } }
-        public string DataMember { get { return dataMember; } }
         public IList List { get { return list; } }
         public bool IsBound { get { return list != null; } }
         public PropertyDescriptorCollection Properties { get { return properties; } }
@@ -38,12 +35,11 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The row added by AddNew that is not yet committed (shown as the new-item row).</summary>
         public object NewRow { get; set; }
 
-        public void SetDataSource(object source, string member)
+        public void SetDataSource(object source)
         {
             if (bindingList != null) bindingList.ListChanged -= OnListChanged;
             dataSource = source;
-            dataMember = member ?? "";
-            list = ResolveList(source, dataMember);
+            list = ResolveList(source);
             bindingList = list as IBindingList;
             if (bindingList != null) bindingList.ListChanged += OnListChanged;
             NewRow = null;
@@ -66,34 +62,17 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        static IList ResolveList(object source, string member)
+        static IList ResolveList(object source)
         {
             if (source == null) return null;
             var set = source as DataSet;
-            if (set != null)
-            {
-                DataTable t = string.IsNullOrEmpty(member) ? (set.Tables.Count > 0 ? set.Tables[0] : null) : set.Tables[member];
-                return t != null ? t.DefaultView : null;
-            }
+            if (set != null) return set.Tables.Count > 0 ? set.Tables[0].DefaultView : null;
             var table = source as DataTable;
             if (table != null) return table.DefaultView;
             var direct = source as IList;
             if (direct != null) return direct;
             var ls = source as IListSource;
-            if (ls != null)
-            {
-                IList l = ls.GetList();
-                if (ls.ContainsListCollection && !string.IsNullOrEmpty(member))
-                {
-                    var typed = l as ITypedList;
-                    if (typed != null && l.Count > 0)
-                    {
-                        PropertyDescriptor pd = typed.GetItemProperties(null).Find(member, true);
-                        if (pd != null) return pd.GetValue(l[0]) as IList;
-                    }
-                }
-                return l;
-            }
+            if (ls != null) return ls.GetList();
             var en = source as IEnumerable;
             if (en != null) return en.Cast<object>().ToList();
             return null;
@@ -171,8 +150,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRow(int handle) { return handle >= 0 && handle < rows.Count ? rows[handle] : null; }
 
-        public int GetSourceIndex(int handle) { return handle >= 0 && handle < sourceIndexes.Count ? sourceIndexes[handle] : -1; }
-
         public int GetHandle(object row)
         {
             int h;
@@ -197,8 +174,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (list == null || sourceIndex < 0 || sourceIndex >= list.Count) return -1;
             return GetHandle(list[sourceIndex]);
         }
-
-        public IEnumerable<object> Rows { get { return rows; } }
 
         /// <summary>Every row of the source (except the pending new row), unfiltered, in source order.</summary>
         public IEnumerable<KeyValuePair<int, object>> SourceRows()
@@ -235,7 +210,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 items = idx.Select(i => arr[i]).ToList();
             }
             rows.Clear();
-            sourceIndexes.Clear();
             handleOf.Clear();
             foreach (var kv in items)
             {
@@ -243,7 +217,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (handleOf.ContainsKey(key)) continue;
                 handleOf[key] = rows.Count;
                 rows.Add(kv.Value);
-                sourceIndexes.Add(kv.Key);
             }
         }
 

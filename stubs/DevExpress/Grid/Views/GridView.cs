@@ -1,8 +1,8 @@
 // Stand-in for DevExpress (DevExpress.XtraGrid.Views.Grid.GridView): the tabular view. Its rows and
 // columns are shown by a DataGridView inside the owning GridControl (see GridViewPresenter): cells show
-// the column's repository-item text, are coloured by FormatConditions and the RowStyle / RowCellStyle /
-// CustomDrawCell events, and are edited in place by an editor created from the cell's repository item
-// (CustomRowCellEdit / CustomRowCellEditForEditing may replace it for one cell).
+// the column's repository-item text, are coloured by FormatConditions and the RowStyle / CustomDrawCell
+// events, and are edited in place by an editor created from the cell's repository item
+// (CustomRowCellEditForEditing may replace it for one cell).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -95,27 +95,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             return item;
         }
 
-        internal override RepositoryItem GetDisplayItem(int rowHandle, GridColumn column)
-        {
-            RepositoryItem item = column.ColumnEdit;
-            var h = (CustomRowCellEditEventHandler)Events[customRowCellEditKey];
-            if (h != null)
-            {
-                var e = new CustomRowCellEditEventArgs(rowHandle, column, item);
-                h(this, e);
-                item = e.RepositoryItem;
-            }
-            return item;
-        }
-
-        /// <summary>The item that edits a cell: CustomRowCellEdit, then CustomRowCellEditForEditing may replace ColumnEdit.</summary>
+        /// <summary>The item that edits a cell: CustomRowCellEditForEditing may replace ColumnEdit.</summary>
         internal RepositoryItem GetEditItem(int rowHandle, GridColumn column)
         {
             RepositoryItem item = GetDisplayItem(rowHandle, column);
             var h = (CustomRowCellEditEventHandler)Events[customRowCellEditForEditingKey];
             if (h != null)
             {
-                var e = new CustomRowCellEditEventArgs(rowHandle, column, item);
+                var e = new CustomRowCellEditEventArgs(column, item);
                 h(this, e);
                 item = e.RepositoryItem;
             }
@@ -182,8 +169,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override void OnAutoFilterTextsChanged() { if (presenter != null) presenter.SyncAutoFilterTexts(); }
         internal override void OnDataSourceChanged() { ClearConditionCache(null); }
 
-        internal override void Invalidate() { ClearConditionCache(null); if (presenter != null) presenter.Invalidate(); }
-
         public override void InvalidateRow(int rowHandle)
         {
             object r = GetRow(rowHandle);
@@ -194,32 +179,22 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---------- events ----------
 
-        static readonly object customRowCellEditKey = new object(), customRowCellEditForEditingKey = new object(),
-            rowStyleKey = new object(), rowCellStyleKey = new object(), customDrawCellKey = new object(),
+        static readonly object customRowCellEditForEditingKey = new object(),
+            rowStyleKey = new object(), customDrawCellKey = new object(),
             popupMenuShowingKey = new object(), leftCoordChangedKey = new object();
 
-        /// <summary>Chooses the repository item that shows (and edits) one cell.</summary>
-        public event CustomRowCellEditEventHandler CustomRowCellEdit { add { Events.AddHandler(customRowCellEditKey, value); } remove { Events.RemoveHandler(customRowCellEditKey, value); } }
         /// <summary>Chooses the repository item that edits one cell.</summary>
         public event CustomRowCellEditEventHandler CustomRowCellEditForEditing { add { Events.AddHandler(customRowCellEditForEditingKey, value); } remove { Events.RemoveHandler(customRowCellEditForEditingKey, value); } }
         public event RowStyleEventHandler RowStyle { add { Events.AddHandler(rowStyleKey, value); } remove { Events.RemoveHandler(rowStyleKey, value); } }
-        public event RowCellStyleEventHandler RowCellStyle { add { Events.AddHandler(rowCellStyleKey, value); } remove { Events.RemoveHandler(rowCellStyleKey, value); } }
         public event RowCellCustomDrawEventHandler CustomDrawCell { add { Events.AddHandler(customDrawCellKey, value); } remove { Events.RemoveHandler(customDrawCellKey, value); } }
         public event PopupMenuShowingEventHandler PopupMenuShowing { add { Events.AddHandler(popupMenuShowingKey, value); } remove { Events.RemoveHandler(popupMenuShowingKey, value); } }
         public event EventHandler LeftCoordChanged { add { Events.AddHandler(leftCoordChangedKey, value); } remove { Events.RemoveHandler(leftCoordChangedKey, value); } }
 
         internal void RaiseRowStyle(RowStyleEventArgs e) { ((RowStyleEventHandler)Events[rowStyleKey])?.Invoke(this, e); }
-        internal void RaiseRowCellStyle(RowCellStyleEventArgs e) { ((RowCellStyleEventHandler)Events[rowCellStyleKey])?.Invoke(this, e); }
         internal bool HasCustomDrawCell { get { return Events[customDrawCellKey] != null; } }
         internal void RaiseCustomDrawCell(RowCellCustomDrawEventArgs e) { ((RowCellCustomDrawEventHandler)Events[customDrawCellKey])?.Invoke(this, e); }
         internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) { ((PopupMenuShowingEventHandler)Events[popupMenuShowingKey])?.Invoke(this, e); }
         internal void RaiseLeftCoordChanged() { ((EventHandler)Events[leftCoordChangedKey])?.Invoke(this, EventArgs.Empty); }
-
-        // ---------- lookup support (DXA's GridLookUpEdit / SearchLookUpEdit popups) ----------
-
-        /// <summary>Raised when a data row is clicked (lookup popups pick the row).</summary>
-        internal event Action<int> RowClickInternal;
-        internal void RaiseRowClickInternal(int rowHandle) { RowClickInternal?.Invoke(rowHandle); }
 
         protected override void Dispose(bool disposing)
         {

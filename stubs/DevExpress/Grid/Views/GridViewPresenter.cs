@@ -468,26 +468,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         GridHitInfo HitInfoAt(Point dgvPoint)
         {
-            var info = new GridHitInfo(view) { HitPoint = dgvPoint };
+            var info = new GridHitInfo();
             DataGridView.HitTestInfo ht = dgv.HitTest(dgvPoint.X, dgvPoint.Y);
             if (ht.Type == DataGridViewHitTestType.Cell || ht.Type == DataGridViewHitTestType.RowHeader)
-            {
                 info.RowHandle = HandleOf(ht.RowIndex);
-                info.InRow = true;
-                if (ht.Type == DataGridViewHitTestType.Cell && ht.ColumnIndex >= 0 && ht.ColumnIndex < cols.Count)
-                {
-                    info.Column = cols[ht.ColumnIndex];
-                    info.InRowCell = true;
-                }
-            }
             else if (ht.Type == DataGridViewHitTestType.ColumnHeader || ht.Type == DataGridViewHitTestType.TopLeftHeader)
             {
                 info.InColumnPanel = true;
-                if (ht.ColumnIndex >= 0 && ht.ColumnIndex < cols.Count) info.Column = cols[ht.ColumnIndex];
                 if (view.OptionsView.ShowAutoFilterRow && dgvPoint.Y >= headerBand)
                 {
                     info.InColumnPanel = false;
-                    info.InRow = true;
                     info.RowHandle = GridControl.AutoFilterRowHandle;
                 }
             }
@@ -558,7 +548,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 view.RaiseRowStyle(new RowStyleEventArgs(h, a));
-                view.RaiseRowCellStyle(new RowCellStyleEventArgs(h, col, a));
                 if (view.HasCustomDrawCell) view.RaiseCustomDrawCell(new RowCellCustomDrawEventArgs(h, col, a));
             }
             catch (Exception) { }
@@ -737,8 +726,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             pendingClickEdit = new Point(-1, -1);
             if (e.Button == MouseButtons.Left && ht.Type == DataGridViewHitTestType.Cell)
             {
-                int h = HandleOf(ht.RowIndex);
-                if (h >= 0) view.RaiseRowClickInternal(h);
                 if (pending.X == ht.ColumnIndex && pending.Y == ht.RowIndex && editor == null) ShowEditor(null);
             }
         }
