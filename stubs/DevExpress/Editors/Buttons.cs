@@ -175,6 +175,16 @@ namespace DevExpress.XtraEditors
             if (CanSelect) OnClick(EventArgs.Empty);
         }
 
+        /// <summary>Mono's button lays its caption out 4 px inside its border: a button lower than that (the
+        /// Designer's 15–18 px buttons) would show no caption, so the caption is drawn over the whole button.</summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            base.OnPaint(pevent);
+            if (base.Image != null || string.IsNullOrEmpty(Text) || TextRenderer.MeasureText(Text, Font).Height <= Height - 8) return;
+            TextRenderer.DrawText(pevent.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
+
         /// <summary>
         /// As on .NET, a button with a DialogResult closes its modal form only after the Click
         /// handlers, which see the form's DialogResult set and may set it back to None to keep the

@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors
     {
         readonly TextBox textBox;
         bool lockText;
+        string boxText = "";
 
         public TextEdit()
         {
@@ -170,14 +171,19 @@ namespace DevExpress.XtraEditors
             if (textBox.Focused) ShowEditText(); else ShowDisplayText();
         }
 
-        /// <summary>Sets the box text without treating it as typing.</summary>
+        /// <summary>Sets the box text without treating it as typing. A one-line box shows line breaks as spaces
+        /// (Mono's one-line TextBox would show them as boxes); Text still gives them.</summary>
         protected void SetBoxText(string text)
         {
+            boxText = text;
+            if (!textBox.Multiline) text = OneLine(text);
             if (textBox.Text == text) return;
             lockText = true;
             try { textBox.Text = text; }
             finally { lockText = false; }
         }
+
+        static string OneLine(string text) { return text.Replace("\r\n", " ").Replace('\n', ' '); }
 
         /// <summary>Puts the value into the box in its edit form (while focused).</summary>
         protected void ShowEditText() { SetBoxText(GetEditTextForBox()); }
@@ -195,7 +201,7 @@ namespace DevExpress.XtraEditors
             return Properties.GetEditText(v);
         }
 
-        protected override string GetTextCore() { return textBox.Text; }
+        protected override string GetTextCore() { return textBox.Text == OneLine(boxText) ? boxText : textBox.Text; }
 
         protected override void SetTextCore(string value)
         {

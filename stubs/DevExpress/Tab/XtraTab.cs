@@ -186,6 +186,15 @@ namespace DevExpress.XtraTab
             }
         }
 
+        /// <summary>The fixed header width scales with the form, as the Designer's sizes do (its caption
+        /// would be clipped in the unscaled width).</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            if (tabPageWidth > 0 && (specified & BoundsSpecified.Width) != 0)
+                ItemSize = new Size((int)Math.Round(ItemSize.Width * factor.Width), ItemSize.Height);
+        }
+
         public void BeginUpdate() { updateCount++; SuspendLayout(); }
 
         public void EndUpdate()
