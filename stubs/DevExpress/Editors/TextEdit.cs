@@ -18,6 +18,7 @@ namespace DevExpress.XtraEditors
     {
         readonly TextBox textBox;
         bool lockText;
+        string boxText = "";
 
         public TextEdit()
         {
@@ -109,13 +110,11 @@ namespace DevExpress.XtraEditors
             finally { userTyping = false; }
         }
 
-        /// <summary>The value typed text stands for: ParseEditValue may supply it; numeric masks give numbers
+        /// <summary>The value typed text stands for (ParseEditValue sees the text first): numeric masks give numbers
         /// (of the previous value's type, else decimal), empty text gives null where null is allowed.</summary>
         protected virtual object ParseEditText(string text)
         {
-            var args = new ConvertEditValueEventArgs(text);
-            Properties.RaiseParseEditValue(this, args);
-            if (args.Handled) return args.Value;
+            Properties.RaiseParseEditValue(this, new ConvertEditValueEventArgs(text));
             return ParseTextCore(text);
         }
 
@@ -172,14 +171,19 @@ namespace DevExpress.XtraEditors
             if (textBox.Focused) ShowEditText(); else ShowDisplayText();
         }
 
-        /// <summary>Sets the box text without treating it as typing.</summary>
+        /// <summary>Sets the box text without treating it as typing. A one-line box shows line breaks as spaces
+        /// (Mono's one-line TextBox would show them as boxes); Text still gives them.</summary>
         protected void SetBoxText(string text)
         {
+            boxText = text;
+            if (!textBox.Multiline) text = OneLine(text);
             if (textBox.Text == text) return;
             lockText = true;
             try { textBox.Text = text; }
             finally { lockText = false; }
         }
+
+        static string OneLine(string text) { return text.Replace("\r\n", " ").Replace('\n', ' '); }
 
         /// <summary>Puts the value into the box in its edit form (while focused).</summary>
         protected void ShowEditText() { SetBoxText(GetEditTextForBox()); }
@@ -197,7 +201,7 @@ namespace DevExpress.XtraEditors
             return Properties.GetEditText(v);
         }
 
-        protected override string GetTextCore() { return textBox.Text; }
+        protected override string GetTextCore() { return textBox.Text == OneLine(boxText) ? boxText : textBox.Text; }
 
         protected override void SetTextCore(string value)
         {
@@ -227,7 +231,6 @@ namespace DevExpress.XtraEditors
             if (MaskBox != null)
             {
                 MaskBox.ScrollBars = Properties.ScrollBars;
-                MaskBox.WordWrap = Properties.WordWrap;
             }
             base.OnPropertiesChanged();
         }
@@ -265,12 +268,6 @@ namespace DevExpress.XtraEditors
         {
             add { Properties.ButtonClick += value; }
             remove { Properties.ButtonClick -= value; }
-        }
-
-        public event ButtonPressedEventHandler ButtonPressed
-        {
-            add { Properties.ButtonPressed += value; }
-            remove { Properties.ButtonPressed -= value; }
         }
 
         protected override bool AllowTyping { get { return Properties.TextEditStyle == TextEditStyles.Standard; } }
@@ -327,13 +324,11 @@ namespace DevExpress.XtraEditors
             return b;
         }
 
-        /// <summary>A button was clicked: ButtonPressed, then ButtonClick (sender: this editor).</summary>
+        /// <summary>A button was clicked: ButtonClick (sender: this editor).</summary>
         protected virtual void OnEditorButtonClick(EditorButton button)
         {
             if (!Enabled || !button.Enabled) return;
-            var e = new ButtonPressedEventArgs(button);
-            Properties.RaiseButtonPressed(this, e);
-            Properties.RaiseButtonClick(this, e);
+            Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(button));
         }
 
     }
@@ -415,13 +410,9 @@ namespace DevExpress.XtraEditors
         {
             if (ReadOnly || !Enabled) return;
             decimal v = Value + direction * Properties.Increment;
-            userSpin = true;
-            try { SetEditValueCore(Properties.Clamp(v), true); }
-            finally { userSpin = false; }
+            SetEditValueCore(Properties.Clamp(v), true);
             ShowEditTextIfFocused();
         }
-
-        bool userSpin;
 
         void ShowEditTextIfFocused() { UpdateDisplay(); }
 
