@@ -155,6 +155,18 @@ namespace GarveVel.Tests
             return (int)View(f, "viewOrderResults").GetFocusedRowCellValue("OR_ID");
         }
 
+        /// <summary>An order result with a point and survey 0302-10, inventoried from its menu; returns the survey's TP_ID.</summary>
+        static int InventoriedSurvey(out PlanOrders f, out string perm, out int orId)
+        {
+            f = OpenWithOrderResult(out perm, out orId);
+            AddGeoPoint(f, perm + "-1", 5300, 9100);
+            int tp = AddSurvey(f, "0302-10");
+            Ui.AnswerMessages(DialogResult.Yes);
+            Click(Menu(f, "orResRowMenu"), "инвентаризировать");
+            Ui.Pump();
+            return tp;
+        }
+
         /// <summary>A geopoint entered in the point card (frmGeoItemEditortp) with its coordinates.</summary>
         static int AddGeoPoint(PlanOrders f, string num, double x, double y)
         {
@@ -329,14 +341,8 @@ namespace GarveVel.Tests
         {
             Ui.Run(() =>
             {
-                string perm; int orId;
-                PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                AddGeoPoint(f, perm + "-1", 5300, 9100);
-                int tp = AddSurvey(f, "0302-10");
-
-                Ui.AnswerMessages(DialogResult.Yes);
-                Click(Menu(f, "orResRowMenu"), "инвентаризировать");
-                Ui.Pump();
+                string perm; int orId; PlanOrders f;
+                int tp = InventoriedSurvey(out f, out perm, out orId);
                 Assert.Equal("H", TC.Row("select OR_STATUS from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId)[0]);
                 Assert.Equal("A", TC.Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
                 // An issued result offers no more adding of points or surveys.
@@ -715,13 +721,8 @@ namespace GarveVel.Tests
         {
             Ui.Run(() =>
             {
-                string perm; int orId;
-                PlanOrders f = OpenWithOrderResult(out perm, out orId);
-                AddGeoPoint(f, perm + "-1", 5300, 9100);
-                int tp = AddSurvey(f, "0302-10");
-                Ui.AnswerMessages(DialogResult.Yes);
-                Click(Menu(f, "orResRowMenu"), "инвентаризировать");
-                Ui.Pump();
+                string perm; int orId; PlanOrders f;
+                int tp = InventoriedSurvey(out f, out perm, out orId);
                 var reg = OpenFromMenu<RegisterForm>("Топография", "Заявки на выдачу планов");
                 string nmb = perm + "-ВП";
                 FundTests.Ask("Номер заявки", nmb);
