@@ -236,8 +236,8 @@ create function dbo.getfundborehollbycoords(bh_kind integer, bh_coord_x double p
      limit 1 $$;
 
 -- uspAddArchiveOrder(...): imports one archived report (ReportsFODLoad): finds the order by permit
--- number or creates it with its address, then the order result with the report's inventory number
--- and date (inventoried, OR_STATUS H, as uspInventory leaves it). Returns the log texts and whether each step added something.
+-- number or creates it with its address and the work kind "Неизвестно" (as the other loaders give
+-- it), then the order result with the report's inventory number and date (inventoried, OR_STATUS H, as uspInventory leaves it). Returns the log texts and whether each step added something.
 create function dbo.uspaddarchiveorder(order_perm_num text, or_inv_num text, or_date_perf text,
                                        clt_id_executor integer, clt_id_obj_purp integer,
                                        order_cust text default null, address text default null,
@@ -268,7 +268,10 @@ begin
   if v_order is null then
     insert into main.orders (clt_id_executor, clt_id_obj_purp, clt_id_work_kind, order_perm_num, order_type,
                              order_cust, order_note, order_is_fund, status)
-    values (uspaddarchiveorder.clt_id_executor, uspaddarchiveorder.clt_id_obj_purp, null, v_perm, 1,
+    values (uspaddarchiveorder.clt_id_executor, uspaddarchiveorder.clt_id_obj_purp,
+            (select t.clt_id from classif.cl_termin t
+              where t.cl_id = 2 and t.status = 'A' and t.clt_name = 'Неизвестно'
+              order by t.clt_id limit 1), v_perm, 1,
             nullif(btrim(uspaddarchiveorder.order_cust), ''),
             nullif(concat_ws('; ', nullif(btrim(uspaddarchiveorder.reseachscope), ''),
                                    nullif(btrim(uspaddarchiveorder.note), '')), ''),

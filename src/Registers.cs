@@ -30,7 +30,7 @@ namespace GarveVel
             var f = new RegisterForm("Заявки на выдачу материалов", () => new FundOut().GetFundOuts(string.Empty));
             Action<FundOut> edit = fo => { if (RegisterForm.Edit(fo, "Заявка на выдачу")) fo.SaveFundOut(); };
             Func<DataRow, FundOut> load = r => { var fo = new FundOut { FO_ID = Id(r, "FO_ID") }; fo.LoadFundOut(); return fo; };
-            return f.AddAction("Создать", r => edit(new FundOut()), false)
+            return f.AddAction("Создать", r => edit(new FundOut { FO_STATUS = Consts.ProcessingStatus.Created, USER_ID_EXEC = CommonUtils.CurrentUserID }), false)
                 .AddAction("Изменить", r => edit(load(r)))
                 .AddAction("Удалить", r => load(r).DeleteFundOut())
                 .AddAction("Выработки", r =>

@@ -33,6 +33,7 @@ namespace GarveVel
 		private Int32 _osb_id;
 		private CityMapLoader mapLoader;
 		private Form host;
+		private bool _editable;
 
 		#endregion
 
@@ -121,13 +122,15 @@ namespace GarveVel
 			this.repGridSelectBHforChainLink.DataSource = _dbhelper.GetBorehollsAndProbesForOrderResult(_or_id);
 
 			// только для чтения
-			bool editable = GarveVel.Utils.IsOrderResultEditable(_dbhelper, Convert.ToInt32(_or_id));
-			CommonUtils.SetControlsState(this, editable);
+			_editable = GarveVel.Utils.IsOrderResultEditable(_dbhelper, Convert.ToInt32(_or_id));
+			CommonUtils.SetControlsState(this, _editable);
 
 			// Включение кнопок
 			this.EnabledButtons(true);
-			// A chain is created on the map only in an editable order result.
-			this.createProfileButton.Enabled = editable;
+			// A chain is created on the map, and its links reordered, only in an editable order result.
+			this.createProfileButton.Enabled = _editable;
+			this.btnUp.Enabled &= _editable;
+			this.btnDown.Enabled &= _editable;
 
 			// FindForm returns null if the control is not yet placed on a form, and the dialogs
 			// would then open with no owner.
@@ -543,9 +546,10 @@ namespace GarveVel
 			// Выбранное в таблице значение
 			_osb_id = Convert.ToInt32(this.viewBHChainLink.GetFocusedRowCellValue("OSB_ID"));
 
-			// Reordering needs at least two links, so a one-row chain disables both arrows.
-			this.btnUp.Enabled = (this.viewBHChainLink.RowCount > 1);
-			this.btnDown.Enabled = (this.viewBHChainLink.RowCount > 1);
+			// Reordering needs at least two links in an editable order result, so a one-row chain
+			// or a read-only order result disables both arrows.
+			this.btnUp.Enabled = (this.viewBHChainLink.RowCount > 1) && _editable;
+			this.btnDown.Enabled = (this.viewBHChainLink.RowCount > 1) && _editable;
 		}
 
 		#endregion

@@ -638,9 +638,9 @@ namespace GarveVel.TopoPlan
       // The 2000 and 500 cells are numbered 1–16 in a 4×4 grid. Their column comes from (n-1)%4.
       // For example, "12340506" gives x1 = 11*4000 + 0*1000 + 1*250 = 44250.
       double x1 = (d1 - 1) * 4000 + ((d3 - 1) % 4) * 1000 + ((d4 - 1) % 4) * 250;
-      // Here (n-1)/4 is double division, not integer division. For "12340506": y1 = 33*4000 +
-      // (3-1)*1000 + (3-1.25)*250 = 134437.5.
-      double y1 = (d2 - 1) * 4000 + (3 - (d3 - 1) / 4) * 1000 + (3 - (d4 - 1) / 4) * 250;
+      // Their row is the whole part of (n-1)/4, counted from the top. For "12340506": y1 = 33*4000 +
+      // (3-1)*1000 + (3-1)*250 = 134500.
+      double y1 = (d2 - 1) * 4000 + (3 - Math.Floor((d3 - 1) / 4)) * 1000 + (3 - Math.Floor((d4 - 1) / 4)) * 250;
 
       // Catches a zero field such as "00", which would place the sheet at a negative origin.
       if (x1 < 0 || y1 < 0) return false;
@@ -672,7 +672,7 @@ namespace GarveVel.TopoPlan
       // For example, "1234-05" gives x1 = 11*4000 + 0*1000 = 44000 and y1 = 33*4000 + (3-1)*1000 =
       // 134000.
       double x1 = (d1 - 1) * 4000 + ((d3 - 1) % 4) * 1000;
-      double y1 = (d2 - 1) * 4000 + (3 - (d3 - 1) / 4) * 1000;
+      double y1 = (d2 - 1) * 4000 + (3 - Math.Floor((d3 - 1) / 4)) * 1000;
 
       if (x1 < 0 || y1 < 0) return false;
 

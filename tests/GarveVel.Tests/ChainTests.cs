@@ -173,6 +173,14 @@ namespace GarveVel.Tests
                 Assert.Equal("I-I", chain.Rows.Cast<DataRow>().Single()["BC_NAME"]);
                 Assert.Equal(new[] { bh2, bh1 }, LinkOrder(Convert.ToInt32(chain.Rows[0]["BC_ID"])));
                 Assert.Equal(2, TC.Field<GridView>(card.Chains, "viewBHChainLink").RowCount);
+
+                // in a committed OR the links can't be reordered
+                TC.Sql("update Main.ORDER_RESULT set OR_STATUS = 'R' where OR_ID = @p0; select 1", card.OR_ID);
+                card.Close();
+                card = App.Main.OpenCard(card.OR_ID);
+                Ui.Pump();
+                TB.Tab(card.Chains);
+                Assert.False(TC.Field<SimpleButton>(card.Chains, "btnUp").Enabled || TC.Field<SimpleButton>(card.Chains, "btnDown").Enabled);
             });
         }
 
@@ -191,12 +199,13 @@ namespace GarveVel.Tests
                     return true;
                 });
                 TC.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
+                TC.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
                 first.Close();
                 OrderResultCard card = App.Main.OpenCard(first.OR_ID);
                 Ui.Pump();
                 ucBorehollChains chains = card.Chains;
                 TB.Tab(chains);
-                int bcId = Convert.ToInt32(TC.Sql("select BC_ID from Main.BOREHOLL_CHAIN where OR_ID = @p0", card.OR_ID).Rows[0][0]);
+                int bcId = Convert.ToInt32(TC.Sql("select BC_ID from Main.BOREHOLL_CHAIN where OR_ID = @p0 and BC_NMB = 1", card.OR_ID).Rows[0][0]);
                 int refreshed = 0;
                 chains.NeedRefresh += (s, e) => refreshed++;
 
@@ -224,6 +233,12 @@ namespace GarveVel.Tests
                 items.Items[0].Selected = true;
                 ButtonOf(map, "Открыть").PerformClick();
                 Assert.Contains("(просмотр)", opened);
+
+                // the card opened again lists the chains in their number order, the saved one first
+                card.Close();
+                card = App.Main.OpenCard(card.OR_ID);
+                Ui.Pump();
+                Assert.Equal(new object[] { "I-I", "II-II" }, TB.Rows(TC.Field<GridView>(card.Chains, "viewBhChain")).Select(r => r["BC_NAME"]));
             });
         }
 

@@ -782,12 +782,13 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 log = import();
                 Assert.Contains("Уведомление № " + perm + " уже есть в базе данных", log);
                 Assert.Contains("Отчет инв. № " + inv + " уже есть в базе данных", log);
-                DataRow or = TC.Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, t.CLT_NAME from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
-                    inner join Classif.CL_TERMIN e on e.CLT_ID = o.CLT_ID_EXECUTOR inner join Classif.CL_TERMIN t on t.CLT_ID = e.CLT_DATA.value('(type/text())[1]', 'int')
+                DataRow or = TC.Sql(@"select r.OR_INV_NUM, r.OR_DATE_PERF, t.CLT_NAME, w.CLT_NAME as WORK_KIND from Main.ORDER_RESULT r inner join Main.ORDERS o on o.ORDER_ID = r.ORDER_ID
+                    left join Classif.CL_TERMIN w on w.CLT_ID = o.CLT_ID_WORK_KIND inner join Classif.CL_TERMIN e on e.CLT_ID = o.CLT_ID_EXECUTOR inner join Classif.CL_TERMIN t on t.CLT_ID = e.CLT_DATA.value('(type/text())[1]', 'int')
                     where o.ORDER_PERM_NUM = @p0 and e.CLT_NAME = @p1", perm, org).Rows[0];
                 Assert.Equal(inv, or["OR_INV_NUM"].ToString().Trim());
                 Assert.Equal(new DateTime(2019, 3, 12), Convert.ToDateTime(or["OR_DATE_PERF"]));
                 Assert.Equal("ООО", or["CLT_NAME"]);    // the organisation type is the text before the space
+                Assert.Equal("Неизвестно", or["WORK_KIND"]);    // as the other loaders give it: the FOD Formular export reads it
             });
         }
 

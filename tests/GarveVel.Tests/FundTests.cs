@@ -274,13 +274,14 @@ namespace GarveVel.Tests
                 Edit<FundOut>("Заявка на выдачу", fo =>
                 {
                     fo.FO_REQ_NMB = nmb;
-                    fo.FO_STATUS = Consts.ProcessingStatus.Created;
                     fo.FO_MAP_COUNT = 1;
                     fo.FO_DOC_COUNT = 3;
-                    fo.USER_ID_EXEC = CommonUtils.CurrentUserID;
                 });
                 TC.Action(requests, "Создать");
-                int foId = Convert.ToInt32(TC.Scalar("select FO_ID from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb));
+                // a new request is created by the current user, so the period reports and the bill count it
+                DataRow made = TC.Row("select FO_ID, STATUS, USER_ID_EXEC from Main.FUND_OUT where FO_REQ_NMB = @p0", nmb);
+                Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.Created) + "|" + CommonUtils.CurrentUserID, made["STATUS"] + "|" + made["USER_ID_EXEC"]);
+                int foId = Convert.ToInt32(made["FO_ID"]);
                 Focus(requests, "FO_ID", foId);
                 Ask("Идентификатор выработки (BH_ID)", well.ToString());
                 TC.Action(requests, "Добавить выработку");

@@ -198,7 +198,7 @@ namespace GarveVel.Tests
                         Assert.True(TB.AddLabRow(lab, "gridPhysical", 3.5, "col21", 0.25, "col22", 0.28, "col23", 0.17, "col24", 1.95));
                         // the name worked out from the statistics of the sample's layer, before the card is saved
                         Assert.StartsWith("Вид грунта: Суглинок", TC.Field<TextEdit>(lab, "txtPhysSD_TEXTCalc").Text);
-                        Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 40.0));
+                        Assert.True(TB.AddLabRow(lab, "gridChemicalWater", 3.5, "col52", 30.0, "col53", 10.0, "col56", 40.0, "col57", 25.0, "col58", 120.0));
                         Assert.True(TB.AddLabRow(lab, "gridChemicalWaterExtr", 3.5, "col78", 30.0));
                         Assert.True(TB.AddLabRow(lab, "gridFiltration", 3.5, "col141", 1.5));
                         TB.Click(f, "btnOK");
@@ -213,6 +213,9 @@ namespace GarveVel.Tests
                 // IL and Ip are calculated by the grid and saved with the values entered
                 Assert.Equal(new[] { "21:0.25", "22:0.28", "23:0.17", "24:1.95", "171:0.73", "172:0.11" }, saved.Rows.Cast<DataRow>().Select(r => r["FT_ID"] + ":" + r["FV_VALUE"]));
                 Assert.All(saved.Rows.Cast<DataRow>(), r => Assert.Equal(3.5, Convert.ToDouble(r["SS_DEEP"])));
+                // the water's Na⁺+K⁺ is calculated from its ion balance by the grid and saved too (appendix 4 adds it)
+                Assert.Equal(27.3, Convert.ToDouble(TC.Scalar(@"select v.FV_VALUE from Main.SOIL_FACTOR_CHEMICAL c inner join Main.SOIL_SAMPLE s on s.SS_ID = c.SS_ID
+                    inner join Main.SOIL_FACTOR_VALUE v on v.FC_ID = c.FC_ID where s.BH_ID = @p0 and v.FT_ID = 178", bh)));
 
                 ucLabData again = TB.Labs(TB.Open(card, bh));
                 DataRow row = TB.Rows(TC.Field<GridView>(again, "viewPhysical")).Single();

@@ -39,7 +39,7 @@ namespace DRARARO_Reporting.BorehollReports
             Begin(orderPermNum, orgName);
             HeaderLines.Add("Отчет: " + orId);
             AddSection("Пробы и показатели", labTable, IsValueColumn, SampleCaptions);
-            string sort = labData != null && labData.Columns.Contains("SS_DEEP") ? "SS_DEEP" : null;
+            string sort = labData != null && labData.Columns.Contains("SS_DEEP") ? "SS_DEEP, TV_VALUE" : null;
             // только ступени нагрузки с результатом, без служебных строк (TV_ID от 1000)
             string filter = sort != null ? "TV_ID < 1000 AND FV_VALUE IS NOT NULL" : null;
             AddSection("Ступени нагрузки", labData, c => false, TestCaptions, filter, sort);

@@ -58,7 +58,7 @@ namespace DRARARO_Utils.DBAccess
                     (SELECT BH_ID FROM Main.ORDER_RESULT_BOREHOLL WHERE OR_ID = @OR_ID)", "OR_ID", OR_ID);
                 LoadRows("ORDER_RESULT_BOREHOLL", "SELECT * FROM Main.ORDER_RESULT_BOREHOLL WHERE OR_ID = @OR_ID", "OR_ID", OR_ID);
                 LoadGeotechs(OR_ID);
-                LoadRows("BOREHOLL_CHAIN", "SELECT * FROM Main.BOREHOLL_CHAIN WHERE OR_ID = @OR_ID", "OR_ID", OR_ID);
+                LoadRows("BOREHOLL_CHAIN", "SELECT * FROM Main.BOREHOLL_CHAIN WHERE OR_ID = @OR_ID ORDER BY BC_NMB", "OR_ID", OR_ID);
                 LoadRows("BOREHOLL_CHAIN_LINK", @"SELECT * FROM Main.BOREHOLL_CHAIN_LINK WHERE BC_ID IN
                     (SELECT BC_ID FROM Main.BOREHOLL_CHAIN WHERE OR_ID = @OR_ID)", "OR_ID", OR_ID);
                 LoadRows("BOREHOLL_LINK", "SELECT * FROM Main.BOREHOLL_LINK WHERE OR_ID = @OR_ID", "OR_ID", OR_ID);
