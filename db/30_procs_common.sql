@@ -237,7 +237,8 @@ create function dbo.getfundborehollbycoords(bh_kind integer, bh_coord_x double p
 
 -- uspAddArchiveOrder(...): imports one archived report (ReportsFODLoad): finds the order by permit
 -- number or creates it with its address and the work kind "Неизвестно" (as the other loaders give
--- it), then the order result with the report's inventory number and date (inventoried, OR_STATUS H, as uspInventory leaves it). Returns the log texts and whether each step added something.
+-- it), then the order result with the report's inventory number and date (inventoried, OR_STATUS H,
+-- as uspInventory leaves it). Returns the log texts and whether each step added something.
 create function dbo.uspaddarchiveorder(order_perm_num text, or_inv_num text, or_date_perf text,
                                        clt_id_executor integer, clt_id_obj_purp integer,
                                        order_cust text default null, address text default null,

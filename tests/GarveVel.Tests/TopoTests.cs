@@ -653,6 +653,7 @@ namespace GarveVel.Tests
                 // and its cells are off the first column (2–4, 6–8), in a row that (n-1)/4 gives as a fraction
                 int n = (int)(DateTime.Now.Ticks / 10000000 % 28836);
                 string s10000 = "0" + (1 + n % 9) + (10 + n / 9 % 89), s2000 = s10000 + "-0" + "234678"[n / 801 % 6], s500 = s2000.Replace("-", "") + "0" + "234678"[n / 4806];
+                string sheet500 = s10000 + "-" + s500[5] + "-" + s500[7];
                 // the root folder has no four digits in its name (a 1:10000 folder is any folder whose name has them)
                 string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "td_archive_" + new string(s10000.Select(c => (char)('a' + c - '0')).ToArray()));
                 string d2000 = System.IO.Path.Combine(root, s10000, s2000), d500 = System.IO.Path.Combine(d2000, s500);
@@ -685,9 +686,9 @@ namespace GarveVel.Tests
                 Assert.Equal(s2000 + "_passport.dwg", System.Text.Encoding.UTF8.GetString((byte[])passport[0]));
                 Assert.NotNull(TC.Row(@"select 1 from Main.TOPO_FILE f inner join Main.TOPO_FILE_GROUP g on g.FG_ID = f.FG_ID
                     inner join Main.TOPO_PLAN t on t.TP_ID = g.OSB_ID inner join geo.PLANSHET p on p.PL_ID = t.PL_ID
-                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", s10000 + "-" + s500[5] + "-" + s500[7], "Экспликация (скан)"));
+                    where p.PL_NUM = @p0 and g.FG_NAME = @p1 and f.NAME = 'scan1'", sheet500, "Экспликация (скан)"));
                 // each created sheet lies on the grid: the sheet procedure names its centre with its own number
-                foreach (string sheet in new[] { s2000, s10000 + "-" + s500[5] + "-" + s500[7] })
+                foreach (string sheet in new[] { s2000, sheet500 })
                 {
                     DataRow centre = TC.Row("select ST_X(ST_Centroid(SP_GEOMETRY)), ST_Y(ST_Centroid(SP_GEOMETRY)) from geo.PLANSHET where PL_NUM = @p0", sheet);
                     DataRow info = geoPointsDBHelper.GetPlanshetInfoByPoint(Convert.ToDouble(centre[0]), Convert.ToDouble(centre[1]));
