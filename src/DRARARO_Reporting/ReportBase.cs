@@ -148,10 +148,11 @@ namespace DRARARO_Reporting
         /// <summary>
         /// Добавляет раздел: таблицу из строк source со столбцами, которые выбрал include, и
         /// подписями из captions (иначе Caption столбца). Значения — текстом, числа — не более
-        /// чем с тремя знаками.
+        /// чем с тремя знаками, кроме столбцов asEntered (как введены).
         /// </summary>
         protected DataTable AddSection(string caption, DataTable source, Func<DataColumn, bool> include,
-                                       IDictionary<string, string> captions, string filter = null, string sort = null)
+                                       IDictionary<string, string> captions, string filter = null, string sort = null,
+                                       ICollection<string> asEntered = null)
         {
             var table = new DataTable("Section" + _data.Tables.Count);
             table.ExtendedProperties["caption"] = caption;
@@ -175,7 +176,8 @@ namespace DRARARO_Reporting
                 {
                     DataRow r = table.NewRow();
                     foreach (DataColumn c in columns)
-                        r[c.ColumnName] = Format(src[c]);
+                        r[c.ColumnName] = asEntered != null && asEntered.Contains(c.ColumnName)
+                            ? Convert.ToString(src[c], CultureInfo.CurrentCulture) : Format(src[c]);
                     table.Rows.Add(r);
                 }
             }

@@ -837,9 +837,10 @@ Reading          Depth            Cone          Friction      CorrCone
             Ui.Run(() =>
             {
                 int orId = TcData.ImportOr(App.Unique("КОМПР"));
-                // the initial void ratio (load 0) of the test at 3 m is entered too
-                TC.Sql(@"insert into Main.SOIL_FACTOR_VALUE (CT_ID, FT_ID, TV_ID, FV_VALUE) select t.CT_ID, t.FT_ID, 126, 0.72
-                    from Main.SOIL_FACTOR_COMPRESSIVE_TEST t inner join Main.SOIL_SAMPLE s on s.SS_ID = t.SS_ID where s.BH_ID = @p0 and s.SS_DEEP = 3; select 1", TcData.Bh(orId, "1"));
+                // the initial void ratio (load 0) and the 0.0125 MPa step of the test at 3 m are entered too
+                TC.Sql(@"insert into Main.SOIL_FACTOR_VALUE (CT_ID, FT_ID, TV_ID, FV_VALUE) select t.CT_ID, t.FT_ID, v.TV, v.FV
+                    from Main.SOIL_FACTOR_COMPRESSIVE_TEST t inner join Main.SOIL_SAMPLE s on s.SS_ID = t.SS_ID
+                    cross join (values (126, 0.72), (127, 0.66)) v(TV, FV) where s.BH_ID = @p0 and s.SS_DEEP = 3; select 1", TcData.Bh(orId, "1"));
                 OrderResultCard card = App.Main.OpenCard(orId);
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 Focus(wells, TcData.Bh(orId, "1"));
@@ -859,8 +860,8 @@ Reading          Depth            Cone          Friction      CorrCone
                 ClickMenu(wells, "компрессионное сжатие");
                 TC.Action(card, "Печать списка выработок");
                 Assert.Equal(2, captions.Count);
-                // the load steps of the test at 3 m only, in pressure order
-                Assert.Equal(new[] { "0", "0.025", "0.05", "0.075", "0.1", "0.125" },
+                // the load steps of the test at 3 m only, in pressure order, as entered
+                Assert.Equal(new[] { "0", "0.0125", "0.025", "0.05", "0.075", "0.1", "0.125" },
                     report.Data.Tables[1].Rows.Cast<DataRow>().Select(r => r["TV_VALUE"].ToString().Replace(',', '.')));
                 Assert.True(landscape);
             });

@@ -652,7 +652,8 @@ namespace GarveVel.Tests
                     orId = App.NewOrderResult(new MainDBHelper(new Main()), App.Unique("ИНВ-")).OR_ID;
                 else
                 {
-                    double x = 300000 + new Random().Next(0, 400) * 250;
+                    // inside the sheet grid (x < 396000), so that every well has its sheet
+                    double x = 300000 + new Random().Next(0, 384) * 250;
                     if (fault == "фонд")
                         FundTests.Inventory(TcData.Import(TcData.Fod(App.Unique("ИНВФ-"), x - 2, 300000)));
                     GarveVel.DataLoad.dsFGisFOD fod = TcData.Fod(App.Unique("ИНВ-"), x, 300000);

@@ -42,7 +42,8 @@ namespace DRARARO_Reporting.BorehollReports
             string sort = labData != null && labData.Columns.Contains("SS_DEEP") ? "SS_DEEP, TV_VALUE" : null;
             // только ступени нагрузки с результатом, без служебных строк (TV_ID от 1000)
             string filter = sort != null ? "TV_ID < 1000 AND FV_VALUE IS NOT NULL" : null;
-            AddSection("Ступени нагрузки", labData, c => false, TestCaptions, filter, sort);
+            // давление ступени — как введено (0,0125, а не 0,013)
+            AddSection("Ступени нагрузки", labData, c => false, TestCaptions, filter, sort, new[] { "TV_VALUE" });
         }
     }
 }
