@@ -198,6 +198,7 @@ namespace GarveVel.Tests
                     ButtonOf(f, "Создать профиль").PerformClick();
                     return true;
                 });
+                // two chains drawn on the map, I-I and II-II
                 TC.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
                 TC.Call(first.Chains, "CreateProfileClick", first.Chains, EventArgs.Empty);
                 first.Close();
