@@ -46,7 +46,8 @@ namespace GarveVel.CoreClasses.Directives
 			if (isChild)
 			{
 				var depth = rowBorehole.GetBOREHOLL_PROBING_STATICRows();
-				// Takes the last probing row as the deepest; an empty probing set throws here.
+				if (depth.Length == 0) return;
+				// Takes the last probing row as the deepest; an empty probing set gives no note.
 				var childDepth = depth[depth.Length - 1].PS_DEPTH;
 				var motherDepth = bhOth.BH_DEPTH;
 				// Example: child 12.0 and mother 10.0 give a note from 10.0 to 12.0; equal or
@@ -68,6 +69,7 @@ namespace GarveVel.CoreClasses.Directives
 			{
 				// Same comparison seen from the mother: the probing comes from the linked child.
 				var depth = bhOth.GetBOREHOLL_PROBING_STATICRows();
+				if (depth.Length == 0) return;
 				var childDepth = depth[depth.Length - 1].PS_DEPTH;
 				var motherDepth = rowBorehole.BH_DEPTH;
 				if (childDepth - motherDepth <= 0) return;
