@@ -218,7 +218,7 @@ namespace GarveVel.CoreClasses
                         @"select 
 BH_ID, PL_ID, BH_NAME, BH_KIND, BH_TYPE, BH_NUM_FIELD, BH_NUM_ALL, BH_NUM_PL, BH_DATE_BORE, 
 BH_COORD_X, BH_COORD_Y, BH_DATE_LAB, BH_COORD_Z, BH_DEPTH, BH_NOTE, BH_EQUIOMENT, STATUS, BH_DATA_VERIFIED
-from Main.Boreholl where status='{0}' and BH_ID in ({1})", Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Deleted), ToIdList(IDs)));
+from Main.Boreholl where status<>'{0}' and BH_ID in ({1})", Consts.GetProcessingStatus((int)Consts.ProcessingStatus.Deleted), ToIdList(IDs)));
         }
 
         /// <summary>
