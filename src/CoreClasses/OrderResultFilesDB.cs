@@ -58,13 +58,14 @@ namespace GarveVel.CoreClasses
             if (FG_ID == 0)
             {
                 SqlQuery = @"insert " + rfg + @"(OR_ID,FG_NAME,FG_DATE,FG_NOTE,CLT_ID) 
-                    values (@OR_ID,@FG_NAME,@FG_DATE,@FG_NOTE,@CLT_ID)";
-                DBEngine.ExecCommand(CommandType.Text, SqlQuery,
+                    values (@OR_ID,@FG_NAME,@FG_DATE,@FG_NOTE,@CLT_ID);
+                    select SCOPE_IDENTITY() as FG_ID";
+                DataTable dtId = DBEngine.GetDataTable(CommandType.Text, SqlQuery,
                 new string[] { "OR_ID", "FG_NAME", "FG_DATE", "FG_NOTE", "CLT_ID" },
                 new object[] { or_id, GridDataRow["FG_NAME"], GridDataRow["FG_DATE"], GridDataRow["FG_NOTE"], GridDataRow["CLT_ID"] });
-                // GetCurrentIdentity is called as a separate step after the insert, so the value
-                // it returns depends on no other insert into that table happening in between.
-                FG_ID = Convert.ToInt32(DBEngine.GetCurrentIdentity(rfg));
+                // The identity is read in the same batch as the insert, so inserts made by other
+                // sessions do not affect the value.
+                FG_ID = Convert.ToInt32(dtId.Rows[0]["FG_ID"]);
             }
             else
             {
@@ -82,10 +83,11 @@ namespace GarveVel.CoreClasses
         public void SaveOrbFileGroup(string fg_name, string rfg = "Main.ORDER_RESULT_FILE_GROUP")
         {
             string SqlQuery = @"insert " + rfg + @"(OR_ID,FG_NAME,FG_DATE,FG_NOTE,CLT_ID) 
-                    values (@OR_ID,@FG_NAME,@FG_DATE,@FG_NOTE,@CLT_ID)";
-            DBEngine.ExecCommand(CommandType.Text, SqlQuery, new string[] { "OR_ID", "FG_NAME", "FG_DATE", "FG_NOTE", "CLT_ID" },
+                    values (@OR_ID,@FG_NAME,@FG_DATE,@FG_NOTE,@CLT_ID);
+                    select SCOPE_IDENTITY() as FG_ID";
+            DataTable dtId = DBEngine.GetDataTable(CommandType.Text, SqlQuery, new string[] { "OR_ID", "FG_NAME", "FG_DATE", "FG_NOTE", "CLT_ID" },
                 new object[] { or_id, fg_name, DBNull.Value, DBNull.Value, DBNull.Value });
-            FG_ID = Convert.ToInt32(DBEngine.GetCurrentIdentity(rfg));
+            FG_ID = Convert.ToInt32(dtId.Rows[0]["FG_ID"]);
         }
 
         public string GetFileGroupAutoName()
