@@ -158,24 +158,24 @@ namespace GarveVel.DataLoad
                     drDescr.SK_ID_FILLER = r.SK_ID_FILLER;
                     if ((!r.IsSS_ID_FILL_1Null()) && (r.SS_ID_FILL_1 > 0))
                     {
-                        SaveSDescrSubkindBase(iSDId, r.SS_ID_FILL_1);
-                        // Filler subkinds are saved through the base subkind table, and they are
+                        SaveSDescrSubkindFiller(iSDId, r.SS_ID_FILL_1);
+                        // Filler subkinds are saved through the filler subkind table, and they are
                         // also collected into the filler text list.
                         sSdFill += r.SS_ID_FILL_1.ToString() + ",";
                     }
                     if ((!r.IsSS_ID_FILL_2Null()) && (r.SS_ID_FILL_2 > 0))
                     {
-                        SaveSDescrSubkindBase(iSDId, r.SS_ID_FILL_2);
+                        SaveSDescrSubkindFiller(iSDId, r.SS_ID_FILL_2);
                         sSdFill += r.SS_ID_FILL_2.ToString() + ",";
                     }
                     if ((!r.IsSS_ID_FILL_3Null()) && (r.SS_ID_FILL_3 > 0))
                     {
-                        SaveSDescrSubkindBase(iSDId, r.SS_ID_FILL_3);
+                        SaveSDescrSubkindFiller(iSDId, r.SS_ID_FILL_3);
                         sSdFill += r.SS_ID_FILL_3.ToString() + ",";
                     }
                     if ((!r.IsSS_ID_FILL_4Null()) && (r.SS_ID_FILL_4 > 0))
                     {
-                        SaveSDescrSubkindBase(iSDId, r.SS_ID_FILL_4);
+                        SaveSDescrSubkindFiller(iSDId, r.SS_ID_FILL_4);
                         sSdFill += r.SS_ID_FILL_4.ToString() + ",";
                     }
                 }
@@ -628,7 +628,7 @@ namespace GarveVel.DataLoad
                             foreach (string sCol in arrChemCols)
                             {
                                 double dValue;
-                                if (!r1.IsNull(sCol) && double.TryParse(r1[sCol].ToString(), out dValue) && (dValue <= 0 || sCol == "Fe_Al2O3"))
+                                if (!r1.IsNull(sCol) && double.TryParse(r1[sCol].ToString(), out dValue) && dValue <= 0)
                                 {
                                     bw_messages.Add("Глубина: " + Math.Round(Convert.ToDouble(r1.f_GL), 1) + " м. В таблице \"Химический анализ\" содержится недопустимое значение для параметра " + CommonUtils.GetNameByNotation(sCol) + ": " + r1[sCol]);
                                     if (iResult != 2) iResult = 1;
