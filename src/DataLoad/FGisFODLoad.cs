@@ -162,6 +162,7 @@ namespace GarveVel.DataLoad
             {
                 // Найдем все выбранные ФОД-файлы и обработаем их
                 oORIdList.Clear();
+                bError = false;
                 try
                 {
                     this.LoadData(sFile, out iFODImportORId);
@@ -260,7 +261,7 @@ namespace GarveVel.DataLoad
 
             // The foreign key from ORDER_RESULT to ORDER_RESULT_BOREHOLL is added once per file
             // and removed after saving. The null check keeps a second file from adding it twice.
-            if (FGisFODImport._dbhelper.DS.Relations[FGisFODImport.sConstrName] == null)
+            if (FGisFODImport._dbhelper.DS.ORDER_RESULT_BOREHOLL.Constraints[FGisFODImport.sConstrName] == null)
             {
                 ForeignKeyConstraint FK_orbLabORB = new ForeignKeyConstraint(FGisFODImport.sConstrName,
                     FGisFODImport._dbhelper.DS.ORDER_RESULT.OR_IDColumn,
@@ -826,7 +827,7 @@ namespace GarveVel.DataLoad
             });
             this.CLU_ID_HEADR.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[3]
             {
-        new DevExpress.XtraEditors.Controls.ImageComboBoxItem("кгс/см2", (object) "22", -1),
+        new DevExpress.XtraEditors.Controls.ImageComboBoxItem("кгс/см2", (object) 22, -1),
         new DevExpress.XtraEditors.Controls.ImageComboBoxItem("МПа", (object) 23, -1),
         new DevExpress.XtraEditors.Controls.ImageComboBoxItem("КПа", (object) 24, -1)
             });
