@@ -437,7 +437,7 @@ namespace GarveVel.DataLoad
             this.CLU_ID_HEADR.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.CLU_ID_HEADR.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("кгс/см2", "22", -1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("кгс/см2", 22, -1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("МПа", 23, -1),
             new DevExpress.XtraEditors.Controls.ImageComboBoxItem("КПа", 24, -1)});
             this.CLU_ID_HEADR.Size = new System.Drawing.Size(77, 20);
