@@ -61,7 +61,10 @@ namespace GarveVel.DataLoad
                 if (tbl.Rows.Count > 0)
                 {
                     tbl.TableName = "OR_TEST_TYPE";
-                    DataSet.Tables.Add(tbl);
+                    if (DataSet.Tables.Contains("OR_TEST_TYPE"))
+                        DataSet.Tables["OR_TEST_TYPE"].Merge(tbl);
+                    else
+                        DataSet.Tables.Add(tbl);
                 }
             }
             // Borehole and lab rows must be loaded before the classifier pruning below, or every
