@@ -121,7 +121,7 @@ namespace GarveVel.DataLoad
             }
 
             //Загрузка dataset
-            dt.ChildRelations.Clear();
+            ds.Tables["CL_Termin"].ChildRelations.Clear();
             // DTDs are parsed, but with a null resolver no external resource is fetched.
             using (XmlReader reader = XmlReader.Create(FileName, new XmlReaderSettings { XmlResolver = null, DtdProcessing = DtdProcessing.Parse }))
             {
@@ -517,6 +517,10 @@ namespace GarveVel.DataLoad
                                     {
                                         warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + strAfTestNote +
                                                                 ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrPhysValRow.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrPhysValRow.FV_VALUE);
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                     if (!drMssrPhysValRow.IsFV_VALUENull())
                                     {
@@ -545,10 +549,6 @@ namespace GarveVel.DataLoad
                                             frKof3Ex = true;
                                         }
                                     }
-                                }
-                                if (retVal != 2)
-                                {
-                                    retVal = 1;
                                 }
                             }
                             // A sample must not carry both fraction groups. 112 and 47 mark one
@@ -634,6 +634,10 @@ namespace GarveVel.DataLoad
                                         {
                                             warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + strAfTestNote +
                                                                     ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrPhysValRow.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrPhysValRow.FV_VALUE);
+                                            if (retVal != 2)
+                                            {
+                                                retVal = 1;
+                                            }
                                         }
 
                                         if (liPhys_Fraction.Contains(drMssrPhysValRow.FT_ID))
@@ -652,10 +656,6 @@ namespace GarveVel.DataLoad
                                         {
                                             vlazPart = (double)drMssrPhysValRow.FV_VALUE;
                                         }
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
                                     }
                                 }
 
@@ -719,10 +719,10 @@ namespace GarveVel.DataLoad
                                 if (!drChemVal.IsFV_VALUENull() && drChemVal.FV_VALUE <= 0)
                                 {
                                     warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + ", показатель \"" + dbhelper.GetFactorTypeNameById(drChemVal.FT_ID.ToString()) + "\" не является положительным, значение: " + drChemVal.FV_VALUE);
-                                }
-                                if (retVal != 2)
-                                {
-                                    retVal = 1;
+                                    if (retVal != 2)
+                                    {
+                                        retVal = 1;
+                                    }
                                 }
                             }
                             if (tblMulti == 0)
@@ -818,18 +818,18 @@ namespace GarveVel.DataLoad
                                 if (!drMssrCorro.IsCO_CURRENT_DENSITYNull() && drMssrCorro.CO_CURRENT_DENSITY <= 0)
                                 {
                                     warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель ""Плотность катодного тока"" не является положительным, значение: " + drMssrCorro.CO_CURRENT_DENSITY);
-                                }
-                                if (retVal != 2)
-                                {
-                                    retVal = 1;
+                                    if (retVal != 2)
+                                    {
+                                        retVal = 1;
+                                    }
                                 }
                                 if (!drMssrCorro.IsCO_RESISTIVITYNull() && drMssrCorro.CO_RESISTIVITY <= 0)
                                 {
                                     warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель ""Удельное электрическое сопротивление"" не является положительным, значение: " + drMssrCorro.CO_RESISTIVITY);
-                                }
-                                if (retVal != 2)
-                                {
-                                    retVal = 1;
+                                    if (retVal != 2)
+                                    {
+                                        retVal = 1;
+                                    }
                                 }
 
                                 // Duplicates are checked per corrosion row.
@@ -857,10 +857,10 @@ namespace GarveVel.DataLoad
                                     if (!drMssrCompVal.IsFV_VALUENull() && drMssrCompVal.FV_VALUE <= 0)
                                     {
                                         warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrCompVal.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrCompVal.FV_VALUE);
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                 }
 
@@ -889,10 +889,10 @@ namespace GarveVel.DataLoad
                                     if (!drMssrShearVal.IsFV_VALUENull() && drMssrShearVal.FV_VALUE <= 0)
                                     {
                                         warnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrShearVal.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrShearVal.FV_VALUE);
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                 }
 
@@ -1054,9 +1054,9 @@ namespace GarveVel.DataLoad
 
             string srtBh_Kind = string.Empty;
             string strBhFields = string.Empty;
-            // This fraction list has no 113 or 49, so values with those FT_IDs are not added to
-            // the sum in the update check.
-            List<int> liPhys_Fraction = new List<int>() { 43, 105, 106, 107, 108, 109, 110, 111, 112, 47 };
+            // These FT_IDs are the grain-size fractions whose values are summed and must total
+            // 100% in the update check.
+            List<int> liPhys_Fraction = new List<int>() { 43, 105, 106, 107, 108, 109, 110, 111, 112, 113, 47, 49 };
             List<decimal> stratumDeepList = new List<decimal>();
             List<string> totalWarnings = new List<string>();
 
@@ -1097,7 +1097,7 @@ namespace GarveVel.DataLoad
                 DataTable dtBh = dbhelper.GetBorehollsWithinRadius(drOsb.BOREHOLLRow.BH_COORD_X, drOsb.BOREHOLLRow.BH_COORD_Y,
                                                         drOsb.BOREHOLLRow.BH_COORD_Z, ChkDistance, 
                                                         (int)drOsb.BOREHOLLRow.BH_KIND, 
-                                                        drOsb.BOREHOLLRow.BH_NUM_FIELD.Trim().ToUpper()
+                                                        (drOsb.BOREHOLLRow.IsBH_NUM_FIELDNull() ? string.Empty : drOsb.BOREHOLLRow.BH_NUM_FIELD.Trim().ToUpper())
                                                         );
                 // No stored borehole nearby with the same kind and field number means that nothing
                 // is compared for this borehole.
@@ -1244,6 +1244,10 @@ namespace GarveVel.DataLoad
                                         {
                                             totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + strAfTestNote +
                                                                     ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrPhysValRow.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrPhysValRow.FV_VALUE);
+                                            if (retVal != 2)
+                                            {
+                                                retVal = 1;
+                                            }
                                         }
                                         if (liPhys_Fraction.Contains(drMssrPhysValRow.FT_ID))
                                         {
@@ -1261,10 +1265,6 @@ namespace GarveVel.DataLoad
                                         {
                                             humidity = (double)drMssrPhysValRow.FV_VALUE;
                                         }
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
                                     }
                                 }
 
@@ -1309,6 +1309,10 @@ namespace GarveVel.DataLoad
                                             {
                                                 totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + strAfTestNote +
                                                                         ", показатель \"" + dbhelper.GetFactorTypeNameById(drMssrPhysValRow.FT_ID.ToString()) + "\" не является положительным, значение: " + drMssrPhysValRow.FV_VALUE);
+                                                if (retVal != 2)
+                                                {
+                                                    retVal = 1;
+                                                }
                                             }
                                             if (liPhys_Fraction.Contains(drMssrPhysValRow.FT_ID))
                                             {
@@ -1326,10 +1330,6 @@ namespace GarveVel.DataLoad
                                             {
                                                 humidity = (double)drMssrPhysValRow.FV_VALUE;
                                             }
-                                        }
-                                        if (retVal != 2)
-                                        {
-                                            retVal = 1;
                                         }
                                     }
 
@@ -1364,11 +1364,10 @@ namespace GarveVel.DataLoad
                                     if (!drChemVal.IsFV_VALUENull() && drChemVal.FV_VALUE <= 0)
                                     {
                                         totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель """ + dbhelper.GetFactorTypeNameById(drChemVal.FT_ID.ToString()) + @""" не является положительным, значение: " + drChemVal.FV_VALUE);
-
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                 }
                             }
@@ -1421,18 +1420,18 @@ namespace GarveVel.DataLoad
                                     if (!drMssrCorro.IsCO_CURRENT_DENSITYNull() && drMssrCorro.CO_CURRENT_DENSITY <= 0)
                                     {
                                         totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель ""Плотность катодного тока"" не является положительным, значение: " + drMssrCorro.CO_CURRENT_DENSITY);
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                     if (!drMssrCorro.IsCO_RESISTIVITYNull() && drMssrCorro.CO_RESISTIVITY <= 0)
                                     {
                                         totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель ""Удельное электрическое сопротивление"" не является положительным, значение: " + drMssrCorro.CO_RESISTIVITY);
-                                    }
-                                    if (retVal != 2)
-                                    {
-                                        retVal = 1;
+                                        if (retVal != 2)
+                                        {
+                                            retVal = 1;
+                                        }
                                     }
                                 }
 
@@ -1447,11 +1446,10 @@ namespace GarveVel.DataLoad
                                         if (!drMssrCompVal.IsFV_VALUENull() && drMssrCompVal.FV_VALUE <= 0)
                                         {
                                             totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель """ + dbhelper.GetFactorTypeNameById(drMssrCompVal.FT_ID.ToString()) + @""" не является положительным, значение: " + drMssrCompVal.FV_VALUE);
-
-                                        }
-                                        if (retVal != 2)
-                                        {
-                                            retVal = 1;
+                                            if (retVal != 2)
+                                            {
+                                                retVal = 1;
+                                            }
                                         }
                                     }
                                 }
@@ -1467,11 +1465,10 @@ namespace GarveVel.DataLoad
                                         if (!drMssrShearVal.IsFV_VALUENull() && drMssrShearVal.FV_VALUE <= 0)
                                         {
                                             totalWarnings.Add(strBhFields + " - глубина : " + drMssr.SS_DEEP + @", показатель """ + dbhelper.GetFactorTypeNameById(drMssrShearVal.FT_ID.ToString()) + @""" не является положительным, значение: " + drMssrShearVal.FV_VALUE);
-
-                                        }
-                                        if (retVal != 2)
-                                        {
-                                            retVal = 1;
+                                            if (retVal != 2)
+                                            {
+                                                retVal = 1;
+                                            }
                                         }
                                     }
                                 }

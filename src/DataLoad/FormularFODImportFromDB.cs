@@ -628,7 +628,7 @@ namespace GarveVel.DataLoad
                         break;
                 }
 
-                oFODImport.LogRecordAdd("Обработка " + bgname + " " + source_borholl.BH_NUM_FIELD, true);
+                oFODImport.LogRecordAdd("Обработка " + bgname + " " + (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD), true);
                 int oldstep = oFODImport.iStep;
 
                 // Only workings in Created or Correct status are taken; all others are logged and
@@ -637,7 +637,7 @@ namespace GarveVel.DataLoad
                     && source_borholl.STATUS != DRARARO_Utils.Consts.GetProcessingStatus((int)DRARARO_Utils.Consts.ProcessingStatus.Active))
                 {
                     oFODImport.LogRecordAdd(
-                        "Обработка " + bgname + " " + source_borholl.BH_NUM_FIELD + "прекращена. " +
+                        "Обработка " + bgname + " " + (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD) + "прекращена. " +
                         "Выработки со статусом \"" + DRARARO_Utils.Consts.ProcessingStatusDict[(DRARARO_Utils.Consts.ProcessingStatus)DRARARO_Utils.Consts.GetProcessingStatus(source_borholl.STATUS)] + "\" не принимаются в обработку."
                         , true);
 
@@ -656,7 +656,7 @@ namespace GarveVel.DataLoad
                 // are never merged.
                 if (res_boreholl == null || res_boreholl.Length != 1)
                 {
-                    oFODImport.LogRecordSetValues(oldstep, string.Format("{2} '{0}' по заданным координатам и виду ({1}) не найдена в результате задания - обработка выработки прекращена", source_borholl.BH_NUM_FIELD, DRARARO_Utils.Consts.GetBorehollKindName((DRARARO_Utils.Consts.BorehollKind)source_borholl.BH_KIND), bname), DateTime.MinValue, DateTime.Now, 1);
+                    oFODImport.LogRecordSetValues(oldstep, string.Format("{2} '{0}' по заданным координатам и виду ({1}) не найдена в результате задания - обработка выработки прекращена", (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD), DRARARO_Utils.Consts.GetBorehollKindName((DRARARO_Utils.Consts.BorehollKind)source_borholl.BH_KIND), bname), DateTime.MinValue, DateTime.Now, 1);
                     continue;
                 }
 
@@ -666,7 +666,7 @@ namespace GarveVel.DataLoad
                 Main.ORDER_RESULT_BOREHOLLRow bres_or = rres.GetORDER_RESULT_BOREHOLLRows().Where(el => el.OSB_IS_MAIN).FirstOrDefault();
                 if (bres_or == null)
                 {
-                    oFODImport.LogRecordSetValues(oldstep, string.Format("{1} '{0}' - не найден основной отчет, обработка прекращена", source_borholl.BH_NUM_FIELD, bname), DateTime.MinValue, DateTime.Now, 1);
+                    oFODImport.LogRecordSetValues(oldstep, string.Format("{1} '{0}' - не найден основной отчет, обработка прекращена", (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD), bname), DateTime.MinValue, DateTime.Now, 1);
                     continue;
                 }
 
@@ -690,7 +690,7 @@ namespace GarveVel.DataLoad
                     // set; with it, the old lab data and strata are deleted before the copy.
                     if (!this.ceBoreDataUpdate.Checked)
                     {
-                        oFODImport.LogRecordSetValues(oldstep, string.Format("{1} '{0}' содержит данные - обработка выработки прекращена", source_borholl.BH_NUM_FIELD, bname), DateTime.MinValue, DateTime.Now, 1);
+                        oFODImport.LogRecordSetValues(oldstep, string.Format("{1} '{0}' содержит данные - обработка выработки прекращена", (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD), bname), DateTime.MinValue, DateTime.Now, 1);
                         continue;
                     }
                     else
@@ -757,7 +757,7 @@ namespace GarveVel.DataLoad
                     }
                 }
 
-                oFODImport.LogRecordSetValues(oldstep, string.Format("Данные по выработке '{0}' ({1}) {2}", source_borholl.BH_NUM_FIELD, DRARARO_Utils.Consts.GetBorehollKindName((DRARARO_Utils.Consts.BorehollKind)rres.BH_KIND), isUpdatedBore ? "обновлены" : "не обновлены (отсутствуют)"), DateTime.MinValue, DateTime.Now, 1);
+                oFODImport.LogRecordSetValues(oldstep, string.Format("Данные по выработке '{0}' ({1}) {2}", (source_borholl.IsBH_NUM_FIELDNull() ? string.Empty : source_borholl.BH_NUM_FIELD), DRARARO_Utils.Consts.GetBorehollKindName((DRARARO_Utils.Consts.BorehollKind)rres.BH_KIND), isUpdatedBore ? "обновлены" : "не обновлены (отсутствуют)"), DateTime.MinValue, DateTime.Now, 1);
             }
 
             int t = 1;

@@ -656,7 +656,7 @@ namespace GarveVel.DataLoad
                         sBTypeRu = "Прессиометр. испытаний";
                         break;
                 }
-                oFODImport.LogRecordAdd("Обработка " + sBTypeRu + " " + borehollRowSource.BH_NUM_FIELD, true);
+                oFODImport.LogRecordAdd("Обработка " + sBTypeRu + " " + (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD), true);
                 int stepIndex = oFODImport.iStep;
 
                 double bX = borehollRowSource.BH_COORD_X;
@@ -666,7 +666,7 @@ namespace GarveVel.DataLoad
                 // be exactly equal, and the field number is compared after trimming the stored
                 // value.
                 DataRow[] borRows = dbhelperDest.DS.BOREHOLL.Select(string.Format(@"BH_COORD_X = {0} and BH_COORD_Y = {1} and BH_KIND = {2} and TRIM(BH_NUM_FIELD) = '{3}'", 
-                    bX.ToString().Replace(',', '.'), bY.ToString().Replace(',', '.'), borehollRowSource.BH_KIND.ToString(), borehollRowSource.BH_NUM_FIELD.ToUpper()));
+                    bX.ToString().Replace(',', '.'), bY.ToString().Replace(',', '.'), borehollRowSource.BH_KIND.ToString(), (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD.ToUpper())));
 
                 // A borehole is updated only when exactly one match is found. With no match or
                 // several matches, it is skipped and the reason goes into its log step.
@@ -674,7 +674,7 @@ namespace GarveVel.DataLoad
                 {
                     oFODImport.LogRecordSetValues(stepIndex,
                         string.Format("{2} '{0}' по полевому номеру, заданным координатам и виду ({1}) не найдена в результате выполнения задания - обработка выработки прекращена",
-                            borehollRowSource.BH_NUM_FIELD, Consts.GetBorehollKindName((Consts.BorehollKind)borehollRowSource.BH_KIND), sBType),
+                            (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD), Consts.GetBorehollKindName((Consts.BorehollKind)borehollRowSource.BH_KIND), sBType),
                         DateTime.MinValue, DateTime.Now, 1);
                     continue;
                 }
@@ -687,7 +687,7 @@ namespace GarveVel.DataLoad
                 {
                     oFODImport.LogRecordSetValues(stepIndex,
                         string.Format("{1} '{0}' - не найден основной отчет, обработка прекращена",
-                            borehollRowSource.BH_NUM_FIELD, sBType),
+                            (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD), sBType),
                         DateTime.MinValue, DateTime.Now, 1);
                     continue;
                 }
@@ -710,7 +710,7 @@ namespace GarveVel.DataLoad
                     {
                         oFODImport.LogRecordSetValues(stepIndex,
                             string.Format("{1} '{0}' содержит данные - обработка выработки прекращена",
-                                borehollRowSource.BH_NUM_FIELD, sBType),
+                                (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD), sBType),
                             DateTime.MinValue, DateTime.Now, 1);
                         continue;
                     }
@@ -774,7 +774,7 @@ namespace GarveVel.DataLoad
                 }
                 oFODImport.LogRecordSetValues(stepIndex,
                     string.Format("Данные по выработке '{0}' ({1}) {2}",
-                        borehollRowSource.BH_NUM_FIELD, Consts.GetBorehollKindName((Consts.BorehollKind)brDest.BH_KIND), isUpdateLab ? "обновлены" : "не обновлены (отсутствуют)"),
+                        (borehollRowSource.IsBH_NUM_FIELDNull() ? string.Empty : borehollRowSource.BH_NUM_FIELD), Consts.GetBorehollKindName((Consts.BorehollKind)brDest.BH_KIND), isUpdateLab ? "обновлены" : "не обновлены (отсутствуют)"),
                     DateTime.MinValue, DateTime.Now, 1);
             }
 
