@@ -781,13 +781,13 @@ namespace GarveVel.DataLoad
             {
                 // An entry with the same name and id already exists, so references to it need no
                 // change.
-                DataRow[] dra = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + cssrow.SSA_NAME+ "' and SSA_ID=" + cssrow.SSA_ID);
+                DataRow[] dra = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + cssrow.SSA_NAME.Replace("'", "''")+ "' and SSA_ID=" + cssrow.SSA_ID);
 
                 if (dra.Length != 0) continue;
 
                 // An active entry with the same name and another id is reused, and references to
                 // the source id are moved to it.
-                dra = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + cssrow.SSA_NAME + "' and SSA_ID<>" + cssrow.SSA_ID);
+                dra = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + cssrow.SSA_NAME.Replace("'", "''") + "' and SSA_ID<>" + cssrow.SSA_ID);
 
                 if (dra.Length != 0)
                 {
@@ -836,14 +836,14 @@ namespace GarveVel.DataLoad
             // The source dataset holds a term table per notice, named by the notice number.
             foreach (DataRow dr in sourceDS.Tables["CL_Termin_" + source_order_perm_num].Rows)
             {
-                // Terms are matched by type and name; the names go into the filter unescaped, so a
-                // name with a quote breaks the filter.
-                DataRow[] dra = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + dr["CLT_NAME"] + "' and CL_ID=" + dr["CL_ID"] + " and CLT_ID=" + dr["CLT_ID"]);
+                // Terms are matched by type and name; quotes in the names are doubled for the
+                // filter.
+                DataRow[] dra = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + dr["CLT_NAME"].ToString().Replace("'", "''") + "' and CL_ID=" + dr["CL_ID"] + " and CLT_ID=" + dr["CLT_ID"]);
 
                 if (dra.Length != 0)
                     continue;
 
-                dra = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + dr["CLT_NAME"] + "' and CL_ID=" + dr["CL_ID"] + " and CLT_ID<>" + dr["CLT_ID"]);
+                dra = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + dr["CLT_NAME"].ToString().Replace("'", "''") + "' and CL_ID=" + dr["CL_ID"] + " and CLT_ID<>" + dr["CLT_ID"]);
 
                 if (dra.Length != 0)
                 {
@@ -1392,14 +1392,14 @@ namespace GarveVel.DataLoad
                 {
                     newRow.FC_PLACE = oldRow.FC_PLACE;
                 }
-                // The chemical row is added only when the source has a filtration coefficient; its
-                // values below are still added and point at the unadded row.
-                newRow.FC_FILTR_KOEFF_MO01 = oldRow.FC_FILTR_KOEFF_MO01;
-
+                // The filtration coefficient is copied only when the source has one; the chemical
+                // row is always added, so its values below point at an added row.
                 if (!oldRow.IsFC_FILTR_KOEFF_MO01Null())
                 {
-                    dbhelperDest.DS.SOIL_FACTOR_CHEMICAL.AddSOIL_FACTOR_CHEMICALRow(newRow);
+                    newRow.FC_FILTR_KOEFF_MO01 = oldRow.FC_FILTR_KOEFF_MO01;
                 }
+
+                dbhelperDest.DS.SOIL_FACTOR_CHEMICAL.AddSOIL_FACTOR_CHEMICALRow(newRow);
                                 
                 foreach (DataRow dr_val in sourceDS.SOIL_FACTOR_VALUE.Select("FC_ID = " + oldRow.FC_ID))
                 {

@@ -292,10 +292,10 @@ namespace GarveVel.DataLoad
 
 				// First try the same name and id; only if none exists is the name searched under
 				// another id, and child rows are remapped to that id.
-				var rows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and TRIM(SSA_NAME)='" + item.SSA_NAME.Trim().ToLower() + "' and SSA_ID=" + item.SSA_ID);
+				var rows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and TRIM(SSA_NAME)='" + item.SSA_NAME.Trim().ToLower().Replace("'", "''") + "' and SSA_ID=" + item.SSA_ID);
 				if (rows.Length == 0)
 				{
-					rows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and TRIM(SSA_NAME)='" + item.SSA_NAME.Trim().ToLower() + "' and SSA_ID<>" + item.SSA_ID);
+					rows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and TRIM(SSA_NAME)='" + item.SSA_NAME.Trim().ToLower().Replace("'", "''") + "' and SSA_ID<>" + item.SSA_ID);
 					if (rows.Length > 0)
 					{
 						object _ssa_id = rows[0]["SSA_ID"];
@@ -379,11 +379,11 @@ namespace GarveVel.DataLoad
 			DataRow insertedCltRow = null, mtCell = null;
 			foreach (DataRow item in dsOrder.Tables["CL_Termin"].Rows)
 			{
-				DataRow[] rows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + item["CLT_NAME"] +
+				DataRow[] rows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + item["CLT_NAME"].ToString().Replace("'", "''") +
 					"' and CL_ID=" + item["CL_ID"] + " and CLT_ID=" + item["CLT_ID"]);
 				if (rows.Length == 0)
 				{
-					rows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + item["CLT_NAME"] +
+					rows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + item["CLT_NAME"].ToString().Replace("'", "''") +
 						"' and CL_ID=" + item["CL_ID"] + " and CLT_ID<>" + item["CLT_ID"]);
 					if (rows.Length > 0)
 					{

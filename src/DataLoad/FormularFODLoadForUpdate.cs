@@ -800,10 +800,10 @@ namespace GarveVel.DataLoad
             // descriptions point to its new id.
             foreach (Main.CL_SOIL_SUBKIND_ADJRow rowSrcCLSSFiller in sourceDS.CL_SOIL_SUBKIND_ADJ.Rows)
             {
-                var selectRows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + rowSrcCLSSFiller.SSA_NAME + "' and SSA_ID=" + rowSrcCLSSFiller.SSA_ID);
+                var selectRows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + rowSrcCLSSFiller.SSA_NAME.Replace("'", "''") + "' and SSA_ID=" + rowSrcCLSSFiller.SSA_ID);
                 if (selectRows.Length == 0)
                 {
-                    selectRows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + rowSrcCLSSFiller.SSA_NAME + "' and SSA_ID<>" + rowSrcCLSSFiller.SSA_ID);
+                    selectRows = dbhelperDest.DS.CL_SOIL_SUBKIND_ADJ.Select("STATUS='A' and SSA_NAME='" + rowSrcCLSSFiller.SSA_NAME.Replace("'", "''") + "' and SSA_ID<>" + rowSrcCLSSFiller.SSA_ID);
                     if (selectRows.Length != 0)
                     {
                         object newValue = selectRows[0]["SSA_ID"];
@@ -855,12 +855,12 @@ namespace GarveVel.DataLoad
             foreach (DataRow rowSrcCLT in sourceDS.Tables["CL_Termin"].Rows)
             {
                 var selectRows =
-                    dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + rowSrcCLT["CLT_NAME"] +
+                    dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + rowSrcCLT["CLT_NAME"].ToString().Replace("'", "''") +
                                                                "' and CL_ID=" + rowSrcCLT["CL_ID"] + " and CLT_ID=" +
                                                                rowSrcCLT["CLT_ID"]);
                 if (selectRows.Length == 0)
                 {
-                    selectRows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + rowSrcCLT["CLT_NAME"] + "' and CL_ID=" + rowSrcCLT["CL_ID"] + " and CLT_ID<>" + rowSrcCLT["CLT_ID"]);
+                    selectRows = dbhelperDest.DS.Tables["CL_Termin"].Select("STATUS='A' and CLT_NAME='" + rowSrcCLT["CLT_NAME"].ToString().Replace("'", "''") + "' and CL_ID=" + rowSrcCLT["CL_ID"] + " and CLT_ID<>" + rowSrcCLT["CLT_ID"]);
                     if (selectRows.Length != 0)
                     {
                         // A term of list 5 that matches an existing one by name is remembered, so
