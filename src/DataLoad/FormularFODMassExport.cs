@@ -79,15 +79,26 @@ namespace GarveVel.DataLoad
                 DRARARO_Utils.CommonUtils.setUserAppDataRegistryValue("FormularExportDirPath", fbSelectFolder.SelectedPath);
                 string folderPath = fbSelectFolder.SelectedPath;
 
-                foreach (DataRow row in rows)
+                try
                 {
-                    iStep = log.LogRecordAdd("Выгрузка отчета " + row["OR_FIELD_NUM"], true);
-                    
-                    string xmlFileName;
-                    Utils.ExportOrderResultToXML(dbHelper, row, folderPath, out xmlFileName);
-                    // Start time is passed as DateTime.MinValue while the end time is now.
-                    log.LogRecordSetValues(iStep, "Отчет " + row["OR_FIELD_NUM"] + " успешно выгружен в файл " + xmlFileName, DateTime.MinValue, DateTime.Now, 1);
+                    foreach (DataRow row in rows)
+                    {
+                        iStep = log.LogRecordAdd("Выгрузка отчета " + row["OR_FIELD_NUM"], true);
+                        
+                        string xmlFileName;
+                        Utils.ExportOrderResultToXML(dbHelper, row, folderPath, out xmlFileName);
+                        // Start time is passed as DateTime.MinValue while the end time is now.
+                        log.LogRecordSetValues(iStep, "Отчет " + row["OR_FIELD_NUM"] + " успешно выгружен в файл " + xmlFileName, DateTime.MinValue, DateTime.Now, 1);
+                        log.LogRecordCloseStep(iStep);
+                    }
+                }
+                catch
+                {
                     log.LogRecordCloseStep(iStep);
+                    log.LogRecordCloseStep(stepRootID);
+                    btnPrintProtocol.Enabled = true;
+                    btnExport.Enabled = true;
+                    throw;
                 }
                 iStep = log.LogRecordAdd("Выгрузка отчетов завершена", false);
                 log.LogRecordMakeBold(iStep);
