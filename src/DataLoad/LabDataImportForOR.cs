@@ -882,8 +882,8 @@ namespace GarveVel.DataLoad
                     String sBur = GetParamFromChemical(dtChemical, iCol, "BUR");
                     while (!String.IsNullOrEmpty(sBur))
                     {
-                        // NH4 is not copied into the row, although the format defines it, so the
-                        // NH4 save in LoadLabData only runs if the field is filled some other way.
+                        // NH4 is copied into the row like the other parameters the format
+                        // defines, so the NH4 save in LoadLabData can run.
                         dsFGisFOD._Him_Row drHim = dsTemp._Him_.New_Him_Row();
 
                         drHim.i_Bur = sBur;
@@ -891,6 +891,7 @@ namespace GarveVel.DataLoad
                         drHim.CA = GetParamFromChemical(dtChemical, iCol, "CA");
                         drHim.Mg = GetParamFromChemical(dtChemical, iCol, "Mg");
                         drHim.K_Na = GetParamFromChemical(dtChemical, iCol, "K_Na");
+                        drHim.NH4 = GetParamFromChemical(dtChemical, iCol, "NH4");
                         drHim.SO4 = GetParamFromChemical(dtChemical, iCol, "SO4");
                         drHim.Cl = GetParamFromChemical(dtChemical, iCol, "Cl");
                         drHim.HCO3 = GetParamFromChemical(dtChemical, iCol, "HCO3");
@@ -1019,13 +1020,15 @@ namespace GarveVel.DataLoad
         private String GetParamFromChemical(DataTable dt, int colNum, String paramName)
         {
             int iOffset = GetOffsetDataFromXML(paramName);
-            // Only colNum is bounds-checked. The offset column and the row index are not checked
-            // against the table size.
-            if (colNum >= dt.Columns.Count)
+            // colNum, the offset column and the row index are all checked against the table
+            // size.
+            if (colNum >= dt.Columns.Count || colNum + iOffset >= dt.Columns.Count)
                 return null;
 
             String rowNum = GetLocationDataFromXML(paramName);
             if (String.IsNullOrEmpty(rowNum))
+                return null;
+            else if (Convert.ToInt32(rowNum) > dt.Rows.Count)
                 return null;
             else if (dt.Rows[Convert.ToInt32(rowNum) - 1][colNum + iOffset] != DBNull.Value)
                 return dt.Rows[Convert.ToInt32(rowNum) - 1][colNum + iOffset].ToString();
