@@ -152,6 +152,7 @@ namespace GarveVel.GeoItem.GeoItemDS
         public DataRow FillandGetNetWorkRowByID(int i)
         {
             var at = new GBASE_NETWORKTableAdapter();
+            at.Connection.ConnectionString = DBEngine.connectionString;
             at.ClearBeforeFill = false;
             at.FillByID(DS.GBASE_NETWORK, i);
             return DS.GBASE_NETWORK.FindByID(i);
@@ -425,7 +426,7 @@ namespace GarveVel.GeoItem.GeoItemDS
 
             try
             {
-                tam.ORDERSTableAdapter.Adapter.ContinueUpdateOnError = true;
+                tam.ORDERSTableAdapter.Adapter.ContinueUpdateOnError = false;
                 tam.ORDERSTableAdapter.Update(row);
                 
                 //save address
@@ -672,7 +673,10 @@ namespace GarveVel.GeoItem.GeoItemDS
                                     
                                     if (!((DSOrders.GBASE_MARKRow)row1).IsPARENT_IDNull() &&
                                         ((DSOrders.GBASE_MARKRow)row1).PARENT_ID == drMark.ID)
+                                    {
                                         ((DSOrders.GBASE_MARKRow)row1).STATUS = "H";
+                                        tam.GBASE_MARKTableAdapter.Update((DSOrders.GBASE_MARKRow)row1);
+                                    }
                                 }
                                 
                             }
@@ -848,7 +852,9 @@ namespace GarveVel.GeoItem.GeoItemDS
                 }
             }
             
-            tam.ORDER_RESULT_GEODESY_WORKTableAdapter.Delete(Mark.GetORDER_RESULT_GEODESY_WORKRows()[0].OSB_ID);
+            var works = Mark.GetORDER_RESULT_GEODESY_WORKRows();
+            if (works.Length > 0)
+                tam.ORDER_RESULT_GEODESY_WORKTableAdapter.Delete(works[0].OSB_ID);
             tam.GBASE_MARK_RELATETableAdapter.DeleteByMark_id(Mark.ID);
             tam.GBASE_MARK_COORDSYSTableAdapter.DeleteByMarkId(Mark.ID);
             tam.GBASE_MARKTableAdapter.Delete(Mark.ID);
