@@ -82,6 +82,8 @@ namespace GarveVel.GeoItem
             // Every method here switches to the files database first and back to the main one
             // before returning; keep that pair around any query added.
             DBEngine.UseMainConnect = false;
+            try
+            {
 
             if (FG_ID == 0) // если в режиме добавления...
             {
@@ -166,7 +168,11 @@ namespace GarveVel.GeoItem
                 }
             }
 
-            DBEngine.UseMainConnect = true;
+            }
+            finally
+            {
+                DBEngine.UseMainConnect = true;
+            }
         }
 
         /// <summary>
