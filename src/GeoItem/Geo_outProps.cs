@@ -255,6 +255,7 @@ namespace GarveVel.GeoItem
         case ProcessingStatus.HISTORY:
           chk_stateA.Checked = true;
           chk_stateH.Checked = true;
+          if (!_FUND_OUTRow.IsFO_DATE_OUTNull()) FO_DATE_OUT.EditValue = _FUND_OUTRow.FO_DATE_OUT;
           chk_stateA.Enabled = false;
           break;
         case ProcessingStatus.Canceled:
