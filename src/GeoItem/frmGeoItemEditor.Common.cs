@@ -56,11 +56,11 @@ namespace GarveVel.GeoItem
             else
                 drMark.SetCLT_ORG_CALC_IDNull();
 
-            if (cmbGNM_CLASS.EditValue != null)
+            if ((cmbGNM_CLASS.EditValue != null) && !String.IsNullOrEmpty(cmbGNM_CLASS.EditValue.ToString()))
                 drMark.GNM_CLASS = Convert.ToInt32(cmbGNM_CLASS.EditValue);
             else
                 drMark.SetGNM_CLASSNull();
-            if (cmbGNM_RANK.EditValue != null)
+            if ((cmbGNM_RANK.EditValue != null) && !String.IsNullOrEmpty(cmbGNM_RANK.EditValue.ToString()))
                 drMark.GNM_RANK = Convert.ToInt32(cmbGNM_RANK.EditValue);
             else
                 drMark.SetGNM_RANKNull();
@@ -94,7 +94,7 @@ namespace GarveVel.GeoItem
                 drMark.SetCLT_ORG_H_CALC_IDNull();
 
             //GEOSTATE4MARK
-            if (cmbGeoState.EditValue != null)
+            if ((cmbGeoState.EditValue != null) && !String.IsNullOrEmpty(cmbGeoState.EditValue.ToString()))
                 drMark.STATE = Convert.ToInt32(cmbGeoState.EditValue);
             else
                 drMark.SetSTATENull();
