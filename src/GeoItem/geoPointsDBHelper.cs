@@ -246,7 +246,7 @@ WHERE        (ORDER_ID = @ORDER_ID)",
                 @"select u.USER_ID, 
                         coalesce(u.surname,'') + coalesce(' ' + u.name,'') + coalesce(' ' + u.patronymic,'') as FIO,
                         coalesce(d.sname, d.name) DEP_NAME,
-                        u.name as POS_NAME
+                        p.name as POS_NAME
                         from Admin.Users u
                         inner join Admin.Department d on d.dep_id = u.dep_id
                         inner join Admin.CL_Position p on p.position_id = u.position_id
