@@ -576,7 +576,7 @@ namespace GarveVel
             {
                 if ((c as MemoEdit).EditValue != null && (((c as MemoEdit).EditValue).ToString() != ""))
                 {
-                    string ctrlName = c.Name.Substring(0, c.Name.LastIndexOf('_'));
+                    string ctrlName = c.Name.Substring(0, c.Name.LastIndexOf('_')).Replace("_Memo", "");
 
                     // The class id is the number just before the last underscore. For a name
                     // ending "_120_0" it is 120. Names whose segment is not a number, or is below
@@ -592,7 +592,7 @@ namespace GarveVel
                         // stored twice. The full text is not compared.
                         if (!DRARARO_ClassifiersCore.DBHelper.ExistsTerminName(classId.ToString(), terminName, "0"))
                         {
-                            outStr = String.Format("<name>{0}</name><text>{1}</text>", terminName, outStr);
+                            outStr = String.Format("<name>{0}</name><text>{1}</text>", System.Security.SecurityElement.Escape(terminName), System.Security.SecurityElement.Escape(outStr));
                             
                             DRARARO_ClassifiersCore.DBHelper.SaveTermin(classId.ToString(), "0", terminName, outStr);
                         }

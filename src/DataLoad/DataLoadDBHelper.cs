@@ -41,7 +41,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", sPurpose);
+                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sPurpose));
 
                 // SaveTermin returns the new ID as a string. int.Parse throws if that string is
                 // not a number.
@@ -76,7 +76,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", sName);
+                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sName));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sName, sXmlData));
             }
@@ -109,7 +109,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", sOrgType);
+                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sOrgType));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sOrgType, sXmlData));
             }
@@ -219,8 +219,7 @@ order by DATE_CR desc";
                     sOrgName_ = sOrgName_.Substring(0, 200);
 
 
-                // Values go into the XML without escaping. A value holding < or & makes malformed
-                // XML.
+                // Values are escaped, so a value holding < or & still makes well-formed XML.
                 string sXmlData = string.Format("<name>{0}</name>" +
                               "<address>{1}</address>" +
                               "<type>{2}</type>" +
@@ -229,8 +228,8 @@ order by DATE_CR desc";
                               "<geo_licnum>{5}</geo_licnum>" +
                               "<geo_licdate>{6}</geo_licdate>" +
                               "<inp_date>{7}</inp_date>",
-                                            sOrgName_, sAddress, iOrgType.ToString(),
-                                            sStrLicNMB, sStrLicDate, sGeoLicNMB, sGeoLicDate, sInpDate);
+                                            System.Security.SecurityElement.Escape(sOrgName_), System.Security.SecurityElement.Escape(sAddress), iOrgType.ToString(),
+                                            System.Security.SecurityElement.Escape(sStrLicNMB), System.Security.SecurityElement.Escape(sStrLicDate), System.Security.SecurityElement.Escape(sGeoLicNMB), System.Security.SecurityElement.Escape(sGeoLicDate), System.Security.SecurityElement.Escape(sInpDate));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sOrgName_, sXmlData));
             }
