@@ -485,9 +485,14 @@ namespace GarveVel {
             }
             byte[] b = (byte[])dt.Rows[0]["BODY"];
 
-            FileStream Stream = File.Create(AppDataPath);
-            Stream.Write(b, 0, b.Length);
-            Stream.Close();
+            try {
+                FileStream Stream = File.Create(AppDataPath);
+                Stream.Write(b, 0, b.Length);
+                Stream.Close();
+            } catch (IOException) {
+                DRARARO_Utils.ShowMessage.ShowWarning("Не удалось записать файл. Возможно, он уже открыт в другой программе.");
+                return;
+            }
 
             try {
                 System.Diagnostics.Process.Start(AppDataPath);
