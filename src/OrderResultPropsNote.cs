@@ -47,6 +47,7 @@ namespace GarveVel
             str[0] = StringResult;
             (cmbNotes.Properties.DataSource as DataTable).Rows.Add(str);
             cmbNotes.Text = e.DisplayValue.ToString();
+            e.Handled = true;
             cmbNotes.Properties.EndUpdate();
         }
 
@@ -74,7 +75,7 @@ namespace GarveVel
         /// </summary>
         private void cmbNotes_QueryPopUp(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (StringResult != cmbNotes.Text)
+            if ((StringResult ?? "") != cmbNotes.Text)
             {
                 e.Cancel = true;
             }

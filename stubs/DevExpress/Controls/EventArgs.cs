@@ -46,6 +46,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ProcessNewValueEventArgs(object displayValue) { DisplayValue = displayValue; }
         public object DisplayValue { get; set; }
+        public bool Handled { get; set; }
     }
     public delegate void ProcessNewValueEventHandler(object sender, ProcessNewValueEventArgs e);
 

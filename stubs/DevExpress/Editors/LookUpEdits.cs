@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Typed text becomes the key of the row with that display text; unknown text goes to
-        /// ProcessNewValue, and is dropped unless a handler took it.</summary>
+        /// ProcessNewValue, and is dropped unless a handler marks it handled.</summary>
         internal void CommitTypedText()
         {
             if (!textDirty) return;
@@ -70,7 +70,7 @@ namespace DevExpress.XtraEditors
             if (key != null) { SetEditValueCore(key, true); UpdateDisplay(); return; }
             var e = new ProcessNewValueEventArgs(text);
             Properties.RaiseProcessNewValue(this, e);
-            if (!textDirty)
+            if (e.Handled)
             {
                 object k2 = Properties.GetKeyValueByDisplayText(e.DisplayValue == null ? "" : e.DisplayValue.ToString());
                 if (k2 != null) SetEditValueCore(k2, true);
