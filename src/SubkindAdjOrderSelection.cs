@@ -64,7 +64,7 @@ namespace GarveVel
         private void btnDown_Click(object sender, EventArgs e)
         {
             int ind = lbSubkindAdj.SelectedIndex;
-            if (ind < lbSubkindAdj.Items.Count - 1)
+            if (ind >= 0 && ind < lbSubkindAdj.Items.Count - 1)
             {
                 string str = lbSubkindAdj.Items[ind].ToString();
                 lbSubkindAdj.Items.RemoveAt(ind);
