@@ -230,6 +230,7 @@ namespace GarveVel.TopoPlan
         /// </summary>
         private void ReloadOrderResultControls()
         {
+            _order_id = 0;
             _dbhelper.FillRecordsetWithORDER_RESULT_GEODESY(ORDER_ID);
             // The flag is set before the data source is swapped. Whatever the grid raises while
             // rebinding can then be told apart from the manual call below.
@@ -244,7 +245,8 @@ namespace GarveVel.TopoPlan
             }
 
             // OR_ID is read after the results are rebound, so geodesy and plan sheets load for the
-            // result focused now. If no row is focused, the ref field keeps its previous value.
+            // result focused now. If no row is focused, the ref field is reset to 0.
+            _or_id = 0;
             grWorkGeo.DataSource = geoPointsDBHelper.GetgrWorkGeo(OR_ID);
             _dbhelper.FillRecordsetWithPlanshet(OR_ID);
             gridPlan.DataSource = _dbhelper.DS.TOPO_PLAN;
