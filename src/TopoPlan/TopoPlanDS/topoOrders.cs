@@ -221,7 +221,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             _ds.EnforceConstraints = false;
             try
             {
-                tam.ORDERSTableAdapter.Adapter.ContinueUpdateOnError = true;
+                tam.ORDERSTableAdapter.Adapter.ContinueUpdateOnError = false;
                 tam.ORDERSTableAdapter.Update(row);
                 tam.ADDRESSTableAdapter.Update(_ds.ADDRESS);
                 tam.ORDER_INFOTableAdapter.Update(_ds.ORDER_INFO);
@@ -550,6 +550,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
                 tam.GBASE_STATIONTableAdapter = new DSPlanOrdersTableAdapters.GBASE_STATIONTableAdapter();
                 tam.GBASE_MARK_COORDSYSTableAdapter = new DSPlanOrdersTableAdapters.GBASE_MARK_COORDSYSTableAdapter();
                 tam.ORDER_RESULT_TOPOTableAdapter = new DSPlanOrdersTableAdapters.ORDER_RESULT_TOPOTableAdapter();
+                tam.TOPO_PLANTableAdapter = new DSPlanOrdersTableAdapters.TOPO_PLANTableAdapter();
                 SetConnectionString(tam);
 
                 foreach (DSPlanOrders.ORDER_RESULT_GEODESY_WORKRow grow in _ds.ORDER_RESULT_GEODESY_WORK.Rows)
@@ -566,9 +567,10 @@ namespace GarveVel.TopoPlan.TopoPlanDS
                             {
                                 foreach (DSPlanOrders.GBASE_MARKRow markrow2 in _ds.GBASE_MARK.Rows)
                                 {
-                                    if (markrow2.PARENT_ID == markrow.ID)
+                                    if (!markrow2.IsPARENT_IDNull() && markrow2.PARENT_ID == markrow.ID)
                                     {
                                         markrow2.STATUS = "H";
+                                        tam.GBASE_MARKTableAdapter.Update(markrow2);
                                     }
                                 }
                             }
@@ -600,6 +602,7 @@ namespace GarveVel.TopoPlan.TopoPlanDS
                     if (trow.OR_ID == ORrow.OR_ID)
                     {
                         trow.TOPO_PLANRow.STATUS = "H";
+                        tam.TOPO_PLANTableAdapter.Update(trow.TOPO_PLANRow);
                         tam.ORDER_RESULT_TOPOTableAdapter.Delete(trow.OSB_ID);
                     }
                 }
@@ -757,8 +760,10 @@ namespace GarveVel.TopoPlan.TopoPlanDS
             }
 
             expDBHelper.FillRecordsetWithGeo(orRow.OR_ID, true);
-            foreach (DSPlanOrders.GBASE_MARKRow mRow in expDBHelper.DS.GBASE_MARK)
+            // An index loop, so the parent marks added below are visited too.
+            for (int i = 0; i < expDBHelper.DS.GBASE_MARK.Count; i++)
             {
+                DSPlanOrders.GBASE_MARKRow mRow = expDBHelper.DS.GBASE_MARK[i];
                 if (!mRow.IsPARENT_IDNull())
                     if (expDBHelper.DS.GBASE_MARK.FindByID(mRow.PARENT_ID) == null)
                     {
