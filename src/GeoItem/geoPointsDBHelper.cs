@@ -720,6 +720,8 @@ left join main.""ADDRESS"" on Main.GBASE_STATION.ADR_ID = main.""ADDRESS"".ADR_I
             }
 
             DBEngine.UseMainConnect = false;
+            try
+            {
             bool fgFound = false;
             foreach (int mark_id in mark_ids)
             {
@@ -772,7 +774,11 @@ left join main.""ADDRESS"" on Main.GBASE_STATION.ADR_ID = main.""ADDRESS"".ADR_I
                     result[0]++;
                 }
             }
-            DBEngine.UseMainConnect = true;
+            }
+            finally
+            {
+                DBEngine.UseMainConnect = true;
+            }
             return result;
         }
 

@@ -408,6 +408,8 @@ namespace GarveVel.TopoPlan
             }
             //ставим false, чтоб не открывалась и не закрывалась транзакция для каждого запроса
             DBEngine.UseMainConnect = false;
+            try
+            {
             foreach (DataRow row in dt.Rows)
             {
                 int tp_id = Convert.ToInt32(row[0]);
@@ -449,7 +451,11 @@ namespace GarveVel.TopoPlan
                     }
                 }
             }
-            DBEngine.UseMainConnect = true;
+            }
+            finally
+            {
+                DBEngine.UseMainConnect = true;
+            }
             return resultfileInfo;
         }
 
