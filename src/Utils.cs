@@ -2862,7 +2862,7 @@ namespace GarveVel
             {
                 if (row.GW_DEPTH_AP + Delta < 0)
                     return false;
-                if (row.GW_DEPTH_FIX + Delta < 0)
+                if (!row.IsGW_DEPTH_FIXNull() && row.GW_DEPTH_FIX + Delta < 0)
                     return false;
             }
 
@@ -3699,6 +3699,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             {
                 isFiltration = false; isPressure = false;
                 sumMin = 0;
+                sumAm = -1;
                 row_corWater = corWater.NewRow();
                 row_corWater["bh_num_field"] = row["bh_num_field"];
                 row_corWater["ss_deep"] = row["ss_deep"];
@@ -3743,7 +3744,7 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
                 {
                     cellVal = (double)cellVal / 61.018;
                     sumMin += (double)cellVal;
-                    // sumAm keeps its value from the previous sample when col58 is missing.
+                    // sumAm stays -1 when col58 is missing.
                     sumAm = (double)cellVal;
                     row_corWater["col1"] = cellVal.Value;
                 };
@@ -3925,6 +3926,9 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
             {
                 isFiltration = false; 
                 sumMin = 0;
+                alKatVal = -1;
+                pbKatVal = -1;
+                fktVal = -1;
                 row_corWater = corGround.NewRow();
                 row_corWater["bh_num_field"] = row["bh_num_field"];
                 row_corWater["ss_deep"] = row["ss_deep"];
@@ -3981,8 +3985,8 @@ where r.OR_ID = {0} and r.BH_ID = {1} order by BS_DEPTH", OR_ID, BH_PARENT_ID));
                     row_corWater["col2"] = cellVal.Value;
                     row_corWater["col5"] = cellVal.Value;
                 }
-                // Percent = value * 100 / sum of equivalents. fktVal and alKatVal carry over
-                // between samples when the cell is empty.
+                // Percent = value * 100 / sum of equivalents. fktVal and alKatVal stay -1
+                // when the cell is empty.
                 if (fktVal > 0)
                     row_corWater["col4"] = Math.Round((fktVal * 100 / sumMin),2);
 
