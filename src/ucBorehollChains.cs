@@ -529,6 +529,9 @@ namespace GarveVel
 
 		private void CreateProfileClick(object sender, EventArgs e)
 		{
+			if (_or_id == 0 || mapLoader == null)
+				return;
+
 			// выбранные на карте скважины добавятся к тем, которые уже есть в цепочке
 			List<int> curHoles = _dbhelper.GetBorehollsIdsForOrderResult(_or_id);
 
