@@ -125,6 +125,10 @@ namespace GarveVel
 
                     MainDB.DeleteGroup(g_id);
                 }
+                else
+                {
+                    e.Handled = true;
+                }
             }
         }
 
@@ -248,6 +252,10 @@ namespace GarveVel
                 // confirms.
                 MainDB.DeleteBHfromGroup(viewBHs.GetFocusedDataRow());
             }
+            else if (e.Button.ButtonType == NavigatorButtonType.Remove)
+            {
+                e.Handled = true;
+            }
 
 
             if (e.Button.ButtonType == NavigatorButtonType.Append)
@@ -301,6 +309,13 @@ namespace GarveVel
             object val = viewBHs.GetRowCellValue(e.RowHandle, "BH_ID");
             if (val != null && val != DBNull.Value && val.ToString().Length > 0)
             {
+                object groupId = viewGroups.GetFocusedRowCellValue("G_ID");
+                if (groupId == null || groupId == DBNull.Value)
+                {
+                    e.ErrorText = "Группа не сохранена.\n";
+                    e.Valid = false;
+                    return;
+                }
                 // A count above zero means this hole is already in the group. The row is rejected
                 // before insertion, so the same hole is never added twice.
                 if (MainDB.CheckBHinGroup(viewBHs.GetDataRow(e.RowHandle), Convert.ToInt32(viewGroups.GetFocusedRowCellValue("G_ID"))) > 0)
