@@ -213,14 +213,14 @@ namespace GarveVel
                         // For borehole kind 4 the plain physical table holds rows not marked as
                         // after-test; for other kinds it holds rows whose after-test flag is null,
                         // so a row marked false is not counted there.
-                        var rowsFactor = from row in rows[0].GetSOIL_FACTOR_PHYSICALRows() where kind == 4 ? !row.FP_DATA_AFTER_TEST : row.IsFP_DATA_AFTER_TESTNull() select row;
+                        var rowsFactor = from row in rows[0].GetSOIL_FACTOR_PHYSICALRows() where kind == 4 ? (row.IsFP_DATA_AFTER_TESTNull() || !row.FP_DATA_AFTER_TEST) : row.IsFP_DATA_AFTER_TESTNull() select row;
                         if (rowsFactor.Count() > 0)
                             busy = rowsFactor.First().FP_ID != FactorID;
                         break;
                     case CommonUtils.LabTypes.FizmehsvoistvaExp:
                         // The after-test table shares SOIL_FACTOR_PHYSICAL with the plain one and
                         // is told apart only by FP_DATA_AFTER_TEST being true.
-                        var rowsFactorExp = from row in rows[0].GetSOIL_FACTOR_PHYSICALRows() where row.FP_DATA_AFTER_TEST select row;
+                        var rowsFactorExp = from row in rows[0].GetSOIL_FACTOR_PHYSICALRows() where !row.IsFP_DATA_AFTER_TESTNull() && row.FP_DATA_AFTER_TEST select row;
                         if (rowsFactorExp.Count() > 0)
                             busy = rowsFactorExp.First().FP_ID != FactorID;
                         break;
