@@ -97,7 +97,7 @@ namespace GarveVel
 
         private void ludGroupSelector_EditValueChanged(object sender, EventArgs e)
         {
-            Console.WriteLine(ludGroupSelector.EditValue.ToString());
+            Console.WriteLine(Convert.ToString(ludGroupSelector.EditValue));
             // Grids are reloaded only when the selected group actually changes. This avoids a
             // refresh when the same value is set again.
             if (_G_ID != Convert.ToInt32(ludGroupSelector.EditValue))
