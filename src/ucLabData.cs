@@ -411,10 +411,17 @@ namespace GarveVel
                 if (!dtNew.Columns.Contains(column.Name)) continue;
 
                 // The stored column is dropped and re-added as double so it can hold the rounded
-                // unbound value. Re-adding puts it at the end of the column list and empties it
-                // for every row, so rows skipped below end up null.
+                // unbound value. Re-adding puts it at the end of the column list; the stored values
+                // are copied back so rows skipped below keep them.
+                var oldValues = new Dictionary<DataRow, object>();
+                foreach (DataRow r in dtNew.Rows)
+                    if (r.RowState != DataRowState.Deleted) oldValues[r] = r[column.Name];
                 dtNew.Columns.Remove(column.Name);
                 dtNew.Columns.Add(column.Name, typeof (double));
+                foreach (var kv in oldValues)
+                    kv.Key[column.Name] = kv.Value == null || kv.Value == DBNull.Value
+                        ? (object) DBNull.Value
+                        : Convert.ToDouble(kv.Value);
 
                 for (int i = 0; i < dg.RowCount; i++)
                 {
