@@ -2005,9 +2005,9 @@ namespace GarveVel
                             foreach (string dictColumnName in dFactorsAndExcelCol.Keys)
                             {
                                 // The keys of dFactorsAndExcelCol are a factor id followed by a
-                                // column name. A key that contains the current factor id marks
+                                // column name. A key that starts with the current factor id marks
                                 // that one column as excluded.
-                                if (!dictColumnName.Contains(current_fp_id))
+                                if (!dictColumnName.StartsWith(current_fp_id + "col", StringComparison.Ordinal))
                                     continue;
 
                                 string colExelName = dictColumnName.Substring(current_fp_id.Length);
@@ -2977,9 +2977,21 @@ namespace GarveVel
             {
                 CommonUtils.setUserAppDataRegistryValue("ReportSavePath", Path.GetDirectoryName(saveFileDialog1.FileName) + "\\");
                 savedirectory = CommonUtils.getUserAppDataRegistryValue("ReportSavePath").ToString();
-                // This copy has no try block, so a locked target file throws out of the click
-                // handler.
-                File.Copy(template_export, saveFileDialog1.FileName, true);
+                // A locked or read-only target file is reported and the export stops.
+                try
+                {
+                    File.Copy(template_export, saveFileDialog1.FileName, true);
+                }
+                catch (IOException)
+                {
+                    ShowMessage.ShowWarning("Ошибка доступа к файлу отчета. Возможно, он используется другой программой,\nлибо отсутсвуют права доступа к файлу.");
+                    return;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    ShowMessage.ShowWarning("Ошибка доступа к файлу отчета. Возможно, он используется другой программой,\nлибо отсутсвуют права доступа к файлу.");
+                    return;
+                }
                 path_export = saveFileDialog1.FileName;
             }
             else
