@@ -318,6 +318,14 @@ namespace GarveVel.Tests
                 r = TC.Row("select * from Main.FUND_OUT where FO_ID = @p0", fo);
                 Assert.Equal(Consts.GetProcessingStatus(Consts.ProcessingStatus.HISTORY), r["STATUS"]);
                 Assert.Equal(DateTime.Today, r["FO_DATE_OUT"]);
+
+                // Editing an issued request keeps its stored issue date.
+                TC.Sql("update Main.FUND_OUT set FO_DATE_OUT = '2024-01-10' where FO_ID = @p0; select 1", fo);
+                reg.Reload();
+                FocusRow(reg, "FO_ID", fo);
+                AnswerWith<Geo_outProps>(w => Ctl<SimpleButton>(w, "btnSave").PerformClick());
+                Act(reg, "Изменить");
+                Assert.Equal(new DateTime(2024, 1, 10), TC.Row("select FO_DATE_OUT from Main.FUND_OUT where FO_ID = @p0", fo)[0]);
             });
         }
 

@@ -337,6 +337,24 @@ namespace GarveVel.Tests
         }
 
         [Fact]
+        public void J78_DeletedResultRetiresItsSurveys()
+        {
+            Ui.Run(() =>
+            {
+                // Deleting a result moves its topo surveys to history in the database.
+                string perm; int orId;
+                PlanOrders f = OpenWithOrderResult(out perm, out orId);
+                AddGeoPoint(f, perm + "-1", 5300, 9100);
+                int tp = AddSurvey(f, "0302-10");
+                Ui.AnswerMessages(DialogResult.Yes);
+                Click(Menu(f, "orResRowMenu"), "удалить");
+                Ui.Pump();
+                Assert.Null(TC.Row("select * from Main.ORDER_RESULT_GEODESY where OR_ID = @p0", orId));
+                Assert.Equal("H", TC.Row("select STATUS from Main.TOPO_PLAN where TP_ID = @p0", tp)[0]);
+            });
+        }
+
+        [Fact]
         public void J79_InventoryClosesTheResultAndMovesItsSurveysOneStep()
         {
             Ui.Run(() =>
