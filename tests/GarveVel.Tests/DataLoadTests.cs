@@ -285,6 +285,8 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 dsFGisFOD fod = Fod("x", null, NewPoint());
                 switch (fault)
                 {
+                    // water chemistry with a positive Fe_Al2O3 is no fault
+                    case "clean": var c = fod._Him_.New_Him_Row(); c.i_Bur = "1"; c.f_GL = "4"; c.DEEP = 4; c.Fe_Al2O3 = "0.5"; fod._Him_.Add_Him_Row(c); break;
                     case "no layers": fod._Sloi_.Clear(); fod._FizGr_.Clear(); fod._Hidro_.Clear(); break;
                     case "no sounding": fod._Zond_.Clear(); break;
                     case "old date": fod._Bur_[0].d_Date = "1999-12-31"; break;
@@ -718,6 +720,11 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 try { new FormularFODExport().GetFullDatasetForOrderResult(orderId, orId, helper); }
                 finally { DBEngine.UseLinkedFormularDBConnect = false; }
                 helper.DS.BOREHOLL_STRATUM.Select("BS_DEPTH = 6")[0]["BS_DEPTH"] = 7.0; // the Formular DB has newer data
+                // the sample has water chemistry there, with no filtration coefficient (as water samples have)
+                int well = Convert.ToInt32(Boreholes(orId).Rows[0]["BH_ID"]);
+                int fc = helper.GetSFactorChemical(helper.DS.SOIL_SAMPLE.Single(r => r.BH_ID == well).SS_ID, new DateTime(2021, 5, 20), 1, false, "", false);
+                helper.DS.SOIL_FACTOR_CHEMICAL.FindByFC_ID(fc).SetFC_FILTR_KOEFF_MO01Null();
+                helper.SaveSoilFactorValue((int)Consts.LabTypeChemicalWaterTrial.CA, null, null, fc, null, null, 40);
                 TC.Set(form, "sourceDS", helper.DS);
                 TC.Field<CheckEdit>(form, "ceBoreDataUpdate").Checked = true;
                 TC.Field<CheckEdit>(form, "chkErrorNotCrit").Checked = true;
@@ -734,6 +741,9 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Equal("2.5,7/0.21", StrataAndWater(orId));
                 Assert.Equal(new[] { "0:1", "3:0" }, Boreholes(orId).Rows.Cast<DataRow>().Select(r => r["READINGS"] + ":" + r["WATER"]));
                 Assert.True(TC.Field<Control>(form, "btnLoadData").Enabled);
+                // the water chemistry is loaded too
+                Assert.Equal(40.0, Convert.ToDouble(TC.Scalar(@"select v.FV_VALUE from Main.SOIL_FACTOR_VALUE v inner join Main.SOIL_FACTOR_CHEMICAL c on c.FC_ID = v.FC_ID
+                    inner join Main.SOIL_SAMPLE s on s.SS_ID = c.SS_ID where s.BH_ID = @p0 and v.FT_ID = @p1", well, (int)Consts.LabTypeChemicalWaterTrial.CA)));
             });
         }
 
