@@ -514,6 +514,36 @@ namespace GarveVel.Tests
         }
 
         [Fact]
+        public void J51_TextOfATopomatActIsStoredAsATermOfItsClass()
+        {
+            Ui.Run(() =>
+            {
+                // a geodesy order offers the topomat act, whose material memo (class 120) becomes a term on saving
+                Main.ORDER_RESULTRow or = App.NewOrderResult(new MainDBHelper(new Main()), App.Unique("АКТТ"));
+                AddOrderInfo(or.ORDER_ID, 1);
+                string material = App.Unique("Материалы топосъемки");
+                TC.Answer<RegisterForm>(acts =>
+                {
+                    TC.Answer<OrderActProps>(f =>
+                    {
+                        var type = TC.Ctl<ImageComboBoxEdit>(f, "OA_TYPE");
+                        type.SelectedIndex = type.Properties.Items.Cast<ImageComboBoxItem>().ToList().FindIndex(i => i.Value.ToString() == "0");
+                        TC.Ctl<MemoEdit>(f, "OA_DATA_120_Memo_0").Text = material;
+                        TC.Ctl<TextEdit>(f, "OA_NUMBER").Text += "1";
+                        TC.Ctl<DateEdit>(f, "OA_DATE").DateTime = new DateTime(2024, 3, 1);
+                        TC.Ctl<SimpleButton>(f, "btnOK").PerformClick();
+                    });
+                    TC.Action(acts, "Создать");
+                });
+                TC.Action(App.Main.OpenCard(or.OR_ID), "Акты");
+
+                Assert.Empty(Ui.Messages);
+                Assert.Equal(0, Convert.ToInt32(TC.Scalar("select OA_TYPE from Main.ORDER_ACT where ORDER_ID = @p0", or.ORDER_ID)));
+                Assert.Equal(1, Convert.ToInt32(TC.Scalar("select count(*) from Classif.CL_TERMIN where CL_ID = 120 and CLT_NAME = @p0", material)));
+            });
+        }
+
+        [Fact]
         public void J51_CardOffersNoActsForAnOrderWithoutInfo()
         {
             Ui.Run(() =>

@@ -26,10 +26,13 @@ namespace GarveVel.Tests
             return Build(orId, button, file);
         }
 
+        /// <summary>The folder of the files of the last Build.</summary>
+        private static string folder;
+
         private static Dictionary<string, List<string>> Build(int orId, string button, string file)
         {
             OrderResultCard card = App.Main.OpenCard(orId);
-            string dir = TC.Folder("report");
+            string dir = folder = TC.Folder("report");
             string path = Path.Combine(dir, file);
             TC.AnswerFile(path);
             TC.AnswerMessage("открыть", DialogResult.No);
@@ -51,6 +54,17 @@ namespace GarveVel.Tests
                 return double.TryParse(c, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d)
                     ? Math.Round(d, 8).ToString(System.Globalization.CultureInfo.InvariantCulture) : c;
             }).ToArray();
+        }
+
+        /// <summary>The cells of the row of a file of the last Build whose depth (column B) is the given one, by column ("" when empty).</summary>
+        private static string[] RowAt(string file, string depth)
+        {
+            using (var stream = File.OpenRead(Path.Combine(folder, file)))
+            {
+                NPOI.SS.UserModel.IRow row = NPOI.SS.UserModel.WorkbookFactory.Create(stream).GetSheetAt(0).Cast<NPOI.SS.UserModel.IRow>()
+                    .First(r => r.GetCell(1) != null && r.GetCell(1).ToString() == depth);
+                return Enumerable.Range(0, row.LastCellNum).Select(i => row.GetCell(i) == null ? "" : row.GetCell(i).ToString().Trim()).ToArray();
+            }
         }
 
         [Fact]
@@ -98,6 +112,27 @@ namespace GarveVel.Tests
                 Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
                 Assert.Equal(new[] { "прил5(вода).xls", "прил5(грунт).xls", "прил5.xls" }, files.Keys.OrderBy(k => k));
                 Assert.Contains("45", files["прил5.xls"]);
+            });
+        }
+
+        [Fact]
+        public void J62_ASampleWithoutAnIonGetsNoClassByItNotThePreviousSamples()
+        {
+            Ui.Run(() =>
+            {
+                var fod = TcData.Fod(App.Unique("ОТЧ"), 100000 + new Random().Next(0, 400) * 250, 100000 + new Random().Next(0, 400) * 250);
+                // copies of the water sample (at 6 m, without HCO3) and of the water extract (at 5 m, without Cl)
+                DataRow water = fod._Him_.Rows.Add(fod._Him_.Rows[0].ItemArray), extract = fod._Him_.Rows.Add(fod._Him_.Rows[1].ItemArray);
+                water["f_GL"] = "6"; water["DEEP"] = 6d; water["HCO3"] = DBNull.Value;
+                extract["f_GL"] = "5"; extract["DEEP"] = 5d; extract["Cl"] = DBNull.Value;
+                Build(TcData.Import(fod), "btnCorrosive", "прил5.xls");
+
+                Assert.Empty(Ui.Messages.Where(m => !m.Contains("открыть")));
+                string[] water4 = RowAt("прил5(вода).xls", "4"), water6 = RowAt("прил5(вода).xls", "6");
+                string[] ground3 = RowAt("прил5(грунт).xls", "3"), ground5 = RowAt("прил5(грунт).xls", "5");
+                // water: HCO3 in mg-eq (column D) and the class by it (O); ground: Cl in % eq (H) and the class by it (P)
+                Assert.Equal(new[] { "2.46", "низкая", "", "" }, new[] { water4[3], water4[14], water6[3], water6[14] });
+                Assert.Equal(new[] { "14.48", "высокая", "", "" }, new[] { ground3[7], ground3[15], ground5[7], ground5[15] });
             });
         }
 

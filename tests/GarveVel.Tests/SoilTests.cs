@@ -197,10 +197,14 @@ namespace GarveVel.Tests
                 Qualifiers(sd, "известковистый", "с валунами");
                 Assert.Contains("известковистый, с валунами", sd.ucTextUser);
                 string[] offered = null;
+                Exception downWithNoneSelected = null;
                 Ui.Answer(w =>
                 {
                     if (!(w is SubkindAdjOrderSelection)) return false;
                     var list = TC.Field<ListBoxControl>(w, "lbSubkindAdj");
+                    // moving down with no item selected leaves the order as it is
+                    list.SelectedIndex = -1;
+                    downWithNoneSelected = Record.Exception(() => TB.Click(w, "btnDown"));
                     offered = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     list.SelectedIndex = 1;
                     TB.Click(w, "btnUp");
@@ -210,6 +214,7 @@ namespace GarveVel.Tests
                 });
                 var combo = TC.Field<CheckedComboBoxEdit>(sd, "cmbBaseADJChecked");
                 TC.Call(sd, "cmbADJChecked_ButtonClick", combo, new ButtonPressedEventArgs(combo.Properties.Buttons[2]));
+                Assert.Null(downWithNoneSelected);
                 Assert.Equal(new[] { "известковистый", "с валунами" }, offered);
                 Assert.Contains("с валунами, известковистый", sd.ucTextUser);
                 TB.Click(sd, "btnOK");
