@@ -42,6 +42,35 @@ namespace GarveVel.Tests
         }
 
         [Fact]
+        public void J27_SavingWithTheGridFilteredKeepsTheCalculatedValuesOfHiddenSamples()
+        {
+            TB.Run(() =>
+            {
+                OrderResultCard card = TB.Card("ФИЛЬТР");
+                int bh = TB.Well(card, "1", BorehollKind.BoreHollWell, 4);
+                BorehollProps props = TB.Open(card, bh);
+                ucLabData lab = TB.Labs(props);
+                foreach (double depth in new[] { 1.0, 3.0 })
+                    Assert.True(TB.AddLabRow(lab, "gridPhysical", depth, "col21", 0.21, "col22", 0.28, "col23", 0.17, "col24", 1.98, "col26", 2.70));
+                TB.Click(props, "btnOK");
+
+                // the physical grid filtered to the 1 m sample by its auto-filter row, then saved: e (170) of the 3 m sample stays
+                props = TB.Open(card, bh);
+                lab = TB.Labs(props);
+                var view = TC.Field<DevExpress.XtraGrid.Views.Grid.GridView>(lab, "viewPhysical");
+                TB.Tab(TC.Field<DevExpress.XtraGrid.GridControl>(lab, "gridPhysical"));
+                Ui.Pump();
+                var filter = TC.Field<Dictionary<DevExpress.XtraGrid.Columns.GridColumn, TextEdit>>(TC.Field<object>(view, "presenter"), "filterEditors")[view.Columns.ColumnByFieldName("SS_DEEP")];
+                filter.EditValue = "1";
+                TC.Call(filter, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal(1, view.RowCount);
+                TB.Click(props, "btnOK");
+                Assert.Equal(2, Convert.ToInt32(TC.Scalar(@"select count(*) from Main.SOIL_SAMPLE s join Main.SOIL_FACTOR_PHYSICAL p on p.SS_ID = s.SS_ID
+  join Main.SOIL_FACTOR_VALUE v on v.FP_ID = p.FP_ID where s.BH_ID = @p0 and v.FT_ID = 170 and v.FV_VALUE is not null", bh)));
+            });
+        }
+
+        [Fact]
         public void J65_NormativeTableGivesTheCalculatedIpEAndILAndTheNormsTakenByThem()
         {
             Ui.Run(() =>

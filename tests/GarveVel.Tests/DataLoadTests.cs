@@ -267,6 +267,22 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
             });
         }
 
+        [Fact]
+        public void FgisFileAfterAFailedOneInTheSameRunGetsItsCalculatedValues()
+        {
+            Ui.Run(() =>
+            {
+                App.Main.ToString();
+                // the first file's well has no mouth elevation, so its import fails; the second file still gets porosity etc.
+                dsFGisFOD bad = Fod(App.Unique("ТЕ"), null, NewPoint());
+                bad._Bur_[0].Setf_ZZNull();
+                int orId = TcData.Import(Fod(App.Unique("ТЕ"), null, NewPoint()), null, bad);
+                Assert.True(Convert.ToInt32(TC.Scalar(@"select count(*) from Main.SOIL_FACTOR_VALUE v
+                    inner join Main.SOIL_FACTOR_PHYSICAL p on p.FP_ID = v.FP_ID inner join Main.SOIL_SAMPLE s on s.SS_ID = p.SS_ID
+                    inner join Main.ORDER_RESULT_BOREHOLL o on o.BH_ID = s.BH_ID where o.OR_ID = @p0", orId)) > 3, "no calculated values");
+            });
+        }
+
         [Theory]
         [InlineData("clean", 0, "все проверки пройдены успешно")]
         [InlineData("no layers", 1, "Отсутствуют сведения в таблице \"Послойное описание скважин бурения\"")]

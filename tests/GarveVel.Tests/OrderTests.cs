@@ -266,26 +266,29 @@ namespace GarveVel.Tests
             return Import(Fod(perm, 100000 + rnd.Next(0, 400) * 250, 100000 + rnd.Next(0, 400) * 250));
         }
 
-        private static GarveVel.DataLoad.dsFGisFOD given;
+        private static readonly System.Collections.Generic.Queue<GarveVel.DataLoad.dsFGisFOD> given = new System.Collections.Generic.Queue<GarveVel.DataLoad.dsFGisFOD>();
 
-        /// <summary>The FGIS import's read of the file gives the FOD that the test hands it (Jet can't read it here).</summary>
+        /// <summary>The FGIS import's read of each file gives the next FOD that the test hands it (Jet can't read it here).</summary>
         private static bool Read(GarveVel.DataLoad.FGisFODImport __instance, out GarveVel.DataLoad.dsFGisFOD dsOut, ref bool __result)
         {
-            dsOut = __instance.dsFOD = given;
+            dsOut = __instance.dsFOD = given.Dequeue();
             __result = true;
             return false;
         }
 
         /// <summary>Imports the FOD with the FGIS import window of the main menu ("Загрузить"); returns the new OR_ID.</summary>
         /// <param name="lab">more lab values of well 1, put in as the lab grids put them (MainDBHelper)</param>
-        public static int Import(GarveVel.DataLoad.dsFGisFOD fod, Action<MainDBHelper, Main.BOREHOLLRow> lab = null)
+        /// <param name="before">a FOD imported first in the same run (file "before.xls")</param>
+        public static int Import(GarveVel.DataLoad.dsFGisFOD fod, Action<MainDBHelper, Main.BOREHOLLRow> lab = null, GarveVel.DataLoad.dsFGisFOD before = null)
         {
             TC.AnswerMessage("Добавить планшет", DialogResult.Yes);
             TC.Menu(App.Main, "Импорт ФОД ФГИС ГФ...");
             var form = Application.OpenForms.OfType<GarveVel.DataLoad.FGisFODLoad>().Last();
-            TC.Set(form, "sFiles", new[] { "fod.xls" });
+            TC.Set(form, "sFiles", before == null ? new[] { "fod.xls" } : new[] { "before.xls", "fod.xls" });
             TC.Ctl<ImageComboBoxEdit>(form, "cbeAxes").SelectedIndex = 0; // "Запад-Восток": X and Y as the FOD gives them
-            given = fod;
+            given.Clear();
+            if (before != null) given.Enqueue(before);
+            given.Enqueue(fod);
             TC.Patched(typeof(GarveVel.DataLoad.FGisFODImport).GetMethod("LoadDataFromFOD"), typeof(TcData).GetMethod("Read", BindingFlags.NonPublic | BindingFlags.Static),
                 () => TC.Click(form, "btnLoadData_Click"));
             var log = TC.Field<DRARARO_Utils.Logging.dsDataLoadLog>(form, "dsLog").dtDataLoadLog.Select(r => r.Name).ToList();
