@@ -2,7 +2,7 @@ namespace GarveVel.GeoItem
 {
     partial class frmGeoItemEditortp
     {
-        // Dispose is in frmGeoItemEditortp.4.cs.
+        // Dispose is in frmGeoItemEditortp.Coordinates.cs.
 
         #region Windows Form Designer generated code
 
