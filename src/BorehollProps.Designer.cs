@@ -2221,7 +2221,7 @@ namespace GarveVel
             this.btnShowProbingGraph.Size = new System.Drawing.Size(190, 24);
             this.btnShowProbingGraph.TabIndex = 1;
             this.btnShowProbingGraph.Text = "Показать график зондирования";
-            this.btnShowProbingGraph.Click += new System.EventHandler(this.simpleButton2_Click);
+            this.btnShowProbingGraph.Click += new System.EventHandler(this.btnShowProbingGraph_Click);
             // 
             // pageStampOld
             // 

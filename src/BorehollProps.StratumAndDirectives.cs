@@ -135,7 +135,7 @@ namespace GarveVel
             }
         }
 
-        private void simpleButton2_Click(object sender, EventArgs e)
+        private void btnShowProbingGraph_Click(object sender, EventArgs e)
         {
             // The form is repainted before the wait cursor is set, so the screen is up to date
             // while probe data loads.

@@ -27,12 +27,12 @@ namespace GarveVel
             this.OA_DATA_150_3.ShowPopup();
         }
 
-        private void gridLookUpEdit2_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void OA_DATA_130_5_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             this.OA_DATA_130_5.ShowPopup();
         }
 
-        private void gridLookUpEdit1_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void OA_DATA_150_5_Properties_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             this.OA_DATA_150_5.ShowPopup();
         }

@@ -111,7 +111,7 @@ namespace GarveVel
 			Close();
 		}
 
-		private void OrderResultProps_Load(object sender, EventArgs e)
+		private void OrderActProps_Load(object sender, EventArgs e)
 		{
 			FormLoad();
 		}

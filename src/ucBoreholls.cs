@@ -793,9 +793,9 @@ namespace GarveVel
             // only ends the inner loop.
             foreach (ORDER_RESULT_BOREHOLLRow obj in _dbhelper.DS.BOREHOLL.FindByBH_ID(BH_ID).GetORDER_RESULT_BOREHOLLRows())
             {
-                foreach (BOREHOLL_STRATUMRow s_rastrarw in obj.GetBOREHOLL_STRATUMRows())
+                foreach (BOREHOLL_STRATUMRow stratumRow in obj.GetBOREHOLL_STRATUMRows())
                 {
-                    if (!s_rastrarw.IsGB_IDNull())
+                    if (!stratumRow.IsGB_IDNull())
                     {
                         bGESfound = true;
                         break;

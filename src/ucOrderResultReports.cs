@@ -535,26 +535,26 @@ namespace GarveVel
             // The normal report runs first and fills dataParams through the user dialog. The
             // deformation report reuses those parameters and is skipped when the user cancelled
             // (2).
-            int hasContentDeet = Create_Compress_Report(path_export_temp, ref dataParams);
+            int hasContentCompress = Create_Compress_Report(path_export_temp, ref dataParams);
             int hasContentDefo = -1;
 
-            if (hasContentDeet != 2)
+            if (hasContentCompress != 2)
             {
                 hasContentDefo = Create_Compress_Report(path_exportDeform_temp, ref dataParams, true);
             }
 
             // The warning is shown only when both reports have no data. If the deformation report
             // was never run, its -1 leaves this quiet.
-            if (hasContentDeet == 1 && hasContentDefo == 1)
+            if (hasContentCompress == 1 && hasContentDefo == 1)
             {
                 ShowMessage.ShowWarning("Отсутствуют данные для отчета.\n");
             }
             
-            if (hasContentDeet == 0 || hasContentDefo == 0)
+            if (hasContentCompress == 0 || hasContentDefo == 0)
             {
                 if (ShowMessage.ShowYesNo("Вы хотите открыть сформированные файлы?", "Открытие файлов") == System.Windows.Forms.DialogResult.Yes)
                 {
-                    if (hasContentDeet == 0)
+                    if (hasContentCompress == 0)
                         ShowFile(path_export_temp);
                     if (hasContentDefo == 0)
                         ShowFile(path_exportDeform_temp);

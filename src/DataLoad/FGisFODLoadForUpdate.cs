@@ -486,10 +486,10 @@ namespace GarveVel.DataLoad
             //
             bool updateBaseForSave = false;
             bool wasAdd;
-            foreach (DataRow drOtchetLoch in ds._Bur_.Rows)
+            foreach (DataRow burRow in ds._Bur_.Rows)
             {
                 wasAdd = false;
-                dsFGisFOD._Bur_Row element = drOtchetLoch as dsFGisFOD._Bur_Row;
+                dsFGisFOD._Bur_Row element = burRow as dsFGisFOD._Bur_Row;
                 oFODImport.LogRecordAdd("Обработка выработки " + element.c_Bur, true);
                 int iCurStep = oFODImport.iStep;
                 //

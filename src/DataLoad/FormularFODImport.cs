@@ -1587,55 +1587,55 @@ namespace GarveVel.DataLoad
             Dictionary<double, double> Phys_Nat = new Dictionary<double, double>();
             double humidity, natural_density, average_density;
 
-            foreach (DataRow drpcpt in dt.Rows)
+            foreach (DataRow factorValueRow in dt.Rows)
             {
-                if (drpcpt["FV_VALUE"] != DBNull.Value && drpcpt["FV_ID"] != DBNull.Value && Convert.ToInt32(drpcpt["FV_ID"]) != 0 && drpcpt["FT_ID"] != DBNull.Value)
+                if (factorValueRow["FV_VALUE"] != DBNull.Value && factorValueRow["FV_ID"] != DBNull.Value && Convert.ToInt32(factorValueRow["FV_ID"]) != 0 && factorValueRow["FT_ID"] != DBNull.Value)
                 {
-                    if (Convert.ToInt32(drpcpt["FT_ID"]) != 28 && Convert.ToInt32(drpcpt["FT_ID"]) != 29 && Convert.ToInt32(drpcpt["FT_ID"]) != 171 && Convert.ToDouble(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator)) <= 0) //28 - Предел прочности на сжатие  29 - Предел прочности на сжатие при полном водонасыщении
+                    if (Convert.ToInt32(factorValueRow["FT_ID"]) != 28 && Convert.ToInt32(factorValueRow["FT_ID"]) != 29 && Convert.ToInt32(factorValueRow["FT_ID"]) != 171 && Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)) <= 0) //28 - Предел прочности на сжатие  29 - Предел прочности на сжатие при полном водонасыщении
                     {
-                        lstWarning.Add(" - глубина : " + drpcpt["SS_DEEP"] + expPref + ", показатель \"" +
-                            dbhelper.GetFactorTypeNameById(drpcpt["FT_ID"].ToString()) + "\" не является положительным, значение: " + drpcpt["FV_VALUE"]);
+                        lstWarning.Add(" - глубина : " + factorValueRow["SS_DEEP"] + expPref + ", показатель \"" +
+                            dbhelper.GetFactorTypeNameById(factorValueRow["FT_ID"].ToString()) + "\" не является положительным, значение: " + factorValueRow["FV_VALUE"]);
                         if (retVal != 2)
                         {
                             retVal = 1;
                         }
                     }
 
-                    if (drpcpt["SS_DEEP"] != DBNull.Value)
+                    if (factorValueRow["SS_DEEP"] != DBNull.Value)
                     {
                         //фракция
-                        if (liPhys_Fraction.Contains(Convert.ToInt32(drpcpt["FT_ID"])))
+                        if (liPhys_Fraction.Contains(Convert.ToInt32(factorValueRow["FT_ID"])))
                         {
-                            decimal mSsDeep = Convert.ToDecimal(drpcpt["SS_DEEP"].ToString().Replace(".", decimalSeparator));
+                            decimal mSsDeep = Convert.ToDecimal(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator));
                             // Fraction values are summed per sample depth. Every depth that has at
                             // least one fraction must total exactly 100.
                             if (Phys_Dict.ContainsKey(mSsDeep))
                             {
-                                Phys_Dict[mSsDeep] += Convert.ToDecimal(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator));
+                                Phys_Dict[mSsDeep] += Convert.ToDecimal(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator));
                             }
                             else
                             {
-                                Phys_Dict[mSsDeep] = Convert.ToDecimal(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator));
+                                Phys_Dict[mSsDeep] = Convert.ToDecimal(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator));
                             }
                         }
 
                         //Влажность природная
-                        if (Convert.ToInt32(drpcpt["FT_ID"]) == 21)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 21)
                         {
                             // Dictionary.Add throws ArgumentException if two rows share a depth
                             // for the same FT_ID, so each of FT_ID 21, 24 and 26 may appear at
                             // most once per depth.
-                            Phys_Hum.Add(Convert.ToDouble(drpcpt["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
+                            Phys_Hum.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }
                         //Плотность грунта
-                        if (Convert.ToInt32(drpcpt["FT_ID"]) == 24)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 24)
                         {
-                            Phys_Avg.Add(Convert.ToDouble(drpcpt["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
+                            Phys_Avg.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }
                         //Плотность твердых частиц
-                        if (Convert.ToInt32(drpcpt["FT_ID"]) == 26)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 26)
                         {
-                            Phys_Nat.Add(Convert.ToDouble(drpcpt["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(drpcpt["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
+                            Phys_Nat.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }
                     }
                 }

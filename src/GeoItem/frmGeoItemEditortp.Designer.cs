@@ -1846,8 +1846,8 @@ namespace GarveVel.GeoItem
             this.Name = "frmGeoItemEditortp";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Геопункт";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGeoItemEditor_FormClosing);
-            this.Load += new System.EventHandler(this.frmGeoItemEditor_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGeoItemEditortp_FormClosing);
+            this.Load += new System.EventHandler(this.frmGeoItemEditortp_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dxErrorProv)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(barManager1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbCoordSysH)).EndInit();

@@ -531,7 +531,7 @@ namespace GarveVel.GeoItem
             Close();
         }
 
-        private void frmGeoItemEditor_Load(object sender, EventArgs e)
+        private void frmGeoItemEditortp_Load(object sender, EventArgs e)
         {
             LoadRecord();
             InitCoordGrid();

@@ -561,7 +561,7 @@ namespace GarveVel.GeoItem {
         /// This runs on every close. After a save it only undoes nothing, because EndEditRows has
         /// cleared isEditing and UpdateRecord has cleared notUpdated.
         /// </summary>
-        private void frmGeoItemEditor_FormClosing(object sender, FormClosingEventArgs e) {
+        private void frmGeoItemEditortp_FormClosing(object sender, FormClosingEventArgs e) {
             CancelEditRows();
         }
 

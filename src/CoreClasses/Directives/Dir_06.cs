@@ -27,9 +27,9 @@ namespace GarveVel.CoreClasses.Directives
                 return;
             }
 
-            DataTable Chefl = Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWater, orbrow.BH_ID, Consts.AnaliticMode.Boreholl, 0, _dbhelper);
+            DataTable chemicalWaterTable = Utils.PrepareLabDataTable(CommonUtils.LabTypes.ChemicalWater, orbrow.BH_ID, Consts.AnaliticMode.Boreholl, 0, _dbhelper);
 
-            foreach (DataRow row in Chefl.Rows)
+            foreach (DataRow row in chemicalWaterTable.Rows)
             {
                 if (row["SS_DEEP"] != DBNull.Value)
                 {
