@@ -17,7 +17,7 @@ namespace GarveVel
 		{
 			// The grid row is a DataRowView over a DataTable; the cast fails if the view is bound
 			// to any other source.
-			DataRow row = ((DataRowView)((RowObjectEventArgs)e).Row).Row;
+			DataRow row = ((DataRowView)e.Row).Row;
 
 			// Only DBNull counts as missing; a zero depth or modulus passes.
 			if (row["BPP_DEEP"] == DBNull.Value)
@@ -44,7 +44,7 @@ namespace GarveVel
 
 		private void viewHydro_ValidateRow(object sender, ValidateRowEventArgs e)
 		{
-			DataRow row = ((DataRowView)((RowObjectEventArgs)e).Row).Row;
+			DataRow row = ((DataRowView)e.Row).Row;
 
 			// The checks run bottom, top, filter coefficient, date; reordering them changes which
 			// message and column the user sees when several are empty.
@@ -83,7 +83,7 @@ namespace GarveVel
 		/// </summary>
 		private void viewPress_ValidateRow(object sender, ValidateRowEventArgs e)
 		{
-			DataRow row = ((DataRowView)((RowObjectEventArgs)e).Row).Row;
+			DataRow row = ((DataRowView)e.Row).Row;
 
 			if (row["BPP_DEEP"] == DBNull.Value)
 			{

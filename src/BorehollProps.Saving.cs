@@ -169,7 +169,7 @@ namespace GarveVel
                 {
                     // The sheet name comes from the lookup's own table, so it matches what the
                     // combo box shows.
-                    DataRow[] rows = (DataRow[])((DataTable)(PL_ID.Properties.DataSource)).Select("PL_ID=" + _dataRow.PL_ID);
+                    DataRow[] rows = ((DataTable)(PL_ID.Properties.DataSource)).Select("PL_ID=" + _dataRow.PL_ID);
                     if ((rows != null) && (rows.Length > 0))
                     {
                         _dataRow.BH_NAME = rows[0]["PL_NUM"].ToString();

@@ -606,15 +606,15 @@ namespace GarveVel
                         }
 
                         // 6.4.4 – 6.4.7
-                        if (Convert.ToInt32(dr["FT_ID"]) == 21)
+                        if (Convert.ToInt32(dr["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Natural_Humidity))
                             bwaSand.Add(Convert.ToDouble(dr["SS_DEEP"].ToString().Replace(".", decimalSeparator)),
                                         Convert.ToDouble(dr["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         // 6.4.5
-                        if (Convert.ToInt32(dr["FT_ID"]) == 24)
+                        if (Convert.ToInt32(dr["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Volume_Weight))
                             plD.Add(Convert.ToDouble(dr["SS_DEEP"].ToString().Replace(".", decimalSeparator)),
                                     Convert.ToDouble(dr["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         // 6.4.7
-                        if (Convert.ToInt32(dr["FT_ID"]) == 26)
+                        if (Convert.ToInt32(dr["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Density))
                             plW.Add(Convert.ToDouble(dr["SS_DEEP"].ToString().Replace(".", decimalSeparator)),
                                     Convert.ToDouble(dr["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                     }

@@ -1484,8 +1484,7 @@ namespace GarveVel
             if (DialogResult.Yes == ShowMessage.ShowYesNo("Выполнить инвентаризацию задания?", "Инвентаризация задания"))
             {
                 var checklist = new OrderResultInventoryChecklist();
-                bool isInventoried = checklist.ShowFrom(pDBHelper, Parent, OR_ID);
-                return isInventoried;
+                return checklist.ShowFrom(pDBHelper, Parent, OR_ID);
             }
             return false;
         }

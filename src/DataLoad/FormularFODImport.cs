@@ -1620,7 +1620,7 @@ namespace GarveVel.DataLoad
                         }
 
                         //Влажность природная
-                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 21)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Natural_Humidity))
                         {
                             // Dictionary.Add throws ArgumentException if two rows share a depth
                             // for the same FT_ID, so each of FT_ID 21, 24 and 26 may appear at
@@ -1628,12 +1628,12 @@ namespace GarveVel.DataLoad
                             Phys_Hum.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }
                         //Плотность грунта
-                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 24)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Volume_Weight))
                         {
                             Phys_Avg.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }
                         //Плотность твердых частиц
-                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == 26)
+                        if (Convert.ToInt32(factorValueRow["FT_ID"]) == Convert.ToInt32(Consts.LabTypePhysical.Density))
                         {
                             Phys_Nat.Add(Convert.ToDouble(factorValueRow["SS_DEEP"].ToString().Replace(".", decimalSeparator)), Convert.ToDouble(factorValueRow["FV_VALUE"].ToString().Replace(".", decimalSeparator)));
                         }

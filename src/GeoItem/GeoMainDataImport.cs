@@ -37,8 +37,8 @@ namespace GarveVel.GeoItem
         /// These values are read once when the form is created, and every run uses them.
         /// </summary>
         private int prfId = geoPointsDBHelper.GetSpbPrf();
-        private int stateLost = Utils.GetTerminByName(18, "Утрачен");
-        private int stateSaved = Utils.GetTerminByName(18, "Сохранён");
+        private int stateLost = Utils.GetTerminByName((int)Consts.CL_Types.GBASE_MARK_STATE, "Утрачен");
+        private int stateSaved = Utils.GetTerminByName((int)Consts.CL_Types.GBASE_MARK_STATE, "Сохранён");
         private List<LogInfo> LogInfoRecords = new List<LogInfo>(); //Информация для таблиц GB_XML_IMPORT_INFO и GB_CLASSIF_IMPORT_INFO для каждой загруженной записи
         private List<string> infoColsNotAdd = new List<string>() { "Obj", "MI_Style" };
 
@@ -1234,8 +1234,7 @@ namespace GarveVel.GeoItem
 
         public dsDataLoadLog.dtDataLoadLogRow LogRecordGet(int iStep)
         {
-            dsDataLoadLog.dtDataLoadLogRow dr = log.LogRecordGet(iStep);
-            return dr;
+            return log.LogRecordGet(iStep);
         }
 
         public void LogRecordSetValues(int iStep, String sName, DateTime dtStart, DateTime dtEnd, int iCompleted)

@@ -307,8 +307,8 @@ namespace GarveVel.GeoItem
         {
 
             Utils.FillComboFromTermin(cmbGNM_RANK,12,true);
-            Utils.FillComboFromTermin(cmbGN_KIND,16,false);
-            Utils.FillComboFromTermin(cmbGeoState,18,true);
+            Utils.FillComboFromTermin(cmbGN_KIND,(int)Consts.CL_Types.GBASE_NETWORK_KIND,false);
+            Utils.FillComboFromTermin(cmbGeoState,(int)Consts.CL_Types.GBASE_MARK_STATE,true);
             FillStatus();
             repComboBox_GN_TYPE1 = new RepositoryItemImageComboBox();
             repComboBox_GN_KIND = new RepositoryItemImageComboBox();
@@ -320,7 +320,7 @@ namespace GarveVel.GeoItem
             FillGNS_CENTER_GNS_TYPE();
             FillrepClass();
             // Loaded once here and shared by all organisation lookups below.
-            dtOrgs = Utils.GetTermins(1,false);
+            dtOrgs = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR,false);
             // Primary key on the first column lets rows be found by id. This one table is the data
             // source for all seven organisation lookups.
             dtOrgs.PrimaryKey = new DataColumn[]{dtOrgs.Columns[0]};

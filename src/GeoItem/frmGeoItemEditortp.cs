@@ -205,8 +205,8 @@ namespace GarveVel.GeoItem
         private void InitCombo()
         {
             Utils.FillComboFromTermin(cmbGNM_RANK, 12, true);
-            Utils.FillComboFromTermin(cmbGN_KIND, 16, false);
-            Utils.FillComboFromTermin(cmbGeoState, 18, true);
+            Utils.FillComboFromTermin(cmbGN_KIND, (int)Consts.CL_Types.GBASE_NETWORK_KIND, false);
+            Utils.FillComboFromTermin(cmbGeoState, (int)Consts.CL_Types.GBASE_MARK_STATE, true);
             FillStatus();
             repComboBox_GN_TYPE1 = new RepositoryItemImageComboBox();
             repComboBox_GN_KIND = new RepositoryItemImageComboBox();
@@ -219,7 +219,7 @@ namespace GarveVel.GeoItem
             FillrepClass();
 
             // организации из классификатора
-            dtOrgs = Utils.GetTermins(1, false);
+            dtOrgs = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, false);
 
             // The first column becomes the primary key, and duplicate values in it would make this
             // assignment throw.

@@ -33,7 +33,7 @@ namespace GarveVel.TopoPlan
 
 			// Only organizations with a non-empty licence number are offered. CopyToDataTable
 			// throws if no row matches.
-			_orgTabls = ((DRARARO_ClassifiersCore.Utils.GetTermins(1, false).Select("IsNull(geo_licnum,'')<>''").CopyToDataTable()));
+			_orgTabls = ((DRARARO_ClassifiersCore.Utils.GetTermins(Convert.ToInt32(Consts.CL_Types.ORDERS_EXECUTOR), false).Select("IsNull(geo_licnum,'')<>''").CopyToDataTable()));
 			// The first column is made the key so the table can be searched by id.
 			_orgTabls.PrimaryKey = new DataColumn[] { _orgTabls.Columns[0] };
 

@@ -311,7 +311,7 @@ namespace GarveVel.TopoPlan
             // Organisations are narrowed to rows whose geo_licnum is neither null nor empty.
             // CopyToDataTable throws when no row matches, so Load fails if no organisation has a
             // licence number.
-            _orgTabls = Utils.GetTermins(1, false).Select("IsNull(geo_licnum,'')<>''").CopyToDataTable();
+            _orgTabls = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR, false).Select("IsNull(geo_licnum,'')<>''").CopyToDataTable();
             // The first column is made the primary key so that rows can be found by organisation
             // id. A duplicate id in that column makes this assignment throw.
             _orgTabls.PrimaryKey = new System.Data.DataColumn[] { _orgTabls.Columns[0] };
@@ -453,20 +453,20 @@ namespace GarveVel.TopoPlan
         private void InitOrderComboboxes()
         {
             ////репозитарий с id и именами организаций
-            repCmbOrg.DataSource = Utils.GetTermins(1,true);
+            repCmbOrg.DataSource = Utils.GetTermins((int)Consts.CL_Types.ORDERS_EXECUTOR,true);
             // Column 0 of the organisation lookup is hidden. For the purpose and work-type lookups
             // the first three columns are hidden, leaving only the display columns.
             repCmbOrg.View.Columns[0].Visible = false;
 
             //репозитарий с id и именами классификаторов назначения объекта
-            repCmbObjectPurpose.DataSource = Utils.GetTermins(3, true);
+            repCmbObjectPurpose.DataSource = Utils.GetTermins((int)Consts.CL_Types.ORDERS_OBJ_PURP, true);
             repCmbObjectPurpose.View.PopulateColumns(repCmbObjectPurpose.DataSource);
             repCmbObjectPurpose.View.Columns[0].Visible =
             repCmbObjectPurpose.View.Columns[1].Visible =
             repCmbObjectPurpose.View.Columns[2].Visible = false;
 
 
-            repCmbWorkType.DataSource = Utils.GetTermins(2, true);
+            repCmbWorkType.DataSource = Utils.GetTermins((int)Consts.CL_Types.ORDERS_WORK_KIND, true);
             repCmbWorkType.View.PopulateColumns(repCmbWorkType.DataSource);
             repCmbWorkType.View.Columns[0].Visible =
             repCmbWorkType.View.Columns[1].Visible =
