@@ -1,4 +1,4 @@
--- Classifier rows that the screens and jobs need (database.md §5): classifier headers, the system
+-- Classifier rows that the screens and jobs need: classifier headers, the system
 -- settings (classifier 7, one active row per Unid), the terms the code names by id, and the
 -- minimal term lists the combos of the order, geodesy and fund-out screens read.
 -- Simple terms carry CLT_DATA <name>...</name> (as DataLoadDBHelper writes them); CL_STRUCT lists

@@ -1,4 +1,4 @@
--- Users, roles and the fixed rows of Main that the screens expect (database.md §5.2, §5.3).
+-- Users, roles and the fixed rows of Main that the screens expect.
 set search_path = dbo, main, classif, admin, geo, public;
 \o /dev/null
 
