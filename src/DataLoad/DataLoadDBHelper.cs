@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Security;
 
 using DRARARO_Utils;
 using DRARARO_ClassifiersCore;
@@ -41,7 +42,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sPurpose));
+                string sXmlData = string.Format("<name>{0}</name>", SecurityElement.Escape(sPurpose));
 
                 // SaveTermin returns the new ID as a string. int.Parse throws if that string is
                 // not a number.
@@ -76,7 +77,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sName));
+                string sXmlData = string.Format("<name>{0}</name>", SecurityElement.Escape(sName));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sName, sXmlData));
             }
@@ -109,7 +110,7 @@ namespace GarveVel.DataLoad
             else // такого классификатора не было
             {
                 // Добавим его
-                string sXmlData = string.Format("<name>{0}</name>", System.Security.SecurityElement.Escape(sOrgType));
+                string sXmlData = string.Format("<name>{0}</name>", SecurityElement.Escape(sOrgType));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sOrgType, sXmlData));
             }
@@ -228,8 +229,8 @@ order by DATE_CR desc";
                               "<geo_licnum>{5}</geo_licnum>" +
                               "<geo_licdate>{6}</geo_licdate>" +
                               "<inp_date>{7}</inp_date>",
-                                            System.Security.SecurityElement.Escape(sOrgName_), System.Security.SecurityElement.Escape(sAddress), iOrgType.ToString(),
-                                            System.Security.SecurityElement.Escape(sStrLicNMB), System.Security.SecurityElement.Escape(sStrLicDate), System.Security.SecurityElement.Escape(sGeoLicNMB), System.Security.SecurityElement.Escape(sGeoLicDate), System.Security.SecurityElement.Escape(sInpDate));
+                                            SecurityElement.Escape(sOrgName_), SecurityElement.Escape(sAddress), iOrgType.ToString(),
+                                            SecurityElement.Escape(sStrLicNMB), SecurityElement.Escape(sStrLicDate), SecurityElement.Escape(sGeoLicNMB), SecurityElement.Escape(sGeoLicDate), SecurityElement.Escape(sInpDate));
 
                 iResult = int.Parse(DBHelper.SaveTermin(iCLID.ToString(), "", sOrgName_, sXmlData));
             }
