@@ -114,8 +114,8 @@ namespace GarveVel
                                 // This gives a number to show on screen for now. The number kept
                                 // is the one assigned after the save.
                                 BH_NUM_PL.EditValue = _dbhelper.GetNew_BOREHOLL_BH_NUM_PL_ToDB(_dataRow.BH_ID, (int)_dataRow.BH_KIND, planId);
+                                NeedRecalcBH_NUM_PL = true;
                             }
-                            NeedRecalcBH_NUM_PL = true;
                             if (_mode != CommonUtils.FormMode.Create)
                             {
                                 if ((!_dataRow.IsBH_NAMENull()) && (!_dataRow.IsBH_NUM_PLNull()))

@@ -534,8 +534,9 @@ namespace GarveVel
                             boreholl.WaterInfos[i].FixingCoordZ = boreholl.CoordZ - boreholl.WaterInfos[i].FixingDepth;    
                         }
               
-                        // A null GW_DATE throws and makes the whole build return null.
-                        boreholl.WaterInfos[i].AppearanceDate = Convert.ToDateTime(((DataRow)WaterRows[i])["GW_DATE"]);
+                        // A null GW_DATE leaves DateTime.MinValue, which the passport shows as no date.
+                        if (((DataRow)WaterRows[i])["GW_DATE"] != DBNull.Value)
+                            boreholl.WaterInfos[i].AppearanceDate = Convert.ToDateTime(((DataRow)WaterRows[i])["GW_DATE"]);
                     }
             }
             catch (Exception)

@@ -395,8 +395,9 @@ namespace GarveVel.DataLoad
 						{
 							case Consts.CL_Types.ORDERS_EXECUTOR:
 								{
-									// Order references are remapped only for a new order; for an
-									// existing order the stored row already holds database ids.
+									// Executor and work kind are remapped only for a new order; for
+									// an existing order the stored row already holds database ids.
+									// The order's purpose comes from the file, so it is remapped always.
 									if (notExistsOrder)
 									{
 										DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_EXECUTOR=" + item["CLT_ID"]);
@@ -409,13 +410,10 @@ namespace GarveVel.DataLoad
 								}
 							case Consts.CL_Types.ORDERS_OBJ_PURP:
 								{
-									if (notExistsOrder)
+									DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + item["CLT_ID"]);
+									foreach (DataRow row in dataRows)
 									{
-										DataRow[] dataRows = dbhelperDest.DS.ORDERS.Select("CLT_ID_OBJ_PURP=" + item["CLT_ID"]);
-										foreach (DataRow row in dataRows)
-										{
-											row["CLT_ID_OBJ_PURP"] = _clt_id;
-										}
+										row["CLT_ID_OBJ_PURP"] = _clt_id;
 									}
 									break;
 								}
@@ -444,9 +442,9 @@ namespace GarveVel.DataLoad
 					}
 					else
 					{
-                        // New terms are inserted for a new order, and for classifier 4 regardless
-                        // of the order.
-                        if (notExistsOrder || item["CL_ID"].Equals(4))
+                        // New terms are inserted for a new order, and for classifiers 3 (the
+                        // purpose, taken from the file) and 4 regardless of the order.
+                        if (notExistsOrder || item["CL_ID"].Equals(3) || item["CL_ID"].Equals(4))
 						{
 							DataRow addingRow = dbhelperDest.DS.Tables["CL_Termin"].NewRow();
 							addingRow["CL_ID"] = item["CL_ID"];
@@ -540,15 +538,14 @@ namespace GarveVel.DataLoad
 			// Correcting of cl_soil name entry
 			if (insertedCltRow != null && mtCell != null)
 			{
-				// Takes the text between the first <type> and </type> and replaces every
-				// occurrence of it in the XML with the stored soil term id; for example
-				// "<type>7</type>" with id 12 becomes "<type>12</type>", but any other "7" in the
-				// XML changes too.
+				// Takes the text between the first <type> and </type> and puts the stored soil
+				// term id in its place; for example "<type>7</type>" with id 12 becomes
+				// "<type>12</type>", and a "7" elsewhere in the XML is left as it is.
 				var newXml1 = insertedCltRow["clt_data"].ToString();
 				var oldCltId1 = newXml1.Substring(newXml1.IndexOf("<type>") + 6);
 				oldCltId1 = oldCltId1.Substring(0, oldCltId1.IndexOf("</type>"));
 
-				newXml1 = newXml1.Replace(oldCltId1, mtCell["CLT_ID"].ToString());
+				newXml1 = newXml1.Replace("<type>" + oldCltId1 + "</type>", "<type>" + mtCell["CLT_ID"] + "</type>");
 
 				using (SqlConnection updCon = new SqlConnection(DBEngine.connectionString))
 				using (SqlCommand updCmd = new SqlCommand("update Classif.CL_Termin set clt_data = @CLT_DATA where clt_id = @CLT_ID", updCon))

@@ -132,8 +132,9 @@ namespace GarveVel.DataLoad
             }
             // Shows file names only, each followed by ';'. The full paths stay in sFiles.
             tbDir.Text = sb.ToString();
-            btnLoadData.Enabled = true;
-            btnCheckData.Enabled = true;
+            // Both runs read sFiles[0] first, so they stay disabled when the folder held no files.
+            btnLoadData.Enabled = sFiles.Length > 0;
+            btnCheckData.Enabled = sFiles.Length > 0;
             gbLoadParams.Enabled = true;
             // A new selection starts a new protocol, so the log from the previous run is cleared
             // and cannot be printed again.
@@ -989,14 +990,14 @@ namespace GarveVel.DataLoad
             }
             // When both a new executor term and a purpose term exist, the text between <type> and
             // </type> in the executor's data is replaced with the purpose term's id. For example,
-            // <type>7</type> becomes <type>12</type> when the purpose id is 12. Replace changes
-            // every occurrence of that text in the string, not just the one inside the tag.
+            // <type>7</type> becomes <type>12</type> when the purpose id is 12. Only the tag's text
+            // changes, not the same text elsewhere in the string.
             if (excReplRow != null && purpReplRow != null)
             {
                 var clt_Data = excReplRow["clt_data"].ToString();
                 var t1 = clt_Data.Substring(clt_Data.IndexOf("<type>") + 6);
                 t1 = t1.Substring(0, t1.IndexOf("</type>"));
-                clt_Data = clt_Data.Replace(t1, purpReplRow["CLT_ID"].ToString());
+                clt_Data = clt_Data.Replace("<type>" + t1 + "</type>", "<type>" + purpReplRow["CLT_ID"] + "</type>");
 
                 using (var conn = new System.Data.SqlClient.SqlConnection(DRARARO_Utils.DBEngine.connectionString))
                 using (var cmd = new System.Data.SqlClient.SqlCommand("update Classif.CL_Termin set clt_data = @CLT_DATA where clt_id = @CLT_ID", conn))

@@ -394,6 +394,32 @@ namespace GarveVel.Tests
         }
 
         [Fact]
+        public void J04_APlannedPointMovedToAnotherSheetKeepsTheNumberTypedForIt()
+        {
+            WithCard(card =>
+            {
+                ucBoreholls wells = Tab(card, Kind.BoreHollWell);
+                SetOrStatus(card, Consts.ProcessingStatus.EditProcessing);
+                int plNum = 100 + new Random().Next(800);
+                Once<BorehollNew>(f =>
+                {
+                    f.BH_COORD_X.EditValue = 12300m; f.BH_COORD_Y.EditValue = 8300m; f.BH_NUM_PL.Text = plNum.ToString();
+                    Click(f, "btnOK");
+                });
+                int id = Add(wells, "K2", 12300, 8300);
+                // the point goes 1 km east, to sheet 0403-14; the sheet change is accepted
+                Edit(wells, f =>
+                {
+                    TC.Field<SpinEdit>(f, "BH_COORD_X").EditValue = 13300m;
+                    TC.Field<SpinEdit>(f, "BH_NUM_PL").EditValue = (decimal)(plNum + 1);
+                });
+                DataRow bh = TC.Row("select BH_NAME, BH_NUM_PL from Main.BOREHOLL where BH_ID = @p0", id);
+                Assert.Equal("0403-14 (" + (plNum + 1) + ")", bh["BH_NAME"]);
+                Assert.Equal(plNum + 1, Convert.ToInt32(bh["BH_NUM_PL"]));
+            });
+        }
+
+        [Fact]
         public void J04_SaveIsRefusedWhileRequiredFieldsAreEmpty()
         {
             WithCard(card =>

@@ -191,6 +191,8 @@ namespace GarveVel.Tests
             {
                 int bh1, bh2;
                 OrderResultCard first = CardWithWells(out bh1, out bh2);
+                // a groundwater record entered without its date
+                TC.Sql("insert into Main.GROUNDWATER (BH_ID, GW_DEPTH_AP) values (@p0, 2); select 1", bh1);
                 Ui.Answer(f =>
                 {
                     if (!f.Text.Contains("построение профиля")) return false;

@@ -547,6 +547,11 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 TC.Sql("insert into Main.ORDER_RESULT_TEST_TYPE (OR_ID, CLT_ID) values (@p0, @p1); select 1",
                     orId, new MainDBHelper().GetTestTypes().Rows[0]["clt_id"]);
                 string file = ExportXml(orId, Temp("j111"));
+                // the Formular DB knows the order's purpose under another id
+                object purp = TC.Scalar("select CLT_ID_OBJ_PURP from Main.ORDERS where ORDER_PERM_NUM = @p0", perm);
+                string purp2 = (Convert.ToInt32(purp) + 1000000).ToString();
+                File.WriteAllText(file, File.ReadAllText(file).Replace("<CLT_ID_OBJ_PURP>" + purp + "<", "<CLT_ID_OBJ_PURP>" + purp2 + "<")
+                    .Replace("<CLT_ID>" + purp + "</CLT_ID>", "<CLT_ID>" + purp2 + "</CLT_ID>"));
 
                 FormularFODLoad form = ImportFormular(file);
 
@@ -565,6 +570,7 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.Empty(Boreholes(newId).Rows.Cast<DataRow>().Select(r => r["BH_ID"]).Intersect(Boreholes(orId).Rows.Cast<DataRow>().Select(r => r["BH_ID"])));
                 Assert.Equal(2L, Convert.ToInt64(TC.Scalar("select count(*) from Main.GEOTECH_BODY where OR_ID = @p0", newId)));
                 Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ORDER_RESULT_TEST_TYPE where OR_ID = @p0", newId)));
+                Assert.Equal(purp, TC.Scalar("select CLT_ID_OBJ_PURP from Main.ORDERS where ORDER_PERM_NUM = @p0", perm));
             });
         }
 
@@ -614,8 +620,23 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 string file = ExportXml(orId, Temp("j111"));
                 string other = App.Unique("НОВ");
                 File.WriteAllText(file, File.ReadAllText(file).Replace("<ORDER_PERM_NUM>" + perm + "<", "<ORDER_PERM_NUM>" + other + "<"));
+                // there the executor has a new name, and its type (an own-form term) another id, which
+                // its address holds too
+                object exec = TC.Scalar("select CLT_ID_EXECUTOR from Main.ORDERS where ORDER_PERM_NUM = @p0", perm);
+                string data = Convert.ToString(TC.Scalar("select CLT_DATA from Classif.CL_TERMIN where CLT_ID = @p0", exec));
+                string type = data.Substring(data.IndexOf("<type>") + 6);
+                type = type.Substring(0, type.IndexOf("</type>"));
+                string type2 = (Convert.ToInt32(type) + 7000000).ToString();
+                File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file)
+                    .Replace("<CLT_ID>" + type + "</CLT_ID>", "<CLT_ID>" + type2 + "</CLT_ID>").Replace("&lt;type&gt;" + type + "&lt;", "&lt;type&gt;" + type2 + "&lt;")
+                    .Replace("&lt;address&gt;Неизвестно&lt;", "&lt;address&gt;офис " + type2 + "&lt;"),
+                    "(<CLT_ID>" + exec + "</CLT_ID>\\s*<CL_ID>1</CL_ID>\\s*<CLT_NAME>)[^<]*", "${1}" + App.Unique("ИСП")));
 
                 Assert.Contains("Уведомление не найдено. Создано новое", Protocol(ImportFormular(file)));
+                string execData = Convert.ToString(TC.Scalar(@"select t.CLT_DATA from Main.ORDERS o inner join Classif.CL_TERMIN t on t.CLT_ID = o.CLT_ID_EXECUTOR
+                    where o.ORDER_PERM_NUM = @p0 and t.CLT_ID <> @p1", other, exec));
+                Assert.Contains("<type>" + type + "</type>", execData);
+                Assert.Contains("<address>офис " + type2 + "</address>", execData);
                 DataRow order = TC.Sql("select ORDER_ID, ORDER_CUST, STATUS from Main.ORDERS where ORDER_PERM_NUM = @p0", other).Rows[0];
                 Assert.Equal("Неизвестно", order["ORDER_CUST"]);
                 Assert.Equal(1L, Convert.ToInt64(TC.Scalar("select count(*) from Main.ORDER_RESULT where ORDER_ID = @p0", order["ORDER_ID"])));
@@ -701,6 +722,11 @@ where o.OR_ID = @p0 order by b.BH_KIND", orId);
                 Assert.DoesNotContain("Сохранение данных в БД", log);
                 Assert.Equal("2.5,6/0.21", StrataAndWater(orId));
                 Assert.True(TC.Field<Control>(form, "printProtocolButton").Enabled);
+
+                // a folder without files leaves nothing to load or check
+                AnswerFolder(Temp("j112"));
+                Click(form, "btnSelectFolder");
+                Assert.False(TC.Field<Control>(form, "btnLoadData").Enabled || TC.Field<Control>(form, "btnCheckData").Enabled);
             });
         }
 
