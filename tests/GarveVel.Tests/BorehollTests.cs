@@ -133,6 +133,17 @@ namespace GarveVel.Tests
             Assert.Empty(Errors);
         }
 
+        /// <summary>Adds a well at (12300, 8300) in correction status: the plate dialog first gets the sheet number.</summary>
+        internal static int AddPlannedPoint(ucBoreholls uc, string field, int plNum)
+        {
+            Once<BorehollNew>(f =>
+            {
+                f.BH_COORD_X.EditValue = 12300m; f.BH_COORD_Y.EditValue = 8300m; f.BH_NUM_PL.Text = plNum.ToString();
+                Click(f, "btnOK");
+            });
+            return Add(uc, field, 12300, 8300);
+        }
+
         /// <summary>Adds a layer in the strata grid as the user does: navigator "+", depth, row posted.</summary>
         internal static void AddLayer(BorehollProps f, decimal depth)
         {
@@ -365,12 +376,7 @@ namespace GarveVel.Tests
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 SetOrStatus(card, Consts.ProcessingStatus.EditProcessing);
                 int plNum = 100 + new Random().Next(800);
-                Once<BorehollNew>(f =>
-                {
-                    f.BH_COORD_X.EditValue = 12300m; f.BH_COORD_Y.EditValue = 8300m; f.BH_NUM_PL.Text = plNum.ToString();
-                    Click(f, "btnOK");
-                });
-                int id = Add(wells, "K1", 12300, 8300);
+                int id = AddPlannedPoint(wells, "K1", plNum);
                 DataRow bh = TC.Row("select BH_NAME, STATUS, BH_NUM_PL from Main.BOREHOLL where BH_ID = @p0", id);
                 Assert.Equal("Z", bh["STATUS"]);
                 Assert.Equal("0403-13 (" + plNum + ")", bh["BH_NAME"]);
@@ -401,12 +407,7 @@ namespace GarveVel.Tests
                 ucBoreholls wells = Tab(card, Kind.BoreHollWell);
                 SetOrStatus(card, Consts.ProcessingStatus.EditProcessing);
                 int plNum = 100 + new Random().Next(800);
-                Once<BorehollNew>(f =>
-                {
-                    f.BH_COORD_X.EditValue = 12300m; f.BH_COORD_Y.EditValue = 8300m; f.BH_NUM_PL.Text = plNum.ToString();
-                    Click(f, "btnOK");
-                });
-                int id = Add(wells, "K2", 12300, 8300);
+                int id = AddPlannedPoint(wells, "K2", plNum);
                 // the point goes 1 km east, to sheet 0403-14; the sheet change is accepted
                 Edit(wells, f =>
                 {
